@@ -1,0 +1,798 @@
+/*
+ * Handles four window actions: entering editing mode, splitting the clip under the playhead into
+ * two, entering whole-project preview, and muting a timeline track. timeAxisNew1 holds the
+ * timeline items, and each item's tag (a DorpStructR) carries the file path, source type, native
+ * item id and time range. NativeMethods drives the native editing engine, which owns the real
+ * media items and renders them into panels. A split reads every setting from the source's native
+ * item, applies it to the new one, and registers the new id in the ParamLists dictionaries. Edit
+ * and preview modes turn the same controls on or off, and play_ViewItem tracks the item shown in
+ * the player.
+ */
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Web;
+using System.Threading;
+using PublicUntility;
+using PublicUntility.VideoBuilderEditor;
+using System.Runtime.InteropServices;
+using daltavik.Downloader;
+using daltavik.client.VideoEditor.Properties;
+using MediaInfoLibClient;
+using AxWMPLib;
+using WMPLib;
+using daltavik.Controls;
+using CodeBehindControl.Destinations;
+using CodeBehindControl.EditByCodeBehind;
+using System.Text.RegularExpressions;
+
+namespace daltavik.client.VideoEditor
+{
+    /// <summary>
+    /// brileDex Video Editor 功能描述：
+    /// brileDex Video Editor主要包括去片头片尾、视频编辑、分割合并三大模块，
+    /// 另外还有视频格式转换和提取音频功能。
+    /// </summary>
+    /// 
+    public partial class MainForm : Form
+    {
+        #region 视频编辑
+        /// <summary>
+        /// 视频编辑
+        /// </summary>
+        private void Edit_IB_Click(object sender, EventArgs e)
+        {
+            // Playback is stopped before anything else, so the mode switch never runs while the
+            // player is still running.
+            Stop_IB_Click(null, null);
+            // The sender's text picks the call mode: the literal "ClickState" only refreshes the
+            // button image and returns, while a null sender or any other sender runs the full
+            // switch into editing mode.
+            string str = sender == null ? "" : sender.ToString();
+            if (str == "ClickState")
+            {
+                this.Edit_IB.Image = Resources.Edit_03;
+                return;
+            }
+            this.trackBar_Volume.Enabled = true;
+            // Runs the timeline button's own click handler, so the timeline view is the one shown
+            // while editing.
+            this.timeLine_IB_Click(this.timeLine_IB, null);
+
+            this.timeLine_IB.Visible = true;
+            this.SmartMove_IB.Visible = true;
+            this.Import_tool.Enabled = true;
+            isPrevieItem = false;
+            // Clears the pressed state of the current thumbnail in every transition group, so no
+            // transition stays marked as held down when editing resumes.
+            for (int i = 0; i < this.Transitions_PG.SideBarItems.Count; i++)
+            {
+                if (this.Transitions_PG.SideBarItems[i].NextSelectSubItem.CurrobjPicGroup!=null)
+                {
+                    this.Transitions_PG.SideBarItems[i].NextSelectSubItem.CurrobjPicGroup.IsMouseDown = false;
+                }
+                
+            }
+            // These four flags let the user drag items onto the timeline, move them, stretch them
+            // and select sub-items; preview mode turns all four off again.
+            timeAxisNew1.CanDragDrop = true;
+            timeAxisNew1.CanMoveItem = true;
+            timeAxisNew1.CanTensile = true;
+            timeAxisNew1.CanSelectSubItem = true;
+            this.SmartMovie_PG.Enabled = true;
+            // Chooses the item to show in the player. An existing play_ViewItem is kept and
+            // selected if nothing is selected. Otherwise the first item is taken in the order
+            // video, image, text, then audio.
+            if (this.timeAxisNew1.Items.Count > 0)
+            {
+                if (play_ViewItem != null)
+                {
+                    if (timeAxisNew1.SelectedItem == null)
+                        timeAxisNew1.SelectedItem = play_ViewItem;
+                    Delete_IB.Enabled = true;
+                }
+                else
+                {
+                    // Play and the progress bar stay disabled until an item has been rendered,
+                    // because no item was being viewed.
+                    this.Play_IB.Enabled = false;
+                    this.progressBar.Enabled = false;
+
+                    if (timeAxisNew1.Items.Count > 0)
+                    {
+                        if (timeAxisNew1.VideoItems.Count > 0)
+                            play_ViewItem = timeAxisNew1.SelectedItem = timeAxisNew1.VideoItems[0];
+                        else if (timeAxisNew1.ImageItems.Count > 0)
+                            play_ViewItem = timeAxisNew1.SelectedItem = timeAxisNew1.ImageItems[0];
+                        else if (timeAxisNew1.TextItems.Count > 0)
+                            play_ViewItem = timeAxisNew1.SelectedItem = timeAxisNew1.TextItems[0];
+                        else if (timeAxisNew1.AudioItems.Count > 0)
+                            play_ViewItem = timeAxisNew1.SelectedItem = timeAxisNew1.AudioItems[0];
+                    }
+                }
+            }
+            else
+            {
+                // With an empty timeline there is nothing to view, so the reference to the
+                // previous item is dropped.
+                play_ViewItem = null;
+            }
+            // Each library panel is allowed to drag items onto the timeline again; preview mode
+            // sets the same flags to false.
+            Tests_PG.CanDrapDrop = true;
+            Audios_PG.CanDrapDrop = true;
+            Images_PG.CanDrapDrop = true;
+            Media_PG.CanDrapDrop = true;
+            textSetting_PG.CanDrapDrop = true;
+            // Edit and Preview act as a toggle pair: the mode that is active has its button
+            // disabled. State 2 is the editing state; Preview_IB_Click also uses it when the
+            // timeline is empty.
+            Edit_IB.Enabled = false;
+            Preview_IB.Enabled = true;
+            SetPreviewEditButtonState(2);
+            // The redo and undo buttons are enabled only as far as the timeline's history allows.
+            this.BackNext_IB.Enabled = this.timeAxisNew1.ControlHistory.CanForward;
+            this.BackPre_IB.Enabled = this.timeAxisNew1.ControlHistory.CanBack;
+
+            // The split button is shown only when an item is being viewed, the smart-movie panel
+            // is hidden, and the item is not on AddTimeLine.
+            if (this.play_ViewItem != null)
+            {
+                if (!this.SmartMovie_PG.Visible)
+                {
+                    if (play_ViewItem.Group != TimeAxisControl.Timelines.AddTimeLine)
+                    {
+                        this.Trim_IB.Visible = true;
+                    }
+                    else
+                    {
+                        this.Trim_IB.Visible = false;
+                    }
+                }
+                else
+                {
+                    this.Trim_IB.Visible = false;
+                }
+            }
+            else
+            {
+                this.Trim_IB.Visible = false;
+            }
+        }
+        #endregion
+
+        #region 视频分割
+        /// <summary>
+        /// 视频分割
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Trim_IB_Click(object sender, EventArgs e)
+        {
+            // GetTrimItem fills items with the list that holds the chosen item; the chosen item
+            // must sit on one of the two video tracks or the voice track.
+            List<TimeAxisControl.TimeAxisViewItem> items = null;
+            TimeAxisControl.TimeAxisViewItem item = GetTrimItem(TimeAxisControl.Timelines.videoTimeLine | TimeAxisControl.Timelines.videoTimeLine2 | TimeAxisControl.Timelines.VoiceTimeLine, ref items);
+            if (item == null || items == null)
+            {
+                return;
+            }
+            TimeAxisNew.TimeAxisItem.DorpStructR ds = (TimeAxisNew.TimeAxisItem.DorpStructR)item.Tag;
+            // Time values use units where 1,000,000 is one second, as the later divisions into
+            // seconds show. The split is refused if the playhead is less than one second from
+            // either end of the clip, so neither half can be shorter than one second.
+            if (timeAxisNew1.NowTimeScale - ds.VideoStartTime < 1000000L || ds.VideoEndTime - timeAxisNew1.NowTimeScale < 1000000)
+                return;
+            // NewTag becomes the left half, ending at the playhead, and ds becomes the right half,
+            // which the existing item keeps. For example, a clip from 2,000,000 to 10,000,000
+            // split at 5,000,000 gives a left half of 2,000,000 to 5,000,000.
+            TimeAxisNew.TimeAxisItem.DorpStructR NewTag = ds;
+            int Index = items.IndexOf(item);
+            TimeAxisControl.TimeAxisViewItem newItem = new TimeAxisControl.TimeAxisViewItem();
+            newItem.Image = item.Image;
+            newItem.Text = item.Text;
+
+            NewTag.VideoEndTime = timeAxisNew1.NowTimeScale;
+            NewTag.MediaStartPos = ds.MediaStartPos;
+            newItem.Tag = NewTag;
+            // Pixel width is duration divided by TimeProportion. With TimeProportion 100,000, the
+            // left half of the example is 3,000,000 / 100,000 = 30 pixels wide and starts where
+            // the original item started.
+            newItem.Width = (int)((NewTag.VideoEndTime - NewTag.VideoStartTime) / timeAxisNew1.TimeProportion);
+            newItem.Left = item.Left;
+
+            // The right half starts at the playhead, and its media offset moves forward by the
+            // time cut off. In the example, MediaStartPos grows by 3,000,000, so playback resumes
+            // at the same frame where the left half stops.
+            ds.MediaStartPos += timeAxisNew1.NowTimeScale - ds.VideoStartTime;
+            ds.VideoStartTime = timeAxisNew1.NowTimeScale;
+            item.Width = (int)((ds.VideoEndTime - ds.VideoStartTime) / timeAxisNew1.TimeProportion);
+            // The existing item moves right by the new item's width, so the two halves together
+            // fill the original span: 30 pixels for the left half and 50 for the right.
+            item.Left += newItem.Width;
+            item.Tag = ds;
+            // The native engine is told to stop before new native items are created and the
+            // source's settings are read.
+            NativeMethods.VideoEditAbort();
+
+            DECODER_INFO decInfo;
+            // The unmanaged buffer receives the source item's decoder information. It is copied
+            // into decInfo, which is passed when the native item for the new half is created.
+            IntPtr m_intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DECODER_INFO)));
+
+            NativeMethods.VideoEdit_GetItemCodeInfo(ds.itemId, m_intPtr);
+
+            decInfo = (DECODER_INFO)Marshal.PtrToStructure(m_intPtr, typeof(DECODER_INFO));
+
+            // The new half is created in the native engine on the same track as the source. Track
+            // number 0 is videoTimeLine, 1 is videoTimeLine2 and 2 is the voice track, and the
+            // last argument is 0 for video and 1 for an image.
+            if (item.Group == TimeAxisControl.Timelines.videoTimeLine || item.Group == TimeAxisControl.Timelines.videoTimeLine2)
+            {
+                if (NewTag.sourcetype == TimeAxisNew.TimeAxisItem.SourceType.Video)
+                {
+                    IntPtr intPtr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(ds.FilePath,System.Text.Encoding.Unicode.GetByteCount (ds.FilePath )),
+                    ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 1, 0);
+
+                    TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                    // The pointer returned by VideoEdit_AddVideo is used as the new native item id
+                    // and stored in the new half's tag.
+                    int itemId = (int)intPtr;
+                    patag.itemId = itemId;
+
+                    NativeMethods.VideoEdit_SetVideoTime(patag.itemId, 0L,
+                        patag.VideoStartTime, patag.VideoEndTime);
+                    newItem.Tag = patag;
+
+
+                    int Saturation = 0;
+                    int Brightness = 0;
+                    int Contrast = 0;
+                    int showType = 0;
+
+                    // The colour adjustment is copied from the source's native item to the new
+                    // one, so both halves look the same.
+                    NativeMethods.VideoEdit_GetAjust(ds.itemId, ref Saturation, ref Brightness,
+                        ref Contrast, ref showType);
+                    NativeMethods.VideoEdit_SetAjust(patag.itemId, Saturation, Brightness,
+                        Contrast, showType);
+
+
+                    int x = 0;
+                    int y = 0;
+                    int width = 0;
+                    int height = 0;
+                    // The crop rectangle is copied the same way.
+                    NativeMethods.VideoEdit_GetCropRect(ds.itemId, ref x, ref y, ref width, ref height);
+                    NativeMethods.VideoEdit_SetCropRect(patag.itemId, x, y, width, height);
+
+
+
+                    int pianyi = 0;
+                    int chishu = 0;
+                    int fadeIn = 0;
+                    int fadeOut = 0;
+                    // The four audio values are copied from the source item to the new native
+                    // item.
+                    NativeMethods.VideoEdit_GetAudio(ds.itemId, ref pianyi, ref chishu, ref fadeIn, ref fadeOut);
+                    NativeMethods.VideoEdit_SetAudio(patag.itemId, pianyi, chishu, fadeIn, fadeOut);
+
+
+                    // The indexer throws if the source id has no audio settings entry, and Add
+                    // throws if the new id already has one. The new record takes the four values
+                    // just read, in the pairing shown, plus the source's fade-default flags.
+                    AudioSettings m_EditSetting1 = ParamLists.dicAudioSetting[ds.itemId];
+                    AudioSettings m_EditSetting2 = new AudioSettings();
+                    m_EditSetting2.isMute = fadeOut;
+                    m_EditSetting2.m_Volume = pianyi;
+                    m_EditSetting2.m_FadeIn = chishu;
+                    m_EditSetting2.m_FadeOut = fadeIn;
+                    m_EditSetting2.isFadeInDefault = m_EditSetting1.isFadeInDefault;
+                    m_EditSetting2.isFadeOutDefault = m_EditSetting1.isFadeOutDefault;
+
+                    ParamLists.dicAudioSetting.Add(patag.itemId, m_EditSetting2);
+
+
+                    int xuanzhuan = 0;
+                    int hengfan = 0;
+                    int shufan = 0;
+                    // The rotation and the horizontal and vertical flip values are copied to the
+                    // new item.
+                    NativeMethods.VideoEdit_GetVideoRotate(ds.itemId, ref xuanzhuan, ref hengfan, ref shufan);
+                    NativeMethods.VideoEdit_SetVideoRotate(patag.itemId, xuanzhuan, hengfan, shufan);
+
+                    // The new id is given colour and crop entries in ParamLists, matching the
+                    // audio entry, so the settings panels can find values for the new half.
+                    VideoAdjust vt = new VideoAdjust();
+                    vt.m_Brightness = Brightness;
+                    vt.m_Contrast = Contrast;
+                    vt.m_Saturation = Saturation;
+                    vt.showType = showType;
+
+
+                    ParamLists.dicVideoSetting.Add(patag.itemId, vt);
+
+                    CropRect crt = new CropRect();
+                    crt.height = height;
+                    crt.width = width;
+                    crt.x = x;
+                    crt.y = y;
+                    ParamLists.dicCropSetting.Add(patag.itemId, crt);
+
+
+
+
+
+                    // Each effect on the source item is added again to the new item, and a
+                    // thumbnail is shown for it in Displayed_PG. Its icon file name is looked up
+                    // in Effect.xml by the effect's parent id.
+                    int itemEffectCount = NativeMethods.VideoEdit_GetEffectCount(ds.itemId);
+                    // Thumbnails per row come from the panel width in 80-pixel steps; for example,
+                    // a 400-pixel panel gives 5.
+                    Displayed_PG.SubItemCount = Displayed_PG.Width / 80;
+                    if ( itemEffectCount > 0)
+                    {
+                        for (int i = 0; i < itemEffectCount; i++)
+                        {
+                            int itemEffectId=NativeMethods.VideoEdit_GetEffectParentID(ds.itemId, i);
+                            string imgIcon = XmlFiles.GetXmlElementValue
+                                   (Application.StartupPath + "\\Thumbnail\\Effect\\Effect.xml",
+                                   "Group", "Item", "id", itemEffectId.ToString(), "icon");
+                            string FilePath = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + imgIcon;
+                            // The icon file is loaded and scaled to a 77 by 60 thumbnail for the
+                            // banner list.
+                            PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
+                                        77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10d, 2, 5, HTTOPRIGHT);
+
+                            m_PicItem.PicItemType = PicTextTranItem.ItemType.OnBanner;
+
+                            int InstancsId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
+                            m_PicItem.Tag = InstancsId.ToString();
+                            m_PicItem.CurItemType = PicTextTranItem.ItemType.TranLists;
+                            
+                            m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
+                            // The tag ends up holding the new half's native item id, because this
+                            // assignment replaces the effect instance id set a few lines above.
+                            m_PicItem.Tag = patag.itemId.ToString();
+                            m_PicItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
+                            Displayed_PG.AddSubItem(m_PicItem);
+                            Displayed_PG.CurrobjPicGroup= m_PicItem;
+                            Displayed_PG.Refresh();
+
+                            // The effect is attached to the new native item with the same parent
+                            // effect id as on the source.
+                            NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0);
+                        }
+                    }
+
+                }
+
+                else if (NewTag.sourcetype == TimeAxisNew.TimeAxisItem.SourceType.Image)
+                {
+                    // An image is created with the last argument set to 1. Only its rotation,
+                    // colour values and crop are taken from the source; it has no audio settings
+                    // to copy.
+                    IntPtr intPtr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(ds.FilePath,
+                        System.Text.Encoding.Unicode.GetByteCount(ds.FilePath)),
+                        ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 1, 1);
+
+                    TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                    int itemId = (int)intPtr;
+                    patag.itemId = itemId;
+                    newItem.Tag = patag;
+
+
+                    int xuanzhuan = 0;
+                    int hengfan = 0;
+                    int shufan = 0;
+                    NativeMethods.VideoEdit_GetVideoRotate(ds.itemId, ref xuanzhuan, ref hengfan, ref shufan);
+                    NativeMethods.VideoEdit_SetVideoRotate(patag.itemId, xuanzhuan, hengfan, shufan);
+
+
+                    int Saturation = 0;
+                    int Brightness = 0;
+                    int Contrast = 0;
+                    int showType = 0;
+
+                    // The colour values are read from the source and recorded in dicVideoSetting
+                    // under the new id.
+                    NativeMethods.VideoEdit_GetAjust(ds.itemId, ref Saturation, ref Brightness,
+                        ref Contrast, ref showType);
+
+                    VideoAdjust vt = new VideoAdjust();
+                    vt.m_Saturation = Saturation;
+                    vt.m_Brightness = Brightness;
+                    vt.m_Contrast = Contrast;
+                    vt.showType = showType;
+                    ParamLists.dicVideoSetting.Add(patag.itemId, vt);
+
+                    int x = 0;
+                    int y = 0;
+                    int width = 0;
+                    int height = 0;
+                    NativeMethods.VideoEdit_GetCropRect(ds.itemId, ref x, ref y, ref width, ref height);
+                    NativeMethods.VideoEdit_SetCropRect(patag.itemId, x, y, width, height);
+
+
+                    int itemEffectCount = NativeMethods.VideoEdit_GetEffectCount(ds.itemId);
+                    Displayed_PG.SubItemCount = Displayed_PG.Width / 80;
+                    if (itemEffectCount > 0)
+                    {
+                        for (int i = 0; i < itemEffectCount; i++)
+                        {
+                            int itemEffectId = NativeMethods.VideoEdit_GetEffectParentID(ds.itemId, i);
+                            string imgIcon = XmlFiles.GetXmlElementValue
+                                (Application.StartupPath + "\\Thumbnail\\Effect\\Effect.xml",
+                                "Group", "Item", "id", itemEffectId.ToString(), "icon");
+                            string FilePath = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + imgIcon;
+                            PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
+                           77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10, 2, 5, HTTOPRIGHT);
+
+                            m_PicItem.PicItemType = PicTextTranItem.ItemType.OnBanner;
+                            int InstancsId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
+                            m_PicItem.Tag = InstancsId.ToString();
+                            m_PicItem.CurItemType = PicTextTranItem.ItemType.TranLists;
+                            
+                            m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
+                            m_PicItem.Tag = patag.itemId.ToString();
+                            m_PicItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
+                            Displayed_PG.AddSubItem(m_PicItem);
+                            Displayed_PG.CurrobjPicGroup = m_PicItem;
+                            Displayed_PG.Refresh();
+                            NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0);
+                        }
+                    }
+                }
+
+
+                // On the second video track, the position and size at which the clip is drawn
+                // inside the frame are copied to the new half.
+                if (item.Group == TimeAxisControl.Timelines.videoTimeLine2)
+                {
+                    int ShowX = 0;
+                    int ShowY = 0;
+                    int ShowWidth = 0;
+                    int ShowHeight = 0;
+                    NativeMethods.VideoEdit_GetShowRect(ds.itemId, ref ShowX, ref ShowY, ref ShowWidth, ref ShowHeight);
+
+                    TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                    NativeMethods.VideoEdit_SetShowRect(patag.itemId, ShowX, ShowY, ShowWidth, ShowHeight);
+                }
+            }
+
+            else if (item.Group == TimeAxisControl.Timelines.VoiceTimeLine)
+            {
+                // The voice track uses track number 2 and copies only the audio values and audio
+                // settings entry, in the same way as the video branch.
+                IntPtr intPtr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(ds.FilePath,
+                       System.Text.Encoding.Unicode.GetByteCount(ds.FilePath)),
+                    ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, 2, 0);
+
+                TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                int itemId = (int)intPtr;
+                patag.itemId = itemId;
+                newItem.Tag = patag;
+
+
+                int pianyi = 0;
+                int chishu = 0;
+                int fadeIn = 0;
+                int fadeOut = 0;
+                NativeMethods.VideoEdit_GetAudio(ds.itemId, ref pianyi, ref chishu, ref fadeIn, ref fadeOut);
+                NativeMethods.VideoEdit_SetAudio(patag.itemId, pianyi, chishu, fadeIn, fadeOut);
+
+
+                AudioSettings m_EditSetting1 = ParamLists.dicAudioSetting[ds.itemId];
+                AudioSettings m_EditSetting2 = new AudioSettings();
+                m_EditSetting2.isMute = fadeOut;
+                m_EditSetting2.m_Volume = pianyi;
+                m_EditSetting2.m_FadeIn = chishu;
+                m_EditSetting2.m_FadeOut = fadeIn;
+                m_EditSetting2.isFadeInDefault = m_EditSetting1.isFadeInDefault;
+                m_EditSetting2.isFadeOutDefault = m_EditSetting1.isFadeOutDefault;
+
+                ParamLists.dicAudioSetting.Add(patag.itemId, m_EditSetting2);
+
+
+
+                // After an audio split, only the audio settings button is shown and enabled.
+                Settings_IB.Tag = "Audio";
+                this.VideoSetting_IB.Visible = false;
+                this.CropSetting_IB.Visible = false;
+                this.AudioSetting_IB.Visible = true;
+                this.EffectSetting_IB.Visible = false;
+                this.VideoSetting_IB.Enabled = false;
+                this.CropSetting_IB.Enabled = false;
+                this.AudioSetting_IB.Enabled = true;
+                this.EffectSetting_IB.Enabled = false;
+            }
+
+            int hr = 0;
+            TimeAxisNew.TimeAxisItem.DorpStructR patag2 = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+
+            // The preview target is chosen from the track of play_ViewItem, the item shown before
+            // the split. With no settings panel open, the new half renders into Player_Panel.
+            // Otherwise it renders into the crop settings list with the player panel as a second
+            // target, using mode 0 for the main video track and 2 for voice.
+            if (play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ||
+                play_ViewItem.Group == TimeAxisControl.Timelines.VoiceTimeLine)
+            {
+                if (!this.Panel_CropSetting.Visible && !this.Panel_EffectSetting.Visible &&
+                    !this.Panel_Setting.Visible)
+                {
+                    hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
+                        play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 2,
+                        this.Player_Panel.Handle, (IntPtr)0);
+                }
+
+                else
+                {
+                    hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
+                        play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 2,
+                        this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+                }
+                // A non-zero render result ends the method here, before the timeline insertion and
+                // split record below.
+                if (hr != 0)
+                {
+                    return;
+                }
+            }
+            else if (play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine2)
+            {
+                if (!this.Panel_CropSetting.Visible)
+                {
+                    int ShowX = 0;
+                    int ShowY = 0;
+                    int ShowWidth = 0;
+                    int ShowHeight = 0;
+                    NativeMethods.VideoEdit_GetShowRect(patag2.itemId, ref ShowX, ref ShowY, ref ShowWidth, ref ShowHeight);
+
+                    // The display size is fitted to half the player panel while keeping the
+                    // media's aspect ratio. For a 640 by 480 panel and a 1920 by 1080 video, 1920
+                    // × 240 = 460,800 is greater than 1080 × 320 = 345,600, so the height becomes
+                    // 1080 × 320 / 1920 = 180. The result is centred at x = 160, y = 150.
+                    DECODER_INFO vd = MediaInfoManager.GetMediaInfo(patag2.FilePath);
+
+                    ShowWidth = Player_Panel.Width / 2;
+                    ShowHeight = Player_Panel.Height / 2;
+                    if (vd.m_Width * ShowHeight > vd.m_Height * ShowWidth)
+                    {
+                        // A zero width or height from the media info is replaced by 1 as the
+                        // divisor, so the division cannot fail.
+                        ShowHeight = vd.m_Height * ShowWidth / (vd.m_Width == 0 ? 1 : vd.m_Width);
+                    }
+                    else
+                    {
+                        ShowWidth = vd.m_Width * ShowHeight / (vd.m_Height == 0 ? 1 : vd.m_Height);
+                    }
+
+                    ShowX = (Player_Panel.Width - ShowWidth) / 2;
+                    ShowY = (Player_Panel.Height - ShowHeight) / 2;
+
+                    
+                    if (ShowX == 0 && ShowY == 0 && ShowWidth == 0 && ShowHeight == 0)
+                        NativeMethods.VideoEdit_SetShowRect(patag2.itemId, ShowX, ShowY, ShowWidth, ShowHeight);
+
+                    hr = NativeMethods.VideoEditRender2(patag2.itemId, Player_Panel.Handle);
+                }
+                else
+                {
+                    hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
+                        play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 1,
+                        this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+                }
+            }
+
+            // The source's native item is cut down to the right half only after the new half
+            // exists, so the two halves together cover the original range.
+            hr = NativeMethods.VideoEdit_SetVideoTime(ds.itemId, ds.MediaStartPos,
+                    ds.VideoStartTime, ds.VideoEndTime);
+            // The new item is inserted at the source's old index while ControlHistory.IsUndoing is
+            // set. AddSplitRecord then records both halves together for the history.
+            timeAxisNew1.ControlHistory.IsUndoing = true;
+            this.timeAxisNew1.AddItem(newItem, item.Group, Index);
+            timeAxisNew1.ControlHistory.IsUndoing = false;
+            this.timeAxisNew1.AddSplitRecord(item, newItem);
+
+            // The timeline and progress timers are stopped only when none of the crop, settings,
+            // effect and transition buttons shows its hover image as its normal image.
+            if (this.CropSetting_IB.NormalImage == null || this.CropSetting_IB.NormalImage != this.CropSetting_IB.HoverImage)
+                if (this.Settings_IB.NormalImage == null || this.Settings_IB.NormalImage != this.Settings_IB.HoverImage)
+                    if (this.EffectSetting_IB.NormalImage == null || this.EffectSetting_IB.NormalImage != this.EffectSetting_IB.HoverImage)
+                        if (this.Tran_IB.NormalImage == null || this.Tran_IB.NormalImage != this.Tran_IB.HoverImage)
+                        {
+                            this.timer_TimeLine.Stop();
+                            this.ProgressBar_Scoll.Stop();
+                        }
+            // The progress bar length in seconds is pixel width × TimeProportion / 1,000,000. For
+            // example, 50 pixels at 100,000 gives 5 seconds.
+            progressBar.VideoSecond = (int)((play_ViewItem.Width) * timeAxisNew1.TimeProportion / 1000000);
+            progressBar.CurrentSecond = 0;
+
+            if (timeAxisNew1.SelectedItem != null)
+            {
+
+                // The playhead moves to the start of the selected item.
+                timeAxisNew1.NowTimeScale = GetStartTimeByItem(timeAxisNew1.SelectedItem);
+            }
+            // The new left half becomes the item shown in the player.
+            play_ViewItem = newItem;
+            isPlayer = true;
+        }
+
+        #endregion
+
+        #region 预览
+        /// <summary>
+        /// 视频预览
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Preview_IB_Click(object sender, EventArgs e)
+        {
+            // An empty timeline shows a message and leaves the editor in the editing state.
+            if (this.timeAxisNew1.Items.Count <=0)
+            {
+                //消息框显示
+                MsgBox.Show("Information", "No files on the timeline, please add files", HorizontalAlignment.Left);
+                this.progressBar.Enabled = false;
+                // 设置状态
+                SetPreviewEditButtonState(2);
+                return;
+            }
+            int hr = 0;
+            if (timeAxisNew1.Items.Count > 0)
+            {
+                // Item id 0 asks the engine to render the whole project into the player panel. If
+                // that fails, the native session is destroyed and the method waits half a second
+                // before the message is shown.
+                hr = NativeMethods.VideoEditRender(0, this.Player_Panel.Handle, (IntPtr)0);
+                if (hr != 0)
+                {
+                    NativeMethods.VideoEditDestory();
+                    Thread.Sleep(500);
+                    MsgBox.Show("Information", "Failed to preview, please try again!", HorizontalAlignment.Left);
+                    return;
+                }
+                // Rendering is paused at once, so preview starts stopped with Play enabled. The
+                // duration becomes whole seconds by integer division; for example, 12,500,000
+                // gives 12.
+                NativeMethods.VideoEditRenderPause();
+                progressBar.VideoSecond = System.Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
+                CheckInvoking = true;
+                Play_IB.Visible = true;
+                Play_IB.Enabled = true;
+                Pause_IB.Enabled = false;
+                Pause_IB.Visible = false;
+
+            }
+            this.timeLine_IB.Visible = false;
+            this.SmartMove_IB.Visible = false;
+            timeAxisNew1.Visible = true;
+            this.SmartMovie_PG.Visible = false;
+            Texts_IB.Enabled = true;
+            Audios_IB.Enabled = true;
+            this.Import_tool.Enabled = false;
+            this.trackBar_Volume.Enabled = true;
+            // isPrevieItem is set true just before it is tested, so the block below always runs in
+            // preview.
+            isPrevieItem = true;
+            if (isPrevieItem)
+            {
+                for (int i = 0; i < this.Transitions_PG.SideBarItems.Count; i++)
+                {
+                    if (this.Transitions_PG.SideBarItems[i].NextSelectSubItem.CurrobjPicGroup != null)
+                    {
+                        this.Transitions_PG.SideBarItems[i].NextSelectSubItem.CurrobjPicGroup.IsMouseDown = false;
+                    }
+
+                }
+                // All item-level editing controls and settings panels are hidden, because preview
+                // shows the whole project rather than one item.
+                ParamLists.fileStr = "";
+                this.Delete_IB.Enabled = false;
+                this.CropSetting_IB.Visible = false;
+                this.Tran_IB.Visible = false;
+               
+                this.Trim_IB.Visible = false;
+                this.Settings_IB.Visible = false;
+                this.EffectSetting_IB.Visible = false;
+                this.Panel_CropSetting.Visible = false;
+                this.Panel_EffectSetting.Visible = false;
+                this.Panel_Setting.Visible = false;
+                this.Panel_SettingText.Visible = false;
+                // The library tab is chosen from the selected item's source type, and the video
+                // library is used when nothing is selected.
+                if (timeAxisNew1.SelectedItem != null)
+                {
+                    TimeAxisNew.TimeAxisItem.DorpStructR ds =
+                         (TimeAxisNew.TimeAxisItem.DorpStructR)timeAxisNew1.SelectedItem.Tag;
+                    if (ds.sourcetype == TimeAxisNew.TimeAxisItem.SourceType.Video)
+                    {
+                        this.Videos_IB_Click(null, null);
+                    }
+                    else if (ds.sourcetype == TimeAxisNew.TimeAxisItem.SourceType.Audio)
+                    {
+                        this.Audios_IB_Click(null, null);
+                    }
+                    else if (ds.sourcetype == TimeAxisNew.TimeAxisItem.SourceType.Image)
+                    {
+                        this.Images_IB_Click(null, null);
+                    }
+                    else if (ds.sourcetype == TimeAxisNew.TimeAxisItem.SourceType.Text)
+                    {
+                        this.Texts_IB_Click(null, null);
+                    }
+                }
+                else
+                {
+                    this.Videos_IB_Click(null, null);
+                }
+
+                // Every editing permission turned on by Edit_IB_Click is turned off here,
+                // including undo and redo, so the project cannot change during preview.
+                timeAxisNew1.CanDragDrop = false;
+                timeAxisNew1.CanMoveItem = false;
+                timeAxisNew1.CanTensile = false;
+                timeAxisNew1.CanSelectSubItem = false;
+                Tests_PG.CanDrapDrop = false;
+                Audios_PG.CanDrapDrop = false;
+                Images_PG.CanDrapDrop = false;
+                Media_PG.CanDrapDrop = false;
+                textSetting_PG.CanDrapDrop = false;
+                BackNext_IB.Enabled = false;
+                BackPre_IB.Enabled = false;
+                this.timer_TimeLine.Stop();
+                this.ProgressBar_Scoll.Stop();
+                this.progressBar.Enabled = true;
+                progressBar.CurrentSecond = 0;
+                // Preview always starts from the beginning, with the playhead and progress reset
+                // to zero.
+                timeAxisNew1.NowTimeScale = 0;
+                isPlayer =false;
+                Edit_IB.Enabled = true;
+                Preview_IB.Enabled = false;
+                this.SmartMovie_PG.Enabled = false;
+
+                // State 3 is the preview state, the counterpart of state 2 used for editing.
+                SetPreviewEditButtonState(3);
+
+                // The smart-movie selections are cleared so no item or transition stays selected
+                // there.
+                SmartMovie_PG.CurrPicItem = null;
+                SmartMovie_PG.CurrPicTranItem = null;
+            }
+
+        }
+        #endregion
+
+        private void timeAxisNew1_AudioButtonClick(object sender, TimeAxisControl.AudioButtonClickEventArgs e)
+        {
+            // The track is mapped to the engine's track number, the same numbering used when items
+            // are created: voice is 2, the second video track is 1, and any other track is 0.
+            int type = 0;
+            if (e.TimeLine == TimeAxisControl.Timelines.VoiceTimeLine)
+                type = 2;
+            else if (e.TimeLine == TimeAxisControl.Timelines.videoTimeLine2)
+                type = 1;
+            else
+                type = 0;
+            // The mute flag is passed as 1 for muted and 0 for audible, for the whole track.
+            NativeMethods.VideoEdit_SetTimelineMute((e.IsMute ? 1 : 0), type);
+        }
+
+
+    }
+
+
+
+
+
+}
