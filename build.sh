@@ -1,0 +1,8 @@
+#!/bin/sh
+# Builds the native stand-ins (stubs/), every part and the tests, then runs the tests under Xvfb.
+set -e
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+if [ -f stubs/Makefile ]; then make -C stubs; fi
+dotnet build VideoEditor.slnx
+xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test VideoEditor.slnx --no-build

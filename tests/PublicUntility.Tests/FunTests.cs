@@ -1,0 +1,33 @@
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using PublicUntility;
+using Xunit;
+
+public class FunTests
+{
+    [Fact]
+    public void KiCutCropsAndClipsToThePicture()
+    {
+        var fun = new Fun();
+        var cut = fun.KiCut(new Bitmap(350, 200), 100, 50, 300, 100);
+        Assert.Equal(new Size(250, 100), cut.Size);
+        Assert.Null(fun.KiCut(new Bitmap(10, 10), 10, 0, 5, 5));
+    }
+
+    [Fact]
+    public void ChangLangSetsLabelCaptionsFromTheLanguageFile()
+    {
+        string dir = Path.Combine(Application.StartupPath, "Lang");
+        Directory.CreateDirectory(dir);
+        File.WriteAllLines(Path.Combine(dir, "xx_test.lan"), new[] { "MainFrm.lblTitle.Caption=Hello", "MainFrm.other.Caption=No" });
+        var form = new Form { Name = "MainFrm" };
+        var label = new Label { Name = "lblTitle", Text = "old" };
+        var button = new Button { Name = "other", Text = "keep" };
+        form.Controls.Add(label);
+        form.Controls.Add(button);
+        new Fun().ChangLang(form, "xx_test");
+        Assert.Equal("Hello", label.Text);
+        Assert.Equal("keep", button.Text);
+    }
+}
