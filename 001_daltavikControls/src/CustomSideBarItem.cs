@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
+using CustomSideBarSubItem = daltavik.Controls.PicGroup;
 
 namespace daltavik.Controls
 {

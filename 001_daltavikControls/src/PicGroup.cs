@@ -47,6 +47,41 @@ namespace daltavik.Controls {
 
         private bool _mouseIn;
 
+        /// <summary>
+        /// The side bar item this group is the sub item of.
+        /// </summary>
+        public CustomSideBarItem SideBarItem;
+
+        /// <summary>
+        /// The selected template tile (PicTextTranItem) of this group.
+        /// </summary>
+        public PicTextTranItem CurrobjPicGroup { get; set; }
+
+        public PicTextTranItem CustomobjPicGroup { get; set; }
+
+        public PicTextItem NextSelectTextSubItem { get; set; }
+
+        public PicTextTranItem NextSelectTextTranSubItem { get; set; }
+
+        public List<PicTextTranItem> ListTextTranSubItem { get; set; }
+
+        /// <summary>
+        /// Whether tiles may be dragged out of the group.
+        /// </summary>
+        public bool CanDrapDrop { get; set; }
+
+        /// <summary>
+        /// Template tile grid: WithGap is the left margin, WithInterval the space between columns,
+        /// HeightGap the top margin and HeightInterval the space between rows.
+        /// </summary>
+        public int WithGap { get; set; }
+
+        public int WithInterval { get; set; }
+
+        public int HeightGap { get; set; }
+
+        public int HeightInterval { get; set; }
+
         [DllImport("user32.dll", SetLastError = true)]
         public static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
@@ -165,6 +200,27 @@ namespace daltavik.Controls {
             sideBarSubItem.Invalidate();
 
             this.Controls.Add(sideBarSubItem);
+        }
+
+        /// <summary>
+        /// Template tiles go into the next grid slot, SubItemCount per row, spaced by the gap and
+        /// interval properties.
+        /// </summary>
+        public void AddSubItem(PicTextTranItem item) {
+            item.ObjPicGroup = this;
+            this.AddTile(item);
+        }
+
+        public void AddSubItem(PicTextItem item) {
+            this.AddTile(item);
+        }
+
+        private void AddTile(Control item) {
+            int perRow = this.SubItemCount > 0 ? this.SubItemCount : 1;
+            int count = this.Controls.Count;
+            item.Left = this.AutoScrollPosition.X + this.WithGap + (count % perRow) * (item.Width + this.WithInterval);
+            item.Top = this.AutoScrollPosition.Y + this.HeightGap + (count / perRow) * (item.Height + this.HeightInterval);
+            this.Controls.Add(item);
         }
 
         //PicGroupItem 添加

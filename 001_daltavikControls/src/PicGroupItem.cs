@@ -10,7 +10,7 @@ namespace daltavik.Controls
     public class PicGroupItem : UserControl
     {
 
-        public delegate void _ItemClick(string filePath);
+        public delegate void _ItemClick(object sender, MouseEventArgs e);
         public delegate void _ItemDeleteClick(string FilePath);
         public delegate void _ItemDoubleClick(string filePath);
         public delegate void _ItemMouseDown(string filePath, string fileThumiPath, double duration, MouseEventArgs e);
@@ -150,6 +150,22 @@ namespace daltavik.Controls
         #endregion
         public PicGroupItem()
         {
+        }
+        /// <summary>
+        /// type is 1 for every caller; the tile is drawn the same whatever it is.
+        /// </summary>
+        public PicGroupItem(Image itemImage, int imageWidth, int imageHeight,
+            string filePath, string imageName, string fileThumiPath, double duration, int type)
+            : this(itemImage, imageWidth, imageHeight, filePath, imageName, fileThumiPath, duration)
+        {
+        }
+        /// <summary>
+        /// True while the tile is shown pressed (selected).
+        /// </summary>
+        public bool IsMouseDown
+        {
+            get { return isMouseDown; }
+            set { isMouseDown = value; this.Invalidate(); }
         }
         public Bitmap BackImg;
         /// <summary>
@@ -363,7 +379,7 @@ namespace daltavik.Controls
             base.OnMouseDown(e);
             // ItemClick fires on mouse press, not on click. OnMouseClick adds nothing.
             if (ItemClick != null)
-                ItemClick(FilePath);
+                ItemClick(this, e);
             isMouseDown = true;
             isMouseEnter = true;
             isMouseMove = false;

@@ -21,7 +21,7 @@ using System.Windows.Forms;
 using TimeAxisControl;
 using PublicUntility;
 using OfficePickers;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 
 namespace daltavik.client.VideoEditor
 {
@@ -81,7 +81,7 @@ namespace daltavik.client.VideoEditor
                         if (timeAxisNew1.SelectedItem != null)
                         {
                             //回退的时候片尾逻辑
-                            if (timeAxisNew1.SelectedItem.Group == Timelines.EndPage)
+                            if (timeAxisNew1.SelectedItem.Group == Timelines.imageLine)
                             {
                                 timeAxisNew1_SelectedChanged(timeAxisNew1.SelectedItem, new EventArgs());
                             }
@@ -116,7 +116,7 @@ namespace daltavik.client.VideoEditor
                                         (Settings_IB.NormalImage != null && Settings_IB.NormalImage == Settings_IB.HoverImage) ||
                                         (EffectSetting_IB.NormalImage != null && EffectSetting_IB.NormalImage == EffectSetting_IB.HoverImage)))
                         {
-                            if (result.OperationItem.Group == Timelines.EndPage)
+                            if (result.OperationItem.Group == Timelines.imageLine)
                             {
                                 NativeMethods.VideoEditRenderPause();
                                 isPlayer = false;

@@ -153,7 +153,7 @@ namespace daltavik.client.VideoEditor
 
                     // Video and image clips get all five tools in a row 41 pixels apart starting
                     // at x 377: Trim, Crop, Effect, Transition, Settings.
-                    if (this.timeAxisNew1.SelectedItem.Group == Timelines.VideoAndImages)
+                    if (this.timeAxisNew1.SelectedItem.Group == Timelines.videoLine)
                     {
                         Tran_IB.Visible = true;
                         Trim_IB.Visible = true;
@@ -168,7 +168,7 @@ namespace daltavik.client.VideoEditor
                         Settings_IB.Location = new Point(541, 389);
 
                     }
-                    else if (this.timeAxisNew1.SelectedItem.Group == Timelines.Audio)
+                    else if (this.timeAxisNew1.SelectedItem.Group == Timelines.imageLine)
                     {
                         // For audio items, any running native edit is stopped, the axis cursor
                         // moves to the item's start and the progress bar is reset before a paused
@@ -232,7 +232,7 @@ namespace daltavik.client.VideoEditor
                         CheckInvoking = true;
                         isPlayer = false;
                     }
-                    else if (this.timeAxisNew1.SelectedItem.Group == Timelines.Image)
+                    else if (this.timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
                     {
                         // Images are not rendered in this branch; only the axis cursor and the
                         // progress bar are reset, and every tool except Settings is hidden.
@@ -250,14 +250,14 @@ namespace daltavik.client.VideoEditor
                         Tran_IB.Visible = false;
                         Trim_IB.Visible = false;
                     }
-                    else if (this.timeAxisNew1.SelectedItem.Group == Timelines.Text)
+                    else if (this.timeAxisNew1.SelectedItem.Group == Timelines.audioLine)
                     {
                         // Text items are rendered with VideoEditRender_Item2. play_ViewItem was
                         // set to this text item above, so the group test always passes 1 here.
                         PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditAbort();
                         this.timeAxisNew1.Enabled = true;
                         this.timeAxisNew1.NowTimeScale = GetStartTimeByItem(this.timeAxisNew1.SelectedItem);
-                        PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditRender_Item2(ds.itemId, play_ViewItem.Group == Timelines.VideoAndImages ? 0 : 1, Player_Panel.Handle, IntPtr.Zero);
+                        PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditRender_Item2(ds.itemId, play_ViewItem.Group == Timelines.videoLine ? 0 : 1, Player_Panel.Handle, IntPtr.Zero);
                         PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditRenderPause();
                         CheckInvoking = true;
                         isPlayer = false;
@@ -283,7 +283,7 @@ namespace daltavik.client.VideoEditor
                     // Delete_IB was enabled at the top of this branch, so for any source type
                     // other than Still_Video_Old, Trim is shown whenever Edit_IB is disabled,
                     // overriding the hiding done in the image branch.
-                    if (ds.sourcetype != TimeAxisNew.TimeAxisItem.SourceType.Still_Video_Old)
+                    if (ds.sourcetype != TimeAxisNew.TimeAxisItem.SourceType.Text)
                     {
                         if (!Edit_IB.Enabled)
                         {
@@ -297,7 +297,7 @@ namespace daltavik.client.VideoEditor
                     // CheckInvoking is true after the text branch and keeps its earlier value for
                     // video and image items. Audio always gets Play, because its preview was
                     // paused above.
-                    if ((this.CheckInvoking) && (this.timeAxisNew1.SelectedItem.Group != Timelines.Audio))
+                    if ((this.CheckInvoking) && (this.timeAxisNew1.SelectedItem.Group != Timelines.imageLine))
                     {
                         this.Delete_IB.Enabled = true;
                         this.Pause_IB.Visible = true;
@@ -385,7 +385,7 @@ namespace daltavik.client.VideoEditor
                 {
                     if (this.timeAxisNew1.SelectedItem != null)
                     {
-                        if (this.timeAxisNew1.SelectedItem.Group == Timelines.VideoAndImages)
+                        if (this.timeAxisNew1.SelectedItem.Group == Timelines.videoLine)
                         {
 
                             // Maps the selected time axis item to its storyboard pictures; when

@@ -21,12 +21,10 @@ using System.Windows.Forms;
 using PublicUntility;
 using VideoBuilderEditor = PublicUntility.VideoBuilderEditor;
 using VideoConVerterApp;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using System.Windows.Forms.Design;
 using daltavik.Controls;
-using Picker.Controls;
 using TimeAxisControl;
-using System.Windows.Forms.Internal;
 using TimeAxisNew;
 using System.IO.Packaging;
 using System.Security.Cryptography;
@@ -59,7 +57,7 @@ namespace daltavik.client.VideoEditor
                         objTranItem = (PicTextTranItem)e.Data.GetData("daltavik.Controls.PicTextTranItem");
                         // GroupTrim items are never placed on the storyboard and are dropped
                         // silently.
-                        if (objTranItem.CurItemType == PicTextTranItem.ItemType.GroupTrim)
+                        if (objTranItem.CurItemType == PicTextTranItem.ItemType.TextSub)
                         {
                             return;
                         }
@@ -271,7 +269,7 @@ namespace daltavik.client.VideoEditor
                                 }
                             }
 
-                            this.timeAxisNew1.AddItem(axisViewItem, Timelines.Video, timeAxisIdx);
+                            this.timeAxisNew1.AddItem(axisViewItem, Timelines.videoLine, timeAxisIdx);
                             this.timeAxisNew1.CanDragTimeLineButton = true;
                         }
                         catch { }
@@ -341,7 +339,7 @@ namespace daltavik.client.VideoEditor
             maxTag = GTTCount.ToString();
             minTag = ((SmartMovie_PG.Controls.Count / 2 / SmartMovie_PG.SubItemCount * 120 + 2) / 120 * SmartMovie_PG.SubItemCount * 2 - 1).ToString();
             #region 赋值片段信息
-            if (CurItem.CurItemType == PicGroupItem.ItemType.Video || CurItem.CurItemType == PicGroupItem.ItemType.TempItem)
+            if (CurItem.CurItemType == PicGroupItem.ItemType.Video || CurItem.CurItemType == PicGroupItem.ItemType.Image)
             {
                 PicItem picItem = new PicItem();
                 picItem.FilePath = CurItem.FilePath;
@@ -595,7 +593,7 @@ namespace daltavik.client.VideoEditor
                         PicGroupItem objItem = (PicGroupItem)e.Data.GetData("daltavik.Controls.PicGroupItem");
 
                         PicItem item = sender as PicItem;
-                        if (objItem.CurItemType == PicGroupItem.ItemType.Video || objItem.CurItemType == PicGroupItem.ItemType.TempItem)
+                        if (objItem.CurItemType == PicGroupItem.ItemType.Video || objItem.CurItemType == PicGroupItem.ItemType.Image)
                         {
                             // The && binds first, so the drop is accepted when the slot shows none
                             // of the three placeholder images, or when it has any non-empty
@@ -610,7 +608,7 @@ namespace daltavik.client.VideoEditor
                                 e.Effect = DragDropEffects.None;
                             }
                         }
-                        else if (objItem.CurItemType == PicGroupItem.ItemType.Image)
+                        else if (objItem.CurItemType == PicGroupItem.ItemType.Audio)
                         {
                             e.Effect = DragDropEffects.None;
                         }

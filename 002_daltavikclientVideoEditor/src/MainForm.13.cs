@@ -11,13 +11,10 @@ using System;
 namespace daltavik.client.VideoEditor
 {
     using DRM.Controls;
-    using DRM.SC;
     using daltavik.Controls;
-    using OfficePickers.ContactsPicker.Roster;
-    using OfficePickers.ContactsPicker.Server;
     using ProFile.Controls;
     using PublicUntility;
-    using PublicUntility.VideoBuilderEditor;
+    using static PublicUntility.VideoBuilderEditor;
     using System.Collections.Generic;
     using System.Drawing;
     using System.IO;
@@ -53,8 +50,8 @@ namespace daltavik.client.VideoEditor
                     }
                 }
                 PicTextTranItem item2 = new PicTextTranItem(ThumbAsJPG(Image.FromFile(this.EffectFilePath), 0x4d, 60, false), 0x4d, 60, this.EffectFilePath, Path.GetFileNameWithoutExtension(this.EffectFilePath), this.EffectFilePath, 10.0, 2, 5, HTTOPRIGHT) {
-                    PicItemType = PicTextTranItem.ItemType.特效模板,
-                    CurItemType = PicTextTranItem.ItemType.转场模板,
+                    PicItemType = PicTextTranItem.ItemType.Effect,
+                    CurItemType = PicTextTranItem.ItemType.Effect,
                     XmlId = Convert.ToInt32(str3)
                 };
                 item2.ItemClicks += new PicTextTranItem._ItemClicks(this.picItemBackGroupEffect_ItemClicks);
@@ -124,7 +121,7 @@ namespace daltavik.client.VideoEditor
             this.EffectFilePath = item.FilePath;
             // Selecting a text template stops engine playback and returns the controls to a
             // stopped state with no clip selected.
-            if (item.CurItemType == PicTextTranItem.ItemType.文字模板)
+            if (item.CurItemType == PicTextTranItem.ItemType.TextSub)
             {
                 NativeMethods.VideoEditAbort();
                 this.CheckInvoking = false;
@@ -206,7 +203,7 @@ namespace daltavik.client.VideoEditor
         private void timeAxisNew1_ItemLocationChanged(object sender, ItemMovedEventArgs e)
         {
             TimeAxisViewItem tavi = e.Tavi;
-            if ((tavi != null) && (tavi.Group == Timelines.VideoItem))
+            if ((tavi != null) && (tavi.Group == Timelines.videoLine))
             {
                 // For a move within the video track, the transitions on the clip before the old
                 // slot and on the clip at the new slot have their lengths recomputed; for a newly
@@ -238,7 +235,7 @@ namespace daltavik.client.VideoEditor
             {
                 num = e.NowIndex - 1;
             }
-            if (tavi.Group == Timelines.VideoItem)
+            if (tavi.Group == Timelines.videoLine)
             {
                 for (int j = num; j < this.timeAxisNew1.VideoItems.Count; j++)
                 {
@@ -277,7 +274,7 @@ namespace daltavik.client.VideoEditor
                 tavi.Tag = structR2;
                 // Subtitles are timed through the subtitle call, while other items keep their
                 // MediaStartPos.
-                if (tavi.Group == Timelines.TextItem)
+                if (tavi.Group == Timelines.subtitleLine)
                 {
                     NativeMethods.VideoEdit_setSubTitleTime(structR2.itemId, num5, num6);
                 }
@@ -306,7 +303,7 @@ namespace daltavik.client.VideoEditor
                     // does. With Left 500, MediaStartPos 2000000 and TimeProportion 10000, the
                     // limit is pixel 300; a drag to 250 gives num 50, so the item becomes left 300
                     // and 50 pixels narrower.
-                    if (((item.Group != Timelines.TextItem) && (tag.sourcetype != TimeAxisItem.SourceType.本地静态图片)) && ((tag.MediaStartPos + ((e.ChangeLeft - item.Left) * this.timeAxisNew1.TimeProportion)) < 0L))
+                    if (((item.Group != Timelines.subtitleLine) && (tag.sourcetype != TimeAxisItem.SourceType.Image)) && ((tag.MediaStartPos + ((e.ChangeLeft - item.Left) * this.timeAxisNew1.TimeProportion)) < 0L))
                     {
                         int num = (item.Left - ((int) (tag.MediaStartPos / this.timeAxisNew1.TimeProportion))) - e.ChangeLeft;
                         e.ChangeLeft += num;
@@ -327,7 +324,7 @@ namespace daltavik.client.VideoEditor
                     // When the right edge is dragged, a clip that is neither text nor a still
                     // image cannot run longer than its media; VideoTimeLenght is scaled by 1000000
                     // to match timeline time units.
-                    if (((item.Group != Timelines.TextItem) && (tag.sourcetype != TimeAxisItem.SourceType.本地静态图片)) && ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) > (tag.VideoTimeLenght * 1000000L)))
+                    if (((item.Group != Timelines.subtitleLine) && (tag.sourcetype != TimeAxisItem.SourceType.Image)) && ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) > (tag.VideoTimeLenght * 1000000L)))
                     {
                         e.ChangeWidth = (int) ((tag.VideoTimeLenght * 1000000L) / this.timeAxisNew1.TimeProportion);
                     }

@@ -87,7 +87,7 @@ namespace daltavik.client.VideoEditor
             TimeAxisNew.TimeAxisItem.DorpStructR dorp = (TimeAxisNew.TimeAxisItem.DorpStructR)play_ViewItem.Tag;
             switch (((TimeAxisNew.TimeAxisItem.DorpStructR)play_ViewItem.Tag).sourcetype)
             {
-                case TimeAxisNew.TimeAxisItem.SourceType.VIDEO:
+                case TimeAxisNew.TimeAxisItem.SourceType.Video:
 
                         // A button whose NormalImage equals its HoverImage marks the setting panel
                         // that is open. The preview is redrawn only when none of crop, settings,
@@ -108,7 +108,7 @@ namespace daltavik.client.VideoEditor
                                         // On TimelineTwo the preview is only a still: the
                                         // thumbnail becomes the panel background, and nothing is
                                         // drawn if that file does not exist.
-                                        if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineTwo)
+                                        if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                                         {
                                             if (File.Exists(dicvi.m_ThumbailPath))
                                             {
@@ -116,7 +116,7 @@ namespace daltavik.client.VideoEditor
                                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                                             }
                                         }
-                                        else if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineThree)
+                                        else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                                         {
                                             // On TimelineThree the background is cleared and the
                                             // native editor renders the item into the panel's
@@ -236,7 +236,7 @@ namespace daltavik.client.VideoEditor
                                 string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
                                 string pathEffect = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + icon;
                                 PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
-                                picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.EffectExist;
+                                picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                                 int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);
                                 picItemBackGroupEffect.Tag = EffectInstanceID.ToString();
                                 picItemBackGroupEffect.CurItemType = PicTextTranItem.ItemType.Effect;
@@ -263,7 +263,7 @@ namespace daltavik.client.VideoEditor
                         // TimelineTwo items also show the transition button, so Trim starts at
                         // 377. Elsewhere there is no transition and Trim moves one slot right to
                         // 418.
-                        if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.TimelineTwo)
+                        if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.videoLine)
                         {
                             Tran_IB.Visible = true;
 
@@ -321,7 +321,7 @@ namespace daltavik.client.VideoEditor
 
                         #endregion
                     break;
-                case TimeAxisNew.TimeAxisItem.SourceType.IMAGE:
+                case TimeAxisNew.TimeAxisItem.SourceType.Image:
                     Settings_IB.Tag = "Image";
                     // Here the redraw is skipped only when every one of the four buttons shows its
                     // hover image.
@@ -331,14 +331,14 @@ namespace daltavik.client.VideoEditor
                        || Tran_IB.NormalImage == null || Tran_IB.NormalImage != Tran_IB.HoverImage)
 
                     {
-                        if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineTwo)
+                        if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                         {
                             // On TimelineTwo the image file itself is loaded as the preview
                             // background, with no thumbnail lookup and no existence check.
                             Player_Panel.BackgroundImage = Image.FromFile(dorp.FilePath);
                             Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                         }
-                        else if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineThree)
+                        else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                         {
                             Player_Panel.BackgroundImage = null;
                             if (!Panel_CropSetting.Visible)
@@ -414,7 +414,7 @@ namespace daltavik.client.VideoEditor
                             string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
                             string pathEffect = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + icon;
                             PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
-                            picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.EffectExist;
+                            picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                             int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);
                             picItemBackGroupEffect.Tag = EffectInstanceID.ToString();
                             picItemBackGroupEffect.CurItemType = PicTextTranItem.ItemType.Effect;
@@ -458,7 +458,7 @@ namespace daltavik.client.VideoEditor
                     // Only the left positions move here; the vertical positions stay as set by
                     // earlier layouts. Off TimelineTwo, Trim, crop and effect shift one 41-pixel
                     // slot right to fill the gap of the hidden transition button.
-                    if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineTwo)
+                    if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                     {
                         Tran_IB.Visible = true;
                         Trim_IB.Left = 377;
@@ -486,7 +486,7 @@ namespace daltavik.client.VideoEditor
 
                     #endregion
                     break;
-                case TimeAxisNew.TimeAxisItem.SourceType.TEXT:
+                case TimeAxisNew.TimeAxisItem.SourceType.Text:
                     // Text items have no preview redraw and no effect list. After their properties
                     // are loaded, only the settings button stays visible among the tool buttons.
                     GetTextproperty(dorp.itemId);
@@ -513,7 +513,7 @@ namespace daltavik.client.VideoEditor
                     
                     }
                     break;
-                case TimeAxisNew.TimeAxisItem.SourceType.AUDIO:
+                case TimeAxisNew.TimeAxisItem.SourceType.Audio:
                     Settings_IB.Tag = "Audio";
                     // Fade values and the automatic or manual images are loaded exactly as in the
                     // video branch, and only when the item has a stored audio entry.
@@ -568,7 +568,7 @@ namespace daltavik.client.VideoEditor
                 // For TimelineTwo the matching picture in the smart movie group becomes the
                 // current, pressed one, unless a transition click is in progress. Other timelines
                 // clear both current picture and transition there.
-                if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.TimelineTwo)
+                if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.videoLine)
                 {
                     // Only the first returned picture is used, since exactly one timeline item is
                     // passed in.
@@ -601,7 +601,7 @@ namespace daltavik.client.VideoEditor
              
                 // CheckInvoking is true only for TimelineThree items and false for any other
                 // group.
-                if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineThree)
+                if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                 {
                     CheckInvoking = true;
                 }
@@ -609,7 +609,7 @@ namespace daltavik.client.VideoEditor
                 {
                     CheckInvoking = false;
                 }
-                if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineThree)
+                if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                 {
                     isPlayer = false;
                 }
@@ -624,8 +624,8 @@ namespace daltavik.client.VideoEditor
                 }
                 else if (EffectSetting_IB.NormalImage != null && EffectSetting_IB.NormalImage == EffectSetting_IB.HoverImage)
                 {
-                    if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineTwo
-                   || play_ViewItem.Group == TimeAxisControl.Timelines.TimelineThree)
+                    if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine
+                   || play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                     {
                         EffectSetting_IB_Click(null, null);
                     }
@@ -636,7 +636,7 @@ namespace daltavik.client.VideoEditor
                 }
                 else if (Tran_IB.NormalImage != null && Tran_IB.NormalImage == Tran_IB.HoverImage)
                 {
-                    if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineTwo)
+                    if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                     {
                         Transitions_IB_Click(null, null);
                     }
@@ -647,8 +647,8 @@ namespace daltavik.client.VideoEditor
                 }
                 else if (CropSetting_IB.NormalImage != null && CropSetting_IB.NormalImage == CropSetting_IB.HoverImage)
                 {
-                    if (play_ViewItem.Group == TimeAxisControl.Timelines.TimelineTwo
-                  || play_ViewItem.Group == TimeAxisControl.Timelines.TimelineThree)
+                    if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine
+                  || play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                     {
                         CropSetting_IB_Click(null, null);
                     }

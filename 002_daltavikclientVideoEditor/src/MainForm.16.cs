@@ -20,16 +20,11 @@ using System.Windows.Forms;
 using System.Web;
 using System.Threading;
 using PublicUntility;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using System.Runtime.InteropServices;
-using daltavik.Downloader;
 using daltavik.client.VideoEditor.Properties;
 using MediaInfoLibClient;
-using AxWMPLib;
-using WMPLib;
 using daltavik.Controls;
-using CodeBehindControl.Destinations;
-using CodeBehindControl.EditByCodeBehind;
 using System.Text.RegularExpressions;
 
 namespace daltavik.client.VideoEditor
@@ -146,7 +141,7 @@ namespace daltavik.client.VideoEditor
             {
                 if (!this.SmartMovie_PG.Visible)
                 {
-                    if (play_ViewItem.Group != TimeAxisControl.Timelines.AddTimeLine)
+                    if (play_ViewItem.Group != TimeAxisControl.Timelines.subtitleLine)
                     {
                         this.Trim_IB.Visible = true;
                     }
@@ -178,7 +173,7 @@ namespace daltavik.client.VideoEditor
             // GetTrimItem fills items with the list that holds the chosen item; the chosen item
             // must sit on one of the two video tracks or the voice track.
             List<TimeAxisControl.TimeAxisViewItem> items = null;
-            TimeAxisControl.TimeAxisViewItem item = GetTrimItem(TimeAxisControl.Timelines.videoTimeLine | TimeAxisControl.Timelines.videoTimeLine2 | TimeAxisControl.Timelines.VoiceTimeLine, ref items);
+            TimeAxisControl.TimeAxisViewItem item = GetTrimItem(TimeAxisControl.Timelines.videoLine | TimeAxisControl.Timelines.imageLine | TimeAxisControl.Timelines.audioLine, ref items);
             if (item == null || items == null)
             {
                 return;
@@ -233,12 +228,12 @@ namespace daltavik.client.VideoEditor
             // The new half is created in the native engine on the same track as the source. Track
             // number 0 is videoTimeLine, 1 is videoTimeLine2 and 2 is the voice track, and the
             // last argument is 0 for video and 1 for an image.
-            if (item.Group == TimeAxisControl.Timelines.videoTimeLine || item.Group == TimeAxisControl.Timelines.videoTimeLine2)
+            if (item.Group == TimeAxisControl.Timelines.videoLine || item.Group == TimeAxisControl.Timelines.imageLine)
             {
                 if (NewTag.sourcetype == TimeAxisNew.TimeAxisItem.SourceType.Video)
                 {
                     IntPtr intPtr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(ds.FilePath,System.Text.Encoding.Unicode.GetByteCount (ds.FilePath )),
-                    ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 1, 0);
+                    ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoLine ? 0 : 1, 0);
 
                     TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
                     // The pointer returned by VideoEdit_AddVideo is used as the new native item id
@@ -350,11 +345,11 @@ namespace daltavik.client.VideoEditor
                             PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
                                         77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10d, 2, 5, HTTOPRIGHT);
 
-                            m_PicItem.PicItemType = PicTextTranItem.ItemType.OnBanner;
+                            m_PicItem.PicItemType = PicTextTranItem.ItemType.Effect;
 
                             int InstancsId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
                             m_PicItem.Tag = InstancsId.ToString();
-                            m_PicItem.CurItemType = PicTextTranItem.ItemType.TranLists;
+                            m_PicItem.CurItemType = PicTextTranItem.ItemType.Effect;
                             
                             m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
                             // The tag ends up holding the new half's native item id, because this
@@ -380,7 +375,7 @@ namespace daltavik.client.VideoEditor
                     // to copy.
                     IntPtr intPtr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(ds.FilePath,
                         System.Text.Encoding.Unicode.GetByteCount(ds.FilePath)),
-                        ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 1, 1);
+                        ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoLine ? 0 : 1, 1);
 
                     TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
                     int itemId = (int)intPtr;
@@ -434,10 +429,10 @@ namespace daltavik.client.VideoEditor
                             PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
                            77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10, 2, 5, HTTOPRIGHT);
 
-                            m_PicItem.PicItemType = PicTextTranItem.ItemType.OnBanner;
+                            m_PicItem.PicItemType = PicTextTranItem.ItemType.Effect;
                             int InstancsId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
                             m_PicItem.Tag = InstancsId.ToString();
-                            m_PicItem.CurItemType = PicTextTranItem.ItemType.TranLists;
+                            m_PicItem.CurItemType = PicTextTranItem.ItemType.Effect;
                             
                             m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
                             m_PicItem.Tag = patag.itemId.ToString();
@@ -453,7 +448,7 @@ namespace daltavik.client.VideoEditor
 
                 // On the second video track, the position and size at which the clip is drawn
                 // inside the frame are copied to the new half.
-                if (item.Group == TimeAxisControl.Timelines.videoTimeLine2)
+                if (item.Group == TimeAxisControl.Timelines.imageLine)
                 {
                     int ShowX = 0;
                     int ShowY = 0;
@@ -466,7 +461,7 @@ namespace daltavik.client.VideoEditor
                 }
             }
 
-            else if (item.Group == TimeAxisControl.Timelines.VoiceTimeLine)
+            else if (item.Group == TimeAxisControl.Timelines.audioLine)
             {
                 // The voice track uses track number 2 and copies only the audio values and audio
                 // settings entry, in the same way as the video branch.
@@ -520,21 +515,21 @@ namespace daltavik.client.VideoEditor
             // the split. With no settings panel open, the new half renders into Player_Panel.
             // Otherwise it renders into the crop settings list with the player panel as a second
             // target, using mode 0 for the main video track and 2 for voice.
-            if (play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ||
-                play_ViewItem.Group == TimeAxisControl.Timelines.VoiceTimeLine)
+            if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ||
+                play_ViewItem.Group == TimeAxisControl.Timelines.audioLine)
             {
                 if (!this.Panel_CropSetting.Visible && !this.Panel_EffectSetting.Visible &&
                     !this.Panel_Setting.Visible)
                 {
                     hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
-                        play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 2,
+                        play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ? 0 : 2,
                         this.Player_Panel.Handle, (IntPtr)0);
                 }
 
                 else
                 {
                     hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
-                        play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 2,
+                        play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ? 0 : 2,
                         this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
                 }
                 // A non-zero render result ends the method here, before the timeline insertion and
@@ -544,7 +539,7 @@ namespace daltavik.client.VideoEditor
                     return;
                 }
             }
-            else if (play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine2)
+            else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
             {
                 if (!this.Panel_CropSetting.Visible)
                 {
@@ -585,7 +580,7 @@ namespace daltavik.client.VideoEditor
                 else
                 {
                     hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
-                        play_ViewItem.Group == TimeAxisControl.Timelines.videoTimeLine ? 0 : 1,
+                        play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ? 0 : 1,
                         this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
                 }
             }
@@ -778,9 +773,9 @@ namespace daltavik.client.VideoEditor
             // The track is mapped to the engine's track number, the same numbering used when items
             // are created: voice is 2, the second video track is 1, and any other track is 0.
             int type = 0;
-            if (e.TimeLine == TimeAxisControl.Timelines.VoiceTimeLine)
+            if (e.TimeLine == TimeAxisControl.Timelines.audioLine)
                 type = 2;
-            else if (e.TimeLine == TimeAxisControl.Timelines.videoTimeLine2)
+            else if (e.TimeLine == TimeAxisControl.Timelines.imageLine)
                 type = 1;
             else
                 type = 0;

@@ -19,7 +19,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using daltavik.Controls;
 using daltavik.client.VideoEditor.Properties;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using TimeAxisControl;
 using PublicUntility;
 using ProFile.Controls;
@@ -267,7 +267,7 @@ namespace daltavik.client.VideoEditor
             // give their text parameters, and BackVideo and Picture items give their effect ids.
             // Fields that are not read keep what tempData already held.
             TimeAxisItem.DorpStructR drpItem = (TimeAxisItem.DorpStructR)item.Tag;
-            if(item.Group ==Timelines.Picture)
+            if(item.Group ==Timelines.imageLine)
             {
                 int showX = 0, showY = 0, showwidth = 0, showhigh = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetShowRect(drpItem.itemId, ref showX, ref showY, ref showwidth, ref showhigh);
@@ -275,11 +275,11 @@ namespace daltavik.client.VideoEditor
             }
             // A video stream carries sound as well as picture, so it gets this audio read and also
             // the picture reads below.
-            if (drpItem.sourcetype == TimeAxisItem.SourceType.SourceStream || drpItem.sourcetype == TimeAxisItem.SourceType.SourceAudio)
+            if (drpItem.sourcetype == TimeAxisItem.SourceType.Video || drpItem.sourcetype == TimeAxisItem.SourceType.Audio)
             {
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAudio(drpItem.itemId, ref tempData.audioSetInfo.m_Volume, ref tempData.audioSetInfo.m_FadeIn, ref tempData.audioSetInfo.m_FadeOut, ref tempData.audioSetInfo.isMute);
             }
-            if (drpItem.sourcetype != TimeAxisItem.SourceType.SourceText && drpItem.sourcetype != TimeAxisItem.SourceType.SourceAudio)
+            if (drpItem.sourcetype != TimeAxisItem.SourceType.Text && drpItem.sourcetype != TimeAxisItem.SourceType.Audio)
             {
                 int cropX = 0, cropY = 0, cropw = 0, croph = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetCropRect(drpItem.itemId, ref cropX, ref cropY, ref cropw, ref croph);
@@ -287,12 +287,12 @@ namespace daltavik.client.VideoEditor
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetVideoRotate(drpItem.itemId, ref tempData.angle, ref tempData.flipx, ref tempData.flipy);
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAjust(drpItem.itemId, ref tempData.videoSetInfo.m_Saturation, ref tempData.videoSetInfo.m_Brightness, ref tempData.videoSetInfo.m_Contrast, ref tempData.videoSetInfo.showType);
             }
-            if (item.Group == Timelines.Subtitle)
+            if (item.Group == Timelines.subtitleLine)
             {
                 VideoBuilderEditor.NativeMethods.VideoEdit_getSubtitleEffectParam(drpItem.itemId,ref tempData.textSetInfo);
             }
 
-            if (item.Group == Timelines.BackVideo || item.Group == Timelines.Picture)
+            if (item.Group == Timelines.videoLine || item.Group == Timelines.imageLine)
             {
                 // effectsId_xml is replaced only when at least one effect exists; with none it
                 // keeps its previous value, which may be null. For example, a count of 2 gives a
@@ -317,11 +317,11 @@ namespace daltavik.client.VideoEditor
             // Dictionary entries are only overwritten when the itemId is already present; none are
             // added here.
             TimeAxisItem.DorpStructR drpItem = (TimeAxisItem.DorpStructR)item.Tag;
-            if (item.Group == Timelines.Picture)
+            if (item.Group == Timelines.imageLine)
             {
                 VideoBuilderEditor.NativeMethods.VideoEdit_SetShowRect(drpItem.itemId, itemData.showRect.X, itemData.showRect.Y, itemData.showRect.Width, itemData.showRect.Height);
             }
-            if(drpItem.sourcetype ==TimeAxisItem.SourceType.SourceStream ||drpItem.sourcetype ==TimeAxisItem.SourceType.SourceAudio)
+            if(drpItem.sourcetype ==TimeAxisItem.SourceType.Video ||drpItem.sourcetype ==TimeAxisItem.SourceType.Audio)
             {
        VideoBuilderEditor.NativeMethods.VideoEdit_SetAudio(drpItem.itemId,itemData.audioSetInfo.m_Volume,itemData.audioSetInfo.m_FadeIn,itemData.audioSetInfo.m_FadeOut,itemData.audioSetInfo.isMute);
                 // Before the dictionary copy is stored, a positive saved fade time sets its
@@ -341,7 +341,7 @@ namespace daltavik.client.VideoEditor
                   ParamLists.dicAudioSetting[drpItem.itemId] = aduioSetData ;
                 }
             }
-            if (drpItem.sourcetype != TimeAxisItem.SourceType.SourceText && drpItem.sourcetype != TimeAxisItem.SourceType.SourceAudio)
+            if (drpItem.sourcetype != TimeAxisItem.SourceType.Text && drpItem.sourcetype != TimeAxisItem.SourceType.Audio)
             {
                 VideoBuilderEditor.NativeMethods.VideoEdit_SetCropRect(drpItem.itemId, itemData.cropRect.X, itemData.cropRect.Y, itemData.cropRect.Width, itemData.cropRect.Height);
                 if(ParamLists.dicCropSetting.ContainsKey(drpItem.itemId))
@@ -362,7 +362,7 @@ namespace daltavik.client.VideoEditor
                     ParamLists.dicVideoSetting[drpItem.itemId] = itemData.videoSetInfo ;
                 }
             }
-            if (item.Group == Timelines.Subtitle)
+            if (item.Group == Timelines.subtitleLine)
             {
                 // The text and the font name are copied into unmanaged memory as ANSI strings and
                 // passed to the engine as pointers.
@@ -380,7 +380,7 @@ namespace daltavik.client.VideoEditor
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(drpItem.itemId, itemData.textSetInfo.m_LineAlignment);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectNoWrap(drpItem.itemId, itemData.textSetInfo.m_NoWrap);
             }
-            if (item.Group == Timelines.BackVideo || item.Group == Timelines.Picture)
+            if (item.Group == Timelines.videoLine || item.Group == Timelines.imageLine)
             {
                 // Each saved effect id is added again in array order, with both trailing arguments
                 // 0. A null array means no effects were saved for this item.
@@ -451,7 +451,7 @@ namespace daltavik.client.VideoEditor
             // Any other group, such as Subtitle, keeps 0.
             int playerInde = 0;
             
-            if (item.Group == Timelines.BackVideo )
+            if (item.Group == Timelines.videoLine )
             {
                 // Only BackVideo items get their transition added, spanning the clip's start and
                 // end times. The index the engine returns is stored on the transition object.
@@ -462,11 +462,11 @@ namespace daltavik.client.VideoEditor
                 }
                 playerInde = 0;
             }
-            else if (item.Group == Timelines.Picture)
+            else if (item.Group == Timelines.imageLine)
             {
                 playerInde = 1;
             }
-            else if (item.Group == Timelines.Audio)
+            else if (item.Group == Timelines.audioLine)
             {
                 playerInde = 2;
             }
@@ -474,7 +474,7 @@ namespace daltavik.client.VideoEditor
             #endregion
 
             //如果是视频格式
-            if (drpItem.sourcetype == TimeAxisItem.SourceType.SourceStream)
+            if (drpItem.sourcetype == TimeAxisItem.SourceType.Video)
             {
                 IntPtr strPathPtr= new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                strPathPtr = Marshal.StringToCoTaskMemUni(drpItem.FilePath);
@@ -515,7 +515,7 @@ namespace daltavik.client.VideoEditor
                 Trim_IB.Visible = true;
             }
             //如果是图片格式
-            else if (drpItem.sourcetype == TimeAxisItem.SourceType.SourceStill)
+            else if (drpItem.sourcetype == TimeAxisItem.SourceType.Image)
             {
                IntPtr strPathPtr = new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                strPathPtr = Marshal.StringToCoTaskMemUni(drpItem.FilePath);
@@ -556,7 +556,7 @@ namespace daltavik.client.VideoEditor
                 EffectSetting_IB.Visible = false;
             }
 
-            else if (drpItem.sourcetype == TimeAxisItem.SourceType.SourceText)
+            else if (drpItem.sourcetype == TimeAxisItem.SourceType.Text)
             {
                // A text item needs no file: the subtitle is created from drpItem.Id and its time
                // span, and its handle is also kept in CurrentSubtitlePtr.
@@ -576,7 +576,7 @@ namespace daltavik.client.VideoEditor
                 // and "Audio" in the audio branch.
                 Settings_IB.Tag = "Text";
             }
-            else if (drpItem.sourcetype == TimeAxisItem.SourceType.SourceAudio)
+            else if (drpItem.sourcetype == TimeAxisItem.SourceType.Audio)
             {
                 IntPtr strPathPtr =  new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                   strPathPtr =  Marshal.StringToHGlobalUni(drpItem.FilePath);

@@ -12,7 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using daltavik.Controls;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using TimeAxisNew;
 using TimeAxisControl;
 using PublicUntility;
@@ -262,16 +262,16 @@ namespace daltavik.client.VideoEditor
             {
                 switch (timeAxisNew1.SelectedItem.Group)
                 {
-                    case Timelines.Video:
+                    case Timelines.videoLine:
                         tempItems = timeAxisNew1.VideoItems;
                         break;
-                    case Timelines.Audio:
+                    case Timelines.audioLine:
                         tempItems = timeAxisNew1.AudioItems;
                         break;
-                    case Timelines.Image:
+                    case Timelines.imageLine:
                         tempItems = timeAxisNew1.ImageItems;
                         break;
-                    case Timelines.Text:
+                    case Timelines.subtitleLine:
                         tempItems = timeAxisNew1.TextItems;
                         break;
                     default:
@@ -288,22 +288,22 @@ namespace daltavik.client.VideoEditor
                 item = tempItems.Find(predicate);
                 if (item != null) lstResutItems = tempItems;
             }
-            else if ((timeLines & Timelines.Video) == Timelines.Video && timeAxisNew1.VideoItems != tempItems)
+            else if ((timeLines & Timelines.videoLine) == Timelines.videoLine && timeAxisNew1.VideoItems != tempItems)
             {
                 item = timeAxisNew1.VideoItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.VideoItems;
             }
-            else if ((timeLines & Timelines.Audio) == Timelines.Audio && timeAxisNew1.AudioItems != tempItems)
+            else if ((timeLines & Timelines.audioLine) == Timelines.audioLine && timeAxisNew1.AudioItems != tempItems)
             {
                 item = timeAxisNew1.AudioItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.AudioItems;
             }
-            else if ((timeLines & Timelines.Image) == Timelines.Image && timeAxisNew1.ImageItems != tempItems)
+            else if ((timeLines & Timelines.imageLine) == Timelines.imageLine && timeAxisNew1.ImageItems != tempItems)
             {
                 item = timeAxisNew1.ImageItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.ImageItems;
             }
-            else if ((timeLines & Timelines.Text) == Timelines.Text && timeAxisNew1.TextItems != tempItems)
+            else if ((timeLines & Timelines.subtitleLine) == Timelines.subtitleLine && timeAxisNew1.TextItems != tempItems)
             {
                 item = timeAxisNew1.TextItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.TextItems;
@@ -433,7 +433,7 @@ namespace daltavik.client.VideoEditor
                         PicItem pItem1 = new PicItem(ThumbAsJPG(Image.FromFile(ParamLists.imgThur), 97, 81, false), 97, 81, ParamLists.imgThur, i == 0 ? "Drag Item Here" : "", ParamLists.imgThur, 0, 2, 0, 18);
                         pItem1.Parent = SmartMovie_PG;
                         pItem1.ObjPicGroup = SmartMovie_PG;
-                        pItem1.PicItemType = PicItem.ItemType.Picture;
+                        pItem1.PicItemType = PicItem.ItemType.Group;
                         pItem1.DragDrop += new DragEventHandler(pItem_DragDrop);
                         pItem1.ItemMove += new PicItem._ItemMove(Pitem_Move);
                         pItem1.DragEnter += new DragEventHandler(pItem_DragEnter);

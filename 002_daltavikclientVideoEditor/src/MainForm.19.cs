@@ -10,7 +10,7 @@
 using daltavik.client.VideoEditor.Properties;
 using daltavik.Controls;
 using PublicUntility;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using System;
 using System.Collections.Generic;
 using System.Data;

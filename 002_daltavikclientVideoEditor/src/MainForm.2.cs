@@ -104,7 +104,7 @@ namespace daltavik.client.VideoEditor
             Audios_PG.BackColor = Color.Black;
             Audios_PG.AddSubItem(picItemAudio);
 
-            picItemImage.PicItemType = PicGroupItem.ItemType.Picture;
+            picItemImage.PicItemType = PicGroupItem.ItemType.Image;
             picItemImage.ItemClick += picItemImage_ItemClick;
             Images_PG.SubItemCount = (Images_PG.Width-24)/128;//设置大图标显示个数
             Images_PG.BackColor = Color.Black;
@@ -163,8 +163,8 @@ namespace daltavik.client.VideoEditor
                         ////添加子项,包括图形,图形上文字，及视频路径
                         pItem.Parent = this.SmartMovie_PG;
                         pItem.ObjPicGroup = this.SmartMovie_PG;//标识容器
-                        pItem.PicItemType = PicItem.ItemType.Video;    //子项的类型:初始化１为视频
-                        pItem.CurItemType = PicItem.ItemType.Video;
+                        pItem.PicItemType = PicItem.ItemType.Group;    //子项的类型:初始化１为视频
+                        pItem.CurItemType = PicItem.ItemType.Group;
                         pItem.DragDrop += pItem_DragDrop;
                         pItem.ItemMove += Pitem_Move;
                         pItem.DragEnter += pItem_DragEnter;

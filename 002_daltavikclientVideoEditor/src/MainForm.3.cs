@@ -171,8 +171,8 @@ namespace daltavik.client.VideoEditor
                         // 90.
                         item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, tempInfo.m_Duration / 1000000, 1);
                     }
-                    item.PicItemType = PicGroupItem.ItemType.PGtype2;
-                    item.CurItemType = PicGroupItem.ItemType.VideoFile;
+                    item.PicItemType = PicGroupItem.ItemType.Null;
+                    item.CurItemType = PicGroupItem.ItemType.Video;
                     // Preview, deletion and dragging to the timeline all reach the form through
                     // these four events, so an item without them cannot be previewed, deleted or
                     // dragged.
@@ -237,18 +237,17 @@ namespace daltavik.client.VideoEditor
 
         #region picItemBackGroup ItemMove
         /// <summary>
-        /// ComoponVideoFile maps to Transition and ComponeImageFile to PicTransition; every other
-        /// type, including the VideoFile set in AddVideo, is dragged as PictureFile onto the video
-        /// timeline.
+        /// A video tile is dragged as Video and an image tile as Image; every other type is
+        /// dragged as Video onto the video timeline.
         /// </summary>
         private void picItemBackGroup_ItemMove(PicGroupItem item)
         {
             TimeAxisItem.SourceType source;
-            if (item.CurItemType == PicGroupItem.ItemType.ComoponVideoFile || item.CurItemType == PicGroupItem.ItemType.ComponeImageFile)
-                source = (item.CurItemType == PicGroupItem.ItemType.ComoponVideoFile) ? TimeAxisItem.SourceType.Transition : TimeAxisItem.SourceType.PicTransition;
+            if (item.CurItemType == PicGroupItem.ItemType.Video || item.CurItemType == PicGroupItem.ItemType.Image)
+                source = (item.CurItemType == PicGroupItem.ItemType.Video) ? TimeAxisItem.SourceType.Video : TimeAxisItem.SourceType.Image;
             else
-                source = TimeAxisItem.SourceType.PictureFile;
-            PicGroupItem_ItemMove(item, source, Timelines.Video);
+                source = TimeAxisItem.SourceType.Video;
+            PicGroupItem_ItemMove(item, source, Timelines.videoLine);
         }
         #endregion
 
@@ -578,10 +577,10 @@ namespace daltavik.client.VideoEditor
                     {
                         item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, tempInfo.m_Duration / 1000000, 1);
                     }
-                    item.PicItemType = PicGroupItem.ItemType.PGtype2;
+                    item.PicItemType = PicGroupItem.ItemType.Null;
                     // Audio items differ from video items in CurItemType and in their handlers,
                     // which send drags to the audio timeline.
-                    item.CurItemType = PicGroupItem.ItemType.AudioFile;
+                    item.CurItemType = PicGroupItem.ItemType.Audio;
                     item.ItemClick += new PicGroupItem._ItemClick(picItemBackGroupAudio_ItemClick);
                     item.ItemMove += new PicGroupItem._ItemMove(picItemBackGroupAudio_ItemMove);
                     item.ItemDragClose += new PicGroupItem._ItemDragClose(picItemBackGroupAudio_ItemDragClose);
@@ -695,11 +694,11 @@ namespace daltavik.client.VideoEditor
 
         #region picItemBackGroupAudio Move
         /// <summary>
-        /// Audio items are always dragged as SourceType.Audios onto Timelines.Audio.
+        /// Audio items are always dragged as SourceType.Audio onto Timelines.audioLine.
         /// </summary>
         private void picItemBackGroupAudio_ItemMove(PicGroupItem item)
         {
-            PicGroupItem_ItemMove(item, TimeAxisItem.SourceType.Audios, Timelines.Audio);
+            PicGroupItem_ItemMove(item, TimeAxisItem.SourceType.Audio, Timelines.audioLine);
         }
         #endregion
 

@@ -80,8 +80,8 @@ namespace daltavik.client.VideoEditor
                         item = new PicGroupItem(ThumbAsJPG(Image.FromFile(FilePath), 125, 80, false),
                             135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10, 1);
                     }
-                    item.PicItemType = PicGroupItem.ItemType.image;
-                    item.CurItemType = PicGroupItem.ItemType.Normal;
+                    item.PicItemType = PicGroupItem.ItemType.Null;
+                    item.CurItemType = PicGroupItem.ItemType.Image;
 
                     // Wires the tile to the image-library handlers: a click selects and previews
                     // it, delete removes it from every list, and move starts a drag onto the image
@@ -130,7 +130,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void picItemBackGroupImages_ItemMove(PicGroupItem item)
         {
-            PicGroupItem_ItemMove(item, TimeAxisNew.TimeAxisItem.SourceType.ImageTrack, TimeAxisControl.Timelines.ImageTrack);
+            PicGroupItem_ItemMove(item, TimeAxisNew.TimeAxisItem.SourceType.Image, TimeAxisControl.Timelines.imageLine);
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace daltavik.client.VideoEditor
             Marshal.StructureToPtr(temp, hPtr, true);
             if (SmartMovie_PG.Visible)
             {
-                if (item.CurItemType == PicTextTranItem.ItemType.clickDown)
+                if (item.CurItemType == PicTextTranItem.ItemType.TransSub)
                 {
                     item.DoDragDrop(item, DragDropEffects.Copy | DragDropEffects.Move);
                 }
@@ -310,15 +310,15 @@ namespace daltavik.client.VideoEditor
                 // clickDown tiles are transitions and ClickImage tiles are captions. Both must
                 // carry a Tag that converts to an integer id, or Convert.ToInt32 throws. Any other
                 // tile type is dragged as a video.
-                if (item.CurItemType == PicTextTranItem.ItemType.clickDown || item.CurItemType == PicTextTranItem.ItemType.ClickImage)
+                if (item.CurItemType == PicTextTranItem.ItemType.TransSub || item.CurItemType == PicTextTranItem.ItemType.TextSub)
                 {
                     dorpStructR.Id = Convert.ToInt32(item.Tag);
-                    dorpStructR.sourcetype = item.CurItemType == PicTextTranItem.ItemType.clickDown ? TimeAxisNew.TimeAxisItem.SourceType.Transition : TimeAxisNew.TimeAxisItem.SourceType.Subtitle;
+                    dorpStructR.sourcetype = item.CurItemType == PicTextTranItem.ItemType.TransSub ? TimeAxisNew.TimeAxisItem.SourceType.Tran : TimeAxisNew.TimeAxisItem.SourceType.Text;
                 }
                 else
                     dorpStructR.sourcetype = TimeAxisNew.TimeAxisItem.SourceType.Video;
                 dorpStructR.VideoTimeLenght = Convert.ToInt32(item.Duration);
-                if (item.CurItemType == PicTextTranItem.ItemType.clickDown)//转场DragDrop
+                if (item.CurItemType == PicTextTranItem.ItemType.TransSub)//转场DragDrop
                 {
                     TimeAxisControl.TramsitionData t_Data = new TimeAxisControl.TramsitionData();
                     t_Data.MediaTime = 0;
@@ -344,7 +344,7 @@ namespace daltavik.client.VideoEditor
                     viewItemImage.Tag = dorpStructR;
                     // The view item is always tagged for the text track, with dorpStructR in Tag
                     // for the drop handler to read.
-                    viewItemImage.Group = TimeAxisControl.Timelines.TextTrack;
+                    viewItemImage.Group = TimeAxisControl.Timelines.subtitleLine;
                     this.DoDragDrop(viewItemImage, DragDropEffects.Copy);
                 }
             }

@@ -22,7 +22,7 @@ using System.Web;
 using System.Text;
 using System.Runtime.InteropServices;
 using TimeAxisControl;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using System.Drawing.Imaging;
 using TimeAxisNew;
 
@@ -126,15 +126,15 @@ namespace daltavik.client.VideoEditor
                 // Maps the timeline group to the second argument of VideoEditRender_Item2: 0 for
                 // Movies_Pictures, 1 for Number and 2 for MultiMedia. Any other group returns at
                 // once, so the effect panel is not shown either.
-                if (play_ViewItem.Group == Timelines.Movies_Pictures)
+                if (play_ViewItem.Group == Timelines.videoLine)
                 {
                     itemIndex = 0;
                 }
-                else if (play_ViewItem.Group == Timelines.Number)
+                else if (play_ViewItem.Group == Timelines.imageLine)
                 {
                     itemIndex = 1;
                 }
-                else if (play_ViewItem.Group == Timelines.MultiMedia)
+                else if (play_ViewItem.Group == Timelines.audioLine)
                 {
                     itemIndex = 2;
                 }
@@ -146,7 +146,7 @@ namespace daltavik.client.VideoEditor
                 // yet, the sender is null, the item is on the Number track, or the crop, effect
                 // and settings panels are all hidden. Clicking between those panels while one is
                 // open keeps the running preview.
-                if (!CheckInvoking || sender == null || play_ViewItem.Group == Timelines.Number
+                if (!CheckInvoking || sender == null || play_ViewItem.Group == Timelines.imageLine
                     || ((Panel_CropSetting.Visible == false) && (Panel_EffectSetting.Visible == false) && (Panel_Setting.Visible == false)))
                 {
                     // Stops the current native render before a new one starts on the same
@@ -171,11 +171,11 @@ namespace daltavik.client.VideoEditor
                     progressBar.CurrentSecond = Convert.ToInt32(runTime);
                     // The crop-visible branch and the final else make the same call. Number items
                     // go to VideoEditRender2, which takes only the item id and the player handle.
-                    if (Panel_CropSetting.Visible == true && play_ViewItem.Group != Timelines.Number)
+                    if (Panel_CropSetting.Visible == true && play_ViewItem.Group != Timelines.imageLine)
                     {
                         NativeMethods.VideoEditRender_Item2(dorpStruct.itemId, itemIndex, Panel_CropSettingList.Handle, Player_Panel.Handle);
                     }
-                    else if (play_ViewItem.Group == Timelines.Number)
+                    else if (play_ViewItem.Group == Timelines.imageLine)
                     {
                         NativeMethods.VideoEditRender2(dorpStruct.itemId, Player_Panel.Handle);
                     }
@@ -234,19 +234,19 @@ namespace daltavik.client.VideoEditor
                 #region play_ViewItem
                 // Unlike the effect and crop handlers, an unmatched group does not return here.
                 // itemIndex stays 0, and Texts items get their own render call below.
-                if (play_ViewItem.Group == Timelines.Movies_Pictures)
+                if (play_ViewItem.Group == Timelines.videoLine)
                 {
                     itemIndex = 0;
                 }
-                else if (play_ViewItem.Group == Timelines.Number)
+                else if (play_ViewItem.Group == Timelines.imageLine)
                 {
                     itemIndex = 1;
                 }
-                else if (play_ViewItem.Group == Timelines.MultiMedia)
+                else if (play_ViewItem.Group == Timelines.audioLine)
                 {
                     itemIndex = 2;
                 }
-                if (!CheckInvoking || sender == null || play_ViewItem.Group == Timelines.Number
+                if (!CheckInvoking || sender == null || play_ViewItem.Group == Timelines.imageLine
                     || ((Panel_CropSetting.Visible == false) && (Panel_EffectSetting.Visible == false) && (Panel_Setting.Visible == false)))
                 {
                     NativeMethods.VideoEditAbort();
@@ -261,11 +261,11 @@ namespace daltavik.client.VideoEditor
 
                     long runTime = existTime / 1000000 - GetStartTimeByItem(play_ViewItem) / 1000000;
                     progressBar.CurrentSecond = Convert.ToInt32(runTime);
-                    if (play_ViewItem.Group == Timelines.Number)
+                    if (play_ViewItem.Group == Timelines.imageLine)
                     {
                         NativeMethods.VideoEditRender2(dorpStruct.itemId, Player_Panel.Handle);
                     }
-                    else if (play_ViewItem.Group == Timelines.Texts)
+                    else if (play_ViewItem.Group == Timelines.subtitleLine)
                     {
                         // Text items are rendered by time range, from the cursor to the item's end
                         // time, rather than by item id; the last handle passed is IntPtr.Zero.
@@ -335,7 +335,7 @@ namespace daltavik.client.VideoEditor
                 Panel_SettingText.Visible = true;
                 // Loads text properties only when the selected item is on the Texts track, using
                 // the itemId from its DorpStructR Tag.
-                if (timeAxisNew1.SelectedItem.Group == Timelines.Texts)
+                if (timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
                 {
                     TimeAxisItem.DorpStructR dorpStruct = (TimeAxisItem.DorpStructR)this.timeAxisNew1.SelectedItem.Tag;
                     GetTextproperty(dorpStruct.itemId);
@@ -368,15 +368,15 @@ namespace daltavik.client.VideoEditor
             if (play_ViewItem != null)
             {
                 #region play_ViewItem
-                if (play_ViewItem.Group == Timelines.Movies_Pictures)
+                if (play_ViewItem.Group == Timelines.videoLine)
                 {
                     itemIndex = 0;
                 }
-                else if (play_ViewItem.Group == Timelines.Number)
+                else if (play_ViewItem.Group == Timelines.imageLine)
                 {
                     itemIndex = 1;
                 }
-                else if (play_ViewItem.Group == Timelines.MultiMedia)
+                else if (play_ViewItem.Group == Timelines.audioLine)
                 {
                     itemIndex = 2;
                 }
@@ -386,7 +386,7 @@ namespace daltavik.client.VideoEditor
                 }
                 // The same CheckInvoking rule as in EffectSetting_IB_Click decides whether the
                 // preview restarts.
-                if (!CheckInvoking || sender == null || play_ViewItem.Group == Timelines.Number
+                if (!CheckInvoking || sender == null || play_ViewItem.Group == Timelines.imageLine
                     || ((Panel_CropSetting.Visible == false) && (Panel_EffectSetting.Visible == false) && (Panel_Setting.Visible == false)))
                 {
                     NativeMethods.VideoEditAbort();

@@ -9,7 +9,7 @@
  * divided down to the whole seconds the progress bar shows.
  */
 using PublicUntility;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using System;
 using System.Drawing;
 using System.IO;
@@ -112,7 +112,7 @@ namespace daltavik.client.VideoEditor
 						// InvalidCastException here.
 						TimeAxisItem.DorpStructR itemTag = (TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 						DECODER_INFO media2 = MediaInfoManager.GetMediaInfo(itemTag.FilePath);
-						if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.subtitleLine)
+						if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.audioLine)
 						{
 							// With the crop, effect and setting panels all hidden, the item
 							// renders into Player_Panel alone; with any of them shown, it renders
@@ -194,7 +194,7 @@ namespace daltavik.client.VideoEditor
 								flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 1, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 							}
 						}
-						else if (this.play_ViewItem.Group == Timelines.audioLine)
+						else if (this.play_ViewItem.Group == Timelines.subtitleLine)
 						{
 							// Audio renders from the current cursor position NowTimeScale up to
 							// the item's end time.
@@ -369,7 +369,7 @@ namespace daltavik.client.VideoEditor
 						else
 						{
 							TimeAxisItem.DorpStructR itemTag = (TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
-							if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.subtitleLine)
+							if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.audioLine)
 							{
 								if (!this.Panel_CropSetting.Visible && !this.Panel_EffectSetting.Visible && !this.Panel_Setting.Visible)
 								{
@@ -403,7 +403,7 @@ namespace daltavik.client.VideoEditor
 									NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 1, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 								}
 							}
-							else if (this.play_ViewItem.Group == Timelines.audioLine)
+							else if (this.play_ViewItem.Group == Timelines.subtitleLine)
 							{
 								NativeMethods.VideoEditRender3(this.GetStartTimeByItem(this.play_ViewItem), this.GetEndTimeByItem(this.play_ViewItem), this.Player_Panel.Handle, IntPtr.Zero);
 							}
@@ -562,7 +562,7 @@ namespace daltavik.client.VideoEditor
 				{
 					TimeAxisItem.DorpStructR itemTag = (TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					DECODER_INFO media2 = MediaInfoManager.GetMediaInfo(itemTag.FilePath);
-					if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.subtitleLine)
+					if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.audioLine)
 					{
 						if (!this.Panel_CropSetting.Visible && !this.Panel_Setting.Visible && !this.Panel_EffectSetting.Visible)
 						{
@@ -619,7 +619,7 @@ namespace daltavik.client.VideoEditor
 							flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 1, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 						}
 					}
-					else if (this.play_ViewItem.Group == Timelines.audioLine)
+					else if (this.play_ViewItem.Group == Timelines.subtitleLine)
 					{
 						flag = NativeMethods.VideoEditRender3(this.timeAxisNew1.NowTimeScale, this.GetEndTimeByItem(this.play_ViewItem), this.Player_Panel.Handle, IntPtr.Zero);
 					}

@@ -9,7 +9,7 @@
  * rebuilds the button state.
  */
 using PublicUntility;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using daltavik.Controls;
 using Microsoft.Win32;
 using System;
@@ -278,7 +278,7 @@ namespace daltavik.client.VideoEditor
                             // Source tiles go through the same engine removal and delete record as
                             // the timeline path. For any other tile type, only the item's
                             // Tramsition is cleared in the view.
-                            if (pitem.PicItemType == PicItem.ItemType.SourcePicItem || pitem.PicItemType == PicItem.ItemType.SourcePicItem2)
+                            if (pitem.PicItemType == PicItem.ItemType.Group || pitem.PicItemType == PicItem.ItemType.Group)
                             {
                                 SerializationDataItem setDataItem = new SerializationDataItem();
                                 GetSetInfo(this.timeAxisNew1.SelectedItem, ref setDataItem);
@@ -307,7 +307,7 @@ namespace daltavik.client.VideoEditor
                             // A transition tile is reset to the placeholder at
                             // ParamLists.tranPlan, thumbnailed to 64 by 53. Its ImageName is
                             // emptied, so the neighbour logic below treats it as an empty tile.
-                            if (pitem.PicItemType == PicItem.ItemType.TransStoragePicItem)
+                            if (pitem.PicItemType == PicItem.ItemType.Transition)
                             {
                                 pitem.FilePath = ParamLists.tranPlan;
                                 pitem.FileThumiPath = ParamLists.tranPlan;
@@ -512,7 +512,7 @@ namespace daltavik.client.VideoEditor
                 TimeAxisItem.DorpStructR dorp = (TimeAxisItem.DorpStructR)delItem.Tag;
                 int itemId = dorp.itemId;
                 Func<int, int> delegateFunc;
-                if (dorp.sourcetype == TimeAxisItem.SourceType.subtitle)
+                if (dorp.sourcetype == TimeAxisItem.SourceType.Text)
                 {
                     delegateFunc = new Func<int, int>(NativeMethods.VideoEdit_DelSubTitleItem);
                     ParamLists.dicTextSetting.Remove(itemId);
@@ -559,7 +559,7 @@ namespace daltavik.client.VideoEditor
             int videoLayer = 0;
             // A Tranition drop with no Tramsition falls through to the source-type handling with
             // layer 0.
-            if (timeAxisViewItem.Group == Timelines.Tranition)
+            if (timeAxisViewItem.Group == Timelines.videoLine)
             {
                 if (e.Tramsition != null)
                 {
@@ -591,13 +591,13 @@ namespace daltavik.client.VideoEditor
             }
             else
             {
-                if (timeAxisViewItem.Group == Timelines.Media2)
+                if (timeAxisViewItem.Group == Timelines.imageLine)
                 {
                     videoLayer = 1;
                 }
                 else
                 {
-                    if (timeAxisViewItem.Group == Timelines.PictureInPicture)
+                    if (timeAxisViewItem.Group == Timelines.audioLine)
                     {
                         videoLayer = 2;
                     }
@@ -607,11 +607,11 @@ namespace daltavik.client.VideoEditor
             // TimeProportion. For example, Left 150, ItemHiddenLeft 50, Width 40 and
             // TimeProportion 1000 give 100,000 to 140,000. The path is passed through
             // ParamLists.TrimString, sized by its UTF-16 byte count.
-            if (dorp.sourcetype == TimeAxisItem.SourceType.Audio)
+            if (dorp.sourcetype == TimeAxisItem.SourceType.Video)
             {
                 IntPtr filePathPtr = Marshal.StringToCoTaskMemUni(dorp.FilePath);
                 DECODER_INFO mediaInfo = MediaInfoManager.GetMediaInfo(dorp.FilePath);
-                // The last argument is 0 for Audio and Media drops and 1 for Video drops. The
+                // The last argument is 0 for video drops and 1 for still-image drops. The
                 // returned pointer is cast to int and kept as the item's engine id.
                 IntPtr ptr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo, (long)((0L)), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion), videoLayer, 0);
                 dorp.itemId = (int)ptr;
@@ -649,7 +649,7 @@ namespace daltavik.client.VideoEditor
             }
             else
             {
-                if (dorp.sourcetype == TimeAxisItem.SourceType.Video)
+                if (dorp.sourcetype == TimeAxisItem.SourceType.Image)
                 {
                     IntPtr filePathPtr = Marshal.StringToCoTaskMemUni(dorp.FilePath);
                     DECODER_INFO mediaInfo2 = MediaInfoManager.GetMediaInfo(dorp.FilePath);
@@ -677,7 +677,7 @@ namespace daltavik.client.VideoEditor
                 }
                 else
                 {
-                    if (dorp.sourcetype == TimeAxisItem.SourceType.subtitle)
+                    if (dorp.sourcetype == TimeAxisItem.SourceType.Text)
                     {
                         // Subtitles are added by dorp.Id over the same pixel-to-time span. The
                         // returned pointer becomes the item id and is also kept in
@@ -709,7 +709,7 @@ namespace daltavik.client.VideoEditor
                     }
                     else
                     {
-                        if (dorp.sourcetype == TimeAxisItem.SourceType.Media)
+                        if (dorp.sourcetype == TimeAxisItem.SourceType.Audio)
                         {
                             // Media drops cache only the audio defaults. They tag Settings_IB with
                             // "Audio" and enable only the audio-setting button.

@@ -12,7 +12,7 @@ using daltavik.client;
 using daltavik.client.VideoEditor;
 using ProFile;
 using PublicUntility;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -376,7 +376,7 @@ namespace daltavik.client.VideoEditor
 				{
 					NativeMethods.VideoEditAbort();
 				}
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
@@ -397,7 +397,7 @@ namespace daltavik.client.VideoEditor
 				{
 					NativeMethods.VideoEditAbort();
 				}
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
@@ -429,7 +429,7 @@ namespace daltavik.client.VideoEditor
 				}
 				this.Blod_IB.NormalImage = ((!this.isBlod) ? global::daltavik.client.VideoEditor.Properties.Resources.B_01 : global::daltavik.client.VideoEditor.Properties.Resources.B_03);
 				this.Blod_IB.UpImage = ((!this.isBlod) ? global::daltavik.client.VideoEditor.Properties.Resources.B_01 : global::daltavik.client.VideoEditor.Properties.Resources.B_03);
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
@@ -467,7 +467,7 @@ namespace daltavik.client.VideoEditor
 				}
 				this.Italic_IB.NormalImage = ((!this.isItalic) ? global::daltavik.client.VideoEditor.Properties.Resources.I_01 : global::daltavik.client.VideoEditor.Properties.Resources.I_03);
 				this.Italic_IB.UpImage = ((!this.isItalic) ? global::daltavik.client.VideoEditor.Properties.Resources.I_01 : global::daltavik.client.VideoEditor.Properties.Resources.I_03);
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
@@ -502,7 +502,7 @@ namespace daltavik.client.VideoEditor
 				}
 				this.Underline_IB.NormalImage = ((!this.isUnderLine) ? global::daltavik.client.VideoEditor.Properties.Resources.U_01 : global::daltavik.client.VideoEditor.Properties.Resources.U_03);
 				this.Underline_IB.UpImage = ((!this.isUnderLine) ? global::daltavik.client.VideoEditor.Properties.Resources.U_01 : global::daltavik.client.VideoEditor.Properties.Resources.U_03);
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
@@ -548,7 +548,7 @@ namespace daltavik.client.VideoEditor
 			this.isDeleteLine = !this.isDeleteLine;
 			this.Deleteline_IB.NormalImage = ((!this.isDeleteLine) ? global::daltavik.client.VideoEditor.Properties.Resources.U_01 : global::daltavik.client.VideoEditor.Properties.Resources.U_03);
 			this.Deleteline_IB.UpImage = ((!this.isDeleteLine) ? global::daltavik.client.VideoEditor.Properties.Resources.U_01 : global::daltavik.client.VideoEditor.Properties.Resources.U_03);
-			if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+			if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 			{
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 				SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
@@ -573,7 +573,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Left = Convert.ToInt32(this.numLeftMargin.Value);
@@ -589,7 +589,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Top = Convert.ToInt32(this.nudRightMargin.Value);
@@ -606,7 +606,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_NoWrap = (this.ck_Warpping.Checked ? 1 : 0);
@@ -624,7 +624,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.rbLeft.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.rbLeft.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Alignment = 0;
@@ -640,7 +640,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.rbCenterAlignment.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.rbCenterAlignment.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Alignment = 1;
@@ -657,7 +657,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.rbRight.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.rbRight.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Alignment = 2;
@@ -674,7 +674,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.rbTop.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.rbTop.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_LineAlignment = 0;
@@ -690,7 +690,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.rbCenterLineAlignment.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.rbCenterLineAlignment.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_LineAlignment = 1;
@@ -706,7 +706,7 @@ namespace daltavik.client.VideoEditor
 		{
 			if (!this.isTextSettingFirst)
 			{
-				if (this.rbBottom.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.rbBottom.Checked && this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_LineAlignment = 2;
@@ -722,7 +722,7 @@ namespace daltavik.client.VideoEditor
 		{
 			try
 			{
-				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitle)
+				if (this.play_ViewItem != null && this.play_ViewItem.Group == TimeAxisControl.Timelines.subtitleLine)
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					// ToArgb packs alpha, red, green and blue into an int, and the cast keeps the

@@ -33,7 +33,7 @@ namespace daltavik.client.VideoEditor
         {
             // Runs only when an item is selected and it belongs to the subtitle group; in any
             // other case the colour change touches neither CurrentSubtitleItem nor the engine.
-            if (play_ViewItem != null && play_ViewItem.Group == Timelines.SubtitlePaint)
+            if (play_ViewItem != null && play_ViewItem.Group == Timelines.subtitleLine)
             {
                 // The cast assumes the selected item's Tag holds a DorpStructR; any other object
                 // there throws InvalidCastException.
@@ -57,7 +57,7 @@ namespace daltavik.client.VideoEditor
         {
             // Same selection rule as the shadow handler: nothing happens unless a subtitle item is
             // selected.
-            if (play_ViewItem != null && play_ViewItem.Group == Timelines.SubtitlePaint)
+            if (play_ViewItem != null && play_ViewItem.Group == Timelines.subtitleLine)
             {
                 TimeAxisItem.DorpStructR itemstructR = (TimeAxisItem.DorpStructR)play_ViewItem.Tag;
                 // Converted the same way as the shadow colour, keeping the ARGB bits in a uint
@@ -75,7 +75,7 @@ namespace daltavik.client.VideoEditor
         {
             // Applies only to clips that are neither subtitles nor background, since the ratio
             // setting is kept in the per-clip video adjust entry.
-            if (play_ViewItem != null && play_ViewItem.Group != Timelines.SubtitlePaint && play_ViewItem.Group != Timelines.background)
+            if (play_ViewItem != null && play_ViewItem.Group != Timelines.subtitleLine && play_ViewItem.Group != Timelines.audioLine)
             {
                 TimeAxisItem.DorpStructR itemstructR = (TimeAxisItem.DorpStructR)play_ViewItem.Tag;
                 // The indexer throws KeyNotFoundException if no VideoAdjust was stored for this

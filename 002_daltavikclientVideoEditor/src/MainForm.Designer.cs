@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using daltavik;
 using daltavik.Controls;
-using daltavik.Controls3;
-using PublicUntility.VideoBuilderEditor;
+using static PublicUntility.VideoBuilderEditor;
 using PublicUntility;
 using TimeAxisControl;
-using PublicUntility.Crypt;
 
 
 namespace daltavik.client.VideoEditor
@@ -72,29 +70,29 @@ namespace daltavik.client.VideoEditor
                     if (!NativeMethods.IsPlaying || !CheckInvoking)
                     {
                         TimeAxisNew.TimeAxisItem.DorpStructR ds = (TimeAxisNew.TimeAxisItem.DorpStructR)play_ViewItem.Tag;
-                        if (play_ViewItem.Group == Timelines.VideoAndImage || play_ViewItem.Group == Timelines.More)
+                        if (play_ViewItem.Group == Timelines.videoLine || play_ViewItem.Group == Timelines.audioLine)
                         {
-                            if (play_ViewItem.Group == Timelines.VideoAndImage
+                            if (play_ViewItem.Group == Timelines.videoLine
                                 && (CropSetting_IB.NormalImage != null && CropSetting_IB.NormalImage == CropSetting_IB.HoverImage
                                 || (Settings_IB.NormalImage != null && Settings_IB.NormalImage == Settings_IB.HoverImage 
                                 || EffectSetting_IB.NormalImage != null && EffectSetting_IB.NormalImage == EffectSetting_IB.HoverImage)))
                             {
-                                NativeMethods.VideoEditRender_Item2(ds.itemId, timeAxisNew1.SelectedItem.Group == Timelines.VideoAndImage ? 0 : 1, Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+                                NativeMethods.VideoEditRender_Item2(ds.itemId, timeAxisNew1.SelectedItem.Group == Timelines.videoLine ? 0 : 1, Panel_CropSettingList.Handle, this.Player_Panel.Handle);
                             }
                             else
                             {
-                                NativeMethods.VideoEditRender_Item2(ds.itemId, timeAxisNew1.SelectedItem.Group == Timelines.VideoAndImage ? 0 : 1, this.Player_Panel.Handle, IntPtr.Zero);
+                                NativeMethods.VideoEditRender_Item2(ds.itemId, timeAxisNew1.SelectedItem.Group == Timelines.videoLine ? 0 : 1, this.Player_Panel.Handle, IntPtr.Zero);
                             }
                         }
-                        else if (timeAxisNew1.SelectedItem.Group == Timelines.Word)
+                        else if (timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
                         {
                             NativeMethods.VideoEditRender3(GetStartTimeByItem(timeAxisNew1.SelectedItem), GetEndTimeByItem(timeAxisNew1.SelectedItem), this.Player_Panel.Handle, IntPtr.Zero);
                         }
-                        else if (timeAxisNew1.SelectedItem.Group == Timelines.Audio)
+                        else if (timeAxisNew1.SelectedItem.Group == Timelines.imageLine)
                         {
                             if (this.Panel_CropSetting.Visible)
                             {
-                                NativeMethods.VideoEditRender_Item2(ds.itemId, timeAxisNew1.SelectedItem.Group == Timelines.VideoAndImage ? 0 : 1, Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+                                NativeMethods.VideoEditRender_Item2(ds.itemId, timeAxisNew1.SelectedItem.Group == Timelines.videoLine ? 0 : 1, Panel_CropSettingList.Handle, this.Player_Panel.Handle);
                             }
                             else
                             {
@@ -144,7 +142,7 @@ namespace daltavik.client.VideoEditor
         {
             TimeAxisViewItem item = e.Item;           
             TimeAxisNew.TimeAxisItem.DorpStructR ds = (TimeAxisNew.TimeAxisItem.DorpStructR)item.Tag;
-            if (e.ChangeLeft != 0 && item.Group!=Timelines.Word)
+            if (e.ChangeLeft != 0 && item.Group!=Timelines.subtitleLine)
             {
                 ds.MediaStartPos = ds.MediaStartPos + e.ChangeLeft * timeAxisNew1.TimeProportion;
             }
@@ -152,7 +150,7 @@ namespace daltavik.client.VideoEditor
             ds.VideoEndTime = (item.Left - timeAxisNew1.ItemHiddenLeft + item.Width) * timeAxisNew1.TimeProportion;
             item.Tag = ds;
             long videoSTime, videoETime;
-            if (item.Group == Timelines.VideoAndImage)
+            if (item.Group == Timelines.videoLine)
             {
                 for (int j = timeAxisNew1.VideoItems.IndexOf(item); j < timeAxisNew1.VideoItems.Count; j++)
                 {
@@ -198,7 +196,7 @@ namespace daltavik.client.VideoEditor
                 ds.VideoStartTime = videoSTime;
                 ds.VideoEndTime = videoETime;
                 item.Tag = ds;
-                if (item.Group == Timelines.Word)
+                if (item.Group == Timelines.subtitleLine)
                 {
                     NativeMethods.VideoEdit_setSubTitleTime(ds.itemId, videoSTime, videoETime);
                 }
@@ -208,7 +206,7 @@ namespace daltavik.client.VideoEditor
                 }
             }
             SetTimeToItemSource(e.Item);               
-            if (e.Item.Group == Timelines.Audio)
+            if (e.Item.Group == Timelines.imageLine)
             {
                 isPlayer = false;
                 CheckSaveProject = true;
@@ -225,7 +223,7 @@ namespace daltavik.client.VideoEditor
         private void timeAxisNew1_TramsitionChanged(object sender, EventArgs e)
         {
             TimeAxisViewItem select = sender as TimeAxisViewItem;
-            if (select != null && select.Group == Timelines.VideoAndImage)
+            if (select != null && select.Group == Timelines.videoLine)
             {
                 long videoSTime = 0;
                 long videoETime = 0;

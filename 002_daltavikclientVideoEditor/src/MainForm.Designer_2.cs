@@ -16,23 +16,15 @@ using System.ComponentModel.Design;
 using System.Timers;
 using Microsoft.Win32;
 
-using enDecode;
-using enDecode.Model;
 
 using daltavik.Controls;
 using System.Runtime.InteropServices.ComTypes;
 using PermissionSvc;
-using TBean;
 using ProFile.Controls;
 
-using System.Windows.Media;
-using System.Windows.Media.Animation;
 
-using System.Windows;
 
-using System.Windows.Threading; 
 
-using daltavik.Bll;
 
 
 #endregion

@@ -17,13 +17,8 @@ using System.Threading;
 using System.Web;
 using System.Windows.Forms;
 using PublicUntility;
-using PublicUntility.DialogForm;
 using PublicUntility.DwmApi;
-using PublicUntility.Effect;
-using PublicUntility.Managed;
-using PublicUntility.Runtime;
-using PublicUntility.VideoBuilderEditor;
-using PublicUntility.VideoConvertTool;
+using static PublicUntility.VideoBuilderEditor;
 using daltavik.client.VideoEditor.Properties;
 using VideoConVerterApp;
 

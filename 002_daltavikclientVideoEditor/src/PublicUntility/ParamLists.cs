@@ -7,8 +7,14 @@
  * does with dicVideoSetting, throws KeyNotFoundException for an id never added. OverPopup
  * separately wraps a single item id fixed when the object is built.
  */
+using System;
 using System.Collections.Generic;
-using PublicUntility.VideoBuilderEditor;
+using System.Diagnostics;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using static PublicUntility.VideoBuilderEditor;
 
 namespace PublicUntility
 {
@@ -501,6 +507,152 @@ public static int VolumeTrackBarScoll = 0;
         /// 视频片头
         /// </summary>
         public static Dictionary<int, bool> videoPatOpenCloseTitle = new Dictionary<int, bool>();
+        #endregion
+
+        #region 程序信息/默认路径
+        public static string CompanyName = "EvreTix";
+        public static string ProdectName = "Video Editor";
+        public static string VersionType = "Std";
+        /// <summary>
+        /// 注册状态: nonzero = unregistered. No key exists, so nothing in the program sets it to 0.
+        /// </summary>
+        public static int IsRegist = 1;
+        /// <summary>
+        /// "#from=" tag appended to the web page addresses.
+        /// </summary>
+        public static string LinkID = "Std";
+        /// <summary>
+        /// 当前项目文件(.dvep)路径; "" until the project is saved or opened.
+        /// </summary>
+        public static string ProjectFilePath = "";
+        /// <summary>
+        /// 截图、导出、缩略图目录: under the user's documents folder, created at start.
+        /// </summary>
+        public static string PhotoPath = DefaultFolder("Snapshot");
+        public static string ConvertPath = DefaultFolder("Output");
+        public static string ThumbnailPath = DefaultFolder("Thumbnail");
+
+        private static string DefaultFolder(string name)
+        {
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), CompanyName + " " + ProdectName, name);
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>
+        /// 故事板空位、转场空位、转场占位图片
+        /// </summary>
+        public static string imgThur = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\imgThur.png";
+        public static string tranGap = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\tranGap.png";
+        public static string tranPlan = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\tranPlan.png";
+        #endregion
+
+        #region 媒体库/播放器
+        /// <summary>
+        /// 当前播放器中文件的路径
+        /// </summary>
+        public static string fileStr = "";
+        /// <summary>
+        /// 主音量 (trackBar_Volume)
+        /// </summary>
+        public static int Volume = 80;
+        /// <summary>
+        /// 截图格式
+        /// </summary>
+        public static ImageFormat formart = ImageFormat.Jpeg;
+        public static string[] picExNameArr = { ".jpg", ".jpeg", ".png", ".bmp", ".JPG", ".JPEG", ".PNG", ".BMP" };
+        public static int TimeLineVideoCount = 0;
+        public static int TimeLineTransitionCount = 0;
+        /// <summary>
+        /// 视频库、图片库、音频库中的文件路径
+        /// </summary>
+        public static List<string> dicTitleString = new List<string>();
+        public static List<string> dicImageList = new List<string>();
+        public static List<string> dicAudioList = new List<string>();
+        /// <summary>
+        /// 视频库: 文件路径 -> 缩略图路径 / 时长(秒)
+        /// </summary>
+        public static Dictionary<string, string> dicTitleImage = new Dictionary<string, string>();
+        public static Dictionary<string, long> dicDuration = new Dictionary<string, long>();
+        public static List<string> listThumbnail = new List<string>();
+        /// <summary>
+        /// 时间轴项目设置 <itemId, >
+        /// </summary>
+        public static Dictionary<int, AudioSettings> dicAudioSetting = new Dictionary<int, AudioSettings>();
+        public static Dictionary<int, CropRect> dicCropSetting = new Dictionary<int, CropRect>();
+        public static Dictionary<int, SubtitleItem> dicTextSetting = new Dictionary<int, SubtitleItem>();
+        #endregion
+
+        #region 工具方法
+        [DllImport("shell32.dll", CharSet = CharSet.Auto)]
+        public static extern IntPtr ExtractIcon(int hInst, string lpszExeFileName, int nIconIndex);
+
+        /// <summary>
+        /// 文件的MD5 (32 lower-case hex digits)
+        /// </summary>
+        public static string GetMD5(string fileName)
+        {
+            using (FileStream fs = File.OpenRead(fileName))
+            using (MD5 md5 = MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(fs)).Replace("-", "").ToLower();
+            }
+        }
+
+        /// <summary>
+        /// 秒数 -> "hh:mm:ss"
+        /// </summary>
+        public static string returnFullTimes(long seconds)
+        {
+            return string.Format("{0:00}:{1:00}:{2:00}", seconds / 3600, seconds % 3600 / 60, seconds % 60);
+        }
+
+        /// <summary>
+        /// 截取过长的文件名用于显示 (32 bytes, see TrimString)
+        /// </summary>
+        public static string SubString(string str)
+        {
+            return TrimString(str, 32);
+        }
+
+        /// <summary>
+        /// 按字节截取: a character above 127 counts two bytes, others one; a longer string is cut
+        /// to len bytes and ends in "...". Given its UTF-16 byte count a string stays whole.
+        /// </summary>
+        public static string TrimString(string str, int len)
+        {
+            int bytes = 0;
+            for (int i = 0; i < str.Length; i++)
+            {
+                bytes += str[i] > 127 ? 2 : 1;
+                if (bytes > len)
+                    return str.Substring(0, i) + "...";
+            }
+            return str;
+        }
+
+        /// <summary>
+        /// 结束该名称的所有进程
+        /// </summary>
+        public static void DelProcessByName(string name)
+        {
+            foreach (Process p in Process.GetProcessesByName(name))
+                p.Kill();
+        }
+
+        /// <summary>
+        /// 删除目录及其内容; a missing or busy folder is left as it is.
+        /// </summary>
+        public static void DeleteFolder(string path)
+        {
+            try
+            {
+                Directory.Delete(path, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
         #endregion
     }
 }

@@ -1,0 +1,89 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using daltavik.Controls;
+using PhotoSlip.CustContrls.ColorCustomice;
+using Xunit;
+
+public class ControlsTests
+{
+    static void Raise(Control c, string method, EventArgs e) =>
+        c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+
+    static MouseEventArgs Mouse(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+
+    static PicGroupItem Tile(string name) => new PicGroupItem(new Bitmap(8, 8), 40, 30, name + ".avi", name, null, 1d, 1);
+
+    [Fact]
+    public void PicGroupAddsAndDeletesTiles()
+    {
+        var g = new PicGroup { SubItemCount = 2, Width = 300, Height = 300 };
+        foreach (var n in new[] { "a", "b", "c" }) g.AddSubItem(Tile(n));
+        Assert.Equal(3, g.Controls.Count);
+        Assert.True(g.Controls["c"].Top > g.Controls["a"].Top);
+        g.deleteItem("a");
+        Assert.Equal(2, g.Controls.Count);
+        Assert.Equal(g.Controls["b"].Top, g.Controls["c"].Top);
+        Assert.True(g.Controls["c"].Left > g.Controls["b"].Left);
+    }
+
+    [Fact]
+    public void TrackBarPicDragChangesValue()
+    {
+        var t = new TrackBarPic { MaxNum = 100 };
+        int reported = -1;
+        t.TrackValueChange += v => reported = v;
+        Raise(t, "OnMouseDown", Mouse(5, 5));
+        Raise(t, "OnMouseMove", Mouse(5 + t.Width, 5));   // dragged past the right end
+        Assert.Equal(100, t.CurrentValue);
+        Assert.Equal(100, reported);
+    }
+
+    [Fact]
+    public void CustomMenuAddClearMove()
+    {
+        var m = new CustomMenu();
+        string[] files = { Path.GetTempFileName(), Path.GetTempFileName() };
+        foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
+        Assert.Equal(2, m.ItemCount);
+        Assert.Equal(files[0], m.GetItemCaption(0) ?? Caption(m, 0));
+        // The first item is selected after the second is added: move it down.
+        m.ItemMoveDown_Btn_Click(null, EventArgs.Empty);
+        Assert.Equal(files[1], Caption(m, 0));
+        Assert.Equal(files[0], Caption(m, 1));
+        string cleared = null;
+        m.ClearFile += p => cleared = p;
+        m.ClearFile_Btn_Click(null, EventArgs.Empty);
+        Assert.Equal(files[0], cleared);
+        Assert.Equal(1, m.ItemCount);
+        m.ClearAll();
+        Assert.Equal(0, m.ItemCount);
+    }
+
+    static string Caption(CustomMenu m, int i) =>
+        ((CustomMenuItem)m.Controls.Find("Ca_" + i, true)[0]).Caption;
+
+    [Fact]
+    public void ColorCustomiceReportsChosenColour()
+    {
+        using (var form = new Form())
+        {
+            var c = new ColorCustomice { SetColor = Color.Red };
+            form.Controls.Add(c);
+            form.Show();
+            bool changed = false;
+            c.ChangColor += (s, e) => changed = true;
+            c.PerformClick();
+            var drop = (ToolStripDropDown)typeof(ColorCustomice).GetField("ColorDropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+            var area = (ColorAreaAndSliderUserControl)((ToolStripControlHost)drop.Items[0]).Control;
+            Raise(area, "OnMouseDown", Mouse(90, 0));   // half way along the hue: cyan, full saturation
+            Assert.False(changed);
+            Assert.Equal(Color.FromArgb(0, 255, 255).ToArgb(), c.SetColor.ToArgb());
+            ((Button)area.Controls[0]).PerformClick();
+            Assert.True(changed);
+            drop.Close();
+        }
+    }
+}
