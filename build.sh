@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 if [ -f stubs/Makefile ]; then make -C stubs; fi
 dotnet build VideoEditor.slnx
-xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test VideoEditor.slnx --no-build
+timeout 1800 xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test VideoEditor.slnx --no-build

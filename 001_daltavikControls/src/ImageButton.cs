@@ -21,13 +21,10 @@ namespace daltavik.Controls
         public Image DisabledImage { get { return disabledImage; } set { disabledImage = value; ShowState(); } }
 
         /// <summary>
-        /// The state whose image is shown: Normal, Pushed (pressed) or Inactive (disabled).
+        /// The designer clears it with null; the shown image follows the mouse state.
         /// </summary>
         [Browsable(false)]
-        public ButtonState ButtonState
-        {
-            get { return !Enabled ? ButtonState.Inactive : down ? ButtonState.Pushed : ButtonState.Normal; }
-        }
+        public Image ButtonState { get; set; }
 
         public DialogResult DialogResult { get; set; }
 

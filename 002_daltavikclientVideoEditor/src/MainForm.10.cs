@@ -8,7 +8,6 @@
  * dialog, opened by LoadFormForItem, shows each file name. Closing, dragging and rounding the
  * window, plus the crop and colour resets, are small handlers on the same form state.
  */
-using DRM.Controls;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -20,6 +19,7 @@ using System.Threading;
 using System.Windows.Forms;
 using TimeAxisControl;
 using PublicUntility;
+using PublicUntility.Model;
 using OfficePickers;
 using static PublicUntility.VideoBuilderEditor;
 

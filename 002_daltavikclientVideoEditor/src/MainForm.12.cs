@@ -26,7 +26,6 @@ using System.Windows.Forms.Design;
 using daltavik.Controls;
 using TimeAxisControl;
 using TimeAxisNew;
-using System.IO.Packaging;
 using System.Security.Cryptography;
 
 namespace daltavik.client.VideoEditor

@@ -10,7 +10,6 @@
 using System;
 namespace daltavik.client.VideoEditor
 {
-    using DRM.Controls;
     using daltavik.Controls;
     using ProFile.Controls;
     using PublicUntility;

@@ -23,7 +23,6 @@ using PublicUntility;
 using static PublicUntility.VideoBuilderEditor;
 using System.Runtime.InteropServices;
 using daltavik.client.VideoEditor.Properties;
-using MediaInfoLibClient;
 using daltavik.Controls;
 using System.Text.RegularExpressions;
 

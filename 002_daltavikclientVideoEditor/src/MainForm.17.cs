@@ -22,6 +22,7 @@ using daltavik.client.VideoEditor.Properties;
 using static PublicUntility.VideoBuilderEditor;
 using TimeAxisControl;
 using PublicUntility;
+using PublicUntility.Model;
 using ProFile.Controls;
 using TimeAxisNew;
 using VideoBuilderEditor = PublicUntility.VideoBuilderEditor;

@@ -19,9 +19,7 @@ using PublicUntility;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
-using PublicUntility.UIHelper;
 using daltavik.client.VideoEditor.Properties;
-using PublicUntility.AppSetting;
 
 namespace daltavik.client.VideoEditor
 {

@@ -296,7 +296,7 @@ namespace daltavik.client.VideoEditor
 				PicItem picItem = PItem as PicItem;
                 string filePath = picItem.FilePath;
                 string fileThumiPath = picItem.FileThumiPath;
-				int curItemType = item.CurItemType;
+				int curItemType = (int)item.CurItemType;
 				var duration = picItem.Duration;
 				return;
 			}
@@ -307,7 +307,7 @@ namespace daltavik.client.VideoEditor
 			PicGroupItem picGroupItem = PItem as PicGroupItem;
 			string filePath2 = picGroupItem.FilePath;
 			string fileThumiPath2 = picGroupItem.FileThumiPath;
-			int curItemType2 = item.CurItemType;
+			int curItemType2 = (int)item.CurItemType;
 			var duration2 = picGroupItem.Duration;
 			for (int i = 0; i < this.timeAxisNew1.VideoItems.Count; i++)
 			{

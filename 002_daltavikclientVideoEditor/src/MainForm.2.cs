@@ -248,7 +248,7 @@ namespace daltavik.client.VideoEditor
                         if (thumbEftIDList[i].ToString() == thumbParentIDList[n].ToString())
                         {
                             strTranWmv = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\Transition\\transition_" + thumbIDList[i].ToString() + ".wmv";
-                            strTran = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\Transition\\" + thumbIDList[i].ToString() + ".png";
+                            strTran = System.Windows.Forms.Application.StartupPath + "/Thumbnail/Transition/" + thumbIDList[i].ToString() + ".png";
                             strTranName = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\Transition\\" + thumbNameList[i].ToString()
                                 + ".png";
                             try
@@ -293,7 +293,7 @@ namespace daltavik.client.VideoEditor
                 this.textSetting_PG.SubItemCount = this.Tests_PG.SubItemCount = this.Tests_PG.Width / 100;
                 foreach (XmlElement element2 in list2)
                 {
-                    strTran = strTran = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\Subtitle\\"
+                    strTran = strTran = System.Windows.Forms.Application.StartupPath + "/Thumbnail/Subtitle/"
                                             + element2.Attributes["name"].Value.ToString() + ".png";
                     PicTextTranItem pTranItem = new PicTextTranItem(ThumbAsJPG(System.Drawing.Image.FromFile(strTran), 77, 60, true),
                         77, 60, strTran, Path.GetFileNameWithoutExtension(strTran), strTran, 10, 2, 30, 30);
@@ -333,7 +333,7 @@ namespace daltavik.client.VideoEditor
                 Avaible_PG.SubItemCount = this.Avaible_PG.Width / 100;
                 foreach (XmlElement element4 in list4)
                 {
-                     strTran = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\Effect\\Effects\\"
+                     strTran = System.Windows.Forms.Application.StartupPath + "/Thumbnail/Effect/Effects/"
                                         + element4.Attributes["name"].Value.ToString() + ".png";
                             PicTextTranItem pItem = new PicTextTranItem(ThumbAsJPG(System.Drawing.Image.FromFile(strTran), 77, 60, true),
                                 77, 60, strTran, Path.GetFileNameWithoutExtension(strTran), strTran, 10, 2, 5, 14);

@@ -21,6 +21,7 @@ using System.Windows.Forms;
 using daltavik.Controls;
 using System.Diagnostics;
 using PublicUntility;
+using PublicUntility.DwmApi;
 
 namespace daltavik.client.VideoEditor
 {

@@ -9,6 +9,7 @@
  * rebuilds the button state.
  */
 using PublicUntility;
+using PublicUntility.Model;
 using static PublicUntility.VideoBuilderEditor;
 using daltavik.Controls;
 using Microsoft.Win32;

@@ -7,7 +7,6 @@
  * group and skip all work while isTextSettingFirst is set. Most of them call VideoEditAbort first
  * when isModifyText is set and clear that flag afterwards.
  */
-using DRM;
 using daltavik.client;
 using daltavik.client.VideoEditor;
 using ProFile;

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using DRM.Controls;
 using ProFile.Controls;
 using PublicUntility;
 using System.Media;

@@ -6,6 +6,7 @@ using daltavik;
 using daltavik.Controls;
 using static PublicUntility.VideoBuilderEditor;
 using PublicUntility;
+using PublicUntility.Model;
 using TimeAxisControl;
 
 

@@ -17,6 +17,7 @@ using System.Threading;
 using System.Web;
 using System.Windows.Forms;
 using PublicUntility;
+using daltavik.Controls;
 using PublicUntility.DwmApi;
 using static PublicUntility.VideoBuilderEditor;
 using daltavik.client.VideoEditor.Properties;
@@ -41,6 +42,7 @@ namespace daltavik.client.VideoEditor
 
         //拉伸边的识别值 
         private const int WM_NCHITTEST = 0x0084;
+        private const int WM_DWMCOMPOSITIONCHANGED = 0x031E;
         /// <summary>
         /// These are the standard Win32 hit-test results for WM_NCHITTEST. Returning one of them
         /// makes Windows treat the point under the cursor as that edge or corner of the window for
@@ -113,7 +115,7 @@ namespace daltavik.client.VideoEditor
         private List<string> ListAdd = new List<string>();
         private string[] OpenFiles = null;
         private bool isTextSettingFirst = false;
-        private SubtitleItem CurrentSubtitleItem = null;
+        private SubtitleItem CurrentSubtitleItem;
         /// <summary>
         /// Both handles start as IntPtr.Zero, the null handle, so a Zero value means nothing has
         /// been assigned since construction.

@@ -16,6 +16,7 @@ namespace daltavik.client.VideoEditor
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            MediaInfoManager.ThumbnailPath = ParamLists.ThumbnailPath;
             Forms.loading = new Loading();
             Forms.loading.Show();
             Forms.loading.Refresh();

@@ -86,6 +86,7 @@ namespace ProFile.Controls
             // from the form's size at this moment.
             Profilesform = new ProfilesForm(this);
             Profilesform.SubClick += new ProfilesForm.SubClickDel(Profilesform_SubClick);
+            Profilesform.CustBtn.Click += new EventHandler(CustBtn_Click);
             // Padding was set to empty above, so the drop-down ends up exactly the size of the
             // hosted form.
             CreateHost(_ProfilesForm);
@@ -172,11 +173,11 @@ namespace ProFile.Controls
                 // The same out variable is reused. Each section names its own sheet image, which
                 // is resolved under the Skins folder next to the executable.
                 MenuIconsList = Profile.ImageHelper.getImageScopeFromXML(fileName, out imageFilePath, "ProfileMenuIcons");
-                MenuIconsImage = (Bitmap)Image.FromFile(Application.StartupPath + "\\Skins\\" + imageFilePath);
+                MenuIconsImage = (Bitmap)Image.FromFile(Path.Combine(Application.StartupPath, "Skins", imageFilePath));
                 ProfileIconsList = Profile.ImageHelper.getImageScopeFromXML(fileName, out imageFilePath, "ProfileIcons");
-                ProfileIconsImage = (Bitmap)Image.FromFile(Application.StartupPath + "\\Skins\\" + imageFilePath);
+                ProfileIconsImage = (Bitmap)Image.FromFile(Path.Combine(Application.StartupPath, "Skins", imageFilePath));
                 ProfileIconsExList = Profile.ImageHelper.getImageScopeFromXML(fileName, out imageFilePath, "ProfileIconsEx");
-                ProfileIconsExImage = (Bitmap)Image.FromFile(Application.StartupPath + "\\Skins\\" + imageFilePath);
+                ProfileIconsExImage = (Bitmap)Image.FromFile(Path.Combine(Application.StartupPath, "Skins", imageFilePath));
             }
             catch (Exception e)
             {

@@ -599,6 +599,176 @@ namespace PublicUntility
          "VideoBuilder.dll",
          CallingConvention = CallingConvention.StdCall)]
             public static extern IntPtr CreateHSBControl(IntPtr hwndParent, Int32 nCtrlId, Int32 x, Int32 y, Int32 Width, Int32 Height, VideoBuilderEditor.ColorRef clColor, Int32 HasAlpha);
+
+            #region VideoEdit-时间线引擎接口
+            /// <summary>
+            /// True while a render session plays; read from the engine's status.
+            /// </summary>
+            public static bool IsPlaying
+            {
+                get { return VideoBuilder_GetStatus() == NativeConstants.STATUS_PLAYING; }
+            }
+
+            /// <summary>
+            /// Raised on the calling thread after a render call leaves IsPlaying changed.
+            /// </summary>
+            public static event EventHandler PlayStateChanged;
+
+            private static bool lastPlaying;
+
+            private static int Notify(int result)
+            {
+                bool playing = IsPlaying;
+                if (playing != lastPlaying)
+                {
+                    lastPlaying = playing;
+                    EventHandler handler = PlayStateChanged;
+                    if (handler != null)
+                        handler(null, EventArgs.Empty);
+                }
+                return result;
+            }
+
+            /// <summary>Plays the timeline from TimeStart; 0 on success.</summary>
+            public static int VideoEditRender(Int64 TimeStart, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(Render(TimeStart, hwndPlayer, hwndSecond)); }
+            /// <summary>Plays one item into its show rect.</summary>
+            public static int VideoEditRender2(int itemId, IntPtr hwndPlayer) { return Notify(Render2(itemId, hwndPlayer)); }
+            /// <summary>Plays the timeline between two times.</summary>
+            public static int VideoEditRender3(Int64 TimeStart, Int64 TimeStop, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(Render3(TimeStart, TimeStop, hwndPlayer, hwndSecond)); }
+            /// <summary>Plays one item; Track 0 main video, 1 second video, 2 voice.</summary>
+            public static int VideoEditRender_Item2(int itemId, int Track, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(Render_Item2(itemId, Track, hwndPlayer, hwndSecond)); }
+            /// <summary>Plays a single file.</summary>
+            public static int VideoEdit_Play(string szFileName, ref DECODER_INFO info, IntPtr hwndPlayer, int Flag) { return Notify(Play(szFileName, ref info, hwndPlayer, Flag)); }
+            public static int VideoEditRenderPause() { return Notify(RenderPause()); }
+            public static int VideoEditRenderResume() { return Notify(RenderResume()); }
+            public static int VideoEditAbort() { return Notify(Abort()); }
+            public static int VideoEditDestory() { return Notify(Destory()); }
+
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditRender", CallingConvention = CallingConvention.StdCall)]
+            private static extern int Render(Int64 TimeStart, IntPtr hwndPlayer, IntPtr hwndSecond);
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditRender2", CallingConvention = CallingConvention.StdCall)]
+            private static extern int Render2(int itemId, IntPtr hwndPlayer);
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditRender3", CallingConvention = CallingConvention.StdCall)]
+            private static extern int Render3(Int64 TimeStart, Int64 TimeStop, IntPtr hwndPlayer, IntPtr hwndSecond);
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditRender_Item2", CallingConvention = CallingConvention.StdCall)]
+            private static extern int Render_Item2(int itemId, int Track, IntPtr hwndPlayer, IntPtr hwndSecond);
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEdit_Play", CallingConvention = CallingConvention.StdCall)]
+            private static extern int Play([MarshalAs(UnmanagedType.LPWStr)] string szFileName, ref DECODER_INFO info, IntPtr hwndPlayer, int Flag);
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditRenderPause", CallingConvention = CallingConvention.StdCall)]
+            private static extern int RenderPause();
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditRenderResume", CallingConvention = CallingConvention.StdCall)]
+            private static extern int RenderResume();
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditAbort", CallingConvention = CallingConvention.StdCall)]
+            private static extern int Abort();
+            [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditDestory", CallingConvention = CallingConvention.StdCall)]
+            private static extern int Destory();
+
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEditRenderSeek(Int64 Position);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern Int64 VideoEditRenderGetDuration();
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern Int64 VideoEditRenderGetCurrent();
+            /// <summary>The window that gets the playing (1025) and finished (1212) messages.</summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEditSetMsgHwnd(IntPtr hwndMessage);
+            /// <summary>
+            /// The shown frame as 32bpp rows; the buffer stays valid until the next call.
+            /// </summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEditGetCurrentBitmap(ref IntPtr pData, ref int Width, ref int Height, ref int LineSize, ref int PixelFormat);
+
+            /// <summary>
+            /// Adds a media item; returns its id. Layer 0, 1 or 2 is the video track, the second
+            /// video track or the voice track; Type 1 marks a still image.
+            /// </summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern IntPtr VideoEdit_AddVideo([MarshalAs(UnmanagedType.LPWStr)] string szFileName, ref DECODER_INFO info, Int64 MediaStart, Int64 TimeStart, Int64 TimeStop, int Layer, int Type);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_DelVideo(int itemId);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetVideoTime(int itemId, Int64 MediaStart, Int64 TimeStart, Int64 TimeStop);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetItemCodeInfo(int itemId, IntPtr pDecoderInfo);
+
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_AddTranition(int TemplateId, Int64 TimeStart, Int64 TimeStop);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_DelTranition(int itemId);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetTranition(int itemId, Int64 TimeStart, Int64 TimeStop);
+
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern IntPtr VideoEdit_AddSubTitleItem(int TemplateId, Int64 TimeStart, Int64 TimeStop);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_DelSubTitleItem(int itemId);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubTitleTime(int itemId, Int64 TimeStart, Int64 TimeStop);
+
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetShowRect(int itemId, ref int x, ref int y, ref int width, ref int height);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetShowRect(int itemId, int x, int y, int width, int height);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetCropRect(int itemId, ref int x, ref int y, ref int width, ref int height);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetCropRect(int itemId, int x, int y, int width, int height);
+            /// <summary>Angle in degrees; the flips are 0 or 1.</summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetVideoRotate(int itemId, ref int Angle, ref int FlipX, ref int FlipY);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetVideoRotate(int itemId, int Angle, int FlipX, int FlipY);
+            /// <summary>The fourth value is the hue of a video and the show type of an image.</summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetAjust(int itemId, ref int Saturation, ref int Brightness, ref int Contrast, ref int HueOrShowType);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetAjust(int itemId, int Saturation, int Brightness, int Contrast, int HueOrShowType);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetAudio(int itemId, ref int Volume, ref int FadeIn, ref int FadeOut, ref int IsMute);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetAudio(int itemId, int Volume, int FadeIn, int FadeOut, int IsMute);
+            /// <summary>Track 0, 1 or 2 as for VideoEdit_AddVideo's layer.</summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_SetTimelineMute(int IsMute, int Track);
+
+            /// <summary>Adds an effect template to an item; returns the effect instance id.</summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_AddEffect(int itemId, int EffectId, Int64 TimeStart, Int64 TimeStop);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_DelEffect(int itemId, int InstanceId);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetEffectCount(int itemId);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetEffectParentID(int itemId, int Index);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_GetEffectInsanceID(int itemId, int Index);
+
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_getSubtitleEffectParam(int itemId, ref VideoBuilderEditor.SubtitleItem pItem);
+            /// <summary>Text and font name are ANSI strings in native memory.</summary>
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectText(int itemId, IntPtr szText);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectFontName(int itemId, IntPtr szFontName);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectFontSize(int itemId, int FontSize);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectFontStyle(int itemId, uint FontStyle);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectFontColor(int itemId, uint Color);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectBorderColor(int itemId, uint Color);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectShadowColor(int itemId, uint Color);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectTextPosition(int itemId, int Left, int Top);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectTextAlignment(int itemId, int Alignment);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectLineAlignment(int itemId, int LineAlignment);
+            [DllImport("VideoBuilder.dll", CallingConvention = CallingConvention.StdCall)]
+            public static extern int VideoEdit_setSubtitleEffectNoWrap(int itemId, int NoWrap);
+            #endregion
     
 
         }
@@ -644,16 +814,19 @@ namespace PublicUntility
         }
         #endregion
         #region AudioSettings-音频参数
+        [Serializable]
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct AudioSettings
         {
             /// <summary>
-            /// With Pack = 1, the Int64 fields follow the Int32 directly at offset 4. The struct is
-            /// therefore 20 bytes, not 24.
+            /// Six Int32 values, 24 bytes; fades are in seconds, the flags are 0 or 1.
             /// </summary>
             public Int32 m_Volume;
-            public Int64 m_FadeIn;
-            public Int64 m_FadeOut;
+            public Int32 m_FadeIn;
+            public Int32 m_FadeOut;
+            public Int32 isMute;
+            public Int32 isFadeInDefault;
+            public Int32 isFadeOutDefault;
         }
         #endregion
         #region ColorRef-颜色结构定义
@@ -729,6 +902,7 @@ namespace PublicUntility
         }
         #endregion
         #region SubtitleItem-字幕结构定义
+        [Serializable]
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct SubtitleItem
         {
@@ -756,9 +930,9 @@ namespace PublicUntility
             public string m_FontName;
             public Int32 m_FontSize;
             public UInt32 m_FontStyle;
-            public VideoBuilderEditor.ColorRef m_FontColor;
-            public VideoBuilderEditor.ColorRef m_BorderColor;
-            public VideoBuilderEditor.ColorRef m_ShadowColor;
+            public UInt32 m_FontColor;
+            public UInt32 m_BorderColor;
+            public UInt32 m_ShadowColor;
             public Int32 m_Left;
             public Int32 m_Top;
             /// <summary>
@@ -861,17 +1035,19 @@ namespace PublicUntility
         }
         #endregion
         #region VideoAdjust-背景调节结构
+        [Serializable]
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct VideoAdjust
         {
             /// <summary>
-            /// These are five plain Int32 values with no packing gaps, 20 bytes in all.
+            /// These are six plain Int32 values with no packing gaps, 24 bytes in all.
             /// </summary>
             public Int32 m_Brightness;
             public Int32 m_Contrast;
             public Int32 m_Hue;
             public Int32 m_Saturation;
             public Int32 m_Lightness;
+            public Int32 showType;
         }
         #endregion
         #region VideoBuilder-视频制作结构

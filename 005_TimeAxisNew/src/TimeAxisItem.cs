@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 
 namespace TimeAxisNew
 {
+    using TimeAxisNew = TimeAxisControl.TimeAxisView;
     /// <summary>
     /// One clip on the timeline. Its pixel position and its StartTime/EndTime describe the same
     /// span, and stretching keeps them in step through Vi_SizeChanged. Its parent must be a
@@ -47,7 +48,7 @@ namespace TimeAxisNew
         private SourceType sourcetype;//类型
         private string text;
         private Rectangle LeftRect, RightRect;
-        private Image Thumbnailimage;//自定义的图片显示
+        internal Image Thumbnailimage;//自定义的图片显示
         private Point MovePos;
 
         /// <summary>
@@ -662,7 +663,7 @@ namespace TimeAxisNew
             }
             #endregion
             int BL = 0, BR = 0;
-            if (IsMoveMouseDown && this.Cursor == Cursors.Default)
+            if (IsMoveMouseDown)
             {
                 // Once a stretch has begun, the same press can no longer start a drag-and-drop.
                 IsDropItem = false;
@@ -966,9 +967,12 @@ namespace TimeAxisNew
         /// <summary>
         /// Payload stored under the "DragItem" format when a clip is dragged.
         /// </summary>
+        [Serializable]
         public struct DorpStructR
         {
-            public Guid Id;
+            public int Id;
+            public int itemId;
+            public long VideoStartTime, VideoEndTime, MediaStartPos, VideoTimeLengthNow;
             public SourceType sourcetype;
             public TimeAxisItem DorpTimeAxisItem;
             public Image dorpImage;

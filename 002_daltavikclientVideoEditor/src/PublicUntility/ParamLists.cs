@@ -542,9 +542,9 @@ public static int VolumeTrackBarScoll = 0;
         /// <summary>
         /// 故事板空位、转场空位、转场占位图片
         /// </summary>
-        public static string imgThur = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\imgThur.png";
-        public static string tranGap = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\tranGap.png";
-        public static string tranPlan = System.Windows.Forms.Application.StartupPath + "\\Thumbnail\\tranPlan.png";
+        public static string imgThur = System.Windows.Forms.Application.StartupPath + "/Thumbnail/imgThur.png";
+        public static string tranGap = System.Windows.Forms.Application.StartupPath + "/Thumbnail/tranGap.png";
+        public static string tranPlan = System.Windows.Forms.Application.StartupPath + "/Thumbnail/tranPlan.png";
         #endregion
 
         #region 媒体库/播放器
