@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using daltavik.client.VideoEditor;
+
+/// <summary>Starts the main window as Program.Main does, and reaches its members by name.</summary>
+static class TestApp
+{
+    /// <summary>
+    /// The program reads its data beside the executable (Application.StartupPath), which under the
+    /// test runner is the runner's folder: the data the build copied beside the tests goes there.
+    /// </summary>
+    static TestApp()
+    {
+        string from = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+        foreach (string dir in new[] { "Thumbnail", "Profile", "Skins" })
+            foreach (string file in Directory.GetFiles(Path.Combine(from, dir), "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Application.StartupPath, file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
+    }
+
+    public static MainForm Start()
+    {
+        Forms.loading = new Loading();
+        Forms.loading.Show();
+        Forms.mainForm = new MainForm();
+        Forms.mainForm.Show();
+        Application.DoEvents();
+        return Forms.mainForm;
+    }
+
+    public static T Get<T>(this object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) return (T)f.GetValue(o);
+            PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            if (p != null) return (T)p.GetValue(o);
+        }
+        throw new MissingMemberException(o.GetType().Name, name);
+    }
+
+    public static object Call(this object o, string name, params object[] args)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                    return m.Invoke(o, args);
+        }
+        throw new MissingMethodException(o.GetType().Name, name);
+    }
+}
