@@ -551,7 +551,7 @@ namespace daltavik.client.VideoEditor
                         // A missing thumbnail is replaced by audios.png from the startup folder,
                         // and the changed info is stored back with EditMediaInfo for this path, so
                         // Image.FromFile below loads the replacement.
-                        di.m_ThumbailPath = Application.StartupPath + "\\audios.png";
+                        di.m_ThumbailPath = Application.StartupPath + "/audios.png";
                         thumAudio = false;
                         MediaInfoManager.EditMediaInfo(FilePath, di);
                     }
