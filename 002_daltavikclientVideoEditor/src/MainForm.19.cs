@@ -194,6 +194,7 @@ namespace daltavik.client.VideoEditor
 				this.isDeleteLine = false;
 				break;
 			}
+			this.CurrentSubtitleItem = subtitleItem;
 			this.isTextSettingFirst = true;
 			this.richTextBox_Text.Text = subtitleItem.m_Text;
 			this.fontComboBox1.SelectedItem = subtitleItem.m_FontName;

@@ -1,8 +1,8 @@
 /*
  * Applies the property-panel edits to the clip selected on the timeline. Each handler does nothing
  * unless play_ViewItem is set. Otherwise it reads the item id from the DorpStructR stored in the
- * item's Tag and updates that id's record in the ParamLists dictionaries, or in
- * CurrentSubtitleItem for position, wrapping, alignment and border. It then pushes the values to
+ * item's Tag and updates that id's record in the ParamLists dictionaries (through
+ * CurrentSubtitleItem for position, wrapping, alignment and border). It then pushes the values to
  * the engine through NativeMethods. Subtitle handlers also need the item to be in the subtitle
  * group and skip all work while isTextSettingFirst is set. Most of them call VideoEditAbort first
  * when isModifyText is set and clear that flag afterwards.
@@ -565,8 +565,7 @@ namespace daltavik.client.VideoEditor
 		}
 
 		/// <summary>
-		/// Updates only CurrentSubtitleItem, not ParamLists. Both coordinates are sent, so m_Top
-		/// keeps its last value while m_Left changes.
+		/// Both coordinates are sent, so m_Top keeps its last value while m_Left changes.
 		/// </summary>
 		private void numLeftMargin_ValueChanged(object sender, EventArgs e)
 		{
@@ -577,6 +576,7 @@ namespace daltavik.client.VideoEditor
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Left = Convert.ToInt32(this.numLeftMargin.Value);
 					NativeMethods.VideoEdit_setSubtitleEffectTextPosition(dorpStructR.itemId, this.CurrentSubtitleItem.m_Left, this.CurrentSubtitleItem.m_Top);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -593,6 +593,7 @@ namespace daltavik.client.VideoEditor
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Top = Convert.ToInt32(this.nudRightMargin.Value);
 					NativeMethods.VideoEdit_setSubtitleEffectTextPosition(dorpStructR.itemId, this.CurrentSubtitleItem.m_Left, this.CurrentSubtitleItem.m_Top);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -610,6 +611,7 @@ namespace daltavik.client.VideoEditor
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_NoWrap = (this.ck_Warpping.Checked ? 1 : 0);
 					NativeMethods.VideoEdit_setSubtitleEffectNoWrap(dorpStructR.itemId, this.CurrentSubtitleItem.m_NoWrap);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -628,6 +630,7 @@ namespace daltavik.client.VideoEditor
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Alignment = 0;
 					NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_Alignment);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -644,6 +647,7 @@ namespace daltavik.client.VideoEditor
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Alignment = 1;
 					NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_Alignment);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -661,13 +665,14 @@ namespace daltavik.client.VideoEditor
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_Alignment = 2;
 					NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_Alignment);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
 
 		/// <summary>
-		/// The vertical choices store m_LineAlignment values 0, 1 and 2. They pass that value to
-		/// the same VideoEdit_setSubtitleEffectTextAlignment call used for the horizontal choices.
+		/// The vertical choices store m_LineAlignment values 0, 1 and 2 and send them with
+		/// VideoEdit_setSubtitleEffectLineAlignment.
 		/// </summary>
 		private void rbTop_CheckedChanged(object sender, EventArgs e)
 		{
@@ -677,7 +682,8 @@ namespace daltavik.client.VideoEditor
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_LineAlignment = 0;
-					NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_LineAlignment);
+					NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_LineAlignment);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -693,7 +699,8 @@ namespace daltavik.client.VideoEditor
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_LineAlignment = 1;
-					NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_LineAlignment);
+					NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_LineAlignment);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -709,7 +716,8 @@ namespace daltavik.client.VideoEditor
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					this.CurrentSubtitleItem.m_LineAlignment = 2;
-					NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_LineAlignment);
+					NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(dorpStructR.itemId, this.CurrentSubtitleItem.m_LineAlignment);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 		}
@@ -729,6 +737,7 @@ namespace daltavik.client.VideoEditor
 					// as a uint in the default unchecked context.
 					this.CurrentSubtitleItem.m_BorderColor = (uint)this.Color_Border.Color.ToArgb();
 					NativeMethods.VideoEdit_setSubtitleEffectBorderColor(dorpStructR.itemId, this.CurrentSubtitleItem.m_BorderColor);
+					ParamLists.dicTextSetting[dorpStructR.itemId] = this.CurrentSubtitleItem;
 				}
 			}
 			catch
