@@ -36,7 +36,7 @@ namespace daltavik.client.VideoEditor
             this.lbl_Product.Size = new Size(320, 24);
             // lbl_Version
             this.lbl_Version.Name = "lbl_Version";
-            this.lbl_Version.Text = "Version " + Application.ProductVersion;
+            this.lbl_Version.Text = "Version " + Application.ProductVersion.Split('+')[0];
             this.lbl_Version.Location = new Point(20, 52);
             this.lbl_Version.Size = new Size(320, 20);
             // btn_OK

@@ -389,7 +389,8 @@ namespace daltavik.client.VideoEditor
                         return;
                     }
                 }
-                foreach (Process p in Process.GetProcesses())
+                // By name: under Mono, ProcessName of a process that exited after GetProcesses throws.
+                foreach (Process p in Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName))
                 {
                     if (p.ProcessName == Process.GetCurrentProcess().ProcessName)
                     {

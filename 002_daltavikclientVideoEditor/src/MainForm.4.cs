@@ -623,6 +623,8 @@ namespace daltavik.client.VideoEditor
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            // Mono sends no WM_SIZE (case 5 in WndProc): a size change starts the fade-in here.
+            if (WindowState != FormWindowState.Minimized) Scoll_timer?.Start();
 
             // Invalidate forces a repaint of the whole form after each resize, not only of newly
             // exposed areas.

@@ -547,7 +547,7 @@ namespace daltavik.client.VideoEditor
             //使右下角面板控制器
             newsd.CreateHost(panel_Volume);
 
-            Width = 1008;
+            Width = 1102;
             Height = 692;
             panelTrack.Visible = false;
             fontComboBox1.Populate(false);

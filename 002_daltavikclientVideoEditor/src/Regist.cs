@@ -19,7 +19,7 @@ namespace daltavik.client.VideoEditor
     {
         /// <summary>
         /// The main window that opened the dialog; UpdateTitleMiddle is called on it when the
-        /// dialog closes. May be null (the dialog shown at start).
+        /// dialog closes. May be null.
         /// </summary>
         public MainForm objMainForm;
 
