@@ -474,7 +474,8 @@ namespace daltavik.client.VideoEditor
         {
             // Every running process whose lower-cased name matches the given name is ended through
             // ParamLists before the application exits.
-            Process[] pp = Process.GetProcesses();
+            // By name: under Mono, ProcessName of a process that exited after GetProcesses throws.
+            Process[] pp = Process.GetProcessesByName("drm.update");
             foreach (Process p in pp)
             {
                 if (p.ProcessName.ToLower() == "drm.update")

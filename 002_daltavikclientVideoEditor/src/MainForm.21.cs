@@ -179,7 +179,8 @@ namespace daltavik.client.VideoEditor
             // 
             this.AllowDrop = true;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // The layout is in pixels for a 6x13 font; Mono's wider stand-in font scaled the panels out of the window.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(1412, 920);
             this.Controls.Add(this.panel_Choose);
