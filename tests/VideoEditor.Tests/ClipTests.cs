@@ -18,7 +18,6 @@ using static PublicUntility.VideoBuilderEditor;
 public class ClipTests
 {
     /// <summary>The audio tiles' picture, beside the program as the build puts it.</summary>
-    static ClipTests() { File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "audios.png"), Path.Combine(Application.StartupPath, "audios.png"), true); }
 
     static string Media(string ext, string lavfi)
     {

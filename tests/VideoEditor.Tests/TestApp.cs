@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using daltavik.client.VideoEditor;
 
+// Main windows on two threads at once crash fontconfig under Mono: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>Starts the main window as Program.Main does, and reaches its members by name.</summary>
 static class TestApp
 {
@@ -21,6 +24,8 @@ static class TestApp
                 Directory.CreateDirectory(Path.GetDirectoryName(to));
                 File.Copy(file, to, true);
             }
+        foreach (string file in new[] { "audios.png", "update.xml" })
+            File.Copy(Path.Combine(from, file), Path.Combine(Application.StartupPath, file), true);
     }
 
     public static MainForm Start()
