@@ -912,7 +912,6 @@ namespace daltavik.client.VideoEditor
             this.Track_Narrow.ProgressWidth = 90;
             this.Track_Narrow.Size = new System.Drawing.Size(100, 12);
             this.Track_Narrow.TabIndex = 78;
-            this.Track_Narrow.Value = 50;
             this.Track_Narrow.ValueBtnColor = System.Drawing.Color.Red;
             this.Track_Narrow.ValueBtnImage = ((System.Drawing.Bitmap)(resources.GetObject("Track_Narrow.ValueBtnImage")));
             this.Track_Narrow.ValueImageBtnDefault = ((System.Drawing.Bitmap)(resources.GetObject("Track_Narrow.ValueImageBtnDefault")));
