@@ -10,6 +10,9 @@ using TimeAxisNew;
 using Xunit;
 using static PublicUntility.VideoBuilderEditor;
 
+// Every test class starts the main window; two windows built at once on two threads crash GDI+ under Mono.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class TimelineEditTests
 {
     static string Media(string name, string lavfi)
@@ -50,15 +53,21 @@ public class TimelineEditTests
         return span;
     }
 
-    /// <summary>Closes the window and takes its handler off the engine's static PlayStateChanged, which outlives it.</summary>
-    static void Close(MainForm form)
+    /// <summary>
+    /// MainForm_Load hangs a handler on the engine's static PlayStateChanged that outlives the window;
+    /// a closed window's handler would throw at the next play state, so it is taken off.
+    /// </summary>
+    static void Unhook()
     {
-        form.Close();
         var field = typeof(NativeMethods).GetField("PlayStateChanged", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
         var handler = (EventHandler)field.GetValue(null);
         foreach (Delegate d in handler == null ? new Delegate[0] : handler.GetInvocationList())
-            if (d.Target == form) field.SetValue(null, Delegate.Remove((EventHandler)field.GetValue(null), d));
+            if (d.Target is Control && ((Control)d.Target).IsDisposed) field.SetValue(null, Delegate.Remove((EventHandler)field.GetValue(null), d));
     }
+
+    static MainForm Start() { Unhook(); return TestApp.Start(); }
+
+    static void Close(MainForm form) { form.Close(); Unhook(); }
 
     static void Mouse(Control c, string what, int x, MouseButtons b = MouseButtons.None)
     {
@@ -73,7 +82,7 @@ public class TimelineEditTests
     /// <summary>The window with two 4 s clips a, b on the video track, zoomed to 1 px = 0.1 s.</summary>
     static MainForm TwoClips(out TimeAxisView view, out TimeAxisViewItem a, out TimeAxisViewItem b)
     {
-        MainForm form = TestApp.Start();
+        MainForm form = Start();
         view = form.Get<TimeAxisView>("timeAxisNew1");
         form.Get<VideoConVerterApp.PlayProgressBar>("Track_Narrow").Value = 90;
         a = Drop(form, A, TimeAxisItem.SourceType.Video, Timelines.videoLine, 0);
@@ -104,6 +113,9 @@ public class TimelineEditTests
             Assert.Equal(new long[] { 0, 3000000 }, Span(Id(b)));
             Assert.Equal(new long[] { 3000000, 7000000 }, Span(Id(a)));
             Assert.Equal(new long[] { 2000000, 3000000 }, Span(tran.ItemId));
+            TimeAxisViewItem c = Drop(form, Media("c.mp3", "sine"), TimeAxisItem.SourceType.Audio, Timelines.audioLine, 0);
+            DropData(view, Timelines.audioLine, 105, new DataObject("DragItem", new TimeAxisItem.DorpStructR { DorpTimeAxisItem = c, PX = 5 }));
+            Assert.Equal(new long[] { 10000000, 14000000 }, Span(Id(c)));
         }
         finally { Close(form); }
     }
@@ -152,7 +164,7 @@ public class TimelineEditTests
     [Fact]
     public void ZoomButtonsScaleTheTimelineAndKeepTheEngineTimes()
     {
-        MainForm form = TestApp.Start();
+        MainForm form = Start();
         try
         {
             TimeAxisView view = form.Get<TimeAxisView>("timeAxisNew1");
