@@ -121,6 +121,24 @@ public class TimelineEditTests
     }
 
     [Fact]
+    public void StretchingAClipPastItsMediaStopsAtTheMediaLength()
+    {
+        MainForm form = TwoClips(out TimeAxisView view, out TimeAxisViewItem a, out TimeAxisViewItem b);
+        try
+        {
+            Application.DoEvents();
+            a.Refresh();
+            Mouse(a, "move", 38);
+            Mouse(a, "down", 38, MouseButtons.Left);
+            for (int x = 48; x <= 68; x += 10) Mouse(a, "move", x, MouseButtons.Left);
+            Mouse(a, "up", 68, MouseButtons.Left);
+            Assert.Equal(40, a.Width);
+            Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(b)));
+        }
+        finally { Close(form); }
+    }
+
+    [Fact]
     public void TrimSplitsTheSelectedClipAtThePlayhead()
     {
         MainForm form = TwoClips(out TimeAxisView view, out TimeAxisViewItem a, out TimeAxisViewItem b);
