@@ -113,8 +113,6 @@ public class ClipTests
     [Fact]
     public void TextTemplateDropsOnTheTextTrackAndAnotherTemplateReplacesItKeepingItsSettings()
     {
-        // Windows of earlier tests in this process still listen to the engine's play state.
-        typeof(PublicUntility.VideoBuilderEditor.NativeMethods).GetField("PlayStateChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         MainForm f = TestApp.Start();
         try
         {

@@ -30,6 +30,12 @@ static class TestApp
 
     public static MainForm Start()
     {
+        // MainForm_Load hangs a handler on the engine's static PlayStateChanged that outlives the
+        // window: the handlers of closed windows are taken off.
+        FieldInfo field = typeof(PublicUntility.VideoBuilderEditor.NativeMethods).GetField("PlayStateChanged", BindingFlags.Static | BindingFlags.NonPublic);
+        Delegate handlers = (Delegate)field.GetValue(null);
+        foreach (Delegate d in handlers == null ? new Delegate[0] : handlers.GetInvocationList())
+            if (d.Target is Control && ((Control)d.Target).IsDisposed) field.SetValue(null, Delegate.Remove((Delegate)field.GetValue(null), d));
         Forms.loading = new Loading();
         Forms.loading.Show();
         Forms.mainForm = new MainForm();

@@ -11,7 +11,6 @@ using Xunit;
 using static PublicUntility.VideoBuilderEditor;
 
 // Every test class starts the main window; two windows built at once on two threads crash GDI+ under Mono.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class TimelineEditTests
 {
@@ -53,21 +52,6 @@ public class TimelineEditTests
         return span;
     }
 
-    /// <summary>
-    /// MainForm_Load hangs a handler on the engine's static PlayStateChanged that outlives the window;
-    /// a closed window's handler would throw at the next play state, so it is taken off.
-    /// </summary>
-    static void Unhook()
-    {
-        var field = typeof(NativeMethods).GetField("PlayStateChanged", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
-        var handler = (EventHandler)field.GetValue(null);
-        foreach (Delegate d in handler == null ? new Delegate[0] : handler.GetInvocationList())
-            if (d.Target is Control && ((Control)d.Target).IsDisposed) field.SetValue(null, Delegate.Remove((EventHandler)field.GetValue(null), d));
-    }
-
-    static MainForm Start() { Unhook(); return TestApp.Start(); }
-
-    static void Close(MainForm form) { form.Close(); Unhook(); }
 
     static void Mouse(Control c, string what, int x, MouseButtons b = MouseButtons.None)
     {
@@ -82,7 +66,7 @@ public class TimelineEditTests
     /// <summary>The window with two 4 s clips a, b on the video track, zoomed to 1 px = 0.1 s.</summary>
     static MainForm TwoClips(out TimeAxisView view, out TimeAxisViewItem a, out TimeAxisViewItem b)
     {
-        MainForm form = Start();
+        MainForm form = TestApp.Start();
         view = form.Get<TimeAxisView>("timeAxisNew1");
         form.Get<VideoConVerterApp.PlayProgressBar>("Track_Narrow").Value = 90;
         a = Drop(form, A, TimeAxisItem.SourceType.Video, Timelines.videoLine, 0);
@@ -117,7 +101,7 @@ public class TimelineEditTests
             DropData(view, Timelines.audioLine, 105, new DataObject("DragItem", new TimeAxisItem.DorpStructR { DorpTimeAxisItem = c, PX = 5 }));
             Assert.Equal(new long[] { 10000000, 14000000 }, Span(Id(c)));
         }
-        finally { Close(form); }
+        finally { form.Close(); }
     }
 
     [Fact]
@@ -135,7 +119,7 @@ public class TimelineEditTests
             Assert.Equal(40, a.Width);
             Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(b)));
         }
-        finally { Close(form); }
+        finally { form.Close(); }
     }
 
     [Fact]
@@ -153,7 +137,7 @@ public class TimelineEditTests
             Assert.Equal(new long[] { 1500000, 4000000 }, Span(Id(a)));
             Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(b)));
         }
-        finally { Close(form); }
+        finally { form.Close(); }
     }
 
     [Fact]
@@ -176,13 +160,13 @@ public class TimelineEditTests
             Assert.Equal(new[] { b }, view.VideoItems);
             Assert.NotEqual(0, NativeMethods.VideoEditRender_Item2(Id(a), 0, IntPtr.Zero, IntPtr.Zero));
         }
-        finally { Close(form); }
+        finally { form.Close(); }
     }
 
     [Fact]
     public void ZoomButtonsScaleTheTimelineAndKeepTheEngineTimes()
     {
-        MainForm form = Start();
+        MainForm form = TestApp.Start();
         try
         {
             TimeAxisView view = form.Get<TimeAxisView>("timeAxisNew1");
@@ -197,7 +181,7 @@ public class TimelineEditTests
             Assert.Equal(40, a.Width);
             Assert.Equal(new long[] { 0, 4000000 }, Span(Id(a)));
         }
-        finally { Close(form); }
+        finally { form.Close(); }
     }
 
     [Fact]
@@ -225,6 +209,6 @@ public class TimelineEditTests
             Assert.True(view.Visible);
             Assert.False(board.Visible);
         }
-        finally { Close(form); }
+        finally { form.Close(); }
     }
 }
