@@ -243,9 +243,9 @@ namespace daltavik.Controls
                     Setting_IB.Visible = false;
                 }
             }
-            // The tile that is the group's NextSelectSubItem skips the hover and normal frames.
-            // objPicGroup must be set before the first paint.
-            if (this.isMouseOn && this.objPicGroup.NextSelectSubItem != (PicGroupItem)this)
+            // The tile that is the group's NextSelectSubItem skips the hover and normal frames. A
+            // tile not yet in a group (its handle made before WM_ADDVIDEO adds it) has no group.
+            if (this.isMouseOn && this.objPicGroup?.NextSelectSubItem != (PicGroupItem)this)
             {
                 if (this.picItemType == ItemType.Video)
                 {
@@ -268,7 +268,7 @@ namespace daltavik.Controls
                     Setting_IB.Visible = true;
                 }
             }
-            if (!this.isMouseOn && this.objPicGroup.NextSelectSubItem != (PicGroupItem)this)
+            if (!this.isMouseOn && this.objPicGroup?.NextSelectSubItem != (PicGroupItem)this)
             {
                 if (this.picItemType == ItemType.Video)
                 {

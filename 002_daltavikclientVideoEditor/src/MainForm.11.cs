@@ -74,13 +74,13 @@ namespace daltavik.client.VideoEditor
             int count = 0;
             if (Media_PG.Visible)
             {
-                count = PublicUntility.ParamLists.dicTitleString.Count;
+                count = saveVideoFilePath.Count;
                 // The count is read once and the loop counts down from the last index, so if the
                 // delete handler removes its own entry, the indexes still to visit stay valid;
                 // with a count of 0 the body never runs.
                 for (int i = count - 1; i >= 0; i--)
                 {
-                    this.picItemBackGroup_ItemDeleteClick(PublicUntility.ParamLists.dicTitleString[i].ToString());
+                    this.picItemBackGroup_ItemDeleteClick(saveVideoFilePath[i].ToString());
                 }
             }
             else if (Images_PG.Visible)

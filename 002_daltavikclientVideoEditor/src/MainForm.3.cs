@@ -126,8 +126,6 @@ namespace daltavik.client.VideoEditor
             CheckSame = ParamLists.dicTitleString.Contains(FilePath);
             if (!CheckSame)
             {
-                listFind.Clear();
-                ListAdd.Clear();
                 DECODER_INFO di = MediaInfoManager.GetMediaInfo(FilePath); //获取视频信息
                 bool CheckMess = false;
                 // A file is accepted only with a nonzero duration and an existing thumbnail file;
@@ -349,6 +347,7 @@ namespace daltavik.client.VideoEditor
                     // and zeroes the position readouts, so an earlier preview cannot keep running
                     // against the new file.
                     ParamLists.fileStr = item.FilePath;
+                    SetPicGroupSelectedItem(item);
                     setControlVisable();
                     timer_TimeLine.Stop();
                     timeAxisNew1.NowTimeScale = 0L;
@@ -379,13 +378,13 @@ namespace daltavik.client.VideoEditor
                     {
                         ParamLists.fileStr = item.FilePath;
                         this.timeAxisNew1.SelectedItem = null;
-                        lblTotal.Text = ParamLists.returnFullTimes(((int)progressBar.VideoSecond));
                         SmartMovie_PG.CurrPicTranItem = null;
                         SmartMovie_PG.CurrPicItem = null;
                         // Media info is fetched again by path; VideoSecond receives m_Duration /
                         // 1000000, e.g. 45,000,000 gives 45.
                         DECODER_INFO Info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
                         progressBar.VideoSecond = (int)(Info.m_Duration / 1000000);
+                        lblTotal.Text = ParamLists.returnFullTimes(((int)progressBar.VideoSecond));
                         // A null thumbnail path skips the picture. An empty path or a missing file
                         // shows a message and returns, which also skips enabling progressBar,
                         // resetting isPlayer and enabling Sound_IB and trackBar_Volume.
@@ -551,7 +550,7 @@ namespace daltavik.client.VideoEditor
                         // A missing thumbnail is replaced by audios.png from the startup folder,
                         // and the changed info is stored back with EditMediaInfo for this path, so
                         // Image.FromFile below loads the replacement.
-                        di.m_ThumbailPath = Application.StartupPath + "\\audios.png";
+                        di.m_ThumbailPath = Application.StartupPath + "/audios.png";
                         thumAudio = false;
                         MediaInfoManager.EditMediaInfo(FilePath, di);
                     }
@@ -721,6 +720,7 @@ namespace daltavik.client.VideoEditor
                 {
                     CheckInvoking = false;
                     ParamLists.fileStr = item.FilePath;
+                    SetPicGroupSelectedItem(item);
                     progressBar.CurrentSecond = 0;
                     this.timeAxisNew1.NowTimeScale = 0L;
                     timer_TimeLine.Stop();
@@ -748,7 +748,7 @@ namespace daltavik.client.VideoEditor
                     //Media PLayer refresh
                     if (isDisablePlayerPanel)
                     {
-                        // Unlike the video handler, VideoSecond is updated before lblTotal is
+                        // As in the video handler, VideoSecond is updated before lblTotal is
                         // formatted from it, so the label shows this file's length: 200 seconds
                         // comes from m_Duration 200,000,000.
                         ParamLists.fileStr = item.FilePath;

@@ -230,6 +230,7 @@ namespace daltavik.client.VideoEditor
                 isPlayer = false;
                 CheckInvoking = false;
                 ParamLists.fileStr = item.FilePath;
+                SetPicGroupSelectedItem(item);
                 setControlVisable();
                 progressBar.CurrentSecond = 0;
                 timeAxisNew1.NowTimeScale = 0;

@@ -64,7 +64,7 @@ namespace daltavik.client.VideoEditor
         private const uint HTCAPTION = 0x0002;
 
         //是否暂停面板释放的标记
-        private bool isDisablePlayerPanel = false;
+        private bool isDisablePlayerPanel = true;
 
         public LoadAddItem schedule;
 
