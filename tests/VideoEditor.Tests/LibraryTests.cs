@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using daltavik.client.VideoEditor;
+using daltavik.Controls;
+using PublicUntility;
+using Xunit;
+using static PublicUntility.VideoBuilderEditor.NativeMethods;
+
+/// <summary>The media library (jobs 3-8): import, drop, select and play, delete.</summary>
+[Collection("MainWindow")]
+public class LibraryTests
+{
+    /// <summary>The audio tiles' picture, beside the program as the build puts it.</summary>
+    static LibraryTests() { File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "audios.png"), Path.Combine(Application.StartupPath, "audios.png"), true); }
+
+    static string Media(string ext, string lavfi)
+    {
+        string p = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
+        Process.Start("ffmpeg", "-loglevel error -f lavfi -i " + lavfi + " " + p).WaitForExit();
+        return p;
+    }
+
+    static string Video(int seconds) { return Media(".mp4", "testsrc=size=160x120:rate=25 -t " + seconds); }
+
+    static void Set(object o, string field, object value)
+    {
+        o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+    }
+
+    /// <summary>What an import handler does once its dialog returns the files: worker AddMediaItem(type) under LoadAddItem.</summary>
+    static void Import(MainForm f, int type, params string[] files)
+    {
+        Set(f, "listFind", new List<string>());
+        Set(f, "ListAdd", new List<string>());
+        Set(f, "OpenFiles", files);
+        Thread t = new Thread(o => f.Call("AddMediaItem", o));
+        t.SetApartmentState(ApartmentState.STA);
+        t.Start(type);
+        Forms.loadAddItem = new LoadAddItem();
+        Forms.loadAddItem.ShowDialog();
+        while (t.IsAlive) Application.DoEvents();
+    }
+
+    static List<PicGroupItem> Tiles(MainForm f, string group)
+    {
+        return f.Get<Control>(group).Controls.OfType<PicGroupItem>().ToList();
+    }
+
+    static void Click(Control c, MouseButtons b) { c.Call("OnMouseDown", new MouseEventArgs(b, 1, 5, 5, 0)); }
+
+    [Fact]
+    public void ImportedVideosBecomeTilesAndFailedAndDuplicateFilesAreReported()
+    {
+        string a = Video(3), bad = Path.ChangeExtension(Path.GetTempFileName(), ".mp4");
+        File.WriteAllText(bad, "not a video");
+        MainForm f = TestApp.Start();
+        try
+        {
+            Import(f, 1, a, a, bad);
+            List<PicGroupItem> tiles = Tiles(f, "Media_PG");
+            Assert.Equal(new[] { Path.GetFileNameWithoutExtension(a), "Add Videos" }, tiles.Select(t => t.ImageName));
+            Assert.Equal(3, tiles[0].Duration);
+            Assert.True(File.Exists(tiles[0].FileThumiPath));
+            Assert.Equal(new[] { Path.GetFileName(bad) }, f.Get<List<string>>("listFind"));
+            Assert.Equal(new[] { Path.GetFileName(a) }, f.Get<List<string>>("ListAdd"));
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void ImportedImagesBecomeTiles()
+    {
+        string p = Media(".png", "testsrc=size=160x120 -frames:v 1"), q = Media(".jpg", "testsrc=size=160x120 -frames:v 1");
+        MainForm f = TestApp.Start();
+        try
+        {
+            Import(f, 3, p, q);
+            Assert.Equal(new[] { p, q, null }, Tiles(f, "Images_PG").Select(t => t.FilePath));
+            Assert.Contains(q, ParamLists.dicImageList);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void ImportedAudioBecomesATile()
+    {
+        string s = Media(".mp3", "sine=d=2");
+        MainForm f = TestApp.Start();
+        try
+        {
+            Import(f, 2, s);
+            PicGroupItem tile = Tiles(f, "Audios_PG")[0];
+            Assert.Equal(s, tile.FilePath);
+            Assert.Equal(2, tile.Duration);
+            Assert.Contains(s, ParamLists.dicAudioList);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void FilesDroppedOnALibraryGoToTheLibraryOfTheirKind()
+    {
+        string v = Video(1), s = Media(".mp3", "sine=d=1"), p = Media(".png", "testsrc=size=160x120 -frames:v 1");
+        MainForm f = TestApp.Start();
+        try
+        {
+            f.Get<Control>("Media_PG").Call("OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { v, s, p }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            Assert.Equal(v, Tiles(f, "Media_PG")[0].FilePath);
+            Assert.Equal(s, Tiles(f, "Audios_PG")[0].FilePath);
+            Assert.Equal(p, Tiles(f, "Images_PG")[0].FilePath);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void ASelectedVideoTileShowsInThePlayerAndPlaysPausesSeeksAndStops()
+    {
+        string a = Video(4);
+        // Windows of earlier tests in this process still listen to the engine's play state.
+        typeof(PublicUntility.VideoBuilderEditor.NativeMethods).GetField("PlayStateChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        MainForm f = TestApp.Start();
+        try
+        {
+            Import(f, 1, a);
+            Click(Tiles(f, "Media_PG")[0], MouseButtons.Left);
+            Assert.NotNull(f.Get<Control>("Player_Panel").BackgroundImage);
+            Assert.Equal("00:00:04", f.Get<Control>("lblTotal").Text);
+            f.Call("Play_IB_Click", null, EventArgs.Empty);
+            Assert.True(IsPlaying);
+            for (DateTime end = DateTime.Now.AddSeconds(2.5); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            Assert.NotEqual("00:00:00/", f.Get<Control>("lblTime").Text);
+            f.Call("Pause_IB_Click", null, EventArgs.Empty);
+            Assert.False(IsPlaying);
+            f.Get<daltavik.Controls.ProgressBar>("progressBar").CurrentSecond = 3;
+            f.Call("progressBar_ScollLactionChanged", null, EventArgs.Empty);
+            Assert.Equal(3000000L, VideoEditRenderGetCurrent());
+            f.Call("Stop_IB_Click", null, EventArgs.Empty);
+            Assert.Equal(0, f.Get<daltavik.Controls.ProgressBar>("progressBar").CurrentSecond);
+            Assert.False(IsPlaying);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void VideosAreDeletedByButtonMenuKeyAndDeleteAllWhileAudioStays()
+    {
+        string[] v = { Video(1), Video(1), Video(1), Video(1) };
+        string s = Media(".mp3", "sine=d=1");
+        MainForm f = TestApp.Start();
+        try
+        {
+            Import(f, 1, v);
+            Import(f, 2, s);
+            List<PicGroupItem> tiles = Tiles(f, "Media_PG");
+            tiles[0].Get<Control>("Setting_IB").Call("OnClick", EventArgs.Empty);
+            Click(tiles[1], MouseButtons.Right);
+            ContextMenuStrip menu = f.Get<ContextMenuStrip>("contextMenuStrip2");
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Delete Selected").PerformClick();
+            menu.Close();
+            Click(tiles[2], MouseButtons.Left);
+            f.Call("lbl_Edit_Click", null, EventArgs.Empty);
+            f.Get<ContextMenuStrip>("cms_Edit").Close();
+            f.Call("OnKeyUp", new KeyEventArgs(Keys.Delete));
+            Assert.Equal(new[] { v[3], null }, Tiles(f, "Media_PG").Select(t => t.FilePath));
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Delete All").PerformClick();
+            Assert.Equal(new[] { "Add Videos" }, Tiles(f, "Media_PG").Select(t => t.ImageName));
+            Assert.Equal(ImageLayout.Stretch, f.Get<Control>("Media_PG").BackgroundImageLayout);
+            Assert.Contains(s, ParamLists.dicTitleString);
+            Assert.Equal(s, Tiles(f, "Audios_PG")[0].FilePath);
+        }
+        finally { f.Close(); }
+    }
+}
