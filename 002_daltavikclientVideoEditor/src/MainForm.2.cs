@@ -44,7 +44,7 @@ namespace daltavik.client.VideoEditor
                     PublicUntility.FileTypeRegister.UpdateFileTypeRegInfo(fileTypeRegistInfo);//更新已注册的类型信息
                     Process[] ps = Process.GetProcesses();
                     Process p = (from proc in ps where proc.ProcessName.Equals("explorer") select proc).FirstOrDefault<Process>();
-                    p.Kill();
+                    if (p != null) p.Kill();
                 }
             }
             catch (Exception ex) 

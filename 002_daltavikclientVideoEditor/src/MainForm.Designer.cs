@@ -560,6 +560,7 @@ namespace daltavik.client.VideoEditor
                 timeAxisNew1.RemoveAll();
                 NativeMethods.VideoEditDestory();
             }
+            PublicUntility.ParamLists.ProjectFilePath = "";
         }      
         /// <summary>
         /// 将现有时间轴保存为配置文件

@@ -974,7 +974,7 @@ namespace TimeAxisNew
             public int itemId;
             public long VideoStartTime, VideoEndTime, MediaStartPos, VideoTimeLengthNow;
             public SourceType sourcetype;
-            public TimeAxisItem DorpTimeAxisItem;
+            [NonSerialized] public TimeAxisItem DorpTimeAxisItem;
             public Image dorpImage;
             public string FilePath;//对象的原文件路径
             public string ThumiPath;

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using daltavik.client.VideoEditor;
+using PublicUntility;
+using TimeAxisControl;
+using TimeAxisNew;
+using Xunit;
+using static PublicUntility.VideoBuilderEditor;
+
+public class ProjectTests
+{
+    static readonly string Dir = Path.Combine(Path.GetTempPath(), "projtests");
+
+    /// <summary>Media made with ffmpeg: a 3 s video.</summary>
+    static string Media(string name, string args)
+    {
+        Directory.CreateDirectory(Dir);
+        string file = Path.Combine(Dir, name);
+        if (!File.Exists(file))
+            Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y " + args + " \"" + file + "\"") { UseShellExecute = false }).WaitForExit();
+        return file;
+    }
+
+    [Fact]
+    public void SavedProjectOpensInANewWindowWithTheSameClipsTimesAndSettings()
+    {
+        string video = Media("a.mp4", "-f lavfi -i testsrc=size=320x240:rate=25 -t 3"), dvep = Path.Combine(Dir, "p.dvep");
+        File.Delete(dvep);
+        MainForm form = Start();
+        TimeAxisItem.DorpStructR saved;
+        try
+        {
+            TimeAxisViewItem clip = ImportAndDrop(form, video);
+            saved = (TimeAxisItem.DorpStructR)clip.Tag;
+            NativeMethods.VideoEdit_SetAudio(saved.itemId, 40, 1, 2, 0);
+            ParamLists.ProjectFilePath = dvep;
+            form.Call("Save_Tool_Click", null, null);
+        }
+        finally { form.Close(); }
+        MainForm.DvepFilePath = dvep;
+        form = Start();
+        try
+        {
+            TimeAxisViewItem clip = form.Get<TimeAxisView>("timeAxisNew1").Items.Single();
+            TimeAxisItem.DorpStructR tag = (TimeAxisItem.DorpStructR)clip.Tag;
+            Assert.Equal(new object[] { video, saved.VideoStartTime, saved.VideoEndTime, Timelines.videoLine }, new object[] { tag.FilePath, tag.VideoStartTime, tag.VideoEndTime, clip.Group });
+            Assert.True(tag.VideoEndTime > 0);
+            int v = 0, fi = 0, fo = 0, mute = 0;
+            NativeMethods.VideoEdit_GetAudio(tag.itemId, ref v, ref fi, ref fo, ref mute);
+            Assert.Equal(new[] { 40, 1, 2 }, new[] { v, fi, fo });
+            Assert.Contains(form.Get<Control>("Media_PG").Controls.OfType<daltavik.Controls.PicGroupItem>(), t => t.FilePath == video);
+        }
+        finally { MainForm.DvepFilePath = null; form.Close(); }
+    }
+
+    [Fact]
+    public void NewProjectAsksThenEmptiesLibraryTimelineEngineAndForgetsTheFile() => OnOwnThread(() =>
+    {
+        MainForm form = Start();
+        using (Boxes boxes = new Boxes(DialogResult.No))
+            try
+            {
+                int id = ((TimeAxisItem.DorpStructR)ImportAndDrop(form, Media("a.mp4", "-f lavfi -i testsrc=size=320x240:rate=25 -t 3")).Tag).itemId;
+                ParamLists.ProjectFilePath = Path.Combine(Dir, "new.dvep");
+                form.Call("NewProject_tool_Click", null, null);
+                Assert.Equal(new[] { "Save the current project before create a new?" }, boxes.Texts);
+                Assert.DoesNotContain(form.Get<Control>("Media_PG").Controls.OfType<daltavik.Controls.PicGroupItem>(), t => t.FilePath != null);
+                Assert.Empty(form.Get<TimeAxisView>("timeAxisNew1").Items);
+                int v = 0, fi = 0, fo = 0, mute = 0;
+                Assert.NotEqual(0, NativeMethods.VideoEdit_GetAudio(id, ref v, ref fi, ref fo, ref mute));
+                Assert.Equal("", ParamLists.ProjectFilePath);
+            }
+            finally { form.Close(); }
+    });
+
+    [Fact]
+    public void StartRegistersDvepAndOpenReportsBrokenFileAndMissingMedia() => OnOwnThread(() =>
+    {
+        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Classes\\.dvep", false);
+        string gone = Path.Combine(Dir, "gone.mp4"), dvep = Path.Combine(Dir, "gone.dvep"), broken = Path.Combine(Dir, "broken.dvep");
+        File.Copy(Media("a.mp4", "-f lavfi -i testsrc=size=320x240:rate=25 -t 3"), gone, true);
+        File.WriteAllText(broken, "not a project");
+        using (Boxes boxes = new Boxes(DialogResult.OK))
+        {
+            MainForm form = Start();
+            try
+            {
+                Assert.Empty(boxes.Texts);
+                Assert.True(FileTypeRegister.FileTypeRegistered(".dvep"));
+                ImportAndDrop(form, gone);
+                form.Call("SaveProjectByString", dvep);
+                File.Delete(gone);
+                form.Call("OpenAddItem", broken);
+                form.Call("OpenAddItem", dvep);
+                Assert.Equal(new[] { "Project file broken.", "Files lost in the specified location." }, boxes.Texts);
+            }
+            finally { form.Close(); }
+        }
+    });
+
+    /// <summary>
+    /// Runs a test on a thread of its own: a main window that closes ends its thread's message
+    /// loops (Application.Exit), which would end the next modal box on the same thread at once.
+    /// </summary>
+    static void OnOwnThread(Action body)
+    {
+        Exception error = null;
+        System.Threading.Thread t = new System.Threading.Thread(() => { try { body(); } catch (Exception e) { error = e; } });
+        t.SetApartmentState(System.Threading.ApartmentState.STA);
+        t.Start();
+        t.Join();
+        if (error != null) throw new Exception(error.Message, error);
+    }
+
+    /// <summary>A window as a new process starts it: the library registry is empty.</summary>
+    static MainForm Start()
+    {
+        ParamLists.dicTitleString.Clear(); ParamLists.dicTitleImage.Clear(); ParamLists.dicDuration.Clear();
+        return TestApp.Start();
+    }
+
+    /// <summary>Answers every modal box with the given result and keeps its text.</summary>
+    sealed class Boxes : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        readonly Timer timer = new Timer { Interval = 100 };
+        public Boxes(DialogResult answer)
+        {
+            timer.Tick += (s, e) =>
+            {
+
+
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
+                {
+                    Texts.Add(f.Controls.OfType<Label>().Select(l => l.Text).DefaultIfEmpty(f.Text).First());
+                    f.DialogResult = answer;
+                }
+            };
+            timer.Start();
+        }
+        public void Dispose() { timer.Dispose(); }
+    }
+
+    /// <summary>Imports the file into the video library and drops its tile on the video track, as a drag does.</summary>
+    static TimeAxisViewItem ImportAndDrop(MainForm form, string file)
+    {
+        form.Call("AddVideo", file);
+        daltavik.Controls.PicGroupItem tile = form.Get<Control>("Media_PG").Controls.OfType<daltavik.Controls.PicGroupItem>().First(t => t.FilePath == file);
+        TimeAxisView axis = form.Get<TimeAxisView>("timeAxisNew1");
+        System.Drawing.Bitmap image = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(tile.FileThumiPath);
+        TimeAxisItem.DorpStructR dorps = new TimeAxisItem.DorpStructR { dorpImage = image, caption = tile.ImageName, FilePath = file, ThumiPath = tile.FileThumiPath, sourcetype = TimeAxisItem.SourceType.Video, VideoTimeLenght = Convert.ToInt32(tile.Duration) };
+        TimeAxisViewItem item = new TimeAxisViewItem { Width = (int)(dorps.VideoTimeLenght * 1000000L / axis.TimeProportion), Text = dorps.caption, Image = image, Tag = dorps, Group = Timelines.videoLine };
+        Control track = axis.Get<Dictionary<Timelines, PictureBox>>("tracks")[Timelines.videoLine];
+        System.Drawing.Point at = track.PointToScreen(new System.Drawing.Point(1, 1));
+        axis.Call("TrackDragDrop", track, new DragEventArgs(new DataObject(item), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+        return axis.Items.Last();
+    }
+}
