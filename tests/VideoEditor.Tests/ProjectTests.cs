@@ -11,6 +11,9 @@ using TimeAxisNew;
 using Xunit;
 using static PublicUntility.VideoBuilderEditor;
 
+// The main window and ParamLists are one per process: test classes must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class ProjectTests
 {
     static readonly string Dir = Path.Combine(Path.GetTempPath(), "projtests");
