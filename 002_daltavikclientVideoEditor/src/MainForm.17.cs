@@ -252,7 +252,7 @@ namespace daltavik.client.VideoEditor
                 // For the built-in formats, ImageFormat.ToString gives names such as Jpeg, Png or
                 // Bmp, so the file gets an extension like .Jpeg. The same format object chooses
                 // the encoder.
-                fileBitmap.Save(ParamLists.PhotoPath + "\\" + picName + "." + ParamLists.formart.ToString(), ParamLists.formart);
+                fileBitmap.Save(ParamLists.PhotoPath + "/" + picName + "." + ParamLists.formart.ToString(), ParamLists.formart);
             }
             catch
             {
