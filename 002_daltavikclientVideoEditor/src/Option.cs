@@ -163,6 +163,8 @@ namespace daltavik.client.VideoEditor
             proFiles.ProMainXMLPath = Path.Combine(dir, "ProfileMenu.xml");
             proFiles.ProSubXMLPath = Path.Combine(dir, "Profiles");
             proFiles.IniPro();
+            // The tiles' hover and selected looks come from the host; the extra icon sheet serves both.
+            proFiles.Profilesform.MouOn = proFiles.Profilesform.PitchOn = proFiles.ProfileIconsExImage;
             proFiles.Profilesform.SubClick += new ProfilesForm.SubClickDel(this.Profilesform_SubClick);
             if (proFiles.TempPorFileSubRList.Count > 0)
             {

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using daltavik.Controls;
+using daltavik.client.VideoEditor;
+using ProFile.Controls;
+using PublicUntility;
+using TimeAxisControl;
+using TimeAxisNew;
+using Xunit;
+
+public class ExportTests
+{
+    static void Raise(Control c, string method, EventArgs e)
+    {
+        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+    }
+
+    static T Find<T>(Control parent) where T : Control
+    {
+        foreach (Control c in parent.Controls)
+        {
+            T found = c as T ?? Find<T>(c);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    // Imports a clip into the library as the import worker does, then drops its tile on the
+    // video track as the drag from the library does.
+    static void AddClip(MainForm form, string path)
+    {
+        form.Call("AddVideo", path);
+        PicGroupItem tile = Find<PicGroupItem>(form.Get<Control>("Media_PG"));
+        Image image = Image.FromFile(tile.FileThumiPath);
+        TimeAxisItem.DorpStructR dorps = new TimeAxisItem.DorpStructR { dorpImage = image, FilePath = tile.FilePath, ThumiPath = tile.FileThumiPath, caption = "a", sourcetype = TimeAxisItem.SourceType.Video, VideoTimeLenght = Convert.ToInt32(tile.Duration) };
+        TimeAxisView axis = form.Get<TimeAxisView>("timeAxisNew1");
+        TimeAxisViewItem item = new TimeAxisViewItem { Width = (int)(dorps.VideoTimeLenght * 1000000L / axis.TimeProportion), Image = image, Tag = dorps, Group = Timelines.videoLine };
+        Control track = axis.Get<Dictionary<Timelines, PictureBox>>("tracks")[Timelines.videoLine];
+        Point p = track.PointToScreen(new Point(5, 5));
+        axis.Call("TrackDragDrop", track, new DragEventArgs(new DataObject(item), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+    }
+
+    // Runs act on the export dialog once it shows; Save and Publish returns when it closes.
+    // The dialog should close itself at the engine's CM_CODEC_END; after 60 s it is closed here.
+    static bool Export(MainForm form, Action<Option> act)
+    {
+        bool closedHere = false;
+        DateTime until = DateTime.Now.AddSeconds(60);
+        Timer timer = new Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            Option dlg = Application.OpenForms.OfType<Option>().FirstOrDefault(f => f.Visible);
+            if (dlg == null) return;
+            if (act != null) { act(dlg); act = null; }
+            else if (DateTime.Now > until) { timer.Stop(); closedHere = true; dlg.Close(); }
+        };
+        timer.Start();
+        form.Call("SaveAndPublish_IB_Click", null, null);
+        timer.Dispose();
+        return !closedHere;
+    }
+
+    static ItemSubPanel Tile(ProFiles pro, int id)
+    {
+        return pro.Profilesform.Controls["SubPan"].Controls.OfType<ItemSubPanel>().Single(t => t.ProfileIconR.Id == id);
+    }
+
+    static void Click(Control c)
+    {
+        Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+    }
+
+    [Fact]
+    public void SaveAndPublishEncodesTheTimelineIntoTheChosenFolderAndFormat()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "export-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string clip = Path.Combine(dir, "a.mp4"), log = Path.Combine(dir, "open.log");
+        Process.Start("ffmpeg", "-v error -f lavfi -i testsrc=size=320x240:rate=25 -t 2 " + clip).WaitForExit();
+        MainForm form = TestApp.Start();
+        try
+        {
+            AddClip(form, clip);
+            Assert.Single(form.Get<TimeAxisView>("timeAxisNew1").VideoItems);
+            string output = Path.Combine(dir, "out");
+            bool closedItself = Export(form, dlg =>
+            {
+                // The AVI profile is chosen from the drop-down, the folder typed, then Start.
+                dlg.Get<Button>("btn_Profile").PerformClick();
+                Application.DoEvents();
+                Click(Tile(dlg.Get<ProFiles>("proFiles"), 2));
+                dlg.Get<TextBox>("txt_Folder").Text = output;
+                dlg.Get<Button>("btn_Start").PerformClick();
+            });
+            string file = Path.Combine(output, "Untitled.avi");
+            Process probe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries format=format_name -of csv=p=0 " + file) { RedirectStandardOutput = true, UseShellExecute = false });
+            Assert.Equal("avi", probe.StandardOutput.ReadToEnd().Trim());
+            Assert.Equal(output, ParamLists.ConvertPath);
+
+            // Open Output Folder (Shift+P) opens the export folder in Explorer.
+            Environment.SetEnvironmentVariable("STUB_LOG", log);
+            form.Get<ToolStripMenuItem>("OpenOutPut_Tool").PerformClick();
+            for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+            Assert.Contains(output, File.ReadAllText(log));
+            // The dialog closes at the engine's end message.
+            Assert.True(closedItself);
+        }
+        finally { form.Close(); Directory.Delete(dir, true); }
+    }
+}
