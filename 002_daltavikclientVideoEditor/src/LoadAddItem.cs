@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace daltavik.client.VideoEditor
@@ -10,6 +12,8 @@ namespace daltavik.client.VideoEditor
     public class LoadAddItem : Form
     {
         public Label FileName_label = new Label();
+        private readonly int ownerThread = Thread.CurrentThread.ManagedThreadId;
+        private readonly ManualResetEvent shown = new ManualResetEvent(false);
 
         public LoadAddItem()
         {
@@ -43,16 +47,23 @@ namespace daltavik.client.VideoEditor
                 FileName_label.Text = text;
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            shown.Set();
+        }
+
         /// <summary>
         /// Closes the form on its own thread and waits for it, so that Forms.isFinishLoadAddItem,
-        /// which the worker sets around this call, is still set while the form closes.
+        /// which the worker sets around this call, is still set while the form closes. A worker
+        /// that ends before the form has shown waits for it first; a form already closed stays so.
         /// </summary>
         public new void Close()
         {
-            if (InvokeRequired)
-                Invoke(new MethodInvoker(base.Close));
-            else
+            if (Thread.CurrentThread.ManagedThreadId == ownerThread)
                 base.Close();
+            else if (shown.WaitOne(10000) && !IsDisposed && IsHandleCreated)
+                Invoke(new MethodInvoker(base.Close));
         }
     }
 }

@@ -65,11 +65,26 @@ intptr_t SendMessage(HWND hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
 intptr_t SendMessageA(HWND h, int32_t m, intptr_t w, intptr_t l) { return SendMessage(h, m, w, l); }
 intptr_t SendMessageW(HWND h, int32_t m, intptr_t w, intptr_t l) { return SendMessage(h, m, w, l); }
 
-/* Queues the message for the window's thread and returns at once. */
+/* Queues the message for the window's thread and returns at once. XplatUIX11 queues it without
+ * waking that thread, which may sleep until its next X event: it is woken as Windows would. */
 int32_t PostMessage(HWND hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
 {
     void *args[] = { &hwnd, &msg, &wparam, &lparam };
-    return xplat_invoke("PostMessage", 4, args, NULL);
+    int32_t ok = xplat_invoke("PostMessage", 4, args, NULL);
+    if (ok) {
+        int attached = mono_domain_get() != NULL;
+        if (!attached)
+            mono_thread_attach(mono_get_root_domain());
+        MonoObject *driver = NULL, *exc = NULL;
+        mono_field_static_get_value(mono_class_vtable(mono_get_root_domain(), xplatui),
+                                    mono_class_get_field_from_name(xplatui, "driver"), &driver);
+        MonoMethod *wake = driver ? mono_class_get_method_from_name(mono_object_get_class(driver), "WakeupMain", 0) : NULL;
+        if (wake)
+            mono_runtime_invoke(wake, driver, NULL, &exc);
+        if (!attached)
+            mono_thread_detach(mono_thread_current());
+    }
+    return ok;
 }
 int32_t PostMessageA(HWND h, int32_t m, intptr_t w, intptr_t l) { return PostMessage(h, m, w, l); }
 int32_t PostMessageW(HWND h, int32_t m, intptr_t w, intptr_t l) { return PostMessage(h, m, w, l); }

@@ -78,7 +78,7 @@ public class ExportTests
     }
 
     [Fact]
-    public void SaveAndPublishEncodesTheTimelineIntoTheChosenFolderAndFormat()
+    public void SaveAndPublishEncodesTheTimelineIntoTheChosenFolderAndFormat() => TestApp.OnOwnThread(() =>
     {
         string dir = Path.Combine(Path.GetTempPath(), "export-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
@@ -113,5 +113,5 @@ public class ExportTests
             Assert.True(closedItself);
         }
         finally { form.Close(); Directory.Delete(dir, true); }
-    }
+    });
 }

@@ -52,7 +52,7 @@ public class PlaybackTests
         for (Stopwatch w = Stopwatch.StartNew(); w.ElapsedMilliseconds < ms;) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
     }
 
-    [Fact(Skip = "hangs in some runs after Preview (passes in others); cause not found yet")]
+    [Fact(Skip = "a later window test hangs after this one in the same run; cause not found")]
     public void PreviewPlaysSeeksFollowsAndStopsAtTheEnd()
     {
         MainForm form = Start();

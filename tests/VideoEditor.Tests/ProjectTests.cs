@@ -11,9 +11,6 @@ using TimeAxisNew;
 using Xunit;
 using static PublicUntility.VideoBuilderEditor;
 
-// The main window and ParamLists are one per process: test classes must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class ProjectTests
 {
     static readonly string Dir = Path.Combine(Path.GetTempPath(), "projtests");
@@ -33,7 +30,7 @@ public class ProjectTests
     {
         string video = Media("a.mp4", "-f lavfi -i testsrc=size=320x240:rate=25 -t 3"), dvep = Path.Combine(Dir, "p.dvep");
         File.Delete(dvep);
-        MainForm form = Start();
+        MainForm form = TestApp.Start();
         TimeAxisItem.DorpStructR saved;
         try
         {
@@ -45,7 +42,7 @@ public class ProjectTests
         }
         finally { form.Close(); }
         MainForm.DvepFilePath = dvep;
-        form = Start();
+        form = TestApp.Start();
         try
         {
             TimeAxisViewItem clip = form.Get<TimeAxisView>("timeAxisNew1").Items.Single();
@@ -61,9 +58,9 @@ public class ProjectTests
     }
 
     [Fact]
-    public void NewProjectAsksThenEmptiesLibraryTimelineEngineAndForgetsTheFile() => OnOwnThread(() =>
+    public void NewProjectAsksThenEmptiesLibraryTimelineEngineAndForgetsTheFile() => TestApp.OnOwnThread(() =>
     {
-        MainForm form = Start();
+        MainForm form = TestApp.Start();
         using (Boxes boxes = new Boxes(DialogResult.No))
             try
             {
@@ -81,7 +78,7 @@ public class ProjectTests
     });
 
     [Fact]
-    public void StartRegistersDvepAndOpenReportsBrokenFileAndMissingMedia() => OnOwnThread(() =>
+    public void StartRegistersDvepAndOpenReportsBrokenFileAndMissingMedia() => TestApp.OnOwnThread(() =>
     {
         Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Classes\\.dvep", false);
         string gone = Path.Combine(Dir, "gone.mp4"), dvep = Path.Combine(Dir, "gone.dvep"), broken = Path.Combine(Dir, "broken.dvep");
@@ -89,7 +86,7 @@ public class ProjectTests
         File.WriteAllText(broken, "not a project");
         using (Boxes boxes = new Boxes(DialogResult.OK))
         {
-            MainForm form = Start();
+            MainForm form = TestApp.Start();
             try
             {
                 Assert.Empty(boxes.Texts);
@@ -105,26 +102,6 @@ public class ProjectTests
         }
     });
 
-    /// <summary>
-    /// Runs a test on a thread of its own: a main window that closes ends its thread's message
-    /// loops (Application.Exit), which would end the next modal box on the same thread at once.
-    /// </summary>
-    static void OnOwnThread(Action body)
-    {
-        Exception error = null;
-        System.Threading.Thread t = new System.Threading.Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-        t.SetApartmentState(System.Threading.ApartmentState.STA);
-        t.Start();
-        t.Join();
-        if (error != null) throw new Exception(error.Message, error);
-    }
-
-    /// <summary>A window as a new process starts it: the library registry is empty.</summary>
-    static MainForm Start()
-    {
-        ParamLists.dicTitleString.Clear(); ParamLists.dicTitleImage.Clear(); ParamLists.dicDuration.Clear();
-        return TestApp.Start();
-    }
 
     /// <summary>Answers every modal box with the given result and keeps its text.</summary>
     sealed class Boxes : IDisposable

@@ -16,16 +16,22 @@ static class TestApp
     /// </summary>
     static TestApp()
     {
-        string from = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+        string from = Path.GetDirectoryName(typeof(TestApp).Assembly.Location);
         foreach (string dir in new[] { "Thumbnail", "Profile", "Skins" })
             foreach (string file in Directory.GetFiles(Path.Combine(from, dir), "*", SearchOption.AllDirectories))
             {
                 string to = Path.Combine(Application.StartupPath, file.Substring(from.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(file, to, true);
+                Copy(file, to);
             }
         foreach (string file in new[] { "audios.png", "update.xml" })
-            File.Copy(Path.Combine(from, file), Path.Combine(Application.StartupPath, file), true);
+            Copy(Path.Combine(from, file), Path.Combine(Application.StartupPath, file));
+    }
+
+    static void Copy(string from, string to)
+    {
+        if (!File.Exists(to) || new FileInfo(to).Length != new FileInfo(from).Length || File.GetLastWriteTimeUtc(to) < File.GetLastWriteTimeUtc(from))
+            File.Copy(from, to, true);
     }
 
     public static MainForm Start()
@@ -36,12 +42,30 @@ static class TestApp
         Delegate handlers = (Delegate)field.GetValue(null);
         foreach (Delegate d in handlers == null ? new Delegate[0] : handlers.GetInvocationList())
             if (d.Target is Control && ((Control)d.Target).IsDisposed) field.SetValue(null, Delegate.Remove((Delegate)field.GetValue(null), d));
+        // The engine is one per process, as the program is: a new window starts with an empty one.
+        PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditDestory();
+        PublicUntility.ParamLists.ProjectFilePath = "";
+        PublicUntility.ParamLists.dicTitleString.Clear(); PublicUntility.ParamLists.dicTitleImage.Clear(); PublicUntility.ParamLists.dicDuration.Clear();
         Forms.loading = new Loading();
         Forms.loading.Show();
         Forms.mainForm = new MainForm();
         Forms.mainForm.Show();
         Application.DoEvents();
         return Forms.mainForm;
+    }
+
+    /// <summary>
+    /// Runs a test on a thread of its own: a main window that closes ends its thread's message
+    /// loops (Application.Exit), which would end the next modal box on the same thread at once.
+    /// </summary>
+    public static void OnOwnThread(Action body)
+    {
+        Exception error = null;
+        System.Threading.Thread t = new System.Threading.Thread(() => { try { body(); } catch (Exception e) { error = e; } });
+        t.SetApartmentState(System.Threading.ApartmentState.STA);
+        t.Start();
+        t.Join();
+        if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
     }
 
     public static T Get<T>(this object o, string name)

@@ -19,18 +19,12 @@ public class WindowTests
     /// </summary>
     static void Run(Action<MainForm> body)
     {
-        Exception error = null;
-        var t = new Thread(() =>
+        TestApp.OnOwnThread(() =>
         {
             MainForm f = TestApp.Start();
             try { body(f); }
-            catch (Exception e) { error = e; }
             finally { f.Close(); }
         });
-        t.SetApartmentState(ApartmentState.STA);
-        t.Start();
-        t.Join();
-        if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
     }
 
     static void Click(Control c) => c.Call("OnClick", EventArgs.Empty);
