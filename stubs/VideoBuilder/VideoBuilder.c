@@ -198,6 +198,14 @@ static int64_t position(void)
     return p > S.end ? S.end : p;
 }
 
+/* The end of a session is told from a thread of its own that ends after it: a thread that has
+ * called into Mono and then sleeps in native code holds up Mono's garbage collector for good. */
+static void *finish_main(void *hwnd)
+{
+    post((intptr_t)hwnd, WM_RENDERFINISH, 0);
+    return NULL;
+}
+
 static void *clock_main(void *arg)
 {
     for (;;) {
@@ -208,7 +216,7 @@ static void *clock_main(void *arg)
             S.base = S.end; S.status = ST_NONE; to = msg_hwnd;
         }
         pthread_mutex_unlock(&lock);
-        if (to) post(to, WM_RENDERFINISH, 0);
+        if (to) { pthread_t t; pthread_create(&t, NULL, finish_main, (void *)to); pthread_detach(t); }
     }
     return NULL;
 }

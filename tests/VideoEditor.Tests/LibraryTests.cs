@@ -102,7 +102,7 @@ public class LibraryTests
         finally { f.Close(); }
     }
 
-    [Fact(Skip = "after other windows have closed on the test thread the progress dialog returns at once; on a thread of its own the run hangs: not resolved")]
+    [Fact]
     public void FilesDroppedOnALibraryGoToTheLibraryOfTheirKind()
     {
         string v = Video(1), s = Media(".mp3", "sine=d=1"), p = Media(".png", "testsrc=size=160x120 -frames:v 1");

@@ -52,7 +52,7 @@ public class PlaybackTests
         for (Stopwatch w = Stopwatch.StartNew(); w.ElapsedMilliseconds < ms;) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
     }
 
-    [Fact(Skip = "a later window test hangs after this one in the same run; cause not found")]
+    [Fact]
     public void PreviewPlaysSeeksFollowsAndStopsAtTheEnd()
     {
         MainForm form = Start();
