@@ -609,6 +609,10 @@ namespace ProFile.Controls
             this.Size = new Size(control.Size.Width + this.Padding.Horizontal, control.Size.Height +
                 this.Padding.Vertical);
             this.Items.Add(_controlHost);
+            // The form's height follows its rows; Mono's host neither follows a resized control as
+            // .NET's does nor moves it back from the centre of its first size.
+            _controlHost.ControlAlign = ContentAlignment.TopLeft;
+            control.Resize += delegate { _controlHost.Size = control.Size; };
         }
 
         #endregion

@@ -332,7 +332,8 @@ namespace ProFile.Controls
             // ProfilesForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Rows are placed and scrolled in 26-pixel steps; Mono's wider stand-in font scaled them off that grid.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(51, 51, 62);
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.Controls.Add(this.vScrollBarEx1);
@@ -1134,7 +1135,10 @@ namespace ProFile.Controls
             Isp.Parent.Focus();//更新滚动条
             SubPan.ScrollControlIntoView(Isp);
             SubTip.Active = true;
-            SubTip.Show(Isp.ProfileIconR.Description, Isp, new Point(0, Isp.Height));
+            // Mono's ToolTip.Show casts the control's top level to a Form; in the drop-down it is
+            // the ToolStripDropDown, so there the description is not shown.
+            try { SubTip.Show(Isp.ProfileIconR.Description, Isp, new Point(0, Isp.Height)); }
+            catch (InvalidCastException) { }
             if (Isp.SubState != SubState.PitchOn)
                 Isp.SubState = SubState.MouOn;
         }

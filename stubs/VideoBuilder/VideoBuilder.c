@@ -198,14 +198,6 @@ static int64_t position(void)
     return p > S.end ? S.end : p;
 }
 
-/* The end of a session is told from a thread of its own that ends after it: a thread that has
- * called into Mono and then sleeps in native code holds up Mono's garbage collector for good. */
-static void *finish_main(void *hwnd)
-{
-    post((intptr_t)hwnd, WM_RENDERFINISH, 0);
-    return NULL;
-}
-
 static void *clock_main(void *arg)
 {
     for (;;) {
@@ -216,7 +208,7 @@ static void *clock_main(void *arg)
             S.base = S.end; S.status = ST_NONE; to = msg_hwnd;
         }
         pthread_mutex_unlock(&lock);
-        if (to) { pthread_t t; pthread_create(&t, NULL, finish_main, (void *)to); pthread_detach(t); }
+        if (to) post(to, WM_RENDERFINISH, 0);
     }
     return NULL;
 }
@@ -517,6 +509,10 @@ int32_t VideoEditGetCurrentBitmap(uint8_t **data, int32_t *width, int32_t *heigh
 /* ---- encoding ---- */
 typedef struct { VideoConvert opt; intptr_t hwnd; } CodecJob;
 
+/* The running encode's length, and the file ffmpeg writes its progress to (-progress). */
+static int64_t codec_duration;
+static char codec_progress[64];
+
 static int by_start(const void *a, const void *b)
 {
     const Item *x = *(Item *const *)a, *y = *(Item *const *)b;
@@ -539,6 +535,12 @@ static void *codec_main(void *arg)
         }
     pthread_mutex_unlock(&lock);
     qsort(clips, n, sizeof *clips, by_start);
+    int64_t total = 0;
+    for (int i = 0; i < n; i++) total += clips[i]->stop - clips[i]->start;
+    pthread_mutex_lock(&lock);
+    codec_duration = total;
+    snprintf(codec_progress, sizeof codec_progress, "/tmp/VideoBuilder-%d.progress", (int)getpid());
+    pthread_mutex_unlock(&lock);
     if (n > 0 && (!w || !h)) { w = clips[0]->info.m_Width & ~1; h = clips[0]->info.m_Height & ~1; }
 
     char **argv = calloc(16 + n * 8, sizeof *argv); int a = 0;
@@ -557,12 +559,16 @@ static void *codec_main(void *arg)
     sprintf(filter + strlen(filter), "concat=n=%d:v=1:a=0[out]", n);
     argv[a++] = "-filter_complex"; argv[a++] = filter; argv[a++] = "-map"; argv[a++] = "[out]"; argv[a++] = "-an";
     if (job->opt.video_bitrate > 0) { snprintf(br, sizeof br, "%d", job->opt.video_bitrate); argv[a++] = "-b:v"; argv[a++] = br; }
+    argv[a++] = "-progress"; argv[a++] = codec_progress;
     argv[a++] = out; argv[a] = NULL;
     int rc = n > 0 && w > 0 && h > 0 ? run(argv, NULL, 0, NULL, NULL) : 1;
     if (rc == 0 && access(out, R_OK) != 0) rc = 1;
 
     for (int i = 0; i < n; i++) free(clips[i]);
     free(clips); free(argv); free(strs); free(filter);
+    pthread_mutex_lock(&lock);
+    codec_duration = 0; unlink(codec_progress);
+    pthread_mutex_unlock(&lock);
     post(job->hwnd, CM_CODEC_END, rc != 0);
     free(job);
     return NULL;
@@ -574,4 +580,27 @@ void VideoBuilder_Codec(intptr_t hwnd_parent, VideoConvert *opt, intptr_t hwnd_m
     CodecJob *job = malloc(sizeof *job);
     job->opt = *opt; job->hwnd = hwnd_message ? hwnd_message : codec_hwnd;
     pthread_t t; pthread_create(&t, NULL, codec_main, job); pthread_detach(t);
+}
+
+/* While encoding: the encode's length and how far ffmpeg has got (its last out_time_us);
+ * otherwise the render session's. */
+int64_t VideoBuilder_GetDuration(void)
+{
+    pthread_mutex_lock(&lock);
+    int64_t d = codec_duration ? codec_duration : S.end - S.lo;
+    pthread_mutex_unlock(&lock);
+    return d;
+}
+
+int64_t VideoBuilder_GetPosition(void)
+{
+    pthread_mutex_lock(&lock);
+    int64_t p = codec_duration ? 0 : position() - S.lo;
+    FILE *f = codec_duration ? fopen(codec_progress, "r") : NULL;
+    pthread_mutex_unlock(&lock);
+    char line[256]; long long us;
+    while (f && fgets(line, sizeof line, f))
+        if (sscanf(line, "out_time_us=%lld", &us) == 1 && us > 0) p = us * UNITS / 1000000LL;
+    if (f) fclose(f);
+    return p;
 }

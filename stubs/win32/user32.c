@@ -8,6 +8,7 @@
 #include <stdint.h>
 #include <string.h>
 #include <stdlib.h>
+#include <pthread.h>
 #include <mono/jit/jit.h>
 #include <mono/metadata/assembly.h>
 #include <mono/metadata/class.h>
@@ -65,10 +66,30 @@ intptr_t SendMessage(HWND hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
 intptr_t SendMessageA(HWND h, int32_t m, intptr_t w, intptr_t l) { return SendMessage(h, m, w, l); }
 intptr_t SendMessageW(HWND h, int32_t m, intptr_t w, intptr_t l) { return SendMessage(h, m, w, l); }
 
+int32_t PostMessage(HWND hwnd, int32_t msg, intptr_t wparam, intptr_t lparam);
+
+static void *post_main(void *m)
+{
+    intptr_t *a = m;
+    mono_thread_attach(mono_get_root_domain());
+    a[4] = PostMessage((HWND)a[0], (int32_t)a[1], a[2], a[3]);
+    mono_thread_detach(mono_thread_current());
+    return NULL;
+}
+
 /* Queues the message for the window's thread and returns at once. XplatUIX11 queues it without
- * waking that thread, which may sleep until its next X event: it is woken as Windows would. */
+ * waking that thread, which may sleep until its next X event: it is woken as Windows would.
+ * A thread Mono does not know (the engine's) posts through a thread that ends after it: one
+ * that has called into Mono and then waits in native code holds up Mono's garbage collector. */
 int32_t PostMessage(HWND hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
 {
+    if (mono_get_root_domain() && !mono_domain_get()) {
+        intptr_t a[5] = { hwnd, msg, wparam, lparam, 0 };
+        pthread_t t;
+        pthread_create(&t, NULL, post_main, a);
+        pthread_join(t, NULL);
+        return (int32_t)a[4];
+    }
     void *args[] = { &hwnd, &msg, &wparam, &lparam };
     int32_t ok = xplat_invoke("PostMessage", 4, args, NULL);
     if (ok) {

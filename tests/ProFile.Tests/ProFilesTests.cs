@@ -55,7 +55,11 @@ namespace ProFile.Tests
         [Fact]
         public void DropDownShowsSelectsAndCustomizes()
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile");
+            WithSkins(() => Run(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile")));
+        }
+
+        static void WithSkins(Action body)
+        {
             // IniPro reads the sprite sheet from Skins beside the running program, which here is
             // the test host's folder.
             string skins = Path.Combine(Application.StartupPath, "Skins");
@@ -67,7 +71,7 @@ namespace ProFile.Tests
             }
             try
             {
-                Run(dir);
+                body();
             }
             finally
             {
@@ -76,16 +80,22 @@ namespace ProFile.Tests
             }
         }
 
-        static void Run(string dir)
+        static ProFiles Load(string dir)
         {
-            Form host = new Form();
-            host.Show();
             ProFiles pro = new ProFiles();
             pro.ProIconXMLPath = Path.Combine(dir, "ProfileIcons.xml");
             pro.ProMainXMLPath = Path.Combine(dir, "ProfileMenu.xml");
             pro.ProSubXMLPath = Path.Combine(dir, "Profiles");
             pro.Profilesform.MouOn = pro.Profilesform.PitchOn = new Bitmap(90, 113);
             pro.IniPro();
+            return pro;
+        }
+
+        static void Run(string dir)
+        {
+            Form host = new Form();
+            host.Show();
+            ProFiles pro = Load(dir);
 
             // Opening on AVI (id 2) shows both categories and the tiles of AVI's category.
             pro.ShowE(host, Point.Empty, 2);
@@ -116,6 +126,65 @@ namespace ProFile.Tests
             Assert.Equal(new[] { 1, 2 }, Tiles(pro));
             pro.Close();
             host.Close();
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void MoreThanTwelveDeviceCategoriesScrollByButtonsAndWheel()
+        {
+            // One format category and 14 device categories, each with one profile.
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile");
+            string dir = Path.Combine(Path.GetTempPath(), "profiles-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Profiles"));
+            File.Copy(Path.Combine(from, "ProfileIcons.xml"), Path.Combine(dir, "ProfileIcons.xml"));
+            File.Copy(Path.Combine(from, "Profiles", "MP4.xml"), Path.Combine(dir, "Profiles", "MP4.xml"));
+            string menu = "<Group><Item id=\"1\" sort=\"1\" title=\"Video Formats\" icon=\"video\" type=\"1\" BackColor=\"#6990a6\" FontColor=\"#000000\" />";
+            string phone = File.ReadAllText(Path.Combine(from, "Profiles", "iPhone.xml"));
+            for (int i = 10; i < 24; i++)
+            {
+                menu += "<Item id=\"" + i + "\" sort=\"" + i + "\" title=\"Device " + i + "\" icon=\"device\" type=\"2\" BackColor=\"#436375\" FontColor=\"#000000\" />";
+                File.WriteAllText(Path.Combine(dir, "Profiles", i + ".xml"), phone.Replace("<ID>3</ID>", "<ID>" + (100 + i) + "</ID>").Replace("<GroupID>2</GroupID>", "<GroupID>" + i + "</GroupID>"));
+            }
+            File.WriteAllText(Path.Combine(dir, "ProfileMenu.xml"), menu + "</Group>");
+            WithSkins(() =>
+            {
+                Form host = new Form();
+                host.Show();
+                ProFiles pro = Load(dir);
+                pro.ShowE(host, Point.Empty, 1);
+                Application.DoEvents();
+                ProfilesForm form = pro.Profilesform;
+                Control up = Field<Control>(form, "UpBtn"), down = Field<Control>(form, "DownBtn"), devices = Field<Control>(form, "DevicePan");
+                // Twelve rows show, from the first; only Down is enabled.
+                Assert.Equal(12 * 26, devices.Height);
+                Assert.False(up.Enabled);
+                Assert.True(down.Enabled);
+
+                // Down moves the list one row.
+                Raise(down, "OnClick", EventArgs.Empty);
+                Assert.Equal(1, Field<int>(form, "DeviceItemLoct"));
+                Assert.True(up.Enabled);
+
+                // A wheel notch over the devices moves up to four rows, here the one row left.
+                Point over = devices.RectangleToScreen(devices.DisplayRectangle).Location + new Size(5, 5);
+                Point at = form.PointToClient(over) - new Size(form.Location);
+                Raise(form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, -120));
+                Assert.Equal(2, Field<int>(form, "DeviceItemLoct"));
+                Assert.False(down.Enabled);
+                Assert.Equal("Device 12", Field<string>(devices.Controls.OfType<ItemPanel>().Single(p => p.Top == 0), "_Text"));
+
+                // Up notch back to the first row.
+                Raise(form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 120));
+                Assert.Equal(0, Field<int>(form, "DeviceItemLoct"));
+                Assert.False(up.Enabled);
+                pro.Close();
+                host.Close();
+            });
+            Directory.Delete(dir, true);
         }
     }
 }

@@ -98,6 +98,8 @@ public class ExportTests
                 Click(Tile(dlg.Get<ProFiles>("proFiles"), 2));
                 dlg.Get<TextBox>("txt_Folder").Text = output;
                 dlg.Get<Button>("btn_Start").PerformClick();
+                // Its progress timer asks the engine how far the encode has got.
+                dlg.Call("timer_Progress_Tick", null, EventArgs.Empty);
             });
             string file = Path.Combine(output, "Untitled.avi");
             Process probe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries format=format_name -of csv=p=0 " + file) { RedirectStandardOutput = true, UseShellExecute = false });
