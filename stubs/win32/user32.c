@@ -93,17 +93,12 @@ int32_t PostMessage(HWND hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
     void *args[] = { &hwnd, &msg, &wparam, &lparam };
     int32_t ok = xplat_invoke("PostMessage", 4, args, NULL);
     if (ok) {
-        int attached = mono_domain_get() != NULL;
-        if (!attached)
-            mono_thread_attach(mono_get_root_domain());
         MonoObject *driver = NULL, *exc = NULL;
         mono_field_static_get_value(mono_class_vtable(mono_get_root_domain(), xplatui),
                                     mono_class_get_field_from_name(xplatui, "driver"), &driver);
         MonoMethod *wake = driver ? mono_class_get_method_from_name(mono_object_get_class(driver), "WakeupMain", 0) : NULL;
         if (wake)
             mono_runtime_invoke(wake, driver, NULL, &exc);
-        if (!attached)
-            mono_thread_detach(mono_thread_current());
     }
     return ok;
 }
