@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/stubs/lib" PATH="$PWD/stubs/bin:$PATH"
 if [ -f stubs/Makefile ]; then make -C stubs; fi
 dotnet build VideoEditor.slnx
-timeout 1800 xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test VideoEditor.slnx --no-build
+timeout 1800 xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test VideoEditor.slnx --no-build --logger "console;verbosity=normal"

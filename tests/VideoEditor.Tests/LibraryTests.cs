@@ -51,7 +51,12 @@ public class LibraryTests
         return f.Get<Control>(group).Controls.OfType<PicGroupItem>().ToList();
     }
 
-    static void Click(Control c, MouseButtons b) { c.Call("OnMouseDown", new MouseEventArgs(b, 1, 5, 5, 0)); }
+    /// <summary>A press and its release: a press left held starts a drag at the next pointer move.</summary>
+    static void Click(Control c, MouseButtons b)
+    {
+        c.Call("OnMouseDown", new MouseEventArgs(b, 1, 5, 5, 0));
+        c.Call("OnMouseUp", new MouseEventArgs(b, 1, 5, 5, 0));
+    }
 
     [Fact]
     public void ImportedVideosBecomeTilesAndFailedAndDuplicateFilesAreReported()
@@ -102,8 +107,8 @@ public class LibraryTests
         finally { f.Close(); }
     }
 
-    [Fact(Skip = "passes alone and in some orders; after some earlier windows close on the test thread the progress dialog returns at once, and on a thread of its own the drop hangs: not resolved")]
-    public void FilesDroppedOnALibraryGoToTheLibraryOfTheirKind()
+    [Fact]
+    public void FilesDroppedOnALibraryGoToTheLibraryOfTheirKind() => TestApp.OnOwnThread(() =>
     {
         string v = Video(1), s = Media(".mp3", "sine=d=1"), p = Media(".png", "testsrc=size=160x120 -frames:v 1");
         MainForm f = TestApp.Start();
@@ -115,7 +120,7 @@ public class LibraryTests
             Assert.Equal(p, Tiles(f, "Images_PG")[0].FilePath);
         }
         finally { f.Close(); }
-    }
+    });
 
     [Fact]
     public void ASelectedVideoTileShowsInThePlayerAndPlaysPausesSeeksAndStops()
