@@ -363,12 +363,13 @@ namespace daltavik.Controls
                 // both axes. A press at exactly (0,0) looks the same as no press.
                 if (MouseDown != new Point(0, 0) && MouseDown.X != e.X && MouseDown.Y != e.Y)
                 {
-                    // ItemMove fires once per press, because OnMouseDown clears isMouseMove.
+                    // ItemMove fires once per press, because OnMouseDown clears isMouseMove. It is set
+                    // before the drag starts: a drag's own loop may hand on moves to this item.
                     if (!isMouseMove)
                     {
+                        isMouseMove = true;
                         if (ItemMove != null)
                             ItemMove(this);
-                        isMouseMove = true;
                     }
                 }
             }

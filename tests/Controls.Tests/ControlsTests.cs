@@ -30,6 +30,18 @@ public class ControlsTests
     }
 
     [Fact]
+    public void ATileStartsOneDragPerPressEvenWhenTheDragHandsOnMoves()
+    {
+        var t = Tile("a");
+        int drags = 0;
+        // Mono's drag loop dispatches pending moves before DoDragDrop returns.
+        t.ItemMove += i => { drags++; Raise(i, "OnMouseMove", Mouse(30, 30)); };
+        Raise(t, "OnMouseDown", Mouse(5, 5));
+        Raise(t, "OnMouseMove", Mouse(20, 20));
+        Assert.Equal(1, drags);
+    }
+
+    [Fact]
     public void TrackBarPicDragChangesValue()
     {
         var t = new TrackBarPic { MaxNum = 100 };
