@@ -22,7 +22,11 @@ namespace daltavik.Controls
 
         public PicItem(Image itemImage, int imageWidth, int imageHeight, string filePath, string imageName,
             string fileThumiPath, double duration, int margin, int extraWidth, int captionHeight)
-            : base(itemImage, imageWidth, imageHeight, filePath, imageName, fileThumiPath, duration, margin, extraWidth, captionHeight) { }
+            : base(itemImage, imageWidth, imageHeight, filePath, imageName, fileThumiPath, duration, margin, extraWidth, captionHeight)
+        {
+            // Every slot takes drops: the main window hangs its DragEnter and DragDrop on each.
+            AllowDrop = true;
+        }
 
         protected override void ItemPressed(MouseEventArgs e)
         {

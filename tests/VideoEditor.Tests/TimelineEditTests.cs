@@ -197,6 +197,7 @@ public class TimelineEditTests
             var slot0 = (daltavik.Controls.PicItem)board.Controls[0];
             var slot2 = (daltavik.Controls.PicItem)board.Controls[2];
             Assert.Equal("tl-a", slot0.ImageName);
+            Assert.True(slot2.AllowDrop);   // drops reach only slots that allow them
             form.Call("pItem_DragDrop", slot2, new DragEventArgs(new DataObject(slot0), 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
             Assert.Equal(new[] { b, a }, view.VideoItems);
             Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(a)));
