@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using daltavik.Controls;
 using daltavik.client.VideoEditor;
@@ -16,11 +15,6 @@ using Xunit;
 
 public class ExportTests
 {
-    static void Raise(Control c, string method, EventArgs e)
-    {
-        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-    }
-
     static T Find<T>(Control parent) where T : Control
     {
         foreach (Control c in parent.Controls)
@@ -71,12 +65,6 @@ public class ExportTests
         return pro.Profilesform.Controls["SubPan"].Controls.OfType<ItemSubPanel>().Single(t => t.ProfileIconR.Id == id);
     }
 
-    static void Click(Control c)
-    {
-        Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-        Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-    }
-
     [Fact]
     public void SaveAndPublishEncodesTheTimelineIntoTheChosenFolderAndFormat() => TestApp.OnOwnThread(() =>
     {
@@ -95,7 +83,7 @@ public class ExportTests
                 // The AVI profile is chosen from the drop-down, the folder typed, then Start.
                 dlg.Get<Button>("btn_Profile").PerformClick();
                 Application.DoEvents();
-                Click(Tile(dlg.Get<ProFiles>("proFiles"), 2));
+                Tile(dlg.Get<ProFiles>("proFiles"), 2).PressAndRelease(MouseButtons.Left);
                 dlg.Get<TextBox>("txt_Folder").Text = output;
                 dlg.Get<Button>("btn_Start").PerformClick();
                 // Its progress timer asks the engine how far the encode has got.

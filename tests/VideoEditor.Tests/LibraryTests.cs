@@ -51,13 +51,6 @@ public class LibraryTests
         return f.Get<Control>(group).Controls.OfType<PicGroupItem>().ToList();
     }
 
-    /// <summary>A press and its release: a press left held starts a drag at the next pointer move.</summary>
-    static void Click(Control c, MouseButtons b)
-    {
-        c.Call("OnMouseDown", new MouseEventArgs(b, 1, 5, 5, 0));
-        c.Call("OnMouseUp", new MouseEventArgs(b, 1, 5, 5, 0));
-    }
-
     [Fact]
     public void ImportedVideosBecomeTilesAndFailedAndDuplicateFilesAreReported()
     {
@@ -130,7 +123,7 @@ public class LibraryTests
         try
         {
             Import(f, 1, a);
-            Click(Tiles(f, "Media_PG")[0], MouseButtons.Left);
+            Tiles(f, "Media_PG")[0].PressAndRelease(MouseButtons.Left);
             Assert.NotNull(f.Get<Control>("Player_Panel").BackgroundImage);
             Assert.Equal("00:00:04", f.Get<Control>("lblTotal").Text);
             f.Call("Play_IB_Click", null, EventArgs.Empty);
@@ -161,11 +154,11 @@ public class LibraryTests
             Import(f, 2, s);
             List<PicGroupItem> tiles = Tiles(f, "Media_PG");
             tiles[0].Get<Control>("Setting_IB").Call("OnClick", EventArgs.Empty);
-            Click(tiles[1], MouseButtons.Right);
+            tiles[1].PressAndRelease(MouseButtons.Right);
             ContextMenuStrip menu = f.Get<ContextMenuStrip>("contextMenuStrip2");
             menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Delete Selected").PerformClick();
             menu.Close();
-            Click(tiles[2], MouseButtons.Left);
+            tiles[2].PressAndRelease(MouseButtons.Left);
             f.Call("lbl_Edit_Click", null, EventArgs.Empty);
             f.Get<ContextMenuStrip>("cms_Edit").Close();
             f.Call("OnKeyUp", new KeyEventArgs(Keys.Delete));

@@ -68,6 +68,13 @@ static class TestApp
         if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
     }
 
+    /// <summary>A press at (5,5) and its release: a press left held starts a drag at the next pointer move.</summary>
+    public static void PressAndRelease(this Control c, MouseButtons button)
+    {
+        c.Call("OnMouseDown", new MouseEventArgs(button, 1, 5, 5, 0));
+        c.Call("OnMouseUp", new MouseEventArgs(button, 1, 5, 5, 0));
+    }
+
     public static T Get<T>(this object o, string name)
     {
         for (Type t = o.GetType(); t != null; t = t.BaseType)
