@@ -63,6 +63,7 @@ namespace daltavik.client.VideoEditor
             // This runs on both paths, so ParamLists.Volume always matches the value just set:
             // Volumn when unmuting, 0 when muting.
             ParamLists.Volume = trackBar_Volume.Value;
+            VideoBuilderEditor.NativeMethods.SetPlayerVolume(ParamLists.Volume);
         }
         /// <summary>
         /// Sets the subtitle border colour of the selected item. It returns at once while

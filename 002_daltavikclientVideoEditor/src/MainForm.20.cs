@@ -588,9 +588,9 @@ namespace daltavik.client.VideoEditor
             this.panelExMedia.BackColor = Color.Transparent;
             this.panelExMedia.Controls.Add(this.lblTotal);
             this.panelExMedia.Controls.Add(this.lblTime);
-            this.panelExMedia.Location = new Point(778, 109);
+            this.panelExMedia.Location = new Point(670, 57);
             this.panelExMedia.Name = "panelExMedia";
-            this.panelExMedia.Size = new Size(276, 220);
+            this.panelExMedia.Size = new Size(430, 314);
             this.panelExMedia.TabIndex = 61;
             // 
             // lblTotal

@@ -166,6 +166,7 @@ namespace daltavik.client.VideoEditor
                 else
                 {
                     ParamLists.Volume = this.trackBar_Volume.Value;
+                    VideoBuilderEditor.NativeMethods.SetPlayerVolume(ParamLists.Volume);
                 }
             }
         }

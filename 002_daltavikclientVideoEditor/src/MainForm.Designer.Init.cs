@@ -724,7 +724,7 @@ namespace daltavik.client.VideoEditor
             this.panel_Choose.Controls.Add(this.photoBMP_IB);
             this.panel_Choose.Controls.Add(this.photoPNG_IB);
             this.panel_Choose.Controls.Add(this.PhotoJPG_IB);
-            this.panel_Choose.Location = new System.Drawing.Point(858, 360);
+            this.panel_Choose.Location = new System.Drawing.Point(750, 370);
             this.panel_Choose.Name = "panel_Choose";
             this.panel_Choose.Size = new System.Drawing.Size(135, 26);
             this.panel_Choose.TabIndex = 71;

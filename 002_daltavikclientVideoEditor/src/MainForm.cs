@@ -543,6 +543,8 @@ namespace daltavik.client.VideoEditor
             trackBar_Volume.Parent = panelExMedia;
             imageButton1.Parent = panelExMedia;
             btnFullScreen.Parent = panelExMedia;
+            // The player lies over the never-enabled IB_PreviewMovie (Width - 146, Height - 353).
+            panelExMedia.BringToFront();
 
             //使右下角面板控制器
             newsd.CreateHost(panel_Volume);

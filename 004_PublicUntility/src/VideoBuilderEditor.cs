@@ -610,18 +610,16 @@ namespace PublicUntility
             }
 
             /// <summary>
-            /// Raised on the calling thread after a render call leaves IsPlaying changed.
+            /// Raised on the calling thread when a render call changes IsPlaying. The end of a
+            /// session is the engine's own change: it is told by the finished message (1212), and
+            /// a file played with VideoEdit_Play is followed by the editor's timer.
             /// </summary>
             public static event EventHandler PlayStateChanged;
 
-            private static bool lastPlaying;
-
-            private static int Notify(int result)
+            private static int Notify(bool wasPlaying, int result)
             {
-                bool playing = IsPlaying;
-                if (playing != lastPlaying)
+                if (IsPlaying != wasPlaying)
                 {
-                    lastPlaying = playing;
                     EventHandler handler = PlayStateChanged;
                     if (handler != null)
                         handler(null, EventArgs.Empty);
@@ -630,19 +628,19 @@ namespace PublicUntility
             }
 
             /// <summary>Plays the timeline from TimeStart; 0 on success.</summary>
-            public static int VideoEditRender(Int64 TimeStart, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(Render(TimeStart, hwndPlayer, hwndSecond)); }
+            public static int VideoEditRender(Int64 TimeStart, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(IsPlaying, Render(TimeStart, hwndPlayer, hwndSecond)); }
             /// <summary>Plays one item into its show rect.</summary>
-            public static int VideoEditRender2(int itemId, IntPtr hwndPlayer) { return Notify(Render2(itemId, hwndPlayer)); }
+            public static int VideoEditRender2(int itemId, IntPtr hwndPlayer) { return Notify(IsPlaying, Render2(itemId, hwndPlayer)); }
             /// <summary>Plays the timeline between two times.</summary>
-            public static int VideoEditRender3(Int64 TimeStart, Int64 TimeStop, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(Render3(TimeStart, TimeStop, hwndPlayer, hwndSecond)); }
+            public static int VideoEditRender3(Int64 TimeStart, Int64 TimeStop, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(IsPlaying, Render3(TimeStart, TimeStop, hwndPlayer, hwndSecond)); }
             /// <summary>Plays one item; Track 0 main video, 1 second video, 2 voice.</summary>
-            public static int VideoEditRender_Item2(int itemId, int Track, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(Render_Item2(itemId, Track, hwndPlayer, hwndSecond)); }
+            public static int VideoEditRender_Item2(int itemId, int Track, IntPtr hwndPlayer, IntPtr hwndSecond) { return Notify(IsPlaying, Render_Item2(itemId, Track, hwndPlayer, hwndSecond)); }
             /// <summary>Plays a single file.</summary>
-            public static int VideoEdit_Play(string szFileName, ref DECODER_INFO info, IntPtr hwndPlayer, int Flag) { return Notify(Play(szFileName, ref info, hwndPlayer, Flag)); }
-            public static int VideoEditRenderPause() { return Notify(RenderPause()); }
-            public static int VideoEditRenderResume() { return Notify(RenderResume()); }
-            public static int VideoEditAbort() { return Notify(Abort()); }
-            public static int VideoEditDestory() { return Notify(Destory()); }
+            public static int VideoEdit_Play(string szFileName, ref DECODER_INFO info, IntPtr hwndPlayer, int Flag) { return Play(szFileName, ref info, hwndPlayer, Flag); }
+            public static int VideoEditRenderPause() { return Notify(IsPlaying, RenderPause()); }
+            public static int VideoEditRenderResume() { return Notify(IsPlaying, RenderResume()); }
+            public static int VideoEditAbort() { return Notify(IsPlaying, Abort()); }
+            public static int VideoEditDestory() { return Notify(IsPlaying, Destory()); }
 
             [DllImport("VideoBuilder.dll", EntryPoint = "VideoEditRender", CallingConvention = CallingConvention.StdCall)]
             private static extern int Render(Int64 TimeStart, IntPtr hwndPlayer, IntPtr hwndSecond);

@@ -3,7 +3,8 @@
  * It draws nothing into any window. It keeps the engine state the editor reads
  * back: items with ids on their tracks (video, image, audio, subtitle,
  * transition) with times, show rect, crop, rotation and flips, colour adjust,
- * audio settings, subtitle parameters and effects; one render session at a time
+ * audio settings, subtitle parameters and effects, and the player's master volume;
+ * one render session at a time
  * (the timeline from a time, one item, a time range or a single file) whose
  * duration comes from the items and whose position runs with the clock while
  * playing. Media information comes from ffprobe; thumbnails, the current frame
@@ -87,6 +88,7 @@ typedef struct {
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static Item **items; static int nitems, next_id = 1, next_effect = 1;
 static int track_mute[3];
+int32_t player_volume = 100;    /* the master volume the player last got (SetPlayerVolume) */
 static intptr_t msg_hwnd, codec_hwnd;
 static struct { int status, active, w, h; int64_t lo, end, base; double t0; char file[1024]; } S;
 static pthread_t clock_thread; static int clock_started;
@@ -324,6 +326,7 @@ int32_t VideoEditDestory(void)
 }
 
 int32_t VideoEditSetMsgHwnd(intptr_t hwnd) { msg_hwnd = hwnd; return 0; }
+void SetPlayerVolume(int32_t volume) { player_volume = volume; }
 
 int32_t VideoBuilder_GetStatus(void) { return S.status; }
 int32_t VideoBuilder_SetMessageWindow(intptr_t hwnd) { codec_hwnd = hwnd; return 0; }

@@ -47,6 +47,12 @@ public class PlaybackTests
         return TestApp.Start();
     }
 
+    [System.Runtime.InteropServices.DllImport("libdl.so.2")] static extern IntPtr dlopen(string file, int mode);
+    [System.Runtime.InteropServices.DllImport("libdl.so.2")] static extern IntPtr dlsym(IntPtr handle, string name);
+
+    /// <summary>The master volume that the engine (its stand-in) holds.</summary>
+    static int EngineVolume() => System.Runtime.InteropServices.Marshal.ReadInt32(dlsym(dlopen("libVideoBuilder.so", 2), "player_volume"));
+
     static void Pump(int ms)
     {
         for (Stopwatch w = Stopwatch.StartNew(); w.ElapsedMilliseconds < ms;) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
@@ -77,9 +83,10 @@ public class PlaybackTests
             form.Call("Play_IB_Click", null, EventArgs.Empty);
             Pump(1500);
             Assert.True(axis.NowTimeScale > 1000000);
-            Pump(2500);
+            Pump(3000);
             Assert.False(NativeMethods.IsPlaying);
             Assert.False(form.Get<Timer>("timer_TimeLine").Enabled);
+            Assert.Equal(new object[] { 0, "00:00:00/", true }, new object[] { bar.CurrentSecond, form.Get<Control>("lblTime").Text, form.Get<Control>("Play_IB").Visible });
             form.Call("Edit_IB_Click", null, EventArgs.Empty);
             Assert.True(axis.CanDragDrop);
             Assert.False(form.Get<Control>("Edit_IB").Enabled);
@@ -98,12 +105,11 @@ public class PlaybackTests
             bar.Call("OnMouseDown", at);
             bar.Call("OnMouseUp", at);
             int level = ParamLists.Volume;
-            Assert.Equal(bar.MaxValue / 4, level);
+            Assert.Equal(new[] { bar.MaxValue / 4, level }, new[] { level, EngineVolume() });
             form.Get<Control>("Sound_IB").Call("OnClick", EventArgs.Empty);
-            Assert.Equal(0, ParamLists.Volume);
-            Assert.Equal(0, bar.Value);
+            Assert.Equal(new[] { 0, 0, 0 }, new[] { ParamLists.Volume, bar.Value, EngineVolume() });
             form.Get<Control>("Sound_IB").Call("OnClick", EventArgs.Empty);
-            Assert.Equal(level, ParamLists.Volume);
+            Assert.Equal(new[] { level, level }, new[] { ParamLists.Volume, EngineVolume() });
         }
         finally { form.Close(); }
     }
