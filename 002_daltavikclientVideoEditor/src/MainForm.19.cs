@@ -516,7 +516,7 @@ namespace daltavik.client.VideoEditor
         /// The slider value plus one is the requested seconds, so position 0 asks for 1. The
         /// request is clamped by GetTranLength and stored, then the slider and label show the
         /// clamped length in whole seconds: 5,000,000 clamped to 1,500,000 shows "1S" while the
-        /// stored length stays 1,500,000.
+        /// stored length stays 1,500,000. The new span goes to the engine as a dragged transition's does.
         /// </summary>
         private void progressBar_TranTime_DragValueChanged(object sender, PlayProgressBar.ProgressDragValueChangedEventArgs e)
         {
@@ -529,8 +529,9 @@ namespace daltavik.client.VideoEditor
                 GetTranLength(play_ViewItem,value);
 
                 this.play_ViewItem.Tramsition.VideoTimeLength = (long)value.VideoTimeLength;
-                this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / 1000000);
-                this.Tran_Numerical.Text = (this.progressBar_TranTime.Value == 1 ? this.progressBar_TranTime.Value : this.progressBar_TranTime.Value).ToString() + "S";
+                this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / 1000000) - 1;
+                this.Tran_Numerical.Text = (this.progressBar_TranTime.Value + 1).ToString() + "S";
+                timeAxisNew1_TramsitionChanged(play_ViewItem, EventArgs.Empty);
             }
         }
         /// <summary>

@@ -42,8 +42,8 @@ namespace daltavik.client.VideoEditor
                     PublicUntility.FileTypeRegister m = new PublicUntility.FileTypeRegister();
                     PublicUntility.FileTypeRegister.RegisterFileType(fileTypeRegistInfo);//应用文件类型挂靠注册信息
                     PublicUntility.FileTypeRegister.UpdateFileTypeRegInfo(fileTypeRegistInfo);//更新已注册的类型信息
-                    Process[] ps = Process.GetProcesses();
-                    Process p = (from proc in ps where proc.ProcessName.Equals("explorer") select proc).FirstOrDefault<Process>();
+                    // By name: under Mono, ProcessName of a process that exited after GetProcesses throws.
+                    Process p = Process.GetProcessesByName("explorer").FirstOrDefault<Process>();
                     if (p != null) p.Kill();
                 }
             }
@@ -356,6 +356,7 @@ namespace daltavik.client.VideoEditor
                 if (DvepFilePath != "" && DvepFilePath != null)//双击文件打开软件处理
                 {
                     Forms.loading.lbl_Initializing.Text = "Read the project file";
+                    PublicUntility.ParamLists.ProjectFilePath = DvepFilePath;
                     OpenAddItem(DvepFilePath);
                 }
 

@@ -448,6 +448,7 @@ namespace daltavik.client.VideoEditor
             }
             //保存项目配置文件
             SaveProjectByString(PublicUntility.ParamLists.ProjectFilePath);
+            CheckSaveProject = false;
         }
         /// <summary>
         /// 单击创建新项目时发生

@@ -94,6 +94,8 @@ public class ClipTests
             bar.Value = 0;
             f.Call("progressBar_TranTime_DragValueChanged", bar, null);
             Assert.Equal(1000000, t.VideoTimeLength);
+            Assert.Equal(0, bar.Value);
+            Assert.Equal(((TimeAxisItem.DorpStructR)v.Tag).VideoEndTime - 1000000, t.MediaTime);
         }
         finally { f.Close(); }
     }

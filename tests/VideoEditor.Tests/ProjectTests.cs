@@ -49,6 +49,7 @@ public class ProjectTests
             TimeAxisItem.DorpStructR tag = (TimeAxisItem.DorpStructR)clip.Tag;
             Assert.Equal(new object[] { video, saved.VideoStartTime, saved.VideoEndTime, Timelines.videoLine }, new object[] { tag.FilePath, tag.VideoStartTime, tag.VideoEndTime, clip.Group });
             Assert.True(tag.VideoEndTime > 0);
+            Assert.Equal(dvep, ParamLists.ProjectFilePath);
             int v = 0, fi = 0, fo = 0, mute = 0;
             NativeMethods.VideoEdit_GetAudio(tag.itemId, ref v, ref fi, ref fo, ref mute);
             Assert.Equal(new[] { 40, 1, 2 }, new[] { v, fi, fo });
@@ -56,6 +57,37 @@ public class ProjectTests
         }
         finally { MainForm.DvepFilePath = null; form.Close(); }
     }
+
+    [Fact]
+    public void SaveAsWritesTheChosenFileAndLeavesNothingToSave() => TestApp.OnOwnThread(() =>
+    {
+        string dvep = Path.Combine(Dir, "saveas.dvep");
+        File.Delete(dvep);
+        MainForm form = TestApp.Start();
+        using (Timer answer = new Timer { Interval = 100 })
+            try
+            {
+                ImportAndDrop(form, Media("a.mp4", "-f lavfi -i testsrc=size=320x240:rate=25 -t 3"));
+                Assert.True(form.Get<bool>("CheckSaveProject"));
+                // The save dialog is answered as a user does: the file's name, then Save.
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form d in Application.OpenForms.Cast<Form>().Where(d => d.Modal).ToList())
+                    {
+                        All(d).OfType<ComboBox>().First(c => c.Text == "Untitled").Text = dvep;
+                        All(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                    }
+                };
+                answer.Start();
+                form.Call("SaveAS_Tool_Click", null, null);
+                Assert.Equal(dvep, ParamLists.ProjectFilePath);
+                Assert.True(File.Exists(dvep));
+                Assert.False(form.Get<bool>("CheckSaveProject"));
+            }
+            finally { form.Close(); }
+    });
+
+    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
     [Fact]
     public void NewProjectAsksThenEmptiesLibraryTimelineEngineAndForgetsTheFile() => TestApp.OnOwnThread(() =>
