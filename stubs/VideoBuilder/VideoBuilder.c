@@ -555,8 +555,11 @@ static void *codec_main(void *arg)
         argv[a++] = "-t"; argv[a++] = tt; argv[a++] = "-i"; argv[a++] = clips[i]->path;
         sprintf(filter + strlen(filter), "[%d:v]scale=%d:%d,setsar=1,fps=%d/%d,format=yuv420p[v%d];", i, w, h, fn, fd, i);
     }
+    /* An unregistered copy's output carries logofile in its lower right corner. */
+    char logo[1024]; unix_path(job->opt.logofile, logo, sizeof logo);
+    if (job->opt.unregistered) { argv[a++] = "-i"; argv[a++] = logo; }
     for (int i = 0; i < n; i++) sprintf(filter + strlen(filter), "[v%d]", i);
-    sprintf(filter + strlen(filter), "concat=n=%d:v=1:a=0[out]", n);
+    sprintf(filter + strlen(filter), job->opt.unregistered ? "concat=n=%d:v=1:a=0[cat];[cat][%d:v]overlay=W-w-8:H-h-8[out]" : "concat=n=%d:v=1:a=0[out]", n, n);
     argv[a++] = "-filter_complex"; argv[a++] = filter; argv[a++] = "-map"; argv[a++] = "[out]"; argv[a++] = "-an";
     if (job->opt.video_bitrate > 0) { snprintf(br, sizeof br, "%d", job->opt.video_bitrate); argv[a++] = "-b:v"; argv[a++] = br; }
     argv[a++] = "-progress"; argv[a++] = codec_progress;
@@ -574,7 +577,8 @@ static void *codec_main(void *arg)
     return NULL;
 }
 
-/* Encodes the video track's clips in timeline order, each trimmed, at opt's size. */
+/* Encodes the video track's clips in timeline order, each trimmed, at opt's size; while
+ * opt->unregistered is set, with opt->logofile over every frame. */
 void VideoBuilder_Codec(intptr_t hwnd_parent, VideoConvert *opt, intptr_t hwnd_message)
 {
     CodecJob *job = malloc(sizeof *job);

@@ -92,6 +92,13 @@ public class ExportTests
             string file = Path.Combine(output, "Untitled.avi");
             Process probe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries format=format_name -of csv=p=0 " + file) { RedirectStandardOutput = true, UseShellExecute = false });
             Assert.Equal("avi", probe.StandardOutput.ReadToEnd().Trim());
+            // The copy is unregistered: its frames carry logo.png in their lower right corner.
+            Bitmap logo = new Bitmap(Path.Combine(Application.StartupPath, "logo.png"));
+            Process frame = Process.Start(new ProcessStartInfo("ffmpeg", $"-v error -ss 1 -i {file} -frames:v 1 -vf format=rgb24,crop=1:1:iw-8-{logo.Width / 2}:ih-8-{logo.Height / 2} -f rawvideo -") { RedirectStandardOutput = true, UseShellExecute = false });
+            byte[] rgb = new byte[3];
+            frame.StandardOutput.BaseStream.Read(rgb, 0, 3);
+            Color mark = logo.GetPixel(logo.Width / 2, logo.Height / 2);
+            Assert.True(Math.Abs(rgb[0] - mark.R) + Math.Abs(rgb[1] - mark.G) + Math.Abs(rgb[2] - mark.B) < 30, string.Join(",", rgb));
             Assert.Equal(output, ParamLists.ConvertPath);
 
             // Open Output Folder (Shift+P) opens the export folder in Explorer.

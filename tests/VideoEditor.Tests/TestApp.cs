@@ -24,7 +24,7 @@ static class TestApp
                 Directory.CreateDirectory(Path.GetDirectoryName(to));
                 Copy(file, to);
             }
-        foreach (string file in new[] { "audios.png", "update.xml" })
+        foreach (string file in new[] { "audios.png", "logo.png", "update.xml" })
             Copy(Path.Combine(from, file), Path.Combine(Application.StartupPath, file));
     }
 
