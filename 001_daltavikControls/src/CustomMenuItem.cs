@@ -117,6 +117,16 @@ namespace daltavik.Controls
         }
         #endregion
         /// <summary>
+        /// Windows' Control.WndProc hands the mouse messages to DefWndProc before it raises the
+        /// mouse events; Mono's never does, so under Mono they are handed on here.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (Type.GetType("Mono.Runtime") != null && (m.Msg == WM_MOUSEMOVE || m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONUP))
+                DefWndProc(ref m);
+            base.WndProc(ref m);
+        }
+        /// <summary>
         /// Handled messages never reach base.DefWndProc; only the default case passes through.
         /// </summary>
         protected override void DefWndProc(ref Message m)

@@ -21,6 +21,8 @@ static class Program
                     foreach (string file in dlg.FileNames)
                         menu.AddRange(file, Thumbnail(file));
         };
+        // A click on a row selects it: the host refreshes the arrows, as the buttons do after theirs.
+        menu.MouseClick += path => menu.setEnble();
         menu.PlayStop += (path, play) => form.Text = play ? "Play " + Path.GetFileName(path) : "Stopped";
         form.Controls.Add(menu);
         Application.Run(form);

@@ -74,6 +74,38 @@ public class ControlsTests
         Assert.Equal(0, m.ItemCount);
     }
 
+    [Fact]
+    public void CustomMenuRowDraggedOntoAnotherMovesThereAndASelectedRowMovesUp()
+    {
+        using (var form = new Form { ClientSize = new Size(180, 409) })
+        {
+            var m = new CustomMenu { Dock = DockStyle.Fill };
+            m.MouseClick += p => m.setEnble();   // as the example hosts it
+            form.Controls.Add(m);
+            form.Show();
+            string[] files = { Path.GetTempFileName(), Path.GetTempFileName(), Path.GetTempFileName() };
+            foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
+            // Row 0 pressed, dragged onto the lower half of row 2 (rows are 38 high) and released.
+            Message(m, 0, 0x201, 10, 10);
+            Message(m, 0, 0x200, 10, 100);
+            Message(m, 0, 0x202, 10, 100);
+            Assert.Equal(new[] { files[1], files[2], files[0] }, new[] { Caption(m, 0), Caption(m, 1), Caption(m, 2) });
+            // A click selects the third row; Up is then enabled and moves it.
+            Message(m, 2, 0x201, 10, 10);
+            Message(m, 2, 0x202, 10, 10);
+            Assert.True(m.isMoveUpEnble);
+            m.ItemMoveUp_Btn_Click(null, EventArgs.Empty);
+            Assert.Equal(files[0], Caption(m, 1));
+        }
+    }
+
+    static void Message(CustomMenu m, int row, int msg, int x, int y)
+    {
+        var item = (CustomMenuItem)m.Controls.Find("Ca_" + row, true)[0];
+        var message = System.Windows.Forms.Message.Create(item.Handle, msg, IntPtr.Zero, (IntPtr)((y << 16) | x));
+        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { message });
+    }
+
     static string Caption(CustomMenu m, int i) =>
         ((CustomMenuItem)m.Controls.Find("Ca_" + i, true)[0]).Caption;
 
