@@ -136,7 +136,7 @@ namespace PublicUntility
             // Skin files are looked up by the form's Name under skins\default beside the
             // executable; both the xml and the png must exist.
             string skinFile = Application.StartupPath + "\\skins\\default\\" + CurrFrmName + @".xml";
-            string picFile = Application.StartupPath + "\\skins\\default\\" + CurrFrmName + @".png";
+            string picFile = Application.StartupPath + "/skins/default/" + CurrFrmName + @".png";
             if (!(File.Exists(skinFile) && File.Exists(picFile)))
             {
                 return;

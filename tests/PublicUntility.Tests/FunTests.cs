@@ -16,6 +16,20 @@ public class FunTests
     }
 
     [Fact]
+    public void SetRangFrmSkinsTheFormFromSkinsDefault()
+    {
+        string dir = Path.Combine(Application.StartupPath, "skins", "default");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "SkinFrm.xml"), "<Skin><Item FrmWidth=\"300\" FrmHeight=\"200\" /></Skin>");
+        new Bitmap(400, 250).Save(Path.Combine(dir, "SkinFrm.png"));
+        var form = new Form { Name = "SkinFrm" };
+        var fun = new Fun();
+        fun.SetRangFrm(form);
+        Assert.Equal(new Size(300, 200), fun.TempBmp.Size);
+        Assert.Equal(new Size(300, 200), form.Size);
+    }
+
+    [Fact]
     public void ChangLangSetsLabelCaptionsFromTheLanguageFile()
     {
         string dir = Path.Combine(Application.StartupPath, "Lang");
