@@ -234,7 +234,7 @@ namespace daltavik.client.VideoEditor
                                 int effID=NativeMethods.VideoEdit_GetEffectParentID(dorp.itemId,i);
 
                                 string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
-                                string pathEffect = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + icon;
+                                string pathEffect = Application.StartupPath + "/Thumbnail/Effect/Effects/" + icon;
                                 PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
                                 picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                                 int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);
@@ -412,7 +412,7 @@ namespace daltavik.client.VideoEditor
                             int effID=NativeMethods.VideoEdit_GetEffectParentID(dorp.itemId,i);
 
                             string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
-                            string pathEffect = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + icon;
+                            string pathEffect = Application.StartupPath + "/Thumbnail/Effect/Effects/" + icon;
                             PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
                             picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                             int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);

@@ -338,7 +338,7 @@ namespace daltavik.client.VideoEditor
                             string imgIcon = XmlFiles.GetXmlElementValue
                                    (Application.StartupPath + "\\Thumbnail\\Effect\\Effect.xml",
                                    "Group", "Item", "id", itemEffectId.ToString(), "icon");
-                            string FilePath = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + imgIcon;
+                            string FilePath = Application.StartupPath + "/Thumbnail/Effect/Effects/" + imgIcon;
                             // The icon file is loaded and scaled to a 77 by 60 thumbnail for the
                             // banner list.
                             PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
@@ -351,17 +351,15 @@ namespace daltavik.client.VideoEditor
                             m_PicItem.CurItemType = PicTextTranItem.ItemType.Effect;
                             
                             m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
-                            // The tag ends up holding the new half's native item id, because this
-                            // assignment replaces the effect instance id set a few lines above.
-                            m_PicItem.Tag = patag.itemId.ToString();
                             m_PicItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
                             Displayed_PG.AddSubItem(m_PicItem);
                             Displayed_PG.CurrobjPicGroup= m_PicItem;
                             Displayed_PG.Refresh();
 
                             // The effect is attached to the new native item with the same parent
-                            // effect id as on the source.
-                            NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0);
+                            // effect id as on the source; the entry's Tag takes the new instance id,
+                            // which Remove hands to DelEffect for the new half shown in the player.
+                            m_PicItem.Tag = NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0).ToString();
                         }
                     }
 
@@ -424,7 +422,7 @@ namespace daltavik.client.VideoEditor
                             string imgIcon = XmlFiles.GetXmlElementValue
                                 (Application.StartupPath + "\\Thumbnail\\Effect\\Effect.xml",
                                 "Group", "Item", "id", itemEffectId.ToString(), "icon");
-                            string FilePath = Application.StartupPath + @"\Thumbnail\Effect\Effects\" + imgIcon;
+                            string FilePath = Application.StartupPath + "/Thumbnail/Effect/Effects/" + imgIcon;
                             PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
                            77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10, 2, 5, HTTOPRIGHT);
 
@@ -434,12 +432,11 @@ namespace daltavik.client.VideoEditor
                             m_PicItem.CurItemType = PicTextTranItem.ItemType.Effect;
                             
                             m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
-                            m_PicItem.Tag = patag.itemId.ToString();
                             m_PicItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
                             Displayed_PG.AddSubItem(m_PicItem);
                             Displayed_PG.CurrobjPicGroup = m_PicItem;
                             Displayed_PG.Refresh();
-                            NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0);
+                            m_PicItem.Tag = NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0).ToString();
                         }
                     }
                 }

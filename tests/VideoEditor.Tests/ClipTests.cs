@@ -215,12 +215,12 @@ public class ClipTests
     }
 
     [Fact]
-    public void EffectsAddRemoveAndRemoveAll()
+    public void EffectsAddRemoveAndRemoveAllAlsoAfterReselectAndSplit()
     {
         MainForm f = TestApp.Start();
         try
         {
-            TimeAxisViewItem v = Video(f, 2);
+            TimeAxisViewItem v = Video(f, 3), w = Video(f, 2);
             Select(f, v);
             foreach (Control tile in f.Get<PicGroup>("Avaible_PG").Controls.Cast<Control>().Take(3))
             {
@@ -228,8 +228,19 @@ public class ClipTests
                 f.Call("Add_IB_Click", null, null);
             }
             Assert.Equal(3, VideoEdit_GetEffectCount(Id(v)));
+            Select(f, w);
+            Select(f, v);   // the effects shown again come from the engine, with their icons
+            Assert.Equal(3, f.Get<PicGroup>("Displayed_PG").Controls.Count);
             f.Call("Remove_IB_Click", null, null);
             Assert.Equal(2, VideoEdit_GetEffectCount(Id(v)));
+            TimeAxisView t = f.Get<TimeAxisView>("timeAxisNew1");
+            t.NowTimeScale = 1500000;
+            f.Call("Trim_IB_Click", null, null);   // the left half gets the effects, and Remove acts on it
+            TimeAxisViewItem left = t.VideoItems[0];
+            Assert.Equal(2, VideoEdit_GetEffectCount(Id(left)));
+            f.Call("Remove_IB_Click", null, null);
+            Assert.Equal(new[] { 1, 2 }, new[] { VideoEdit_GetEffectCount(Id(left)), VideoEdit_GetEffectCount(Id(v)) });
+            Select(f, v);
             f.Call("Removeall_IB_Click", null, null);
             Assert.Equal(0, VideoEdit_GetEffectCount(Id(v)));
         }
