@@ -47,26 +47,23 @@ namespace daltavik.client.VideoEditor
 				ParamLists.dicTextSetting.Add(itemId, subtitleItem);
 			}
 			// m_FontStyle acts as a bit set (1 bold, 2 italic, 4 underline, 8 deleteline), so case
-			// 5 is 1 + 4 and marks bold and underline. A set bit gives its button the _03 image
-			// and sets its flag to false, while case 0 resets all four to _01 with flags true.
-			// Nonzero cases touch only their own buttons, so buttons for clear bits keep the state
-			// left by the previous item, and values above 15 change no button.
+			// 5 is 1 + 4 and marks bold and underline. All four buttons are first reset to _01
+			// with flags true, so nothing is left from the previous item; then a set bit gives its
+			// button the _03 image and sets its flag to false. Values above 15 keep the reset.
+			this.Blod_IB.NormalImage = Resources.B_01;
+			this.Blod_IB.UpImage = Resources.B_01;
+			this.Italic_IB.NormalImage = Resources.I_01;
+			this.Italic_IB.UpImage = Resources.I_01;
+			this.Underline_IB.NormalImage = Resources.U_01;
+			this.Underline_IB.UpImage = Resources.U_01;
+			this.Deleteline_IB.NormalImage = Resources.U_01;
+			this.Deleteline_IB.UpImage = Resources.U_01;
+			this.isUnderLine = true;
+			this.isItalic = true;
+			this.isDeleteLine = true;
+			this.isBlod = true;
 			switch (subtitleItem.m_FontStyle)
 			{
-			case 0:
-				this.Blod_IB.NormalImage = Resources.B_01;
-				this.Blod_IB.UpImage = Resources.B_01;
-				this.Italic_IB.NormalImage = Resources.I_01;
-				this.Italic_IB.UpImage = Resources.I_01;
-				this.Underline_IB.NormalImage = Resources.U_01;
-				this.Underline_IB.UpImage = Resources.U_01;
-				this.Deleteline_IB.NormalImage = Resources.U_01;
-				this.Deleteline_IB.UpImage = Resources.U_01;
-				this.isUnderLine = true;
-				this.isItalic = true;
-				this.isDeleteLine = true;
-				this.isBlod = true;
-				break;
 			case 1:
 				this.Blod_IB.NormalImage = Resources.B_03;
 				this.Blod_IB.UpImage = Resources.B_03;

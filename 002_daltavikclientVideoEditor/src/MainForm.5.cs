@@ -333,9 +333,9 @@ namespace daltavik.client.VideoEditor
                 CropSetting_IB.Enabled = false;
                 EffectSetting_IB.Enabled = false;
                 Panel_SettingText.Visible = true;
-                // Loads text properties only when the selected item is on the Texts track, using
+                // Loads text properties only when an item is selected and on the Texts track, using
                 // the itemId from its DorpStructR Tag.
-                if (timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
+                if (timeAxisNew1.SelectedItem != null && timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
                 {
                     TimeAxisItem.DorpStructR dorpStruct = (TimeAxisItem.DorpStructR)this.timeAxisNew1.SelectedItem.Tag;
                     GetTextproperty(dorpStruct.itemId);

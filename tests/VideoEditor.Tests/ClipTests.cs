@@ -98,13 +98,13 @@ public class ClipTests
         finally { f.Close(); }
     }
 
-    static TimeAxisViewItem Text(MainForm f)
+    static TimeAxisViewItem Text(MainForm f, int x = 0)
     {
         PicTextTranItem tile = f.Get<PicGroup>("Tests_PG").Controls.OfType<PicTextTranItem>().First();
         Bitmap img = (Bitmap)Image.FromFile(tile.FileThumiPath);
         TimeAxisItem.DorpStructR d = new TimeAxisItem.DorpStructR { caption = tile.ImageName, dorpImage = img, FilePath = tile.FilePath, ThumiPath = tile.FileThumiPath, Id = Convert.ToInt32(tile.Tag), sourcetype = TimeAxisItem.SourceType.Text, VideoTimeLenght = Convert.ToInt32(tile.Duration) };
         TimeAxisViewItem v = new TimeAxisViewItem { Width = 50, Text = d.caption, Image = img, Tag = d, Group = Timelines.subtitleLine };
-        Drop(f, v, Timelines.subtitleLine, 0);
+        Drop(f, v, Timelines.subtitleLine, x);
         return v;
     }
 
@@ -134,7 +134,16 @@ public class ClipTests
         MainForm f = TestApp.Start();
         try
         {
-            TimeAxisViewItem v = Text(f), w = Text(f);
+            TimeAxisViewItem v = Text(f), w = Text(f, 100);
+            f.Call("Settings_IB_Click", f.Get<Control>("Settings_IB"), EventArgs.Empty);   // no clip selected yet
+            Select(f, w);
+            f.Call("Italic_IB_Click", null, null);
+            f.Call("Underline_IB_Click", null, null);
+            Select(f, v);
+            f.Call("Blod_IB_Click", null, null);
+            Select(f, w);
+            f.Call("Blod_IB_Click", null, null);   // v's bold does not carry over to w
+            Assert.Equal(7u, Engine(w).m_FontStyle);
             Select(f, v);
             f.Get<RadioButton>("rbTop").Checked = true;
             f.Get<RadioButton>("rbRight").Checked = true;
