@@ -321,11 +321,11 @@ namespace daltavik.client.VideoEditor
                 else
                 {
                     // When the right edge is dragged, a clip that is neither text nor a still
-                    // image cannot run longer than its media; VideoTimeLenght is scaled by 1000000
-                    // to match timeline time units.
-                    if (((item.Group != Timelines.subtitleLine) && (tag.sourcetype != TimeAxisItem.SourceType.Image)) && ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) > (tag.VideoTimeLenght * 1000000L)))
+                    // image cannot run longer than the media left after its start MediaStartPos;
+                    // VideoTimeLenght is scaled by 1000000 to match timeline time units.
+                    if (((item.Group != Timelines.subtitleLine) && (tag.sourcetype != TimeAxisItem.SourceType.Image)) && ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) > (tag.VideoTimeLenght * 1000000L - tag.MediaStartPos)))
                     {
-                        e.ChangeWidth = (int) ((tag.VideoTimeLenght * 1000000L) / this.timeAxisNew1.TimeProportion);
+                        e.ChangeWidth = (int) ((tag.VideoTimeLenght * 1000000L - tag.MediaStartPos) / this.timeAxisNew1.TimeProportion);
                     }
                     // The same 1000000-unit minimum applies when the right edge is dragged.
                     if ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) < 1000000L)

@@ -105,19 +105,25 @@ public class TimelineEditTests
     }
 
     [Fact]
-    public void StretchingAClipPastItsMediaStopsAtTheMediaLength()
+    public void StretchingAHeadTrimmedClipStopsAtTheMediaLeft()
     {
         MainForm form = TwoClips(out TimeAxisView view, out TimeAxisViewItem a, out TimeAxisViewItem b);
         try
         {
             Application.DoEvents();
             a.Refresh();
-            Mouse(a, "move", 38);
-            Mouse(a, "down", 38, MouseButtons.Left);
-            for (int x = 48; x <= 68; x += 10) Mouse(a, "move", x, MouseButtons.Left);
-            Mouse(a, "up", 68, MouseButtons.Left);
-            Assert.Equal(40, a.Width);
-            Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(b)));
+            Mouse(a, "move", 2);
+            Mouse(a, "down", 2, MouseButtons.Left);
+            Mouse(a, "move", 12, MouseButtons.Left);
+            Mouse(a, "up", 12, MouseButtons.Left);   // 1 s off the head: 3 s of the 4 s file remain
+            Assert.Equal(30, a.Width);
+            a.Refresh();
+            Mouse(a, "move", 28);
+            Mouse(a, "down", 28, MouseButtons.Left);
+            Mouse(a, "move", 38, MouseButtons.Left);
+            Mouse(a, "up", 38, MouseButtons.Left);
+            Assert.Equal(30, a.Width);
+            Assert.Equal(new long[] { 3000000, 7000000 }, Span(Id(b)));
         }
         finally { form.Close(); }
     }
