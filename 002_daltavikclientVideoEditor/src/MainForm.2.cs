@@ -121,7 +121,7 @@ namespace daltavik.client.VideoEditor
 
             BackPre_IB.Enabled = false;
             BackNext_IB.Enabled = false;
-            Track_Narrow.Value = Track_Narrow.MaxValue / 2;
+            Track_Narrow.Value = 50;
 
             PublicUntility.VideoBuilderEditor.NativeMethods.PlayStateChanged += (sender_null, e_null) =>
             {

@@ -905,7 +905,7 @@ namespace daltavik.client.VideoEditor
             this.Track_Narrow.ForeColor = System.Drawing.Color.Yellow;
             this.Track_Narrow.ForeImage = ((System.Drawing.Bitmap)(resources.GetObject("Track_Narrow.ForeImage")));
             this.Track_Narrow.Location = new System.Drawing.Point(54, 666);
-            this.Track_Narrow.MaxValue = 100;
+            this.Track_Narrow.MaxValue = 99;
             this.Track_Narrow.Name = "Track_Narrow";
             this.Track_Narrow.ProgressBackImage = ((System.Drawing.Bitmap)(resources.GetObject("Track_Narrow.ProgressBackImage")));
             this.Track_Narrow.ProgressHeight = 5;

@@ -177,7 +177,10 @@ public class TimelineEditTests
         {
             TimeAxisView view = form.Get<TimeAxisView>("timeAxisNew1");
             var zoom = form.Get<VideoConVerterApp.PlayProgressBar>("Track_Narrow");
-            Assert.Equal((100 - zoom.Value) * 10000, view.TimeProportion);
+            Assert.Equal(500000, view.TimeProportion);
+            zoom.Value = zoom.MaxValue;   // the slider's right end zooms in to the last step
+            Assert.Equal(10000, view.TimeProportion);
+            zoom.Value = 50;
             TimeAxisViewItem a = Drop(form, A, TimeAxisItem.SourceType.Video, Timelines.videoLine, 0);
             for (int i = 0; i < 9; i++) Click(form, "Amplification_IB");
             Assert.Equal(50000, view.TimeProportion);
