@@ -100,13 +100,13 @@ public class ClipTests
         finally { f.Close(); }
     }
 
-    static TimeAxisViewItem Text(MainForm f)
+    static TimeAxisViewItem Text(MainForm f, int x = 0)
     {
         PicTextTranItem tile = f.Get<PicGroup>("Tests_PG").Controls.OfType<PicTextTranItem>().First();
         Bitmap img = (Bitmap)Image.FromFile(tile.FileThumiPath);
         TimeAxisItem.DorpStructR d = new TimeAxisItem.DorpStructR { caption = tile.ImageName, dorpImage = img, FilePath = tile.FilePath, ThumiPath = tile.FileThumiPath, Id = Convert.ToInt32(tile.Tag), sourcetype = TimeAxisItem.SourceType.Text, VideoTimeLenght = Convert.ToInt32(tile.Duration) };
         TimeAxisViewItem v = new TimeAxisViewItem { Width = 50, Text = d.caption, Image = img, Tag = d, Group = Timelines.subtitleLine };
-        Drop(f, v, Timelines.subtitleLine, 0);
+        Drop(f, v, Timelines.subtitleLine, x);
         return v;
     }
 
@@ -136,7 +136,16 @@ public class ClipTests
         MainForm f = TestApp.Start();
         try
         {
-            TimeAxisViewItem v = Text(f), w = Text(f);
+            TimeAxisViewItem v = Text(f), w = Text(f, 100);
+            f.Call("Settings_IB_Click", f.Get<Control>("Settings_IB"), EventArgs.Empty);   // no clip selected yet
+            Select(f, w);
+            f.Call("Italic_IB_Click", null, null);
+            f.Call("Underline_IB_Click", null, null);
+            Select(f, v);
+            f.Call("Blod_IB_Click", null, null);
+            Select(f, w);
+            f.Call("Blod_IB_Click", null, null);   // v's bold does not carry over to w
+            Assert.Equal(7u, Engine(w).m_FontStyle);
             Select(f, v);
             f.Get<RadioButton>("rbTop").Checked = true;
             f.Get<RadioButton>("rbRight").Checked = true;
@@ -217,12 +226,12 @@ public class ClipTests
     }
 
     [Fact]
-    public void EffectsAddRemoveAndRemoveAll()
+    public void EffectsAddRemoveAndRemoveAllAlsoAfterReselectAndSplit()
     {
         MainForm f = TestApp.Start();
         try
         {
-            TimeAxisViewItem v = Video(f, 2);
+            TimeAxisViewItem v = Video(f, 3), w = Video(f, 2);
             Select(f, v);
             foreach (Control tile in f.Get<PicGroup>("Avaible_PG").Controls.Cast<Control>().Take(3))
             {
@@ -230,8 +239,19 @@ public class ClipTests
                 f.Call("Add_IB_Click", null, null);
             }
             Assert.Equal(3, VideoEdit_GetEffectCount(Id(v)));
+            Select(f, w);
+            Select(f, v);   // the effects shown again come from the engine, with their icons
+            Assert.Equal(3, f.Get<PicGroup>("Displayed_PG").Controls.Count);
             f.Call("Remove_IB_Click", null, null);
             Assert.Equal(2, VideoEdit_GetEffectCount(Id(v)));
+            TimeAxisView t = f.Get<TimeAxisView>("timeAxisNew1");
+            t.NowTimeScale = 1500000;
+            f.Call("Trim_IB_Click", null, null);   // the left half gets the effects, and Remove acts on it
+            TimeAxisViewItem left = t.VideoItems[0];
+            Assert.Equal(2, VideoEdit_GetEffectCount(Id(left)));
+            f.Call("Remove_IB_Click", null, null);
+            Assert.Equal(new[] { 1, 2 }, new[] { VideoEdit_GetEffectCount(Id(left)), VideoEdit_GetEffectCount(Id(v)) });
+            Select(f, v);
             f.Call("Removeall_IB_Click", null, null);
             Assert.Equal(0, VideoEdit_GetEffectCount(Id(v)));
         }

@@ -105,19 +105,25 @@ public class TimelineEditTests
     }
 
     [Fact]
-    public void StretchingAClipPastItsMediaStopsAtTheMediaLength()
+    public void StretchingAHeadTrimmedClipStopsAtTheMediaLeft()
     {
         MainForm form = TwoClips(out TimeAxisView view, out TimeAxisViewItem a, out TimeAxisViewItem b);
         try
         {
             Application.DoEvents();
             a.Refresh();
-            Mouse(a, "move", 38);
-            Mouse(a, "down", 38, MouseButtons.Left);
-            for (int x = 48; x <= 68; x += 10) Mouse(a, "move", x, MouseButtons.Left);
-            Mouse(a, "up", 68, MouseButtons.Left);
-            Assert.Equal(40, a.Width);
-            Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(b)));
+            Mouse(a, "move", 2);
+            Mouse(a, "down", 2, MouseButtons.Left);
+            Mouse(a, "move", 12, MouseButtons.Left);
+            Mouse(a, "up", 12, MouseButtons.Left);   // 1 s off the head: 3 s of the 4 s file remain
+            Assert.Equal(30, a.Width);
+            a.Refresh();
+            Mouse(a, "move", 28);
+            Mouse(a, "down", 28, MouseButtons.Left);
+            Mouse(a, "move", 38, MouseButtons.Left);
+            Mouse(a, "up", 38, MouseButtons.Left);
+            Assert.Equal(30, a.Width);
+            Assert.Equal(new long[] { 3000000, 7000000 }, Span(Id(b)));
         }
         finally { form.Close(); }
     }
@@ -171,7 +177,10 @@ public class TimelineEditTests
         {
             TimeAxisView view = form.Get<TimeAxisView>("timeAxisNew1");
             var zoom = form.Get<VideoConVerterApp.PlayProgressBar>("Track_Narrow");
-            Assert.Equal((100 - zoom.Value) * 10000, view.TimeProportion);
+            Assert.Equal(500000, view.TimeProportion);
+            zoom.Value = zoom.MaxValue;   // the slider's right end zooms in to the last step
+            Assert.Equal(10000, view.TimeProportion);
+            zoom.Value = 50;
             TimeAxisViewItem a = Drop(form, A, TimeAxisItem.SourceType.Video, Timelines.videoLine, 0);
             for (int i = 0; i < 9; i++) Click(form, "Amplification_IB");
             Assert.Equal(50000, view.TimeProportion);
