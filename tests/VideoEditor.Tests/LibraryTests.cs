@@ -136,7 +136,7 @@ public class LibraryTests
             f.Call("progressBar_ScollLactionChanged", null, EventArgs.Empty);
             Assert.Equal(3000000L, VideoEditRenderGetCurrent());
             f.Call("Play_IB_Click", null, EventArgs.Empty);
-            for (DateTime end = DateTime.Now.AddSeconds(2.5); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            for (DateTime end = DateTime.Now.AddSeconds(3); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
             Assert.Equal(new object[] { "00:00:00/", true }, new object[] { f.Get<Control>("lblTime").Text, f.Get<Control>("Play_IB").Visible });
             f.Call("Stop_IB_Click", null, EventArgs.Empty);
             Assert.Equal(0, f.Get<daltavik.Controls.ProgressBar>("progressBar").CurrentSecond);

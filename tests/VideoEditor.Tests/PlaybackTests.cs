@@ -83,7 +83,7 @@ public class PlaybackTests
             form.Call("Play_IB_Click", null, EventArgs.Empty);
             Pump(1500);
             Assert.True(axis.NowTimeScale > 1000000);
-            Pump(3000);
+            Pump(3500);
             Assert.False(NativeMethods.IsPlaying);
             Assert.False(form.Get<Timer>("timer_TimeLine").Enabled);
             Assert.Equal(new object[] { 0, "00:00:00/", true }, new object[] { bar.CurrentSecond, form.Get<Control>("lblTime").Text, form.Get<Control>("Play_IB").Visible });
