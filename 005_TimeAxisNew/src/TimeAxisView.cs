@@ -370,6 +370,9 @@ namespace TimeAxisControl
                 item.Left = x;
                 x += item.Width;
             }
+            // A clip moved during a drop keeps its old picture under Mono until it is painted
+            // again after the drop.
+            if (IsHandleCreated) BeginInvoke((MethodInvoker)delegate { foreach (TimeAxisViewItem item in VideoItems) item.Refresh(); });
             UpdateScroll();
         }
 
