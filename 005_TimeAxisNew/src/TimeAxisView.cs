@@ -39,7 +39,7 @@ namespace TimeAxisControl
         private long timeProportion = 100000;
         private int itemHiddenLeft;
         private TimeAxisViewItem selectedItem;
-        private bool draggingHead, resettingMutes;
+        private bool draggingHead, resettingMutes, repaintPosted;
         private int startLeft, startWidth, lastLeft, lastWidth, grabRight = -1;
         private int viewHeaderHeight = 16, viewHeaderEachWidth = 20, viewEditLeftWidth = 95;
         private int viewVideoHeight = 64, viewImageHeight = 45, viewTextHeight = 44, viewAudioHeight = 37;
@@ -371,8 +371,12 @@ namespace TimeAxisControl
                 x += item.Width;
             }
             // A clip moved during a drop keeps its old picture under Mono until it is painted
-            // again after the drop.
-            if (IsHandleCreated) BeginInvoke((MethodInvoker)delegate { foreach (TimeAxisViewItem item in VideoItems) item.Refresh(); });
+            // again after the drop: one repaint is posted for however many layouts come first.
+            if (IsHandleCreated && !repaintPosted)
+            {
+                repaintPosted = true;
+                BeginInvoke((MethodInvoker)delegate { repaintPosted = false; foreach (TimeAxisViewItem item in VideoItems) item.Refresh(); });
+            }
             UpdateScroll();
         }
 
