@@ -120,9 +120,10 @@ namespace daltavik.Controls
         /// Windows' Control.WndProc hands the mouse messages to DefWndProc before it raises the
         /// mouse events; Mono's never does, so under Mono they are handed on here.
         /// </summary>
+        private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
         protected override void WndProc(ref Message m)
         {
-            if (Type.GetType("Mono.Runtime") != null && (m.Msg == WM_MOUSEMOVE || m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONUP))
+            if (onMono && (m.Msg == WM_MOUSEMOVE || m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONUP))
                 DefWndProc(ref m);
             base.WndProc(ref m);
         }
