@@ -237,8 +237,11 @@ namespace daltavik.Controls
                     g.DrawImage(Resources.bg3, rect);
                 }
                 // The delete button's visibility is decided here during painting. It is shown only
-                // in the hover branch.
-                if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
+                // in the hover branch. It is hidden here only on the group's selected tile: any other
+                // tile takes one of the two branches below, which set it once per paint (hiding it
+                // first, then showing it again, made a pressed tile under the pointer paint itself
+                // again at once, without end).
+                if (this.objPicGroup?.NextSelectSubItem == (PicGroupItem)this && !this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
                 {
                     Setting_IB.Visible = false;
                 }

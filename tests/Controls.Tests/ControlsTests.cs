@@ -42,6 +42,28 @@ public class ControlsTests
     }
 
     [Fact]
+    public void APressedTileUnderThePointerThatIsNotItsGroupsSelectionPaintsWithoutTogglingItsButton()
+    {
+        var g = new PicGroup { SubItemCount = 2, Width = 300, Height = 300 };
+        var t = Tile("a");
+        g.AddSubItem(t);
+        var f = new Form();
+        f.Controls.Add(g);
+        f.Show();
+        try
+        {
+            t.IsMouseDown = true;   // pressed, but not the group's NextSelectSubItem (as after a tab change)
+            Raise(t, "OnMouseEnter", EventArgs.Empty);
+            t.Refresh();
+            int changes = 0;
+            foreach (Control c in t.Controls) c.VisibleChanged += (s, e) => changes++;
+            t.Refresh();            // each change of the button's visibility paints the tile again
+            Assert.Equal(0, changes);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
     public void TrackBarPicDragChangesValue()
     {
         var t = new TrackBarPic { MaxNum = 100 };
