@@ -61,23 +61,16 @@ namespace ProFile.Tests
         static void WithSkins(Action body)
         {
             // IniPro reads the sprite sheet from Skins beside the running program, which here is
-            // the test host's folder.
-            string skins = Path.Combine(Application.StartupPath, "Skins");
-            bool made = !Directory.Exists(skins);
-            if (made)
+            // the test host's folder. The other test projects use that folder too, at the same
+            // time: the sheet is put there when it is missing and left there.
+            string sheet = Path.Combine(Application.StartupPath, "Skins", "ProfileIcons.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(sheet));
+            if (!File.Exists(sheet))
             {
-                Directory.CreateDirectory(skins);
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins", "ProfileIcons.png"), Path.Combine(skins, "ProfileIcons.png"));
+                try { File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins", "ProfileIcons.png"), sheet); }
+                catch (IOException) when (File.Exists(sheet)) { }   // put there meanwhile by another test project
             }
-            try
-            {
-                body();
-            }
-            finally
-            {
-                if (made)
-                    Directory.Delete(skins, true);
-            }
+            body();
         }
 
         static ProFiles Load(string dir)

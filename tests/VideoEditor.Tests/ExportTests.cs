@@ -40,23 +40,36 @@ public class ExportTests
         axis.Call("TrackDragDrop", track, new DragEventArgs(new DataObject(item), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
     }
 
-    // Runs act on the export dialog once it shows; Save and Publish returns when it closes.
-    // The dialog should close itself at the engine's CM_CODEC_END; after 60 s it is closed here.
+    // Runs act once on the export dialog once it shows; Save and Publish returns when it closes.
+    // The dialog should close itself at the engine's CM_CODEC_END; after 60 s, or at once when
+    // act fails, it is closed here with every box above it, and act's failure is the test's.
     static bool Export(MainForm form, Action<Option> act)
     {
         bool closedHere = false;
+        Exception failure = null;
         DateTime until = DateTime.Now.AddSeconds(60);
         Timer timer = new Timer { Interval = 100 };
         timer.Tick += delegate
         {
             Option dlg = Application.OpenForms.OfType<Option>().FirstOrDefault(f => f.Visible);
-            if (dlg == null) return;
-            if (act != null) { act(dlg); act = null; }
-            else if (DateTime.Now > until) { timer.Stop(); closedHere = true; dlg.Close(); }
+            if (act != null)
+            {
+                if (dlg == null) return;
+                Action<Option> run = act;
+                act = null;
+                try { run(dlg); }
+                catch (Exception e) { failure = e; until = DateTime.Now; }
+            }
+            else if (DateTime.Now > until)
+            {
+                closedHere = true;
+                foreach (Form f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList()) f.Close();
+            }
         };
         timer.Start();
         form.Call("SaveAndPublish_IB_Click", null, null);
         timer.Dispose();
+        if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
         return !closedHere;
     }
 
