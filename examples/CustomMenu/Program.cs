@@ -1,6 +1,6 @@
 // Example: hosts CustomMenu, the file list of daltavik.Controls. "+" adds files, "-" clears the
 // selected one, the arrows move it up / down; drag a row to reorder, hover a thumbnail for the
-// preview. Start: cd examples/CustomMenu && dotnet build && mono bin/Debug/CustomMenuExample.exe
+// preview. Start: see README.md (the stand-ins of stubs/lib on the library path).
 using System;
 using System.Drawing;
 using System.IO;
