@@ -795,7 +795,7 @@ namespace daltavik.client.VideoEditor
                     // line breaks and no word-boundary search.
                     for (int i = 0; i < Message.Length / 25; i++)
                     {
-                        msg = msg + Message.Substring(i == 0 ? i * 25 : (i * 25 - 1), 25);
+                        msg = msg + Message.Substring(i * 25, 25);
                     }
                 }
                 else
@@ -805,8 +805,10 @@ namespace daltavik.client.VideoEditor
                     // non-letter, and addNumber counts how many were taken.
                     for (int i = 0; i < Message.Length / 25; i++)
                     {
-                        msg = msg + Message.Substring((i == 0 ? i * 25 : (i * 25)) + addNumber, 25);
-                        if (i * 25 == Message.Length)
+                        // A block that the earlier word ends pushed to the end of the message is
+                        // shorter, and nothing follows it.
+                        msg = msg + Message.Substring((i == 0 ? i * 25 : (i * 25)) + addNumber, Math.Min(25, Message.Length - i * 25 - addNumber));
+                        if ((i + 1) * 25 + addNumber >= Message.Length)
                         {
                             break;
                         }
@@ -852,8 +854,9 @@ namespace daltavik.client.VideoEditor
                     }
 
                     // The tail starts addNumber characters later and is that much shorter: for 30
-                    // characters with one extra character taken, Substring(26,4) is appended.
-                    msg = msg + Message.Substring(Message.Length - lessLength + addNumber, lessLength - addNumber) + "\n\r";
+                    // characters with one extra character taken, Substring(26,4) is appended. It is
+                    // empty once the blocks have reached the end.
+                    msg = msg + Message.Substring(Math.Min(Message.Length, Message.Length - lessLength + addNumber)) + "\n\r";
                 }
             }
             return msg;
@@ -954,8 +957,9 @@ namespace daltavik.client.VideoEditor
                 {
                     // The video list is checked first, so an extension that appears in more than
                     // one list goes to video, for example ".ra", which is in both the video and
-                    // audio strings.
-                    if (videoDIALOGFilter.Contains(Path.GetExtension(OpenFiles[i]).ToLower()))
+                    // audio strings. The lists are read without regard to case, and a file with no
+                    // extension is in none of them.
+                    if (Path.GetExtension(OpenFiles[i]) != "" && videoDIALOGFilter.ToLower().Contains(Path.GetExtension(OpenFiles[i]).ToLower()))
                     {
                         AddVideo(OpenFiles[i]);
                         if (Forms.loadAddItem != null)
@@ -967,7 +971,7 @@ namespace daltavik.client.VideoEditor
                             Media_PG.Update();
                         }
                     }
-                    else if (photoDIALOGFilter.Contains(Path.GetExtension(OpenFiles[i].ToLower())))
+                    else if (Path.GetExtension(OpenFiles[i]) != "" && photoDIALOGFilter.Contains(Path.GetExtension(OpenFiles[i].ToLower())))
                     {
                         AddImage(OpenFiles[i]);
                         if (Forms.loadAddItem != null)
@@ -977,7 +981,7 @@ namespace daltavik.client.VideoEditor
                             Images_PG.Update();
                         }
                     }
-                    else if (audioDIALOGFilter.Contains(Path.GetExtension(OpenFiles[i].ToLower())))
+                    else if (Path.GetExtension(OpenFiles[i]) != "" && audioDIALOGFilter.Contains(Path.GetExtension(OpenFiles[i].ToLower())))
                     {
                         AddAudio(OpenFiles[i]);
                         if (Forms.loadAddItem != null)

@@ -393,7 +393,7 @@ namespace daltavik.client.VideoEditor
                             PicItem[] pis = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.SelectedItem });
                             // While isClickTransitions is set, the current storyboard picture is
                             // left unchanged.
-                            if ((pis != null) && (isClickTransitions == false))
+                            if ((pis[0] != null) && (isClickTransitions == false))
                             {
                                 SmartMovie_PG.CurrPicItem = pis[0];
                                 if (pis.Length == 2)
@@ -445,7 +445,7 @@ namespace daltavik.client.VideoEditor
                             Videos_IB_Click(null, null);
 
                             PicItem[] pis = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.VideoItems[0] });
-                            if ((pis != null) && (isClickTransitions == false))
+                            if ((pis[0] != null) && (isClickTransitions == false))
                             {
                                 SmartMovie_PG.CurrPicItem = pis[0];
                                 if (pis.Length == 2)
@@ -477,7 +477,8 @@ namespace daltavik.client.VideoEditor
                             PicItem[] pis = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.VideoItems[0] });
                             this.SmartMovie_PG.CurrPicItem = pis[0];
                             this.SmartMovie_PG.CurrPicTranItem = pis[1];
-                            this.SmartMovie_PG.CurrPicItem.IsMouseDown = true;
+                            if (pis[0] != null)
+                                this.SmartMovie_PG.CurrPicItem.IsMouseDown = true;
                             this.Delete_IB.Enabled = true;
                             this.Play_IB.Enabled = true;
                             Play_IB.Visible = true;

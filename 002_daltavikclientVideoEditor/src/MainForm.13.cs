@@ -79,14 +79,18 @@ namespace daltavik.client.VideoEditor
                 NativeMethods.VideoEdit_DelEffect(tag.itemId, Convert.ToInt32(this.Displayed_PG.CurrobjPicGroup.Tag.ToString()));
                 this.Displayed_PG.deleteItem(this.Displayed_PG.CurrobjPicGroup.ImageName);
                 // After a removal, the first remaining effect becomes selected so that
-                // CurrobjPicGroup does not stay on the deleted entry; if none remain, it is left
-                // unchanged.
+                // CurrobjPicGroup does not stay on the deleted entry; if none remain, nothing is
+                // selected.
                 if (this.Displayed_PG.Controls.Count > 0)
                 {
                     PicTextTranItem item = this.Displayed_PG.Controls[0] as PicTextTranItem;
                     this.picItemBackGroupEffect_ItemClicks(item, null);
                     this.Displayed_PG.CurrobjPicGroup = item;
                     item.IsMouseDown = true;
+                }
+                else
+                {
+                    this.Displayed_PG.CurrobjPicGroup = null;
                 }
             }
         }

@@ -334,9 +334,13 @@ namespace daltavik.client.VideoEditor
                         if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                         {
                             // On TimelineTwo the image file itself is loaded as the preview
-                            // background, with no thumbnail lookup and no existence check.
-                            Player_Panel.BackgroundImage = Image.FromFile(dorp.FilePath);
-                            Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
+                            // background, with no thumbnail lookup; nothing is drawn if that file
+                            // does not exist.
+                            if (File.Exists(dorp.FilePath))
+                            {
+                                Player_Panel.BackgroundImage = Image.FromFile(dorp.FilePath);
+                                Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
+                            }
                         }
                         else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                         {

@@ -31,7 +31,7 @@ namespace daltavik.client.VideoEditor
             try
             {
                 stream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-                BinaryFormatter formatter = new BinaryFormatter();
+                BinaryFormatter formatter = new BinaryFormatter { Binder = new ProjectFileBinder() };
                 SerializationGroupItem serializationGroupItem = (SerializationGroupItem)formatter.Deserialize(stream);
                 ProgressBar_Scoll.Stop();
                 timer_TimeLine.Stop();
@@ -212,6 +212,28 @@ namespace daltavik.client.VideoEditor
                     stream.Close();
             }
             return isSuccess;
+        }
+
+        /// <summary>
+        /// Lets a project file make only the types that a saved project holds, so that a file from
+        /// elsewhere cannot have BinaryFormatter make any other; another type ends the open as a
+        /// broken file.
+        /// </summary>
+        private sealed class ProjectFileBinder : SerializationBinder
+        {
+            private static readonly Type[] projectTypes = { typeof(SerializationGroupItem), typeof(SerializationDataItem),
+                typeof(List<string>), typeof(List<SerializationDataItem>), typeof(TimeAxisNew.TimeAxisItem.DorpStructR),
+                typeof(TimeAxisNew.TimeAxisItem.SourceType), typeof(Timelines), typeof(Tramsition), typeof(Bitmap), typeof(Rectangle),
+                typeof(VideoBuilderEditor.AudioSettings), typeof(VideoBuilderEditor.VideoAdjust), typeof(VideoBuilderEditor.SubtitleItem),
+                typeof(Guid), typeof(IntPtr) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in projectTypes)
+                    if (type.FullName == typeName && type.Assembly.GetName().Name == new System.Reflection.AssemblyName(assemblyName).Name)
+                        return type;
+                throw new SerializationException(typeName + " is not part of a project file.");
+            }
         }
 
       

@@ -240,7 +240,7 @@ namespace daltavik.client.VideoEditor
                     int itemId = (int)intPtr;
                     patag.itemId = itemId;
 
-                    NativeMethods.VideoEdit_SetVideoTime(patag.itemId, 0L,
+                    NativeMethods.VideoEdit_SetVideoTime(patag.itemId, patag.MediaStartPos,
                         patag.VideoStartTime, patag.VideoEndTime);
                     newItem.Tag = patag;
 
@@ -392,10 +392,12 @@ namespace daltavik.client.VideoEditor
                     int Contrast = 0;
                     int showType = 0;
 
-                    // The colour values are read from the source and recorded in dicVideoSetting
-                    // under the new id.
+                    // The colour values are read from the source, set on the new item and
+                    // recorded in dicVideoSetting under the new id.
                     NativeMethods.VideoEdit_GetAjust(ds.itemId, ref Saturation, ref Brightness,
                         ref Contrast, ref showType);
+                    NativeMethods.VideoEdit_SetAjust(patag.itemId, Saturation, Brightness,
+                        Contrast, showType);
 
                     VideoAdjust vt = new VideoAdjust();
                     vt.m_Saturation = Saturation;
@@ -463,7 +465,7 @@ namespace daltavik.client.VideoEditor
                 // settings entry, in the same way as the video branch.
                 IntPtr intPtr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(ds.FilePath,
                        System.Text.Encoding.Unicode.GetByteCount(ds.FilePath)),
-                    ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, 2, 0);
+                    ref decInfo, NewTag.MediaStartPos, NewTag.VideoStartTime, NewTag.VideoEndTime, 2, 0);
 
                 TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
                 int itemId = (int)intPtr;
@@ -528,12 +530,6 @@ namespace daltavik.client.VideoEditor
                         play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ? 0 : 2,
                         this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
                 }
-                // A non-zero render result ends the method here, before the timeline insertion and
-                // split record below.
-                if (hr != 0)
-                {
-                    return;
-                }
             }
             else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
             {
@@ -545,31 +541,33 @@ namespace daltavik.client.VideoEditor
                     int ShowHeight = 0;
                     NativeMethods.VideoEdit_GetShowRect(patag2.itemId, ref ShowX, ref ShowY, ref ShowWidth, ref ShowHeight);
 
-                    // The display size is fitted to half the player panel while keeping the
-                    // media's aspect ratio. For a 640 by 480 panel and a 1920 by 1080 video, 1920
-                    // × 240 = 460,800 is greater than 1080 × 320 = 345,600, so the height becomes
-                    // 1080 × 320 / 1920 = 180. The result is centred at x = 160, y = 150.
-                    DECODER_INFO vd = MediaInfoManager.GetMediaInfo(patag2.FilePath);
-
-                    ShowWidth = Player_Panel.Width / 2;
-                    ShowHeight = Player_Panel.Height / 2;
-                    if (vd.m_Width * ShowHeight > vd.m_Height * ShowWidth)
-                    {
-                        // A zero width or height from the media info is replaced by 1 as the
-                        // divisor, so the division cannot fail.
-                        ShowHeight = vd.m_Height * ShowWidth / (vd.m_Width == 0 ? 1 : vd.m_Width);
-                    }
-                    else
-                    {
-                        ShowWidth = vd.m_Width * ShowHeight / (vd.m_Height == 0 ? 1 : vd.m_Height);
-                    }
-
-                    ShowX = (Player_Panel.Width - ShowWidth) / 2;
-                    ShowY = (Player_Panel.Height - ShowHeight) / 2;
-
-                    
+                    // An unset (all-zero) display size is fitted to half the player panel while
+                    // keeping the media's aspect ratio. For a 640 by 480 panel and a 1920 by 1080
+                    // video, 1920 × 240 = 460,800 is greater than 1080 × 320 = 345,600, so the
+                    // height becomes 1080 × 320 / 1920 = 180. The result is centred at x = 160,
+                    // y = 150.
                     if (ShowX == 0 && ShowY == 0 && ShowWidth == 0 && ShowHeight == 0)
+                    {
+                        DECODER_INFO vd = MediaInfoManager.GetMediaInfo(patag2.FilePath);
+
+                        ShowWidth = Player_Panel.Width / 2;
+                        ShowHeight = Player_Panel.Height / 2;
+                        if (vd.m_Width * ShowHeight > vd.m_Height * ShowWidth)
+                        {
+                            // A zero width or height from the media info is replaced by 1 as the
+                            // divisor, so the division cannot fail.
+                            ShowHeight = vd.m_Height * ShowWidth / (vd.m_Width == 0 ? 1 : vd.m_Width);
+                        }
+                        else
+                        {
+                            ShowWidth = vd.m_Width * ShowHeight / (vd.m_Height == 0 ? 1 : vd.m_Height);
+                        }
+
+                        ShowX = (Player_Panel.Width - ShowWidth) / 2;
+                        ShowY = (Player_Panel.Height - ShowHeight) / 2;
+
                         NativeMethods.VideoEdit_SetShowRect(patag2.itemId, ShowX, ShowY, ShowWidth, ShowHeight);
+                    }
 
                     hr = NativeMethods.VideoEditRender2(patag2.itemId, Player_Panel.Handle);
                 }
@@ -583,7 +581,7 @@ namespace daltavik.client.VideoEditor
 
             // The source's native item is cut down to the right half only after the new half
             // exists, so the two halves together cover the original range.
-            hr = NativeMethods.VideoEdit_SetVideoTime(ds.itemId, ds.MediaStartPos,
+            NativeMethods.VideoEdit_SetVideoTime(ds.itemId, ds.MediaStartPos,
                     ds.VideoStartTime, ds.VideoEndTime);
             // The new item is inserted at the source's old index while ControlHistory.IsUndoing is
             // set. AddSplitRecord then records both halves together for the history.
@@ -591,6 +589,12 @@ namespace daltavik.client.VideoEditor
             this.timeAxisNew1.AddItem(newItem, item.Group, Index);
             timeAxisNew1.ControlHistory.IsUndoing = false;
             this.timeAxisNew1.AddSplitRecord(item, newItem);
+            // A non-zero render result of the new half ends the method here, once both halves
+            // are on the timeline, before the player is pointed at the new half.
+            if (hr != 0)
+            {
+                return;
+            }
 
             // The timeline and progress timers are stopped only when none of the crop, settings,
             // effect and transition buttons shows its hover image as its normal image.

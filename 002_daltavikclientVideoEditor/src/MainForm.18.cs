@@ -286,22 +286,22 @@ namespace daltavik.client.VideoEditor
                 item = tempItems.Find(predicate);
                 if (item != null) lstResutItems = tempItems;
             }
-            else if ((timeLines & Timelines.videoLine) == Timelines.videoLine && timeAxisNew1.VideoItems != tempItems)
+            if (item == null && (timeLines & Timelines.videoLine) == Timelines.videoLine && timeAxisNew1.VideoItems != tempItems)
             {
                 item = timeAxisNew1.VideoItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.VideoItems;
             }
-            else if ((timeLines & Timelines.audioLine) == Timelines.audioLine && timeAxisNew1.AudioItems != tempItems)
+            if (item == null && (timeLines & Timelines.audioLine) == Timelines.audioLine && timeAxisNew1.AudioItems != tempItems)
             {
                 item = timeAxisNew1.AudioItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.AudioItems;
             }
-            else if ((timeLines & Timelines.imageLine) == Timelines.imageLine && timeAxisNew1.ImageItems != tempItems)
+            if (item == null && (timeLines & Timelines.imageLine) == Timelines.imageLine && timeAxisNew1.ImageItems != tempItems)
             {
                 item = timeAxisNew1.ImageItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.ImageItems;
             }
-            else if ((timeLines & Timelines.subtitleLine) == Timelines.subtitleLine && timeAxisNew1.TextItems != tempItems)
+            if (item == null && (timeLines & Timelines.subtitleLine) == Timelines.subtitleLine && timeAxisNew1.TextItems != tempItems)
             {
                 item = timeAxisNew1.TextItems.Find(predicate);
                 if (item != null) lstResutItems = timeAxisNew1.TextItems;

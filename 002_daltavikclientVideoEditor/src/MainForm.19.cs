@@ -207,11 +207,11 @@ namespace daltavik.client.VideoEditor
 			this.rbTop.Checked = (subtitleItem.m_LineAlignment == 0);
 			this.rbCenterLineAlignment.Checked = (subtitleItem.m_LineAlignment == 1);
 			this.rbBottom.Checked = (subtitleItem.m_LineAlignment == 2);
-			// Colors are integers written as base-16 text with no zero padding, so 0xFF8000
-			// becomes "#ff8000".
-			this.Color_Border.Color = ColorTranslator.FromHtml("#" + Convert.ToString((long)subtitleItem.m_BorderColor, 16));
-			this.Color_Font.Color = ColorTranslator.FromHtml("#" + Convert.ToString((long)subtitleItem.m_FontColor, 16));
-			this.Color_Shadow.Color = ColorTranslator.FromHtml("#" + Convert.ToString((long)subtitleItem.m_ShadowColor, 16));
+			// Colors are integers written as base-16 text of at least six digits, so 0xFF8000
+			// becomes "#ff8000" and 0xFF (blue) "#0000ff".
+			this.Color_Border.Color = ColorTranslator.FromHtml("#" + Convert.ToString((long)subtitleItem.m_BorderColor, 16).PadLeft(6, '0'));
+			this.Color_Font.Color = ColorTranslator.FromHtml("#" + Convert.ToString((long)subtitleItem.m_FontColor, 16).PadLeft(6, '0'));
+			this.Color_Shadow.Color = ColorTranslator.FromHtml("#" + Convert.ToString((long)subtitleItem.m_ShadowColor, 16).PadLeft(6, '0'));
 			this.isTextSettingFirst = false;
 		}
 		/// <summary>

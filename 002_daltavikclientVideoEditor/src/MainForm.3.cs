@@ -195,11 +195,15 @@ namespace daltavik.client.VideoEditor
                     APIWin32.SendMessage(this.Handle, WM_ADDVIDEO, item.Handle, IntPtr.Zero);
                     VideoCount++;
                     // The tiled background replaces the guide image only for the first video;
-                    // deletion restores the guide when the count drops back to zero.
+                    // deletion restores the guide when the count drops back to zero. The panel is
+                    // changed on its own thread, also when a worker adds the video.
                     if (VideoCount == 1)
                     {
-                        Media_PG.BackgroundImageLayout = ImageLayout.Tile;
-                        Media_PG.BackgroundImage = Resources.PicGroupBackImg;
+                        this.Invoke(new MethodInvoker(delegate
+                        {
+                            Media_PG.BackgroundImageLayout = ImageLayout.Tile;
+                            Media_PG.BackgroundImage = Resources.PicGroupBackImg;
+                        }));
                     }
                     CheckSaveProject = true;
                 }
@@ -605,8 +609,11 @@ namespace daltavik.client.VideoEditor
                     AudioCount++;
                     if (AudioCount == 1)
                     {
-                        Audios_PG.BackgroundImageLayout = ImageLayout.Tile;
-                        Audios_PG.BackgroundImage = Resources.PicGroupBackImg;
+                        this.Invoke(new MethodInvoker(delegate
+                        {
+                            Audios_PG.BackgroundImageLayout = ImageLayout.Tile;
+                            Audios_PG.BackgroundImage = Resources.PicGroupBackImg;
+                        }));
                     }
                     CheckSaveProject = true;
                 }

@@ -102,12 +102,15 @@ namespace daltavik.client.VideoEditor
 
                     ImageCount++;
                     // The first picture replaces the empty-library guide background with the tiled
-                    // item background. The delete handler restores the guide when the count
-                    // returns to 0.
+                    // item background, on the panel's own thread. The delete handler restores the
+                    // guide when the count returns to 0.
                     if (ImageCount == 1)
                     {
-                        Images_PG.BackgroundImageLayout = ImageLayout.Tile;
-                        Images_PG.BackgroundImage = Properties.Resources.PicGroupBackImg;
+                        Invoke(new MethodInvoker(delegate
+                        {
+                            Images_PG.BackgroundImageLayout = ImageLayout.Tile;
+                            Images_PG.BackgroundImage = Properties.Resources.PicGroupBackImg;
+                        }));
                     }
                     // Only a successful add marks the project as changed; duplicates and failures
                     // leave the flag alone.

@@ -594,22 +594,22 @@ namespace daltavik.client.VideoEditor
 							int width = 0;
 							int height = 0;
 							NativeMethods.VideoEdit_GetShowRect(itemTag.itemId, ref left, ref top, ref width, ref height);
-							// The width and height read back are replaced by the aspect-fitted,
+							// An unset (all-zero) rectangle is replaced by the aspect-fitted,
 							// centred box from half the panel, computed as in the seek handler.
-							width = this.Player_Panel.Width / 2;
-							height = this.Player_Panel.Height / 2;
-							if (media2.m_Width * height > media2.m_Height * width)
-							{
-								height = media2.m_Height * width / ((media2.m_Width == 0) ? 1 : media2.m_Width);
-							}
-							else
-							{
-								width = media2.m_Width * height / ((media2.m_Height == 0) ? 1 : media2.m_Height);
-							}
-							left = (this.Player_Panel.Width - width) / 2;
-							top = (this.Player_Panel.Height - height) / 2;
 							if (left == 0 && top == 0 && width == 0 && height == 0)
 							{
+								width = this.Player_Panel.Width / 2;
+								height = this.Player_Panel.Height / 2;
+								if (media2.m_Width * height > media2.m_Height * width)
+								{
+									height = media2.m_Height * width / ((media2.m_Width == 0) ? 1 : media2.m_Width);
+								}
+								else
+								{
+									width = media2.m_Width * height / ((media2.m_Height == 0) ? 1 : media2.m_Height);
+								}
+								left = (this.Player_Panel.Width - width) / 2;
+								top = (this.Player_Panel.Height - height) / 2;
 								NativeMethods.VideoEdit_SetShowRect(itemTag.itemId, left, top, width, height);
 							}
 							flag = NativeMethods.VideoEditRender2(itemTag.itemId, this.Player_Panel.Handle);

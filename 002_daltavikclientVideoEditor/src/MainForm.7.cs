@@ -278,8 +278,8 @@ namespace daltavik.client.VideoEditor
                         {
                             timeAxisViewItem = items[0];
                             // Source tiles go through the same engine removal and delete record as
-                            // the timeline path. For any other tile type, only the item's
-                            // Tramsition is cleared in the view.
+                            // the timeline path. For any other tile type, the item's transition is
+                            // removed from the engine and cleared in the view.
                             if (pitem.PicItemType == PicItem.ItemType.Group || pitem.PicItemType == PicItem.ItemType.Group)
                             {
                                 SerializationDataItem setDataItem = new SerializationDataItem();
@@ -293,8 +293,9 @@ namespace daltavik.client.VideoEditor
                                     this.timeAxisNew1.AddDeleteRecord(delItem, index, setDataItem);
                                 }
                             }
-                            else
+                            else if (timeAxisViewItem.Tramsition != null)
                             {
+                                NativeMethods.VideoEdit_DelTranition(timeAxisViewItem.Tramsition.ItemId);
                                 timeAxisViewItem.Tramsition = null;
                             }
                             // On the source-tile path, a remaining transition is removed from the

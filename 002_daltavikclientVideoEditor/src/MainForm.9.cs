@@ -192,7 +192,7 @@ namespace daltavik.client.VideoEditor
             //Sound_IB
             this.Sound_IB.Location = new Point(299, 290);
             //progressBar
-            this.progressBar.Location = new Point(Player_Panel.Location.X + 2, Player_Panel.Location.X + Player_Panel.Height + HTLEFT);
+            this.progressBar.Location = new Point(Player_Panel.Location.X + 2, Player_Panel.Location.Y + Player_Panel.Height + HTLEFT);
             // progressBar's position reads Player_Panel's size before Player_Panel is set to 407
             // by 250 further down. A size changed elsewhere since the last resize therefore only
             // shows up in this placement on the next size change.

@@ -215,7 +215,7 @@ namespace daltavik.client.VideoEditor
             else
             {
                 isPlayer = true;
-                CheckSaveProject = false;
+                CheckSaveProject = true;
             }           
         }
         /// <summary>
@@ -456,7 +456,10 @@ namespace daltavik.client.VideoEditor
         private void NewProject_tool_Click(object sender, EventArgs e)
         {
             //保存询问
-            SaveNewProject();
+            if (!SaveNewProject())
+            {
+                return;
+            }
             CheckSaveProject = false;
             SetProjectControlPropertise();
             CheckSaveProject = false;
@@ -487,12 +490,13 @@ namespace daltavik.client.VideoEditor
         /// <summary>
         /// 创建新工程时改变项目属性
         /// </summary>
-        private void SaveNewProject()
+        /// <returns>false when the user cancels, which leaves the project as it is</returns>
+        private bool SaveNewProject()
         {
             string state = MsgBoxQuXiao.QuXiaoShow("Information", "Save the current project before create a new?", 3);
             if (state == "Cancel")
             {
-                return;
+                return false;
             }
             else if (state == "Yes")
             {
@@ -509,7 +513,7 @@ namespace daltavik.client.VideoEditor
                     }
                     else
                     {
-                        return;
+                        return false;
                     }
                 }
                 //保存项目配置文件
@@ -562,6 +566,7 @@ namespace daltavik.client.VideoEditor
                 NativeMethods.VideoEditDestory();
             }
             PublicUntility.ParamLists.ProjectFilePath = "";
+            return true;
         }      
         /// <summary>
         /// 将现有时间轴保存为配置文件

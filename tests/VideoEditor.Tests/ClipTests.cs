@@ -68,6 +68,19 @@ public class ClipTests
             int x = 0, y = 0, w = 0, h = 0;
             Assert.Equal(0, VideoEdit_GetCropRect(Id(i), ref x, ref y, ref w, ref h));
             Assert.Equal(320, w);
+            // Play on an image clip whose show rectangle is unset gives it the default one.
+            Select(f, i);
+            f.Call("Stop_IB_Click", null, EventArgs.Empty);
+            VideoEdit_SetShowRect(Id(i), 0, 0, 0, 0);
+            f.Call("Play_IB_Click", null, EventArgs.Empty);
+            VideoEdit_GetShowRect(Id(i), ref x, ref y, ref w, ref h);
+            Assert.True(w > 0 && h > 0);
+            // An image clip on the video track whose file is gone can still be selected.
+            string gone = Media(".png", "testsrc -frames:v 1");
+            TimeAxisViewItem g = Clip(f, "AddImage", "Images_PG", gone, TimeAxisItem.SourceType.Image, Timelines.videoLine, 300);
+            File.Delete(gone);
+            Select(f, g);
+            Assert.Same(g, t.SelectedItem);
         }
         finally { f.Close(); }
     }
@@ -137,8 +150,11 @@ public class ClipTests
         try
         {
             TimeAxisViewItem v = Text(f), w = Text(f, 100);
+            VideoEdit_setSubtitleEffectFontColor(Id(w), 0xFF);   // blue, with a zero top byte, as the engine reports it
+            ParamLists.dicTextSetting.Remove(Id(w));             // when the style is first read
             f.Call("Settings_IB_Click", f.Get<Control>("Settings_IB"), EventArgs.Empty);   // no clip selected yet
             Select(f, w);
+            Assert.Equal(Color.Blue.ToArgb(), f.Get<OfficePickers.ColorPicker.ComboBoxColorPicker>("Color_Font").Color.ToArgb());
             f.Call("Italic_IB_Click", null, null);
             f.Call("Underline_IB_Click", null, null);
             Select(f, v);

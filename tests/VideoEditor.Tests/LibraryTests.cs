@@ -104,13 +104,19 @@ public class LibraryTests
     public void FilesDroppedOnALibraryGoToTheLibraryOfTheirKind() => TestApp.OnOwnThread(() =>
     {
         string v = Video(1), s = Media(".mp3", "sine=d=1"), p = Media(".png", "testsrc=size=160x120 -frames:v 1");
+        // A video whose extension the list names in capitals only, and a file with no extension.
+        string m4v = Path.ChangeExtension(v, ".m4v"), bare = Path.ChangeExtension(v, null);
+        File.Copy(v, m4v);
+        File.Copy(v, bare);
         MainForm f = TestApp.Start();
         try
         {
-            f.Get<Control>("Media_PG").Call("OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { v, s, p }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
-            Assert.Equal(v, Tiles(f, "Media_PG")[0].FilePath);
+            using (Boxes boxes = new Boxes(DialogResult.OK))
+                f.Get<Control>("Media_PG").Call("OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { v, s, p, m4v, bare }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            Assert.Equal(new[] { v, m4v, null }, Tiles(f, "Media_PG").Select(t => t.FilePath));
             Assert.Equal(s, Tiles(f, "Audios_PG")[0].FilePath);
             Assert.Equal(p, Tiles(f, "Images_PG")[0].FilePath);
+            Assert.Equal(new[] { Path.GetFileName(bare) }, f.Get<List<string>>("listFind"));
         }
         finally { f.Close(); }
     });
@@ -125,6 +131,9 @@ public class LibraryTests
             Import(f, 1, a);
             Tiles(f, "Media_PG")[0].PressAndRelease(MouseButtons.Left);
             Assert.NotNull(f.Get<Control>("Player_Panel").BackgroundImage);
+            // A message that cannot be shown is broken into lines at word ends, every character kept once.
+            foreach (string m in new[] { "A file name like averyveryverylongfilenamethatneverends.mp4 was lost", "12345678901234567890123456789012345678901234567890" })
+                Assert.Equal(m, ((string)f.Call("GetMessageByError", m)).Replace("\n", "").Replace("\r", ""));
             Assert.Equal("00:00:04", f.Get<Control>("lblTotal").Text);
             f.Call("Play_IB_Click", null, EventArgs.Empty);
             Assert.True(IsPlaying);

@@ -98,8 +98,13 @@ public class ProjectTests
             {
                 int id = ((TimeAxisItem.DorpStructR)ImportAndDrop(form, Media("a.mp4", "-f lavfi -i testsrc=size=320x240:rate=25 -t 3")).Tag).itemId;
                 ParamLists.ProjectFilePath = Path.Combine(Dir, "new.dvep");
+                boxes.Answer = DialogResult.Cancel;   // Cancel leaves the project, still changed, as it is
                 form.Call("NewProject_tool_Click", null, null);
-                Assert.Equal(new[] { "Save the current project before create a new?" }, boxes.Texts);
+                Assert.Single(form.Get<TimeAxisView>("timeAxisNew1").Items);
+                Assert.True(form.Get<bool>("CheckSaveProject"));
+                boxes.Answer = DialogResult.No;
+                form.Call("NewProject_tool_Click", null, null);
+                Assert.Equal(new[] { "Save the current project before create a new?", "Save the current project before create a new?" }, boxes.Texts);
                 Assert.DoesNotContain(form.Get<Control>("Media_PG").Controls.OfType<daltavik.Controls.PicGroupItem>(), t => t.FilePath != null);
                 Assert.Empty(form.Get<TimeAxisView>("timeAxisNew1").Items);
                 int v = 0, fi = 0, fo = 0, mute = 0;
@@ -133,29 +138,6 @@ public class ProjectTests
             finally { form.Close(); }
         }
     });
-
-
-    /// <summary>Answers every modal box with the given result and keeps its text.</summary>
-    sealed class Boxes : IDisposable
-    {
-        public readonly List<string> Texts = new List<string>();
-        readonly Timer timer = new Timer { Interval = 100 };
-        public Boxes(DialogResult answer)
-        {
-            timer.Tick += (s, e) =>
-            {
-
-
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
-                {
-                    Texts.Add(f.Controls.OfType<Label>().Select(l => l.Text).DefaultIfEmpty(f.Text).First());
-                    f.DialogResult = answer;
-                }
-            };
-            timer.Start();
-        }
-        public void Dispose() { timer.Dispose(); }
-    }
 
     /// <summary>Imports the file into the video library and drops its tile on the video track, as a drag does.</summary>
     static TimeAxisViewItem ImportAndDrop(MainForm form, string file)

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using daltavik.client.VideoEditor;
@@ -97,4 +99,26 @@ static class TestApp
         }
         throw new MissingMethodException(o.GetType().Name, name);
     }
+}
+
+/// <summary>Answers every modal box (not the loading dialog) with Answer and keeps its text.</summary>
+sealed class Boxes : IDisposable
+{
+    public readonly List<string> Texts = new List<string>();
+    public DialogResult Answer;
+    readonly Timer timer = new Timer { Interval = 100 };
+    public Boxes(DialogResult answer)
+    {
+        Answer = answer;
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is LoadAddItem) && f.DialogResult == DialogResult.None).ToList())
+            {
+                Texts.Add(f.Controls.OfType<Label>().Select(l => l.Text).DefaultIfEmpty(f.Text).First());
+                f.DialogResult = Answer;
+            }
+        };
+        timer.Start();
+    }
+    public void Dispose() { timer.Dispose(); }
 }

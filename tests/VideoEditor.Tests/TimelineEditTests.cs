@@ -95,6 +95,7 @@ public class TimelineEditTests
             Mouse(b, "move", 28, MouseButtons.Left);
             Mouse(b, "up", 28, MouseButtons.Left);
             Assert.Equal(new long[] { 0, 3000000 }, Span(Id(b)));
+            Assert.True(form.Get<bool>("CheckSaveProject"));   // a stretched clip leaves the project to be saved
             Assert.Equal(new long[] { 3000000, 7000000 }, Span(Id(a)));
             Assert.Equal(new long[] { 2000000, 3000000 }, Span(tran.ItemId));
             TimeAxisViewItem c = Drop(form, Media("c.mp3", "sine"), TimeAxisItem.SourceType.Audio, Timelines.audioLine, 0);
@@ -142,6 +143,22 @@ public class TimelineEditTests
             Assert.Equal(new long[] { 0, 1500000 }, Span(Id(view.VideoItems[0])));
             Assert.Equal(new long[] { 1500000, 4000000 }, Span(Id(a)));
             Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(b)));
+            // Both halves of a split image keep its colour values.
+            TimeAxisViewItem image = Drop(form, Media("i.png", "testsrc=size=160x120 -frames:v 1"), TimeAxisItem.SourceType.Image, Timelines.imageLine, 0);
+            NativeMethods.VideoEdit_SetAjust(Id(image), 10, 20, 30, 0);
+            view.SelectedItem = image;
+            view.NowTimeScale = 2000000;
+            Click(form, "Trim_IB");
+            int saturation = 0, brightness = 0, contrast = 0, type = 0;
+            NativeMethods.VideoEdit_GetAjust(Id(view.ImageItems[0]), ref saturation, ref brightness, ref contrast, ref type);
+            Assert.Equal(new[] { 10, 20, 30 }, new[] { saturation, brightness, contrast });
+            // With nothing selected, the split takes the clip under the playhead on the first track that has one.
+            TimeAxisViewItem c = Drop(form, Media("c.mp3", "sine"), TimeAxisItem.SourceType.Audio, Timelines.audioLine, 100);
+            view.SelectedItem = null;
+            view.NowTimeScale = 11000000;
+            Click(form, "Trim_IB");
+            Assert.Equal(2, view.AudioItems.Count);
+            Assert.Equal(new long[] { 11000000, 14000000 }, Span(Id(c)));
         }
         finally { form.Close(); }
     }
@@ -199,10 +216,17 @@ public class TimelineEditTests
         MainForm form = TwoClips(out TimeAxisView view, out TimeAxisViewItem a, out TimeAxisViewItem b);
         try
         {
+            TramsitionData tran = new TramsitionData { HId = 1, VideoTimeLength = 1000000, ThumbnailImage = new Bitmap(8, 8) };
+            DropData(view, Timelines.videoLine, 5, new DataObject(tran));
             Click(form, "SmartMove_IB");
             var board = form.Get<daltavik.Controls.PGroup>("SmartMovie_PG");
             Assert.True(board.Visible);
             Assert.False(view.Visible);
+            Assert.True(tran.ItemId > 0);
+            ((daltavik.Controls.PicItem)board.Controls[1]).PressAndRelease(MouseButtons.Left);   // a's transition tile, deleted
+            Click(form, "Delete_IB");
+            Assert.Null(a.Tramsition);
+            Assert.NotEqual(0, NativeMethods.VideoEditRender_Item2(tran.ItemId, 0, IntPtr.Zero, IntPtr.Zero));
             var slot0 = (daltavik.Controls.PicItem)board.Controls[0];
             var slot2 = (daltavik.Controls.PicItem)board.Controls[2];
             Assert.Equal("tl-a", slot0.ImageName);
