@@ -179,8 +179,10 @@ namespace daltavik.client.VideoEditor
                 // other setting is then applied again in turn to the new item.
                 IntPtr hglobal = Marshal.StringToHGlobalAnsi(item3.m_Text);
                 NativeMethods.VideoEdit_setSubtitleEffectText(tag.itemId, hglobal);
+                Marshal.FreeHGlobal(hglobal);
                 IntPtr ptr2 = Marshal.StringToHGlobalAnsi(item3.m_FontName);
                 NativeMethods.VideoEdit_setSubtitleEffectFontName(tag.itemId, ptr2);
+                Marshal.FreeHGlobal(ptr2);
                 NativeMethods.VideoEdit_setSubtitleEffectFontSize(tag.itemId, item3.m_FontSize);
                 NativeMethods.VideoEdit_setSubtitleEffectFontStyle(tag.itemId, item3.m_FontStyle);
                 NativeMethods.VideoEdit_setSubtitleEffectFontColor(tag.itemId, item3.m_FontColor);

@@ -112,7 +112,10 @@ namespace daltavik.client.VideoEditor
                                         {
                                             if (File.Exists(dicvi.m_ThumbailPath))
                                             {
+                                                Image oldBackground = Player_Panel.BackgroundImage;
                                                 Player_Panel.BackgroundImage = Image.FromFile(dicvi.m_ThumbailPath);
+                                                if (oldBackground != null)
+                                                    oldBackground.Dispose();
                                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                                             }
                                         }
@@ -335,7 +338,10 @@ namespace daltavik.client.VideoEditor
                         {
                             // On TimelineTwo the image file itself is loaded as the preview
                             // background, with no thumbnail lookup and no existence check.
+                            Image oldBackground = Player_Panel.BackgroundImage;
                             Player_Panel.BackgroundImage = Image.FromFile(dorp.FilePath);
+                            if (oldBackground != null)
+                                oldBackground.Dispose();
                             Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                         }
                         else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)

@@ -30,7 +30,7 @@ namespace daltavik.client.VideoEditor
             System.Collections.ArrayList adItems = new System.Collections.ArrayList();
             try
             {
-                stream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 BinaryFormatter formatter = new BinaryFormatter();
                 SerializationGroupItem serializationGroupItem = (SerializationGroupItem)formatter.Deserialize(stream);
                 ProgressBar_Scoll.Stop();
@@ -369,7 +369,7 @@ namespace daltavik.client.VideoEditor
         private void updateProductToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             ReadDelegate aaa = new ReadDelegate(UpdateProduct);
-            aaa.BeginInvoke(null, null);
+            this.BeginInvoke(aaa);
         }
 
         delegate void ReadDelegate();

@@ -223,6 +223,7 @@ namespace daltavik.client.VideoEditor
             NativeMethods.VideoEdit_GetItemCodeInfo(ds.itemId, m_intPtr);
 
             decInfo = (DECODER_INFO)Marshal.PtrToStructure(m_intPtr, typeof(DECODER_INFO));
+            Marshal.FreeHGlobal(m_intPtr);
 
             // The new half is created in the native engine on the same track as the source. Track
             // number 0 is videoTimeLine, 1 is videoTimeLine2 and 2 is the voice track, and the

@@ -370,8 +370,10 @@ namespace daltavik.client.VideoEditor
                 // passed to the engine as pointers.
                 IntPtr textBuff =  System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(itemData.textSetInfo.m_Text);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectText(drpItem.itemId, textBuff);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(textBuff);
                 IntPtr fontBuff = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(itemData.textSetInfo.m_FontName);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectFontName(drpItem.itemId, fontBuff);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(fontBuff);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectFontSize(drpItem.itemId, itemData.textSetInfo.m_FontSize);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectFontStyle(drpItem.itemId, itemData.textSetInfo.m_FontStyle);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectFontColor(drpItem.itemId, itemData.textSetInfo.m_FontColor);
@@ -480,6 +482,7 @@ namespace daltavik.client.VideoEditor
             {
                 IntPtr strPathPtr= new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                strPathPtr = Marshal.StringToCoTaskMemUni(drpItem.FilePath);
+                Marshal.FreeCoTaskMem(strPathPtr);
                 DECODER_INFO decodeTep = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
                 // TrimString receives the path and its UTF-16 byte count; for example, "C:\a.mp4"
                 // has 8 chars and 16 bytes. This call differs from the still-image branch only in
@@ -521,6 +524,7 @@ namespace daltavik.client.VideoEditor
             {
                IntPtr strPathPtr = new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                strPathPtr = Marshal.StringToCoTaskMemUni(drpItem.FilePath);
+                Marshal.FreeCoTaskMem(strPathPtr);
                 DECODER_INFO decodeTep = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
                 IntPtr itemPtr = VideoBuilderEditor.NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(drpItem.FilePath, Encoding.Unicode.GetByteCount(drpItem.FilePath)), ref decodeTep, drpItem.MediaStartPos, drpItem.VideoStartTime, drpItem.VideoEndTime, playerInde, 1);
                 drpItem.itemId = (int)itemPtr;

@@ -239,7 +239,7 @@ namespace daltavik.client.VideoEditor
                         Texts_IB.Enabled = false;
                         Audios_IB.Enabled = false;
                         if (Images_IB.NormalImage == null || Images_IB.NormalImage != Images_IB.HoverImage)
-                            if (Videos_IB.NormalImage == null || Videos_IB.NormalImage != Images_IB.HoverImage)
+                            if (Videos_IB.NormalImage == null || Videos_IB.NormalImage != Videos_IB.HoverImage)
                                 Videos_IB_Click(Videos_IB, null);
                     }
                     break;

@@ -43,6 +43,7 @@ namespace daltavik.client.VideoEditor
 				subtitleItem = default(SubtitleItem);
 				IntPtr destination = Marshal.AllocHGlobal(Marshal.SizeOf(subtitleItem));
 				Marshal.StructureToPtr(subtitleItem, destination, true);
+				Marshal.FreeHGlobal(destination);
 				NativeMethods.VideoEdit_getSubtitleEffectParam(itemId, ref subtitleItem);
 				ParamLists.dicTextSetting.Add(itemId, subtitleItem);
 			}

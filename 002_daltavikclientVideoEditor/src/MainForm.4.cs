@@ -248,9 +248,11 @@ namespace daltavik.client.VideoEditor
                 SmartMovie_PG.CurrPicItem = null;
 
                 IntPtr MediaPath = new IntPtr(Marshal.SizeOf(typeof(char)));
-                Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
+                MediaPath = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
                 IntPtr filePathP = new IntPtr(Marshal.SizeOf(typeof(char)));
-                Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
+                filePathP = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
+                Marshal.FreeCoTaskMem(MediaPath);
+                Marshal.FreeCoTaskMem(filePathP);
 
                 // A still picture has no length of its own, so the progress bar gets a fixed 5
                 // seconds, which lblTotal shows formatted by ParamLists.returnFullTimes.
@@ -290,6 +292,7 @@ namespace daltavik.client.VideoEditor
             temp.VideoTimeLenght = Convert.ToInt32(item.Duration);
             IntPtr hPtr = Marshal.AllocHGlobal(Marshal.SizeOf(temp));
             Marshal.StructureToPtr(temp, hPtr, true);
+            Marshal.FreeHGlobal(hPtr);
             if (SmartMovie_PG.Visible)
             {
                 if (item.CurItemType == PicTextTranItem.ItemType.TransSub)

@@ -44,6 +44,7 @@ namespace daltavik.client.VideoEditor
 						DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.fileStr);
 						IntPtr pwMedia = Marshal.AllocHGlobal(Marshal.SizeOf(media));
 						Marshal.StructureToPtr(media, pwMedia, true);
+						Marshal.FreeHGlobal(pwMedia);
 						// The path goes through TrimString together with its UTF-16 byte count,
 						// the decoder info is passed by reference, and frames are drawn into
 						// Player_Panel.

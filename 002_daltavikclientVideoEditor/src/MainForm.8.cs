@@ -354,6 +354,7 @@ namespace daltavik.client.VideoEditor
 						// engine receives the pointer rather than a managed string.
 						IntPtr text = Marshal.StringToHGlobalAnsi(value.m_Text);
 						NativeMethods.VideoEdit_setSubtitleEffectText(dorpStructR.itemId, text);
+						Marshal.FreeHGlobal(text);
 					}
 					this.isModifyText = false;
 				}
@@ -383,6 +384,7 @@ namespace daltavik.client.VideoEditor
 					ParamLists.dicTextSetting[dorpStructR.itemId] = value;
 					IntPtr fontName = Marshal.StringToHGlobalAnsi(value.m_FontName);
 					NativeMethods.VideoEdit_setSubtitleEffectFontName(dorpStructR.itemId, fontName);
+					Marshal.FreeHGlobal(fontName);
 				}
 				this.isModifyText = false;
 			}

@@ -542,7 +542,11 @@ namespace daltavik.client.VideoEditor
             gp.AddPolygon(ps);
 
 
+            Region oldRegion = ((Panel)sender).Region;
             ((Panel)sender).Region = new Region(gp);
+            gp.Dispose();
+            if (oldRegion != null)
+                oldRegion.Dispose();
             ((Panel)sender).Refresh();
         }
     }
