@@ -112,7 +112,10 @@ namespace daltavik.client.VideoEditor
                                         {
                                             if (File.Exists(dicvi.m_ThumbailPath))
                                             {
+                                                Image oldBackground = Player_Panel.BackgroundImage;
                                                 Player_Panel.BackgroundImage = Image.FromFile(dicvi.m_ThumbailPath);
+                                                if (oldBackground != null)
+                                                    oldBackground.Dispose();
                                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                                             }
                                         }
@@ -338,7 +341,10 @@ namespace daltavik.client.VideoEditor
                             // does not exist.
                             if (File.Exists(dorp.FilePath))
                             {
+                                Image oldBackground = Player_Panel.BackgroundImage;
                                 Player_Panel.BackgroundImage = Image.FromFile(dorp.FilePath);
+                                if (oldBackground != null)
+                                    oldBackground.Dispose();
                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                             }
                         }
