@@ -383,6 +383,10 @@ namespace daltavik.client.VideoEditor
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(drpItem.itemId, itemData.textSetInfo.m_Alignment);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(drpItem.itemId, itemData.textSetInfo.m_LineAlignment);
                 VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectNoWrap(drpItem.itemId, itemData.textSetInfo.m_NoWrap);
+                if (ParamLists.dicTextSetting.ContainsKey(drpItem.itemId))
+                {
+                    ParamLists.dicTextSetting[drpItem.itemId] = itemData.textSetInfo;
+                }
             }
             if (item.Group == Timelines.videoLine || item.Group == Timelines.imageLine)
             {

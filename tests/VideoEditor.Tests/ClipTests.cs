@@ -113,7 +113,7 @@ public class ClipTests
         finally { f.Close(); }
     }
 
-    static TimeAxisViewItem Text(MainForm f, int x = 0)
+    internal static TimeAxisViewItem Text(MainForm f, int x = 0)
     {
         PicTextTranItem tile = f.Get<PicGroup>("Tests_PG").Controls.OfType<PicTextTranItem>().First();
         Bitmap img = (Bitmap)Image.FromFile(tile.FileThumiPath);

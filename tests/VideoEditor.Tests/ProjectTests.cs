@@ -37,6 +37,10 @@ public class ProjectTests
             TimeAxisViewItem clip = ImportAndDrop(form, video);
             saved = (TimeAxisItem.DorpStructR)clip.Tag;
             NativeMethods.VideoEdit_SetAudio(saved.itemId, 40, 1, 2, 0);
+            TimeAxisViewItem text = ClipTests.Text(form, 100);
+            form.Get<TimeAxisView>("timeAxisNew1").SelectedItem = null;
+            form.Get<TimeAxisView>("timeAxisNew1").SelectedItem = text;
+            form.Get<TextBox>("richTextBox_Text").Text = "Hello";
             ParamLists.ProjectFilePath = dvep;
             form.Call("Save_Tool_Click", null, null);
         }
@@ -45,7 +49,7 @@ public class ProjectTests
         form = TestApp.Start();
         try
         {
-            TimeAxisViewItem clip = form.Get<TimeAxisView>("timeAxisNew1").Items.Single();
+            TimeAxisViewItem clip = form.Get<TimeAxisView>("timeAxisNew1").VideoItems.Single();
             TimeAxisItem.DorpStructR tag = (TimeAxisItem.DorpStructR)clip.Tag;
             Assert.Equal(new object[] { video, saved.VideoStartTime, saved.VideoEndTime, Timelines.videoLine }, new object[] { tag.FilePath, tag.VideoStartTime, tag.VideoEndTime, clip.Group });
             Assert.True(tag.VideoEndTime > 0);
@@ -54,6 +58,8 @@ public class ProjectTests
             NativeMethods.VideoEdit_GetAudio(tag.itemId, ref v, ref fi, ref fo, ref mute);
             Assert.Equal(new[] { 40, 1, 2 }, new[] { v, fi, fo });
             Assert.Contains(form.Get<Control>("Media_PG").Controls.OfType<daltavik.Controls.PicGroupItem>(), t => t.FilePath == video);
+            form.Get<TimeAxisView>("timeAxisNew1").SelectedItem = form.Get<TimeAxisView>("timeAxisNew1").TextItems.Single();
+            Assert.Equal("Hello", form.Get<TextBox>("richTextBox_Text").Text);   // the text panel shows the saved style
         }
         finally { MainForm.DvepFilePath = null; form.Close(); }
     }
