@@ -451,6 +451,8 @@ namespace TimeAxisNew
                     ToDrawR = new Rectangle(12, 2, 14, 25);
                     // Text and transition clips use a 7 pt caption, so the size is measured again
                     // before the fit test.
+                    DrawFont.Dispose();
+                    BlackSB.Dispose();
                     DrawFont = new Font("Microsoft Sans Serif", 7f);
                     BlackSB = new SolidBrush(Color.Black);
                     thesizf = e2gp.MeasureString(Caption, DrawFont);
@@ -502,8 +504,10 @@ namespace TimeAxisNew
                         MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
                     }
                     ToDrawR = new Rectangle(12, 2, 14, 25);
+                    DrawFont.Dispose();
                     DrawFont = new Font("Microsoft Sans Serif", 7f);
                     thesizf = e2gp.MeasureString(Caption, DrawFont);
+                    BlackSB.Dispose();
                     BlackSB = new SolidBrush(Color.Black);
 
                     if (this.Width < (ToDrawR.Width + 20 + (int)thesizf.Width))
@@ -561,7 +565,10 @@ namespace TimeAxisNew
             e2gp.DrawImage(DrawBt, 0, 0, this.Width, this.Height);
             MyGp.Dispose();
             DrawBt.Dispose();
-            temp.Dispose();
+            if (temp != null)
+                temp.Dispose();
+            DrawFont.Dispose();
+            BlackSB.Dispose();
         }
 
         private void TimeAxisItem_SizeChanged(object sender, System.EventArgs e)
@@ -742,7 +749,7 @@ namespace TimeAxisNew
                         this.Width = e.X + YLeft;
 
                         #region
-                        VDateE += GetDate(e.X - MovePos.X);//这种方法给出的日期能达到精度的要求
+                        VDateE = YDateE - GetDate(e.X - MovePos.X);//这种方法给出的日期能达到精度的要求
                         if (VDateE < 0)
                             VDateE = 0;
                         #endregion
@@ -778,9 +785,9 @@ namespace TimeAxisNew
                     }
 
                     // Rollbacks restore the pixel position captured at the start of this move.
-                    // Cases: the start moved earlier than at press, the span exceeds the media
-                    // length, or the span is empty.
-                    if ((startTime - YStartDate) < 0)
+                    // Cases: the start moved earlier than the media's head, the span exceeds the
+                    // media length, or the span is empty.
+                    if (VDateS < 0)
                     {
                         startTime = YStartDate;
                         this.Left = BL;
