@@ -119,6 +119,7 @@ namespace ProFile.Controls
                     Point point3 = new Point(this.Width - 14, 16);
                     Point[] points = { point1, point2, point3 };
                     e.Graphics.FillPolygon(brush, points);
+                    brush.Dispose();
                 }
                 e.Graphics.DrawImage(_thmBmp, new Rectangle(((Height - 16) / 2), ((Height - 16) / 2), 16, 16), 0, 0, _thmBmp.Width, _thmBmp.Height, GraphicsUnit.Pixel);
 
@@ -129,7 +130,10 @@ namespace ProFile.Controls
                 // The text starts at x = Height (26), just past the icon, which ends at 21. It is
                 // centred vertically using the measured height.
                 e.Graphics.DrawString(_Text, font, brushes, new Point(Height, ((Height - (int)sizef.Height) / 2)));
+                brushes.Dispose();
             }
+            b.Dispose();
+            font.Dispose();
         }
     }
     #endregion

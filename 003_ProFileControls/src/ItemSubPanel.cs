@@ -69,6 +69,8 @@ namespace ProFile.Controls
 			g.Dispose();
 			// Text x is (Width - measured width) / 2, e.g. a 50-wide name starts at 20.
 			e.Graphics.DrawString(ProfileIconR.DisplayName, f1, br1, new Point((this.Width-(int)s.Width)/2,92));
+			br1.Dispose();
+			f1.Dispose();
 		}
 
 	}

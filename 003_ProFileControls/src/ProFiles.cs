@@ -580,8 +580,8 @@ namespace ProFile.Controls
                 Profilesform.ItesClear();
                 AddProMain();
                 AddSub();
-                _customize.Dispose();
             }
+            _customize.Dispose();
         }
 
         /// <summary>

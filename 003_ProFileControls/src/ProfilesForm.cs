@@ -544,6 +544,7 @@ namespace ProFile.Controls
             // 161 = LeftWidth + ItemsWidth, the right edge of the menu column.
             e.Graphics.DrawLine(p, new Point(161, 0), new Point(161, this.Height));
             e.Graphics.DrawLine(p, new Point(LeftWidth, ItemsHeight * _FormatCount), new Point(161, ItemsHeight * _FormatCount));
+            p.Dispose();
             
             int FWeight = 0;
             int FHeight = 0;
@@ -553,6 +554,8 @@ namespace ProFile.Controls
             Bitmap bmp = (Bitmap)GetFBmp("Format", ref FWeight, ref FHeight);
             if (FWeight <= rect.Height)
                 e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * FormatCount - FWeight - 4));
+            b.Dispose();
+            bmp.Dispose();
 
             b = new SolidBrush(DeviceBackColor);
             rect = new Rectangle(0, ItemsHeight * _FormatCount, LeftWidth, ItemsHeight * DeviceCount + 1);
@@ -560,10 +563,13 @@ namespace ProFile.Controls
             bmp = (Bitmap)GetFBmp("Device", ref FWeight, ref FHeight);
             if (FWeight <= rect.Height)
                 e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * (_FormatCount + DeviceCount) - FWeight - 4));
+            b.Dispose();
+            bmp.Dispose();
 
             b = new SolidBrush(_BottomBackColor);
             rect = new Rectangle(0, ItemsHeight * _FormatCount + ItemsHeight * DeviceCount + 1, 162, ItemsHeight * DeviceCount + ItemsHeight * _FormatCount);
             e.Graphics.FillRectangle(b, rect);
+            b.Dispose();
         }
         /// <summary>
         /// Draws the text rotated 270 degrees into a square bitmap whose side is the text width, so
@@ -578,6 +584,7 @@ namespace ProFile.Controls
             Brush MyBrush = new SolidBrush(Color.White);
 
             SizeF StrSize = gra.MeasureString(p, Fo);
+            gra.Dispose();
             FWeight = (int)StrSize.Width;
             FHeight = (int)StrSize.Height;
             Bitmap orgin = new Bitmap((int)StrSize.Width, (int)StrSize.Width);
@@ -588,10 +595,13 @@ namespace ProFile.Controls
             measure.TranslateTransform((int)StrSize.Width / 2, (int)StrSize.Width / 2);
             measure.RotateTransform(270);
             measure.TranslateTransform(-(int)StrSize.Width / 2, -(int)StrSize.Width / 2);
+            MyBrush.Dispose();
             MyBrush = new SolidBrush(Color.White);
             measure.DrawString(p, Fo, MyBrush, new PointF(0, 0));
             measure.ResetTransform();
             measure.Dispose();
+            MyBrush.Dispose();
+            Fo.Dispose();
             return orgin;
         }
         private void xuImageButton1_Click(object sender, EventArgs e)
@@ -738,7 +748,10 @@ namespace ProFile.Controls
             if (p == 1)
             {
                 if (DeviceItemCount <= _DeviceCount || DeviceItemLoct == DeviceItemCount - _DeviceCount)
+                {
+                    this.ResumeLayout(false);
                     return;
+                }
                 else
                 {
                     for (j = DeviceItemCount - 1; j >= 0; j--)
@@ -753,7 +766,10 @@ namespace ProFile.Controls
             else
             {
                 if (DeviceItemLoct == 0)
+                {
+                    this.ResumeLayout(false);
                     return;
+                }
                 else
                 {
                     for (j = 0; j < DeviceItemCount; j++)
@@ -767,14 +783,16 @@ namespace ProFile.Controls
                
             }
             this.ResumeLayout(false);
+            // A button disabled at the list end gets no mouse-up or leave, so a hold on it stops
+            // here.
             if (DeviceItemLoct == 0)
-                UpBtn.Enabled = false;
+                UpBtn.Enabled = UpTimB.Enabled = UpTim.Enabled = false;
             else
                 UpBtn.Enabled = true;
             // Down stays enabled while items remain below the last visible row. Example: with 15
             // items, 12 rows and first visible index 3, 15 - 3 = 12, so Down turns off.
             if (DeviceItemCount - DeviceItemLoct == _DeviceCount)
-                DownBtn.Enabled = false;
+                DownBtn.Enabled = DownTimeB.Enabled = DownTim.Enabled = false;
             else
                 DownBtn.Enabled = true;
         }
@@ -789,7 +807,7 @@ namespace ProFile.Controls
             // and scrolls only when the cursor is over the device block.
             mousePoint = new Point(e.X, e.Y);
             mousePoint.Offset(this.Location.X, this.Location.Y);
-            mousePoint = this.PointToScreen(mousePoint);
+            mousePoint = this.Parent.PointToScreen(mousePoint);
             Rectangle ScreenRect = DevicePan.RectangleToScreen(DevicePan.DisplayRectangle);
             
             if (ScreenRect.Contains(mousePoint))
@@ -798,7 +816,10 @@ namespace ProFile.Controls
                 if (e.Delta < 0)
                 {
                     if (DeviceItemCount <= _DeviceCount || DeviceItemLoct == DeviceItemCount - _DeviceCount)
+                    {
+                        this.ResumeLayout(false);
                         return;
+                    }
                     // Set before the items move so timer1 does not switch categories while the
                     // list slides under the cursor.
                     IsMouseWheel = true;
@@ -834,7 +855,10 @@ namespace ProFile.Controls
                 else
                 {
                     if (DeviceItemLoct == 0)
+                    {
+                        this.ResumeLayout(false);
                         return;
+                    }
                     IsMouseWheel = true;
                     // Upward, the clamp is the first visible index itself; with DeviceItemLoct 3
                     // the list moves 3 rows and ends at index 0.
@@ -927,7 +951,7 @@ namespace ProFile.Controls
 
         /// <summary>
         /// Pressing starts a 500 ms delay; UpTimB_Tick then starts UpTim, which steps on every tick
-        /// until release or leave.
+        /// until release, leave or the list end.
         /// </summary>
         private void UpBtn_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1072,13 +1096,14 @@ namespace ProFile.Controls
             }
             if (OldItemSubPan != null)
             {  
+                int top = OldItemSubPan.Top;
                 SubPan.ScrollControlIntoView(OldItemSubPan);
                 // AutoScrollPosition.Y is zero or negative, so it is negated to give the scrollbar
                 // value.
                 vScrollBarEx1.Value = -(SubPan.AutoScrollPosition.Y);
-                // Only when called from AfreshLoc, each icon is also moved up by the scroll
-                // offset.
-                if (IsFrist)
+                // Only when called from AfreshLoc, and only if the scroll left the icons in place
+                // (they had no windows yet), each icon is also moved up by the scroll offset.
+                if (IsFrist && OldItemSubPan.Top == top)
                 {
                     foreach (var itemSub in SubItemList)
                     {
@@ -1149,7 +1174,7 @@ namespace ProFile.Controls
 
         /// <summary>
         /// Starts the repeating step after the 500 ms hold delay; UpTimB itself keeps running until
-        /// MouseUp or MouseLeave.
+        /// MouseUp, MouseLeave or the list end.
         /// </summary>
         private void UpTimB_Tick(object sender, EventArgs e)
         {

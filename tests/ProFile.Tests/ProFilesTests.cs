@@ -164,7 +164,7 @@ namespace ProFile.Tests
 
                 // A wheel notch over the devices moves up to four rows, here the one row left.
                 Point over = devices.RectangleToScreen(devices.DisplayRectangle).Location + new Size(5, 5);
-                Point at = form.PointToClient(over) - new Size(form.Location);
+                Point at = form.PointToClient(over);
                 Raise(form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, -120));
                 Assert.Equal(2, Field<int>(form, "DeviceItemLoct"));
                 Assert.False(down.Enabled);
@@ -174,6 +174,56 @@ namespace ProFile.Tests
                 Raise(form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 120));
                 Assert.Equal(0, Field<int>(form, "DeviceItemLoct"));
                 Assert.False(up.Enabled);
+
+                // Holding Down steps to the end, where Down is disabled and so gets no release;
+                // the hold stops there, and a later Up step stays.
+                Raise(down, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                for (int i = 0; i < 300 && down.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Raise(up, "OnClick", EventArgs.Empty);
+                for (int i = 0; i < 60; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.Equal(1, Field<int>(form, "DeviceItemLoct"));
+
+                // Placed lower in a window, the control still scrolls the devices under the wheel.
+                host.Controls.Add(form);
+                form.Location = new Point(30, 40);
+                over = devices.RectangleToScreen(devices.DisplayRectangle).Location + devices.Size - new Size(5, 5);
+                at = form.PointToClient(over);
+                Raise(form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 120));
+                Assert.Equal(0, Field<int>(form, "DeviceItemLoct"));
+                pro.Close();
+                host.Close();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void ChoosingATileOfALowerRowScrollsItIntoViewOnce()
+        {
+            // Four video profiles: two rows of tiles in a panel that shows about one.
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile");
+            string dir = Path.Combine(Path.GetTempPath(), "profiles-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Profiles"));
+            File.Copy(Path.Combine(from, "ProfileIcons.xml"), Path.Combine(dir, "ProfileIcons.xml"));
+            File.Copy(Path.Combine(from, "ProfileMenu.xml"), Path.Combine(dir, "ProfileMenu.xml"));
+            string mp4 = File.ReadAllText(Path.Combine(from, "Profiles", "MP4.xml"));
+            for (int i = 1; i <= 4; i++)
+                File.WriteAllText(Path.Combine(dir, "Profiles", i + ".xml"), mp4.Replace("<ID>1</ID>", "<ID>" + i + "</ID>"));
+            WithSkins(() =>
+            {
+                Form host = new Form();
+                host.Show();
+                ProFiles pro = Load(dir);
+                pro.ShowE(host, Point.Empty, 1);
+                Application.DoEvents();
+                Panel sub = (Panel)pro.Profilesform.Controls["SubPan"];
+                int id = sub.Controls.OfType<ItemSubPanel>().Single(t => t.Top == 113).ProfileIconR.Id;
+                pro.Profilesform.OldSubTag = id;
+                Application.DoEvents();
+                ItemSubPanel[] tiles = sub.Controls.OfType<ItemSubPanel>().OrderBy(t => t.Top).ToArray();
+                // The first row stays where the panel scrolls back to; the chosen tile is in view.
+                Assert.Equal(sub.AutoScrollPosition.Y, tiles[0].Top);
+                Assert.Equal(id, tiles[3].ProfileIconR.Id);
+                Assert.InRange(tiles[3].Top, 0, sub.Height - 1);
                 pro.Close();
                 host.Close();
             });
