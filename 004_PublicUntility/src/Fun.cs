@@ -154,7 +154,8 @@ namespace PublicUntility
             FrmHeight = Convert.ToInt32(ele.GetAttribute("FrmHeight"));
             // The png is cropped from its top-left to the configured size, so a picture larger
             // than the window is trimmed.
-            TempBmp = KiCut(new Bitmap(picFile), 0, 0, FrmWidth, FrmHeight);
+            using (Bitmap picBmp = new Bitmap(picFile))
+                TempBmp = KiCut(picBmp, 0, 0, FrmWidth, FrmHeight);
         }
         /// <summary> 
         /// 笛卡尔切图：用来随意剪裁图片，返回剪裁后的图片 
