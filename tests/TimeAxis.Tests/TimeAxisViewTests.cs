@@ -14,16 +14,6 @@ public class TimeAxisViewTests
             var e = new MouseEventArgs(b, 1, x, 10, 0);
             if (what == "down") OnMouseDown(e); else if (what == "up") OnMouseUp(e); else OnMouseMove(e);
         }
-    }
-
-    // A clip in trim mode (SetVideoEndTime is not -1), as TimeAxisItem is without the view's clip.
-    class Trimmed : TimeAxisNew.TimeAxisItem
-    {
-        public void Mouse(string what, int x)
-        {
-            var e = new MouseEventArgs(what == "hover" ? MouseButtons.None : MouseButtons.Left, 1, x, 10, 0);
-            if (what == "down") OnMouseDown(e); else OnMouseMove(e);
-        }
         public void Paint()
         {
             using (var g = System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(1, 1))) OnPaint(new PaintEventArgs(g, ClientRectangle));
@@ -169,33 +159,34 @@ public class TimeAxisViewTests
     [Fact]
     public void AClipOfTypeItemPaintsNothing()
     {
-        new Trimmed { Width = 60, GetItemType = TimeAxisNew.TimeAxisItem.SourceType.Item }.Paint();
+        new Clip(60) { GetItemType = TimeAxisNew.TimeAxisItem.SourceType.Item }.Paint();
     }
 
     [Fact]
     public void StretchingATrimmedClipRevealsItsHiddenHeadAndTail()
     {
+        // Clips put on a track straight, off the view's lists, in trim mode (SetVideoEndTime not -1).
         var track = View(out _).Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<PictureBox>()).First();
         // 100 px (1000 units) shown of 1500, the last 500 hidden; the next clip starts 50 px on.
-        var a = new Trimmed { Width = 100, EndTime = 1000, VideoLength = 1500, SetVDateE = 500 };
-        var b = new Trimmed { Left = 150, Width = 50, StartTime = 1500, EndTime = 2000 };
+        var a = new Clip(100) { EndTime = 1000, VideoLength = 1500, SetVideoEndTime = 0, SetVDateE = 500 };
+        var b = new Clip(50) { Left = 150, StartTime = 1500, EndTime = 2000, SetVideoEndTime = 0 };
         track.Controls.Add(a);
         track.Controls.Add(b);
         a.Paint();
-        a.Mouse("hover", 95);
-        a.Mouse("down", 95);
-        a.Mouse("move", 135);
-        a.Mouse("move", 155);   // into the next clip: the end snaps to its start, the whole tail shown
+        a.Mouse("move", 95);
+        a.Mouse("down", 95, MouseButtons.Left);
+        a.Mouse("move", 135, MouseButtons.Left);
+        a.Mouse("move", 155, MouseButtons.Left);   // into the next clip: the end snaps to its start, the whole tail shown
         Assert.Equal((150, 0L), (a.Width, a.SetVDateE));
 
         // 30 px of head hidden: the left edge moves left 20 px in two moves and reveals them.
-        var c = new Trimmed { Left = 300, Width = 100, StartTime = 3000, EndTime = 4000, VideoLength = 1300, SetVDateS = 300 };
+        var c = new Clip(100) { Left = 300, StartTime = 3000, EndTime = 4000, VideoLength = 1300, SetVideoEndTime = 0, SetVDateS = 300 };
         track.Controls.Add(c);
         c.Paint();
-        c.Mouse("hover", 5);
-        c.Mouse("down", 5);
-        c.Mouse("move", -5);
-        c.Mouse("move", -5);
+        c.Mouse("move", 5);
+        c.Mouse("down", 5, MouseButtons.Left);
+        c.Mouse("move", -5, MouseButtons.Left);
+        c.Mouse("move", -5, MouseButtons.Left);
         Assert.Equal((280, 120, 100L), (c.Left, c.Width, c.SetVDateS));
     }
 }
