@@ -14,6 +14,10 @@ public class TimeAxisViewTests
             var e = new MouseEventArgs(b, 1, x, 10, 0);
             if (what == "down") OnMouseDown(e); else if (what == "up") OnMouseUp(e); else OnMouseMove(e);
         }
+        public void Paint()
+        {
+            using (var g = System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(1, 1))) OnPaint(new PaintEventArgs(g, ClientRectangle));
+        }
     }
 
     static TimeAxisView View(out List<ItemMovedEventArgs> moves)
@@ -150,5 +154,39 @@ public class TimeAxisViewTests
         view.SetAudioVolumn();
         Assert.False(mute.Checked);
         Assert.Single(clicks);
+    }
+
+    [Fact]
+    public void AClipOfTypeItemPaintsNothing()
+    {
+        new Clip(60) { GetItemType = TimeAxisNew.TimeAxisItem.SourceType.Item }.Paint();
+    }
+
+    [Fact]
+    public void StretchingATrimmedClipRevealsItsHiddenHeadAndTail()
+    {
+        // Clips put on a track straight, off the view's lists, in trim mode (SetVideoEndTime not -1).
+        var track = View(out _).Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<PictureBox>()).First();
+        // 100 px (1000 units) shown of 1500, the last 500 hidden; the next clip starts 50 px on.
+        var a = new Clip(100) { EndTime = 1000, VideoLength = 1500, SetVideoEndTime = 0, SetVDateE = 500 };
+        var b = new Clip(50) { Left = 150, StartTime = 1500, EndTime = 2000, SetVideoEndTime = 0 };
+        track.Controls.Add(a);
+        track.Controls.Add(b);
+        a.Paint();
+        a.Mouse("move", 95);
+        a.Mouse("down", 95, MouseButtons.Left);
+        a.Mouse("move", 135, MouseButtons.Left);
+        a.Mouse("move", 155, MouseButtons.Left);   // into the next clip: the end snaps to its start, the whole tail shown
+        Assert.Equal((150, 0L), (a.Width, a.SetVDateE));
+
+        // 30 px of head hidden: the left edge moves left 20 px in two moves and reveals them.
+        var c = new Clip(100) { Left = 300, StartTime = 3000, EndTime = 4000, VideoLength = 1300, SetVideoEndTime = 0, SetVDateS = 300 };
+        track.Controls.Add(c);
+        c.Paint();
+        c.Mouse("move", 5);
+        c.Mouse("down", 5, MouseButtons.Left);
+        c.Mouse("move", -5, MouseButtons.Left);
+        c.Mouse("move", -5, MouseButtons.Left);
+        Assert.Equal((280, 120, 100L), (c.Left, c.Width, c.SetVDateS));
     }
 }
