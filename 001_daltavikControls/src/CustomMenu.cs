@@ -278,13 +278,13 @@ namespace daltavik.Controls
         //获取Panel控件上文件路径
         public string GetItemCaption(int index)
         {
-            for (int i = 0; i < this.Controls.Count; i++)
+            for (int i = 0; i < panelList.Controls.Count; i++)
             {
-                if (index == Convert.ToInt32(this.Controls[i].Tag))
+                if (index == Convert.ToInt32(panelList.Controls[i].Tag))
                 {
-                    if (this.Controls[i] is CustomMenuItem)
+                    if (panelList.Controls[i] is CustomMenuItem)
                     {
-                        CustomMenuItem TempPan = (CustomMenuItem)this.Controls[i];
+                        CustomMenuItem TempPan = (CustomMenuItem)panelList.Controls[i];
                         return TempPan.Caption;
                     }
                 }
@@ -315,7 +315,7 @@ namespace daltavik.Controls
                     for (int i = 0; i < PanArrs.Length; i++)
                     {
                         if (PanArrs[i] != null)
-                            PanArrs[i].Width = panelList.Width+17;
+                            PanArrs[i].Width = panelList.Width;
 
                     }
                     isScollVisible=false;
@@ -351,8 +351,8 @@ namespace daltavik.Controls
         }
 
         /// <summary>
-        /// Ends any drag. A drop is applied only when a drag form exists and an item was hovered.
-        /// Otherwise the form just closes and the order is unchanged.
+        /// Ends any drag. A drop is applied only when a drag form exists and an item was hovered
+        /// with its marker shown. Otherwise the form just closes and the order is unchanged.
         /// </summary>
         private void PanelMouUp(Object sender, Point P)
         {
@@ -401,7 +401,7 @@ namespace daltavik.Controls
             }
             DragForm.Dispose();
             // Reset so the next drag starts without a target.
-            PanLocation = 0;
+            this.PanLocation = 0;
             dragDownPan =null;
             
         }
@@ -520,9 +520,9 @@ namespace daltavik.Controls
 
                         }
 
-                    // Remembers the last item hovered. It is what PanelMouUp uses to decide
-                    // whether a drop happens.
-                    dragDownPan= DownPan;
+                    // Remembers the last item hovered while it shows a marker, so that PanLocation
+                    // is its drop index. It is what PanelMouUp uses to decide whether a drop happens.
+                    dragDownPan= DownPan.DragState != 0 ? DownPan : null;
 
                     }
 
@@ -692,7 +692,8 @@ namespace daltavik.Controls
                     }
                     if (index == 0)
                     {
-                        if (Convert.ToInt32(PanArrs[i].Tag) == index)
+                        // The new first item: its Tag is only renumbered by ChangSequence below.
+                        if (i == index)
                         {
                             TempPan = PanArrs[i];
                             TempPan.Panelstate = 2;
@@ -1002,9 +1003,10 @@ namespace daltavik.Controls
             string TempSize = string.Empty;
             
             
-            // The file must still exist at paint time, because FileInfo.Length throws otherwise.
+            // The files must still exist at paint time, because FileInfo.Length throws otherwise.
+            // FileLength is the total size of the listed files.
             FileInfo tmpFi = new FileInfo(Pan.Caption);
-            fileLength += tmpFi.Length;
+            fileLength = getCaptionLength();
             TempSize=GetSize(tmpFi.Length);
             g.Dispose();
             PointF textPoint = new PointF(55, 5);
@@ -1228,6 +1230,8 @@ namespace daltavik.Controls
                     CustomMenuItem tmpPan1 = (CustomMenuItem)panelList.Controls.Find(
                         "Ca_" + index, true)[0];
                     tmpPan1.Panelstate = 2;
+                    // It is also OldPanel, the item DelItem removes next.
+                    OldPanel = tmpPan1;
 
                     //移除文件
                     PanArrs[Convert.ToInt32(tmpPan.Tag)].Dispose();

@@ -101,14 +101,14 @@ namespace daltavik.Controls
                 return (number >> 16) & 0xffff;
         }
         /// <summary>
-        /// Low 16 bits above 3000 are returned minus 65535, so an x left of the panel during
+        /// Low 16 bits above 3000 are returned minus 65536, so an x left of the panel during
         /// capture comes out negative; 3000 and below are returned as is.
         /// </summary>
         private static int LoWord(int number)
         {
             if ((number & 0xFFFF) <= 0xFFFF && (number & 0xFFFF) > 3000)
             {
-                return (number & 0xFFFF) - 0xFFFF;
+                return (number & 0xFFFF) - 0x10000;
             }
             else
             {
@@ -143,8 +143,10 @@ namespace daltavik.Controls
                         // press point B, which is the cursor's offset within the snapshot.
                         if (b_MouseDown)         //拖动开始
                         {
-                            cxClient = LoWord((int)m.LParam);
-                            cyClient = HiWord((int)m.LParam);
+                            // The lParam of a 64-bit process is not sign-extended: its low 32 bits
+                            // are taken, as (int) on it would overflow for a y above the panel.
+                            cxClient = LoWord((int)m.LParam.ToInt64());
+                            cyClient = HiWord((int)m.LParam.ToInt64());
                         
                             M = new Point(cxClient, cyClient);      //当前鼠标实时纵轴 横轴
                         
@@ -173,7 +175,9 @@ namespace daltavik.Controls
                             MouDown(this, p);
 
                         // A new snapshot on every press, taken after MouDown handlers have run, so
-                        // it shows their changes.
+                        // it shows their changes. The previous one is released first.
+                        if (BackImg != null)
+                            BackImg.Dispose();
                         BackImg = new Bitmap(this.Width,this.Height);
 
                         this.DrawToBitmap(BackImg, new Rectangle(0,0,this.Width,this.Height));
@@ -189,7 +193,7 @@ namespace daltavik.Controls
                         ReleaseCapture();
                         
 
-                        P = new Point(LoWord((int)m.LParam), HiWord((int)m.LParam));
+                        P = new Point(LoWord((int)m.LParam.ToInt64()), HiWord((int)m.LParam.ToInt64()));
 
                         Point p = this.PointToScreen(P);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using daltavik.Controls;
@@ -15,6 +16,13 @@ public class ControlsTests
     static MouseEventArgs Mouse(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
 
     static PicGroupItem Tile(string name) => new PicGroupItem(new Bitmap(8, 8), 40, 30, name + ".avi", name, null, 1d, 1);
+
+    static string TempFile(string text)
+    {
+        string f = Path.GetTempFileName();
+        File.WriteAllText(f, text);
+        return f;
+    }
 
     [Fact]
     public void PicGroupAddsAndDeletesTiles()
@@ -82,7 +90,7 @@ public class ControlsTests
         string[] files = { Path.GetTempFileName(), Path.GetTempFileName() };
         foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
         Assert.Equal(2, m.ItemCount);
-        Assert.Equal(files[0], m.GetItemCaption(0) ?? Caption(m, 0));
+        Assert.Equal(files[0], m.GetItemCaption(0));
         // The first item is selected after the second is added: move it down.
         m.ItemMoveDown_Btn_Click(null, EventArgs.Empty);
         Assert.Equal(files[1], Caption(m, 0));
@@ -118,6 +126,57 @@ public class ControlsTests
             Assert.True(m.isMoveUpEnble);
             m.ItemMoveUp_Btn_Click(null, EventArgs.Empty);
             Assert.Equal(files[0], Caption(m, 1));
+        }
+    }
+
+    [Fact]
+    public void CustomMenuRowDraggedWhereNoMarkerShowsLeavesTheRows()
+    {
+        using (var form = new Form { ClientSize = new Size(180, 409) })
+        {
+            var m = new CustomMenu { Dock = DockStyle.Fill };
+            form.Controls.Add(m);
+            form.Show();
+            string[] files = { Path.GetTempFileName(), Path.GetTempFileName(), Path.GetTempFileName(), Path.GetTempFileName() };
+            foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
+            // Row 1 dragged down straight into the upper half of row 3, where no marker shows
+            // going down, and released.
+            Message(m, 1, 0x201, 10, 10);
+            Message(m, 1, 0x200, 10, 81);
+            Message(m, 1, 0x202, 10, 81);
+            Assert.Equal(files, Enumerable.Range(0, 4).Select(i => Caption(m, i)));
+            m.ClearAll();
+            Assert.Empty(m.Controls.Find("Ca_0", true));
+        }
+    }
+
+    [Fact]
+    public void CustomMenuDelItemRemovesTheSelectedRowAndSelectsItsNeighbour()
+    {
+        using (var form = new Form { ClientSize = new Size(180, 409) })
+        {
+            var m = new CustomMenu { Dock = DockStyle.Fill };
+            form.Controls.Add(m);
+            form.Show();
+            string[] files = Enumerable.Range(0, 11).Select(i => TempFile("x")).ToArray();   // 11 rows need the scrollbar
+            foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
+            string played = null;
+            m.PlayStop += (p, play) => played = p;
+            // The first row deleted: the next one is selected and played; 10 rows fit again.
+            Message(m, 0, 0x201, 10, 10);
+            Message(m, 0, 0x202, 10, 10);
+            m.DelItem();
+            Assert.Equal(files[1], played);
+            Assert.Equal(m.ClientSize.Width, m.Controls.Find("Ca_0", true)[0].Width);
+            // The last row cleared: DelItem then deletes the row that Clear selected.
+            Message(m, 9, 0x201, 10, 10);
+            Message(m, 9, 0x202, 10, 10);
+            m.ClearFile_Btn_Click(null, EventArgs.Empty);
+            m.DelItem();
+            Assert.Equal(files.Skip(1).Take(8), Enumerable.Range(0, 8).Select(i => Caption(m, i)));
+            form.Refresh();
+            Application.DoEvents();
+            Assert.Equal(8, m.FileLength);
         }
     }
 
