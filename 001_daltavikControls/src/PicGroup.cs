@@ -392,9 +392,13 @@ namespace daltavik.Controls {
             pts.Add(new Point(0, h));
             pts.Add(new Point(0, h));
             Point[] ptarry = pts.ToArray();
-            GraphicsPath p = new GraphicsPath();
-            p.AddPolygon(ptarry);
-            this.Region = new Region(p);
+            Region old = this.Region;
+            using(GraphicsPath p = new GraphicsPath()) {
+                p.AddPolygon(ptarry);
+                this.Region = new Region(p);
+            }
+            if(old != null)
+                old.Dispose();
         }
         //自动滚动窗体
         private void PicGroup_Scroll(object sender, ScrollEventArgs e) {
@@ -425,12 +429,12 @@ namespace daltavik.Controls {
             int wt = OriginImage.Width, ht = OriginImage.Height;
 
             if(wt > DestWidth || ht > DestHeight) {
-                if(wt * DestWidth > ht * DestHeight) {
+                if(wt * DestHeight > ht * DestWidth) {
                     copyWidth = DestWidth;
-                    copyHeight = (DestHeight * ht) / wt;
+                    copyHeight = (DestWidth * ht) / wt;
                 } else {
                     copyHeight = DestHeight;
-                    copyWidth = (DestWidth * wt) / ht;
+                    copyWidth = (DestHeight * wt) / ht;
                 }
             } else {
                 copyWidth = wt;
@@ -446,9 +450,8 @@ namespace daltavik.Controls {
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
                 graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 
-                // The whole source is stretched to fill the destination. The black clear only
-                // shows through transparent pixels.
-                graphics.DrawImage(OriginImage, new Rectangle(0, 0, DestWidth, DestHeight));
+                // The source keeps its aspect, centred; the black clear fills the bands beside it.
+                graphics.DrawImage(OriginImage, new Rectangle((DestWidth - copyWidth) / 2, (DestHeight - copyHeight) / 2, copyWidth, copyHeight));
                 graphics.Dispose();
             }
 
@@ -481,10 +484,10 @@ namespace daltavik.Controls {
 
         private void rightPanel_MouseWheel(object sender, MouseEventArgs e) {
             // Skips the step when already at the top while wheeling up, and when the value did not
-            // move since the last step while wheeling down. Otherwise it adds 10 in either
-            // direction.
+            // move since the last step while wheeling down. Otherwise it moves 10 the wheel's way,
+            // not above the top.
             if(this.VerticalScroll.Visible && !(this.VerticalScroll.Value == 0 && e.Delta > 0) && !(this.VerticalScroll.Value == lastRightPanelVerticalScrollValue && e.Delta < 0)) {
-                this.VerticalScroll.Value += 10;
+                this.VerticalScroll.Value = Math.Max(0, this.VerticalScroll.Value + (e.Delta > 0 ? -10 : 10));
                 lastRightPanelVerticalScrollValue = this.VerticalScroll.Value;
                 this.Refresh();
                 this.Invalidate();

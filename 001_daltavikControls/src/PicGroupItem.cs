@@ -220,6 +220,16 @@ namespace daltavik.Controls
             Font font = new Font("Microsoft Sans Serif", 9);
             if (isMouseDown)
             {
+                // The delete button's visibility is decided here during painting. It is shown only
+                // in the hover branch. It is hidden here only on the group's selected tile: any other
+                // tile takes one of the two branches below, which set it once per paint (hiding it
+                // first, then showing it again, made a pressed tile under the pointer paint itself
+                // again at once, without end). Each branch sets it before its frame: under Mono a
+                // change paints the tile at once, which drops what this paint drew before it.
+                if (this.objPicGroup?.NextSelectSubItem == (PicGroupItem)this && !this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
+                {
+                    Setting_IB.Visible = false;
+                }
                 if (this.picItemType == ItemType.Video)
                 {
                     g.DrawImage(Resources.video_03, rect);
@@ -236,20 +246,15 @@ namespace daltavik.Controls
                 {
                     g.DrawImage(Resources.bg3, rect);
                 }
-                // The delete button's visibility is decided here during painting. It is shown only
-                // in the hover branch. It is hidden here only on the group's selected tile: any other
-                // tile takes one of the two branches below, which set it once per paint (hiding it
-                // first, then showing it again, made a pressed tile under the pointer paint itself
-                // again at once, without end).
-                if (this.objPicGroup?.NextSelectSubItem == (PicGroupItem)this && !this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
-                {
-                    Setting_IB.Visible = false;
-                }
             }
             // The tile that is the group's NextSelectSubItem skips the hover and normal frames. A
             // tile not yet in a group (its handle made before WM_ADDVIDEO adds it) has no group.
             if (this.isMouseOn && this.objPicGroup?.NextSelectSubItem != (PicGroupItem)this)
             {
+                if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
+                {
+                    Setting_IB.Visible = true;
+                }
                 if (this.picItemType == ItemType.Video)
                 {
                     g.DrawImage(Resources.video_02, rect);
@@ -266,13 +271,13 @@ namespace daltavik.Controls
                 {
                     g.DrawImage(Resources.bg2, rect);
                 }
-                if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
-                {
-                    Setting_IB.Visible = true;
-                }
             }
             if (!this.isMouseOn && this.objPicGroup?.NextSelectSubItem != (PicGroupItem)this)
             {
+                if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
+                {
+                    Setting_IB.Visible = false;
+                }
                 if (this.picItemType == ItemType.Video)
                 {
                     g.DrawImage(Resources.video_01, rect);
@@ -289,26 +294,25 @@ namespace daltavik.Controls
                 {
                     g.DrawImage(Resources.bg1, rect);
                 }
-                if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
-                {
-                    Setting_IB.Visible = false;
-                }
             }
+            // The branches above draw each tile's frame but that of the group's selection when it
+            // is not pressed, which gets the normal frame here; no frame is drawn over another.
+            bool noFrame = !this.isMouseDown && this.objPicGroup?.NextSelectSubItem == (PicGroupItem)this;
             if (this.picItemType == ItemType.Video)
             {
-                g.DrawImage(Resources.video_01, rect);
+                if (noFrame) g.DrawImage(Resources.video_01, rect);
             }
             else if (this.picItemType == ItemType.Audio)
             {
-                g.DrawImage(Resources.Audio_01, rect);
+                if (noFrame) g.DrawImage(Resources.Audio_01, rect);
             }
             else if (this.picItemType == ItemType.Image)
             {
-                g.DrawImage(Resources.Images_01, rect);
+                if (noFrame) g.DrawImage(Resources.Images_01, rect);
             }
             else
             {
-                g.DrawImage(Resources.bg1, rect);
+                if (noFrame) g.DrawImage(Resources.bg1, rect);
                 // Only types other than Video, Audio and Image draw itemImage. It is placed 5.5 px
                 // inside the frame.
                 g.DrawImage(itemImage, new PointF(5.5f,5.5f));
@@ -336,6 +340,8 @@ namespace daltavik.Controls
                 point = new PointF(((this.Width - sizeF.Width) / 2f), imageHeight + 3);
             }
             g.DrawString(nameSub, font, brush, point);
+            font.Dispose();
+            brush.Dispose();
         }
         /// <summary>
         /// Returning the current position stops the control from scrolling to bring a newly active
@@ -408,8 +414,8 @@ namespace daltavik.Controls
 
         #region
         /// <summary>
-        /// Returns a new DestWidth x DestHeight bitmap on a black background, and the caller owns
-        /// it.
+        /// Returns a new DestWidth x DestHeight bitmap with the image fitted, its aspect kept, and
+        /// centred on a black background; the caller owns it.
         /// </summary>
         public Bitmap ThumbAsJPG(Image OriginImage, int DestWidth, int DestHeight)
         {
@@ -420,15 +426,15 @@ namespace daltavik.Controls
             int oh = OriginImage.Height;
             if (ow > DestWidth || oh > DestHeight)
             {
-                if (ow * DestWidth > oh * DestHeight)
+                if (ow * DestHeight > oh * DestWidth)
                 {
                     x = DestWidth;
-                    y = DestHeight * oh / ow;
+                    y = DestWidth * oh / ow;
                 }
                 else
                 {
                     y = DestHeight;
-                    x = DestWidth * ow / oh;
+                    x = DestHeight * ow / oh;
                 }
             }
             else
@@ -443,7 +449,7 @@ namespace daltavik.Controls
                 g.CompositingQuality = CompositingQuality.HighQuality;
                 g.SmoothingMode = SmoothingMode.HighQuality;
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                g.DrawImage(OriginImage, new Rectangle(0, 0, DestWidth, DestHeight));
+                g.DrawImage(OriginImage, new Rectangle((DestWidth - x) / 2, (DestHeight - y) / 2, x, y));
                 g.Dispose();
             }
 

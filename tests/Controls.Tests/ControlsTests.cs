@@ -24,6 +24,17 @@ public class ControlsTests
         return f;
     }
 
+    /// <summary>The controls' art with the hover frame (bg2) green and all else grey.</summary>
+    class Art : System.Resources.ResourceManager
+    {
+        public override object GetObject(string name)
+        {
+            var b = new Bitmap(4, 4);
+            using (var g = Graphics.FromImage(b)) g.Clear(name == "bg2" ? Color.Lime : Color.Gray);
+            return b;
+        }
+    }
+
     [Fact]
     public void PicGroupAddsAndDeletesTiles()
     {
@@ -69,6 +80,54 @@ public class ControlsTests
             Assert.Equal(0, changes);
         }
         finally { f.Close(); }
+    }
+
+    [Fact]
+    public void AHoveredLibraryTileShowsTheHoverFrame()
+    {
+        var art = typeof(PicGroupItem).Assembly.GetType("daltavik.Controls.Properties.Resources").GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
+        art.SetValue(null, new Art());
+        try
+        {
+            var t = Tile("a");
+            t.PicItemType = PicGroupItem.ItemType.Null;   // as the library's media tiles
+            Raise(t, "OnMouseEnter", EventArgs.Empty);
+            var shot = new Bitmap(t.Width, t.Height);
+            t.DrawToBitmap(shot, new Rectangle(0, 0, t.Width, t.Height));
+            Assert.Equal(Color.Lime.ToArgb(), shot.GetPixel(30, 20).ToArgb());
+        }
+        finally { art.SetValue(null, null); }
+    }
+
+    [Fact]
+    public void WheelingUpScrollsALibraryUp()
+    {
+        var g = new PicGroup { SubItemCount = 1, Width = 100, Height = 100 };
+        foreach (var n in new[] { "a", "b", "c", "d" }) g.AddSubItem(Tile(n));
+        var f = new Form();
+        f.Controls.Add(g);
+        f.Show();
+        try
+        {
+            g.VerticalScroll.Value = 50;
+            typeof(PicGroup).GetMethod("rightPanel_MouseWheel", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(g, new object[] { g, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+            Assert.Equal(40, g.VerticalScroll.Value);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void ThumbnailsKeepTheImagesAspectOnBlack()
+    {
+        var wide = new Bitmap(200, 100);
+        using (var g = Graphics.FromImage(wide)) g.Clear(Color.Red);
+        // 200 x 100 fits 160 x 120 as 160 x 80, 20 px down.
+        foreach (var thumb in new[] { Tile("a").ThumbAsJPG(wide, 160, 120), new PicGroup().ThumbAsJPG(wide, 160, 120) })
+        {
+            Assert.Equal(Color.Black.ToArgb(), thumb.GetPixel(80, 10).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), thumb.GetPixel(80, 25).ToArgb());
+        }
     }
 
     [Fact]
