@@ -124,7 +124,11 @@ namespace daltavik.Controls
         /// </summary>
         public CustomSideBarSubItem NextSelectSubItem;
 
+        /// <summary>
+        /// An empty item: no sub-items, one per row, collapsed, so a click lays out nothing.
+        /// </summary>
         public CustomSideBarItem()
+            : this(0, string.Empty, string.Empty, 1, new List<CustomSideBarSubItem>(), false)
         {
 
         }

@@ -367,6 +367,7 @@ namespace daltavik.Controls
                 else
                 {
                     BtnStrar = 0;
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
                 }
 
                 if (MouDown)

@@ -131,6 +131,14 @@ public class ControlsTests
     }
 
     [Fact]
+    public void ASideBarItemBuiltEmptyExpandsOnAHeaderClick()
+    {
+        var item = new CustomSideBarItem();
+        Raise(item, "OnMouseClick", Mouse(10, 10));
+        Assert.True(item.IsExpand);
+    }
+
+    [Fact]
     public void TrackBarPicDragChangesValue()
     {
         var t = new TrackBarPic { MaxNum = 100 };

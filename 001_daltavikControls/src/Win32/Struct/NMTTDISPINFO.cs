@@ -18,7 +18,7 @@ namespace daltavik.Controls.Win32.Struct {
             this.lpszText = IntPtr.Zero;
             this.szText = IntPtr.Zero;
             this.hinst = IntPtr.Zero;
-            this.uFlags = 0;
+            this.uFlags = flags;
             this.lParam = IntPtr.Zero;
         }
     }//struct NMTTDISPINFO

@@ -24,6 +24,9 @@ namespace PhotoSlip.CustContrls.ColorCustomice
             {
                 components.Dispose();
             }
+            // The drop-down is owned by the button and disposes the picker it hosts.
+            if (disposing)
+                ColorDropDown.Dispose();
             base.Dispose(disposing);
         }
 
@@ -121,11 +124,14 @@ namespace PhotoSlip.CustContrls.ColorCustomice
             else
                 btmp = new SolidBrush(ColorTranslator.FromHtml("#fcf8f8"));
             graphics.FillRectangle(btmp, rect);
+            btmp.Dispose();
 
             btmp = new SolidBrush(ColorTranslator.FromHtml("#676767"));
             Pen p = new Pen(btmp, 1);
             p.DashStyle = DashStyle.Solid;
             graphics.DrawRectangle(p, rect);
+            p.Dispose();
+            btmp.Dispose();
 
             // Shrinks each side by 5: a 30x20 button gives rect 0,0,29,19, which becomes 5,5,19,9.
             rect.Inflate(new Size(-5, -5));
@@ -138,6 +144,7 @@ namespace PhotoSlip.CustContrls.ColorCustomice
 
             }
             graphics.FillRectangle(btmp, rect);
+            btmp.Dispose();
         }
 
 
@@ -172,6 +179,13 @@ namespace PhotoSlip.CustContrls.ColorCustomice
                 ColorArra.ValueChangedByUserOk += new EventHandler(ColorArra_ValueChangedByUserOk);
                 CreateHost(ColorArra);
 
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                    ColorArra.Dispose();
+                base.Dispose(disposing);
             }
 
             private void ColorArra_ValueChangedByUserOk(object sender, EventArgs e)
