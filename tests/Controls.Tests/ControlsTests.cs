@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using daltavik.Controls;
@@ -15,6 +16,24 @@ public class ControlsTests
     static MouseEventArgs Mouse(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
 
     static PicGroupItem Tile(string name) => new PicGroupItem(new Bitmap(8, 8), 40, 30, name + ".avi", name, null, 1d, 1);
+
+    static string TempFile(string text)
+    {
+        string f = Path.GetTempFileName();
+        File.WriteAllText(f, text);
+        return f;
+    }
+
+    /// <summary>The controls' art with the hover frame (bg2) green and all else grey.</summary>
+    class Art : System.Resources.ResourceManager
+    {
+        public override object GetObject(string name)
+        {
+            var b = new Bitmap(4, 4);
+            using (var g = Graphics.FromImage(b)) g.Clear(name == "bg2" ? Color.Lime : Color.Gray);
+            return b;
+        }
+    }
 
     [Fact]
     public void PicGroupAddsAndDeletesTiles()
@@ -64,6 +83,62 @@ public class ControlsTests
     }
 
     [Fact]
+    public void AHoveredLibraryTileShowsTheHoverFrame()
+    {
+        var art = typeof(PicGroupItem).Assembly.GetType("daltavik.Controls.Properties.Resources").GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
+        art.SetValue(null, new Art());
+        try
+        {
+            var t = Tile("a");
+            t.PicItemType = PicGroupItem.ItemType.Null;   // as the library's media tiles
+            Raise(t, "OnMouseEnter", EventArgs.Empty);
+            var shot = new Bitmap(t.Width, t.Height);
+            t.DrawToBitmap(shot, new Rectangle(0, 0, t.Width, t.Height));
+            Assert.Equal(Color.Lime.ToArgb(), shot.GetPixel(30, 20).ToArgb());
+        }
+        finally { art.SetValue(null, null); }
+    }
+
+    [Fact]
+    public void WheelingUpScrollsALibraryUp()
+    {
+        var g = new PicGroup { SubItemCount = 1, Width = 100, Height = 100 };
+        foreach (var n in new[] { "a", "b", "c", "d" }) g.AddSubItem(Tile(n));
+        var f = new Form();
+        f.Controls.Add(g);
+        f.Show();
+        try
+        {
+            g.VerticalScroll.Value = 50;
+            typeof(PicGroup).GetMethod("rightPanel_MouseWheel", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(g, new object[] { g, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+            Assert.Equal(40, g.VerticalScroll.Value);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void ThumbnailsKeepTheImagesAspectOnBlack()
+    {
+        var wide = new Bitmap(200, 100);
+        using (var g = Graphics.FromImage(wide)) g.Clear(Color.Red);
+        // 200 x 100 fits 160 x 120 as 160 x 80, 20 px down.
+        foreach (var thumb in new[] { Tile("a").ThumbAsJPG(wide, 160, 120), new PicGroup().ThumbAsJPG(wide, 160, 120) })
+        {
+            Assert.Equal(Color.Black.ToArgb(), thumb.GetPixel(80, 10).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), thumb.GetPixel(80, 25).ToArgb());
+        }
+    }
+
+    [Fact]
+    public void ASideBarItemBuiltEmptyExpandsOnAHeaderClick()
+    {
+        var item = new CustomSideBarItem();
+        Raise(item, "OnMouseClick", Mouse(10, 10));
+        Assert.True(item.IsExpand);
+    }
+
+    [Fact]
     public void TrackBarPicDragChangesValue()
     {
         var t = new TrackBarPic { MaxNum = 100 };
@@ -82,7 +157,7 @@ public class ControlsTests
         string[] files = { Path.GetTempFileName(), Path.GetTempFileName() };
         foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
         Assert.Equal(2, m.ItemCount);
-        Assert.Equal(files[0], m.GetItemCaption(0) ?? Caption(m, 0));
+        Assert.Equal(files[0], m.GetItemCaption(0));
         // The first item is selected after the second is added: move it down.
         m.ItemMoveDown_Btn_Click(null, EventArgs.Empty);
         Assert.Equal(files[1], Caption(m, 0));
@@ -118,6 +193,57 @@ public class ControlsTests
             Assert.True(m.isMoveUpEnble);
             m.ItemMoveUp_Btn_Click(null, EventArgs.Empty);
             Assert.Equal(files[0], Caption(m, 1));
+        }
+    }
+
+    [Fact]
+    public void CustomMenuRowDraggedWhereNoMarkerShowsLeavesTheRows()
+    {
+        using (var form = new Form { ClientSize = new Size(180, 409) })
+        {
+            var m = new CustomMenu { Dock = DockStyle.Fill };
+            form.Controls.Add(m);
+            form.Show();
+            string[] files = { Path.GetTempFileName(), Path.GetTempFileName(), Path.GetTempFileName(), Path.GetTempFileName() };
+            foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
+            // Row 1 dragged down straight into the upper half of row 3, where no marker shows
+            // going down, and released.
+            Message(m, 1, 0x201, 10, 10);
+            Message(m, 1, 0x200, 10, 81);
+            Message(m, 1, 0x202, 10, 81);
+            Assert.Equal(files, Enumerable.Range(0, 4).Select(i => Caption(m, i)));
+            m.ClearAll();
+            Assert.Empty(m.Controls.Find("Ca_0", true));
+        }
+    }
+
+    [Fact]
+    public void CustomMenuDelItemRemovesTheSelectedRowAndSelectsItsNeighbour()
+    {
+        using (var form = new Form { ClientSize = new Size(180, 409) })
+        {
+            var m = new CustomMenu { Dock = DockStyle.Fill };
+            form.Controls.Add(m);
+            form.Show();
+            string[] files = Enumerable.Range(0, 11).Select(i => TempFile("x")).ToArray();   // 11 rows need the scrollbar
+            foreach (var f in files) m.AddRange(f, new Bitmap(20, 20));
+            string played = null;
+            m.PlayStop += (p, play) => played = p;
+            // The first row deleted: the next one is selected and played; 10 rows fit again.
+            Message(m, 0, 0x201, 10, 10);
+            Message(m, 0, 0x202, 10, 10);
+            m.DelItem();
+            Assert.Equal(files[1], played);
+            Assert.Equal(m.ClientSize.Width, m.Controls.Find("Ca_0", true)[0].Width);
+            // The last row cleared: DelItem then deletes the row that Clear selected.
+            Message(m, 9, 0x201, 10, 10);
+            Message(m, 9, 0x202, 10, 10);
+            m.ClearFile_Btn_Click(null, EventArgs.Empty);
+            m.DelItem();
+            Assert.Equal(files.Skip(1).Take(8), Enumerable.Range(0, 8).Select(i => Caption(m, i)));
+            form.Refresh();
+            Application.DoEvents();
+            Assert.Equal(8, m.FileLength);
         }
     }
 
