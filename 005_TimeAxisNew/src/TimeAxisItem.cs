@@ -825,7 +825,10 @@ namespace TimeAxisNew
         protected override void OnMouseEnter(System.EventArgs e)
         {
             base.OnMouseEnter(e);
-            toolTipMsg.Show(Caption, this);
+            // A clip taken off its track while the pointer rests on it (a project opened over it)
+            // still gets the pointer's entry, and Mono's ToolTip fails on a control with no form.
+            if (Parent != null)
+                toolTipMsg.Show(Caption, this);
         }
 
         protected override void OnMouseLeave(System.EventArgs e)

@@ -14,6 +14,7 @@ public class TimeAxisViewTests
             var e = new MouseEventArgs(b, 1, x, 10, 0);
             if (what == "down") OnMouseDown(e); else if (what == "up") OnMouseUp(e); else OnMouseMove(e);
         }
+        public void Enter() { OnMouseEnter(System.EventArgs.Empty); }
         public void Paint()
         {
             using (var g = System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(1, 1))) OnPaint(new PaintEventArgs(g, ClientRectangle));
@@ -50,6 +51,20 @@ public class TimeAxisViewTests
         Assert.Equal(new TimeAxisViewItem[] { c[2], c[0], c[1] }, view.VideoItems);
         Assert.Equal(new[] { 0, 80, 180 }, view.VideoItems.Select(i => i.Left));
         Assert.Equal((2, 0), (moves.Last().OldIndex, moves.Last().NowIndex));
+    }
+
+    [Fact]
+    public void AClipTakenOffTheTimelineUnderThePointerTakesTheEntryThatFollows()
+    {
+        var view = View(out _);
+        var form = new Form();
+        form.Controls.Add(view);
+        form.Show();
+        var c = AddVideo(view, 100);
+        c[0].Enter();       // the pointer rests on the clip: its tip shows
+        view.RemoveAll();   // a project is opened over it
+        c[0].Enter();       // the entry that the window system delivers after the dialog closes
+        form.Close();
     }
 
     [Fact]
