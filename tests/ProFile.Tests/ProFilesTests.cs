@@ -126,14 +126,20 @@ namespace ProFile.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
+        /// <summary>A profile folder of the test's own, with the build's icon list, for the profiles a test writes.</summary>
+        static string ProfileDir(string from)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "profiles-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Profiles"));
+            File.Copy(Path.Combine(from, "ProfileIcons.xml"), Path.Combine(dir, "ProfileIcons.xml"));
+            return dir;
+        }
+
         [Fact]
         public void MoreThanTwelveDeviceCategoriesScrollByButtonsAndWheel()
         {
             // One format category and 14 device categories, each with one profile.
-            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile");
-            string dir = Path.Combine(Path.GetTempPath(), "profiles-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Profiles"));
-            File.Copy(Path.Combine(from, "ProfileIcons.xml"), Path.Combine(dir, "ProfileIcons.xml"));
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile"), dir = ProfileDir(from);
             File.Copy(Path.Combine(from, "Profiles", "MP4.xml"), Path.Combine(dir, "Profiles", "MP4.xml"));
             string menu = "<Group><Item id=\"1\" sort=\"1\" title=\"Video Formats\" icon=\"video\" type=\"1\" BackColor=\"#6990a6\" FontColor=\"#000000\" />";
             string phone = File.ReadAllText(Path.Combine(from, "Profiles", "iPhone.xml"));
@@ -200,10 +206,7 @@ namespace ProFile.Tests
         public void ChoosingATileOfALowerRowScrollsItIntoViewOnce()
         {
             // Four video profiles: two rows of tiles in a panel that shows about one.
-            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile");
-            string dir = Path.Combine(Path.GetTempPath(), "profiles-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Profiles"));
-            File.Copy(Path.Combine(from, "ProfileIcons.xml"), Path.Combine(dir, "ProfileIcons.xml"));
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profile"), dir = ProfileDir(from);
             File.Copy(Path.Combine(from, "ProfileMenu.xml"), Path.Combine(dir, "ProfileMenu.xml"));
             string mp4 = File.ReadAllText(Path.Combine(from, "Profiles", "MP4.xml"));
             for (int i = 1; i <= 4; i++)
