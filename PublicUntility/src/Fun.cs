@@ -49,59 +49,58 @@ namespace PublicUntility
                     //绘制背景图形
                     sender.Paint += new PaintEventHandler(OnPaint);
                     //转换背景图像为窗口形状
-                    List<Point> pts1 = new List<Point>();
-                    int x1 = sender.Width;
-                    int y2 = sender.Height;
+                    List<Point> points = new List<Point>();
+                    int right = sender.Width;
+                    int bottom = sender.Height;
                     // Top-left corner as a pixel staircase: 5 pixels down on the left edge
                     // stepping to 5 pixels in on the top edge, which rounds only the top corners.
-                    pts1.Add(new Point(0, 5));
-                    pts1.Add(new Point(1, 5));
-                    pts1.Add(new Point(1, 3));
-                    pts1.Add(new Point(2, 3));
-                    pts1.Add(new Point(2, 2));
-                    pts1.Add(new Point(3, 2));
-                    pts1.Add(new Point(3, 1));
-                    pts1.Add(new Point(5, 1));
-                    pts1.Add(new Point(5, 0));
+                    points.Add(new Point(0, 5));
+                    points.Add(new Point(1, 5));
+                    points.Add(new Point(1, 3));
+                    points.Add(new Point(2, 3));
+                    points.Add(new Point(2, 2));
+                    points.Add(new Point(3, 2));
+                    points.Add(new Point(3, 1));
+                    points.Add(new Point(5, 1));
+                    points.Add(new Point(5, 0));
 
                     // The same staircase mirrored on the right; for a 400 wide window it runs from
                     // (395,0) to (400,5).
-                    pts1.Add(new Point(x1 - 5, 0));
-                    pts1.Add(new Point(x1 - 5, 1));
-                    pts1.Add(new Point(x1 - 3, 1));
-                    pts1.Add(new Point(x1 - 3, 2));
-                    pts1.Add(new Point(x1 - 2, 2));
-                    pts1.Add(new Point(x1 - 2, 3));
-                    pts1.Add(new Point(x1 - 1, 3));
-                    pts1.Add(new Point(x1 - 1, 5));
-                    pts1.Add(new Point(x1, 5));
+                    points.Add(new Point(right - 5, 0));
+                    points.Add(new Point(right - 5, 1));
+                    points.Add(new Point(right - 3, 1));
+                    points.Add(new Point(right - 3, 2));
+                    points.Add(new Point(right - 2, 2));
+                    points.Add(new Point(right - 2, 3));
+                    points.Add(new Point(right - 1, 3));
+                    points.Add(new Point(right - 1, 5));
+                    points.Add(new Point(right, 5));
 
                     // The bottom corners are square; the repeated points add no area to the
                     // polygon.
-                    pts1.Add(new Point(x1, y2));
-                    pts1.Add(new Point(x1, y2));
-                    pts1.Add(new Point(x1, y2));
-                    pts1.Add(new Point(x1, y2));
-                    pts1.Add(new Point(x1, y2));
+                    points.Add(new Point(right, bottom));
+                    points.Add(new Point(right, bottom));
+                    points.Add(new Point(right, bottom));
+                    points.Add(new Point(right, bottom));
+                    points.Add(new Point(right, bottom));
 
-                    pts1.Add(new Point(x1, y2));
-                    pts1.Add(new Point(x1, y2));
-                    pts1.Add(new Point(x1, y2));
-                    pts1.Add(new Point(x1, y2));
+                    points.Add(new Point(right, bottom));
+                    points.Add(new Point(right, bottom));
+                    points.Add(new Point(right, bottom));
+                    points.Add(new Point(right, bottom));
 
-                    pts1.Add(new Point(0, y2));
-                    pts1.Add(new Point(0, y2));
-                    pts1.Add(new Point(0, y2));
-                    pts1.Add(new Point(0, y2));
-                    pts1.Add(new Point(0, y2));
+                    points.Add(new Point(0, bottom));
+                    points.Add(new Point(0, bottom));
+                    points.Add(new Point(0, bottom));
+                    points.Add(new Point(0, bottom));
+                    points.Add(new Point(0, bottom));
 
-                    pts1.Add(new Point(0, y2));
-                    pts1.Add(new Point(0, y2));
-                    pts1.Add(new Point(0, y2));
-                    pts1.Add(new Point(0, y2));
-                    Point[] polygonPoints = pts1.ToArray();
+                    points.Add(new Point(0, bottom));
+                    points.Add(new Point(0, bottom));
+                    points.Add(new Point(0, bottom));
+                    points.Add(new Point(0, bottom));
                     GraphicsPath graphicsPath = new GraphicsPath();
-                    graphicsPath.AddPolygon(polygonPoints);
+                    graphicsPath.AddPolygon(points.ToArray());
                     // Pixels outside this region are neither drawn nor clickable, so the window
                     // has no standard frame outside it.
                     sender.Region = new Region(graphicsPath);
@@ -145,11 +144,9 @@ namespace PublicUntility
             //1.通过配置文件获取窗口大小
             XmlDocument doc = new XmlDocument();
             doc.Load(skinFile);
-            XmlNode nodeValue;
             // Only the first /Skin/Item node is read, and it must carry FrmWidth and FrmHeight as
             // integers.
-            nodeValue = doc.SelectSingleNode("/Skin/Item");    //选择一些结点
-            XmlElement ele = (XmlElement)nodeValue;
+            XmlElement ele = (XmlElement)doc.SelectSingleNode("/Skin/Item");    //选择一些结点
             FrmWidth = Convert.ToInt32(ele.GetAttribute("FrmWidth"));
             FrmHeight = Convert.ToInt32(ele.GetAttribute("FrmHeight"));
             // The png is cropped from its top-left to the configured size, so a picture larger
@@ -160,20 +157,20 @@ namespace PublicUntility
         /// <summary> 
         /// 笛卡尔切图：用来随意剪裁图片，返回剪裁后的图片 
         /// </summary> 
-        /// <param name="b">原图片</param> 
+        /// <param name="source">原图片</param> 
         /// <param name="StartX">开始真X</param> 
         /// <param name="StartY">开始真Y</param> 
         /// <param name="iWidth">宽度</param> 
         /// <param name="iHeight">高度</param> 
         /// <returns>剪裁后的图片</returns> 
-        public Bitmap KiCut(Bitmap b, int StartX, int StartY, int iWidth, int iHeight)
+        public Bitmap KiCut(Bitmap source, int StartX, int StartY, int iWidth, int iHeight)
         {
-            if (b == null)
+            if (source == null)
             {
                 return null;
             }
-            int w = b.Width;
-            int h = b.Height;
+            int w = source.Width;
+            int h = source.Height;
             // A start outside the picture gives null instead of an empty bitmap.
             if (StartX >= w || StartY >= h)
             {
@@ -193,9 +190,9 @@ namespace PublicUntility
             {
                 // The output keeps the source pixel format; any failure, such as a non-positive
                 // size, ends in the catch and returns null.
-                Bitmap bmpOut = new Bitmap(iWidth, iHeight, b.PixelFormat);
+                Bitmap bmpOut = new Bitmap(iWidth, iHeight, source.PixelFormat);
                 Graphics g = Graphics.FromImage(bmpOut);
-                g.DrawImage(b, new Rectangle(0, 0, iWidth, iHeight), new Rectangle(StartX, StartY, iWidth, iHeight), GraphicsUnit.Pixel);
+                g.DrawImage(source, new Rectangle(0, 0, iWidth, iHeight), new Rectangle(StartX, StartY, iWidth, iHeight), GraphicsUnit.Pixel);
                 g.Dispose();
                 return bmpOut;
             }
@@ -245,12 +242,10 @@ namespace PublicUntility
             string FrmCtrl = SelFrm.Name + "." + control.Name + ".";
             if (control is Label)
             {
-                string str = FrmCtrl + "Caption";
-                int j = langList.IndexOf(str);
-                if (j >= 0)
+                string key = FrmCtrl + "Caption";
+                if (langList.IndexOf(key) >= 0)
                 {
-                    Label label = (Label)control;
-                    label.Text = langList.GetValue(str);
+                    ((Label)control).Text = langList.GetValue(key);
                 }
             }
         }
@@ -263,48 +258,37 @@ namespace PublicUntility
             switch (SenderType)
             {
                 case @"Button":
-                    Button tempButton = (Button)sender;
-                    ControlName = tempButton.Name;
+                    ControlName = ((Button)sender).Name;
                     break;
                 case @"Label":
-                    Label tempLabeln = (Label)sender;
-                    ControlName = tempLabeln.Name;
+                    ControlName = ((Label)sender).Name;
                     break;
                 case @"TextBox":
-                    TextBox tempTextBox = (TextBox)sender;
-                    ControlName = tempTextBox.Name;
+                    ControlName = ((TextBox)sender).Name;
                     break;
                 case @"PictureBox":
-                    PictureBox tempPictureBox = (PictureBox)sender;
-                    ControlName = tempPictureBox.Name;
+                    ControlName = ((PictureBox)sender).Name;
                     break;
                 case @"ComboBox":
-                    ComboBox tempComboBox = (ComboBox)sender;
-                    ControlName = tempComboBox.Name;
+                    ControlName = ((ComboBox)sender).Name;
                     break;
                 case @"GroupBox":
-                    GroupBox tempGroupBox = (GroupBox)sender;
-                    ControlName = tempGroupBox.Name;
+                    ControlName = ((GroupBox)sender).Name;
                     break;
                 case @"Panel":
-                    Panel tempPanel = (Panel)sender;
-                    ControlName = tempPanel.Name;
+                    ControlName = ((Panel)sender).Name;
                     break;
                 case @"CheckBox":
-                    CheckBox tempCheckBox = (CheckBox)sender;
-                    ControlName = tempCheckBox.Name;
+                    ControlName = ((CheckBox)sender).Name;
                     break;
                 case @"RadioButton":
-                    RadioButton tempRadioButton = (RadioButton)sender;
-                    ControlName = tempRadioButton.Name;
+                    ControlName = ((RadioButton)sender).Name;
                     break;
                 case @"TrackBar":
-                    TrackBar tempTrackBar = (TrackBar)sender;
-                    ControlName = tempTrackBar.Name;
+                    ControlName = ((TrackBar)sender).Name;
                     break;
                 case @"LinkLabel":
-                    LinkLabel tempLinkLabel = (LinkLabel)sender;
-                    ControlName = tempLinkLabel.Name;
+                    ControlName = ((LinkLabel)sender).Name;
                     break;
                 default:
                     ControlName = String.Empty;
