@@ -22,11 +22,11 @@ namespace PublicUntility
             }
             foreach (string line in File.ReadAllLines(fileName))
             {
-                int i = line.IndexOf('=');
-                if (i > 0)
+                int separator = line.IndexOf('=');
+                if (separator > 0)
                 {
-                    keys.Add(line.Substring(0, i).Trim());
-                    values.Add(line.Substring(i + 1));
+                    keys.Add(line.Substring(0, separator).Trim());
+                    values.Add(line.Substring(separator + 1));
                 }
             }
         }
@@ -38,8 +38,8 @@ namespace PublicUntility
 
         public string GetValue(string key)
         {
-            int i = keys.IndexOf(key);
-            return i >= 0 ? values[i] : String.Empty;
+            int index = keys.IndexOf(key);
+            return index >= 0 ? values[index] : String.Empty;
         }
     }
 }
