@@ -324,7 +324,7 @@ namespace PublicUntility
             [DllImport(
                  "flashplayer.dll",
                  CallingConvention = CallingConvention.StdCall)]
-            public static extern int flushplayer_init(IntPtr FilePath, int with, int heigh, IntPtr hwndMessage);
+            public static extern int flushplayer_init(IntPtr FilePath, int width, int height, IntPtr hwndMessage);
 
             [DllImport(
                  "flashplayer.dll",
@@ -875,7 +875,7 @@ namespace PublicUntility
             /// <summary>
             /// A 64-unit buffer, matching MAX_TEXT_NAME.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = NativeConstants.MAX_TEXT_NAME)]
             public string m_Name;
             public Guid m_ClsID;
             public IntPtr m_lpfnNew;
@@ -919,7 +919,7 @@ namespace PublicUntility
             /// <summary>
             /// 1024 UTF-16 units, the same as MAX_TEXT_LENGTH.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1024)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = NativeConstants.MAX_TEXT_LENGTH)]
             public string m_Text;
             /// <summary>
             /// The font name holds at most 31 characters plus the terminating null.
@@ -949,7 +949,7 @@ namespace PublicUntility
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct SubtitleTemplate
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = NativeConstants.MAX_TEXT_NAME)]
             public string m_Name;
             public Guid m_ClsID;
             public IntPtr m_lpfnNew;
@@ -1017,7 +1017,7 @@ namespace PublicUntility
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct TransitionTemplate
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = NativeConstants.MAX_TEXT_NAME)]
             public string m_Name;
             public Guid m_ClsID;
             public IntPtr m_lpfnNew;
