@@ -7,12 +7,12 @@ using System.Runtime.InteropServices;
 
 namespace TimeAxisNew
 {
-    using TimeAxisNew = TimeAxisControl.TimeAxisView;
+    using TimeAxisControl;
     /// <summary>
     /// One clip on the timeline. Its pixel position and its StartTime/EndTime describe the same
     /// span, and stretching keeps them in step through Vi_SizeChanged. Its parent must be a
     /// PictureBox that holds only TimeAxisItem controls, and that PictureBox must sit two levels
-    /// below a TimeAxisNew. Otherwise the casts in LayoutItems, GetDate and Vi_SizeChanged throw
+    /// below a TimeAxisView. Otherwise the casts in LayoutItems, GetDate and Vi_SizeChanged throw
     /// InvalidCastException.
     /// </summary>
     public class TimeAxisItem : System.Windows.Forms.UserControl
@@ -897,20 +897,20 @@ namespace TimeAxisNew
         /// </summary>
         private int GetDate(int p)
         {
-            TimeAxisNew e = (TimeAxisNew)this.Parent.Parent.Parent;
+            TimeAxisView view = (TimeAxisView)this.Parent.Parent.Parent;
             int p1 = 0;
-            if (e.Zoom < 6)
+            if (view.Zoom < 6)
             {
-                p1 += (p / (TimeAxisNew.incremental[e.Zoom] + 1)) * 10;
+                p1 += (p / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
 
-                if (p % (TimeAxisNew.incremental[e.Zoom] + 1) != 0)
+                if (p % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
                 {
-                    p1 += ((p % (TimeAxisNew.incremental[e.Zoom] + 1)) * 10) / (TimeAxisNew.incremental[e.Zoom] + 1);
+                    p1 += ((p % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
                 }
             }
             else
             {
-                p1 += p / (TimeAxisNew.incremental[e.Zoom] + 1);
+                p1 += p / (TimeAxisView.incremental[view.Zoom] + 1);
             }
             return p1;
         }
@@ -922,35 +922,35 @@ namespace TimeAxisNew
         {
             // Maps the clip's Left and Right pixels to absolute times, offset by the timeline's
             // draw start, using the same step rule as GetDate.
-            TimeAxisNew TYPicture = (TimeAxisNew)this.Parent.Parent.Parent;
+            TimeAxisView view = (TimeAxisView)this.Parent.Parent.Parent;
 
-            int startInstance = TYPicture.GetDrawStartTime;
-            int zoom = TYPicture.Zoom;
+            int startInstance = view.GetDrawStartTime;
+            int zoom = view.Zoom;
             if (zoom < 6)
             {
-                startInstance += (this.Left / (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10;
-                if (this.Left % (TimeAxisNew.incremental[TYPicture.Zoom] + 1) != 0)
+                startInstance += (this.Left / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
+                if (this.Left % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
                 {
-                    startInstance = startInstance + ((this.Left % (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10) / (TimeAxisNew.incremental[TYPicture.Zoom] + 1);
+                    startInstance = startInstance + ((this.Left % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
                 }
             }
             else
             {
-                startInstance += (this.Left / (TimeAxisNew.incremental[TYPicture.Zoom] + 1));
+                startInstance += (this.Left / (TimeAxisView.incremental[view.Zoom] + 1));
             }
 
-            int endInstance = TYPicture.GetDrawStartTime;
+            int endInstance = view.GetDrawStartTime;
             if (zoom < 6)
             {
-                endInstance += (this.Right / (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10;
-                if (this.Right % (TimeAxisNew.incremental[TYPicture.Zoom] + 1) != 0)
+                endInstance += (this.Right / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
+                if (this.Right % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
                 {
-                    endInstance = endInstance + ((this.Right % (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10) / (TimeAxisNew.incremental[TYPicture.Zoom] + 1);
+                    endInstance = endInstance + ((this.Right % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
                 }
             }
             else
             {
-                endInstance += (this.Right / (TimeAxisNew.incremental[TYPicture.Zoom] + 1));
+                endInstance += (this.Right / (TimeAxisView.incremental[view.Zoom] + 1));
             }
 
             // Forces a duration of at least one unit, so a very narrow clip never gets EndTime <=
