@@ -310,7 +310,7 @@ namespace TimeAxisNew
         /// The clip starts hidden, so the caller must set Visible once it is placed. This overload
         /// does not add ControlStyles.Selectable.
         /// </summary>
-        public TimeAxisItem(Image image, string text, SourceType e, long length, string sfilePath, Guid gid, string sthumiPath)
+        public TimeAxisItem(Image image, string text, SourceType type, long length, string sfilePath, Guid gid, string sthumiPath)
         {
             InitializeComponent();
 
@@ -318,7 +318,7 @@ namespace TimeAxisNew
             this.Thumbnailimage = image;
             this.DorpImage = image;
             this.Caption = text;
-            this.GetItemType = e;
+            this.GetItemType = type;
             this.Visible = false;
             this.VideoLength = length;
             this.FilePath = sfilePath;
@@ -891,28 +891,28 @@ namespace TimeAxisNew
         /// <summary>
         /// Converts a pixel delta into timeline units. Each step spans incremental[Zoom]+1 pixels.
         /// Below zoom 6 a step is worth 10 units, and the remainder is scaled in proportion. For
-        /// example, a step of 4 px with p = 10 gives 2*10 + (2*10)/4 = 25. Because integer division
-        /// truncates toward zero, p = -10 gives -25. This must stay in step with the mapping in
+        /// example, a step of 4 px with pixels = 10 gives 2*10 + (2*10)/4 = 25. Because integer division
+        /// truncates toward zero, pixels = -10 gives -25. This must stay in step with the mapping in
         /// Vi_SizeChanged.
         /// </summary>
-        private int GetDate(int p)
+        private int GetDate(int pixels)
         {
             TimeAxisView view = (TimeAxisView)this.Parent.Parent.Parent;
-            int p1 = 0;
+            int units = 0;
             if (view.Zoom < 6)
             {
-                p1 += (p / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
+                units += (pixels / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
 
-                if (p % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
+                if (pixels % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
                 {
-                    p1 += ((p % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
+                    units += ((pixels % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
                 }
             }
             else
             {
-                p1 += p / (TimeAxisView.incremental[view.Zoom] + 1);
+                units += pixels / (TimeAxisView.incremental[view.Zoom] + 1);
             }
-            return p1;
+            return units;
         }
 
         /// <summary>
