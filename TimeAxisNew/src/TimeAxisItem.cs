@@ -146,7 +146,7 @@ namespace TimeAxisNew
         TextureBrush mytexturebrushAudioD = new TextureBrush(Resource1.audio_zo_02);
         TextureBrush mytexturebrushTranN = new TextureBrush(Resource1.Transitions_zh_01);
         TextureBrush mytexturebrushTranD = new TextureBrush(Resource1.Transitions_zh_02);
-        TextureBrush mytexturebrushTrextN = new TextureBrush(Resource1.text_zh_01);
+        TextureBrush mytexturebrushTextN = new TextureBrush(Resource1.text_zh_01);
         TextureBrush mytexturebrushTextD = new TextureBrush(Resource1.text_zh_02);
 
         /// <summary>
@@ -336,13 +336,12 @@ namespace TimeAxisNew
 
             Font DrawFont = new Font("Microsoft Sans Serif", 9f);
             SolidBrush BlackSB = new SolidBrush(Color.Black);
-            PointF thePointF = new PointF(0f, 0f);
 
-            SizeF thesizf = e2gp.MeasureString(Caption, DrawFont);
+            SizeF captionSize = e2gp.MeasureString(Caption, DrawFont);
 
-            Rectangle ToDrawR;
+            Rectangle thumbnailRect;
 
-            Bitmap temp = null;
+            Bitmap cap = null;
             // LeftRect and RightRect are rebuilt on every paint. Mouse hit-tests therefore use the
             // handle widths and control size from the last paint.
             if (this.Width > 0)
@@ -358,20 +357,20 @@ namespace TimeAxisNew
                         if (GetItemType == SourceType.Video)
                         {
                             MyGp.FillRectangle(this.mytexturebrushVideoN, 0, 0, DrawBt.Width, DrawBt.Height);
-                            temp = isLeftK ? Resource1.video_beij_w01 : Resource1.video_beij_w03;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = isRightK ? Resource1.video_you_w01 : Resource1.video_you_w03;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = isLeftK ? Resource1.video_beij_w01 : Resource1.video_beij_w03;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = isRightK ? Resource1.video_you_w01 : Resource1.video_you_w03;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                         else
                         {
                             // Image clips always use the same end caps, whatever the stretch
                             // state.
                             MyGp.FillRectangle(this.mytexturebrushVideoN, 0, 0, DrawBt.Width, DrawBt.Height);
-                            temp = Resource1.video_beij_w01;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = Resource1.video_you_w01;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = Resource1.video_beij_w01;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = Resource1.video_you_w01;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                     }
                     else
@@ -379,40 +378,40 @@ namespace TimeAxisNew
                         if (GetItemType == SourceType.Video)
                         {
                             MyGp.FillRectangle(this.mytexturebrushVideoD, 0, 0, DrawBt.Width, DrawBt.Height);
-                            temp = isLeftK ? Resource1.video_beij_w02 : Resource1.video_beij_w04;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = isRightK ? Resource1.video_you_w02 : Resource1.video_you_w04;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = isLeftK ? Resource1.video_beij_w02 : Resource1.video_beij_w04;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = isRightK ? Resource1.video_you_w02 : Resource1.video_you_w04;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                         else
                         {
                             MyGp.FillRectangle(this.mytexturebrushVideoD, 0, 0, DrawBt.Width, DrawBt.Height);  
 
-                            temp = Resource1.video_beij_w04;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = Resource1.video_you_w04;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = Resource1.video_beij_w04;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = Resource1.video_you_w04;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                     }
-                    ToDrawR = new Rectangle(19, 10, 50, 50);
+                    thumbnailRect = new Rectangle(19, 10, 50, 50);
                     // The caption is shown only if thumbnail, 20 px of margin and the text all
                     // fit. For example, with a 60 px caption the clip needs 50+20+60 = 130 px. At
                     // 120 px only the thumbnail is drawn, at x = (120-30)/2 = 45.
-                    if (this.Width < (ToDrawR.Width + 20 + (int)thesizf.Width))
+                    if (this.Width < (thumbnailRect.Width + 20 + (int)captionSize.Width))
                     {
                         if (Thumbnailimage != null)
                         {
                             if (this.Width >= 55)
                             {
-                                ToDrawR = new Rectangle((this.Width - 30 ) / 2, 10, 50, 50);
+                                thumbnailRect = new Rectangle((this.Width - 30 ) / 2, 10, 50, 50);
                             }
                             else
                             {
                                 // Below 55 px the thumbnail is squeezed to Width-20 px so it stays
                                 // between the handles.
-                                ToDrawR = new Rectangle(16, 10, this.Width - 20, 50);
+                                thumbnailRect = new Rectangle(16, 10, this.Width - 20, 50);
                             }
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
                         }
                     }
                     else
@@ -420,8 +419,8 @@ namespace TimeAxisNew
                         // The caption is drawn only when a thumbnail exists.
                         if (Thumbnailimage != null)
                         {
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
-                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(80, (this.Height - (int)thesizf.Height) / 2));
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
+                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(80, (this.Height - (int)captionSize.Height) / 2));
                         }
                     }
                 }
@@ -433,50 +432,50 @@ namespace TimeAxisNew
 
                     if (!IsSelected)
                     {
-                        MyGp.FillRectangle(this.mytexturebrushTrextN, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = Resource1.text_z_m01;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.text_you_m01;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        MyGp.FillRectangle(this.mytexturebrushTextN, 0, 0, DrawBt.Width, DrawBt.Height);
+                        cap = Resource1.text_z_m01;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.text_you_m01;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     else
                     {
                         MyGp.FillRectangle(this.mytexturebrushTextD, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = Resource1.text_z_m02;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.text_you_m02;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = Resource1.text_z_m02;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.text_you_m02;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
 
-                    ToDrawR = new Rectangle(12, 2, 14, 25);
+                    thumbnailRect = new Rectangle(12, 2, 14, 25);
                     // Text and transition clips use a 7 pt caption, so the size is measured again
                     // before the fit test.
                     DrawFont.Dispose();
                     BlackSB.Dispose();
                     DrawFont = new Font("Microsoft Sans Serif", 7f);
                     BlackSB = new SolidBrush(Color.Black);
-                    thesizf = e2gp.MeasureString(Caption, DrawFont);
-                    if (this.Width < (ToDrawR.Width + 20 + (int)thesizf.Width))
+                    captionSize = e2gp.MeasureString(Caption, DrawFont);
+                    if (this.Width < (thumbnailRect.Width + 20 + (int)captionSize.Width))
                     {
                         if (Thumbnailimage != null)
                         {
                             if (this.Width >= 32)
                             {
-                                ToDrawR = new Rectangle((this.Width - 20 ) / 2, 2, 14, 25);
+                                thumbnailRect = new Rectangle((this.Width - 20 ) / 2, 2, 14, 25);
                             }
                             else
                             {
-                                ToDrawR = new Rectangle(9,2,this.Width - 18,25);
+                                thumbnailRect = new Rectangle(9,2,this.Width - 18,25);
                             }
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
                         }
                     }
                     else
                     {
                         if (Thumbnailimage != null)
                         {
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
-                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)thesizf.Height) / 2));
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
+                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)captionSize.Height) / 2));
                         }
                     }
                 }
@@ -490,47 +489,47 @@ namespace TimeAxisNew
                     {
                         MyGp.FillRectangle(this.mytexturebrushTranN, 0, 0, DrawBt.Width, DrawBt.Height);
 
-                        temp = Resource1.Transitions_z_m01;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.Transitions_y_m01;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = Resource1.Transitions_z_m01;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.Transitions_y_m01;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     else
                     {
                         MyGp.FillRectangle(this.mytexturebrushTranD, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = Resource1.Transitions_z_m02;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.Transitions_y_m02;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = Resource1.Transitions_z_m02;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.Transitions_y_m02;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
-                    ToDrawR = new Rectangle(12, 2, 14, 25);
+                    thumbnailRect = new Rectangle(12, 2, 14, 25);
                     DrawFont.Dispose();
                     DrawFont = new Font("Microsoft Sans Serif", 7f);
-                    thesizf = e2gp.MeasureString(Caption, DrawFont);
+                    captionSize = e2gp.MeasureString(Caption, DrawFont);
                     BlackSB.Dispose();
                     BlackSB = new SolidBrush(Color.Black);
 
-                    if (this.Width < (ToDrawR.Width + 20 + (int)thesizf.Width))
+                    if (this.Width < (thumbnailRect.Width + 20 + (int)captionSize.Width))
                     {
                         if (Thumbnailimage != null)
                         {
                             if (this.Width >= 32)
                             {
-                                ToDrawR = new Rectangle((this.Width - 20) / 2, 2, 14, 25);
+                                thumbnailRect = new Rectangle((this.Width - 20) / 2, 2, 14, 25);
                             }
                             else
                             {
-                                ToDrawR = new Rectangle(9, 2, this.Width - 18, 25);
+                                thumbnailRect = new Rectangle(9, 2, this.Width - 18, 25);
                             }
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
                         }
                     }
                     else
                     {
                         if (Thumbnailimage != null)
                         {
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
-                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)thesizf.Height) / 2));
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
+                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)captionSize.Height) / 2));
                         }
                     }
                 }
@@ -543,30 +542,30 @@ namespace TimeAxisNew
                     {
                         MyGp.FillRectangle(this.mytexturebrushAudioN, 0, 0, DrawBt.Width, DrawBt.Height);
 
-                        temp = isLeftK ? Resource1.Audio_z_m02 : Resource1.Audio_z_m04;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = isRightK ? Resource1.Audio_you_m02 : Resource1.Audio_you_m04;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = isLeftK ? Resource1.Audio_z_m02 : Resource1.Audio_z_m04;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = isRightK ? Resource1.Audio_you_m02 : Resource1.Audio_you_m04;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     else
                     {
                         MyGp.FillRectangle(this.mytexturebrushAudioD, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = isLeftK ? Resource1.Audio_z_m01 : Resource1.Audio_z_m03;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = isRightK ? Resource1.Audio_you_m01 : Resource1.Audio_you_m04;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = isLeftK ? Resource1.Audio_z_m01 : Resource1.Audio_z_m03;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = isRightK ? Resource1.Audio_you_m01 : Resource1.Audio_you_m04;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     // Audio has no thumbnail. The caption is centred using the 9 pt measurement
                     // taken at the top.
-                    MyGp.DrawString(Caption, DrawFont, BlackSB, new Point((this.Width - (int)thesizf.Width) / 2, (this.Height - (int)thesizf.Height) / 2));
+                    MyGp.DrawString(Caption, DrawFont, BlackSB, new Point((this.Width - (int)captionSize.Width) / 2, (this.Height - (int)captionSize.Height) / 2));
                 }
             }
 
             e2gp.DrawImage(DrawBt, 0, 0, this.Width, this.Height);
             MyGp.Dispose();
             DrawBt.Dispose();
-            if (temp != null)
-                temp.Dispose();
+            if (cap != null)
+                cap.Dispose();
             DrawFont.Dispose();
             BlackSB.Dispose();
         }
