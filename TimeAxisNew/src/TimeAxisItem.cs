@@ -12,7 +12,7 @@ namespace TimeAxisNew
     /// One clip on the timeline. Its pixel position and its StartTime/EndTime describe the same
     /// span, and stretching keeps them in step through Vi_SizeChanged. Its parent must be a
     /// PictureBox that holds only TimeAxisItem controls, and that PictureBox must sit two levels
-    /// below a TimeAxisView. Otherwise the casts in LayoutItems, GetDate and Vi_SizeChanged throw
+    /// below a TimeAxisView. Otherwise the casts in ClampToNeighbours, GetDate and Vi_SizeChanged throw
     /// InvalidCastException.
     /// </summary>
     public class TimeAxisItem : System.Windows.Forms.UserControl
@@ -56,7 +56,7 @@ namespace TimeAxisNew
         /// from them, and bad results are rolled back to them.
         /// </summary>
         private long YStartDate, YEndDate;//按左右键拉伸
-        private int YReight, YLeft;
+        private int YRight, YGrabRight;
         private bool isCutGet = false;
         private bool isSelected = false;
         private long startTime = 0;
@@ -599,7 +599,7 @@ namespace TimeAxisNew
                         IsLeftRect = true;
                         // The left-edge snapshot keeps the right edge and the time and trim
                         // values, so a rejected stretch can be undone.
-                        YReight = this.Right;
+                        YRight = this.Right;
                         YStartDate = this.StartTime;
                         YEndDate = EndTime;
                         YDateS = VDateS;
@@ -608,10 +608,10 @@ namespace TimeAxisNew
                     if (RightRect.Contains(e.X, e.Y))
                     {
                         IsRightRect = true;
-                        // YLeft is the distance from the press point to the right edge, so the
+                        // YGrabRight is the distance from the press point to the right edge, so the
                         // width keeps that offset. For example, a width of 200 pressed at x 190
-                        // gives YLeft 10, and moving to x 250 gives width 260.
-                        YLeft = this.Width - e.X;
+                        // gives YGrabRight 10, and moving to x 250 gives width 260.
+                        YGrabRight = this.Width - e.X;
                         YStartDate = this.StartTime;
                         YEndDate = EndTime;
                         YDateS = VDateS;
@@ -648,19 +648,19 @@ namespace TimeAxisNew
                             // current look. It uses SourceType.Item and a length of -1, not this
                             // clip's own type and length. Id, FilePath and ThumiPath are left at
                             // their defaults.
-                            DorpStructR AppStructR = new DorpStructR();
-                            Bitmap bp = new Bitmap(this.Width, this.Height);
-                            DrawToBitmap(bp, DisplayRectangle);
-                            AppStructR.caption = this.Caption;
-                            AppStructR.dorpImage = bp;
-                            AppStructR.DorpTimeAxisItem = this;
-                            AppStructR.PX = e.X;
-                            AppStructR.sourcetype = SourceType.Item;
-                            AppStructR.VideoTimeLenght = -1;
+                            DorpStructR dragStruct = new DorpStructR();
+                            Bitmap snapshot = new Bitmap(this.Width, this.Height);
+                            DrawToBitmap(snapshot, DisplayRectangle);
+                            dragStruct.caption = this.Caption;
+                            dragStruct.dorpImage = snapshot;
+                            dragStruct.DorpTimeAxisItem = this;
+                            dragStruct.PX = e.X;
+                            dragStruct.sourcetype = SourceType.Item;
+                            dragStruct.VideoTimeLenght = -1;
 
-                            DataObject dataObj = new DataObject("DragItem", AppStructR);
+                            DataObject dataObj = new DataObject("DragItem", dragStruct);
                             #endregion
-                        if (bp != null)
+                        if (snapshot != null)
                          {
                             DoDragDrop(dataObj, DragDropEffects.Move);
                          }
@@ -668,15 +668,15 @@ namespace TimeAxisNew
                 }
             }
             #endregion
-            int BL = 0, BR = 0;
+            int oldLeft = 0, oldWidth = 0;
             if (IsMoveMouseDown)
             {
                 // Once a stretch has begun, the same press can no longer start a drag-and-drop.
                 IsDropItem = false;
                 if (IsLeftRect)
                 {
-                    BL = this.Left;
-                    BR = this.Width;
+                    oldLeft = this.Left;
+                    oldWidth = this.Width;
 
                     // The left edge may not pass the parent's origin, and the clip may not shrink
                     // below 8 px.
@@ -714,29 +714,29 @@ namespace TimeAxisNew
                         isLeftK = true;
                         Refresh();
                     }
-                    // StartTime/EndTime must be recomputed from the new pixels before LayoutItems
+                    // StartTime/EndTime must be recomputed from the new pixels before ClampToNeighbours
                     // runs, because the overlap test compares times, not pixels.
                     Vi_SizeChanged();
                 }
 
                 if (IsRightRect)
                 {
-                    BL = this.Left;
-                    BR = this.Width;
+                    oldLeft = this.Left;
+                    oldWidth = this.Width;
 
-                    if (e.X + YLeft < 8)
+                    if (e.X + YGrabRight < 8)
                     {
                         return;
                     }
                     if (SetVideoEndTime == -1)//当没有截取时
                     {
-                        this.Width = e.X + YLeft;
+                        this.Width = e.X + YGrabRight;
                     }
                     else
                     {
                         // When the tail trim is already zero, the right edge may not grow, because
                         // there is no hidden tail to reveal.
-                        if (VDateE == 0 && e.X + YLeft > this.Width)
+                        if (VDateE == 0 && e.X + YGrabRight > this.Width)
                         {
                             if (isRightK)
                             {
@@ -745,7 +745,7 @@ namespace TimeAxisNew
                             }
                             return;
                         }
-                        this.Width = e.X + YLeft;
+                        this.Width = e.X + YGrabRight;
 
                         #region
                         VDateE = YDateE - GetDate(e.X - MovePos.X);//这种方法给出的日期能达到精度的要求
@@ -762,9 +762,9 @@ namespace TimeAxisNew
                     Vi_SizeChanged();
                 }
 
-                // After snapping to a neighbour, LayoutItems has already ended the stretch, so in
+                // After snapping to a neighbour, ClampToNeighbours has already ended the stretch, so in
                 // trim mode the trim update below is skipped for this move.
-                if (LayoutItems() && SetVideoEndTime != -1)//判断不能重叠
+                if (ClampToNeighbours() && SetVideoEndTime != -1)//判断不能重叠
                 {
                     return;
                 }
@@ -789,16 +789,16 @@ namespace TimeAxisNew
                     if (VDateS < 0)
                     {
                         startTime = YStartDate;
-                        this.Left = BL;
-                        this.Width = BR;
+                        this.Left = oldLeft;
+                        this.Width = oldWidth;
                         VDateS = 0;
                     }
 
                     if ((endTime - startTime) > VideoLength)
                     {
                         endTime = YEndDate;
-                        this.Left = BL;
-                        this.Width = BR;
+                        this.Left = oldLeft;
+                        this.Width = oldWidth;
                         VDateE = 0;
                     }
 
@@ -806,8 +806,8 @@ namespace TimeAxisNew
                     {
                         startTime = YStartDate;
                         endTime = YEndDate;
-                        this.Left = BL;
-                        this.Width = BR;
+                        this.Left = oldLeft;
+                        this.Width = oldWidth;
                         VDateS = 0;
                         VDateE = 0;
                     }
@@ -842,24 +842,24 @@ namespace TimeAxisNew
         /// the stretch by clearing the gesture flags. Edges that only touch a neighbour's start or
         /// end are not treated as overlaps.
         /// </summary>
-        private bool LayoutItems()
+        private bool ClampToNeighbours()
         {
-            PictureBox r = (PictureBox)this.Parent;
+            PictureBox track = (PictureBox)this.Parent;
 
-            int count = 0;
+            int overlap = 0;
 
-            for (int i = 0; i < r.Controls.Count; i++)
+            for (int i = 0; i < track.Controls.Count; i++)
             {
-                TimeAxisItem item = (TimeAxisItem)r.Controls[i];
+                TimeAxisItem item = (TimeAxisItem)track.Controls[i];
                 if (item == this)
                     continue;
                 else
                     if (StartTime > item.StartTime && StartTime < item.EndTime)
                 {
                     StartTime = item.EndTime;
-                    count = item.Right - this.Left;
+                    overlap = item.Right - this.Left;
                     this.Left = item.Right;
-                    this.Width -= count;
+                    this.Width -= overlap;
                     IsMoveMouseDown = false;
                     IsLeftRect = false;
                     IsRightRect = false;
@@ -867,17 +867,17 @@ namespace TimeAxisNew
                 }
             }
 
-            for (int i = 0; i < r.Controls.Count; i++)
+            for (int i = 0; i < track.Controls.Count; i++)
             {
-                TimeAxisItem item = (TimeAxisItem)r.Controls[i];
+                TimeAxisItem item = (TimeAxisItem)track.Controls[i];
                 if (item == this)
                     continue;
                 else
                     if (EndTime > item.StartTime && EndTime < item.EndTime)
                 {
                     EndTime = item.StartTime;
-                    count = this.Right - item.Left;
-                    this.Width -= count;
+                    overlap = this.Right - item.Left;
+                    this.Width -= overlap;
                     IsMoveMouseDown = false;
                     IsLeftRect = false;
                     IsRightRect = false;
