@@ -83,7 +83,7 @@ namespace TimeAxisControl
         private void Apply(OperationInfo info, bool undo)
         {
             TimeAxisViewItem item = info.OperationItem;
-            bool was = IsUndoing;
+            bool wasUndoing = IsUndoing;
             IsUndoing = true;
             try
             {
@@ -120,7 +120,7 @@ namespace TimeAxisControl
             }
             finally
             {
-                IsUndoing = was;
+                IsUndoing = wasUndoing;
             }
         }
     }
