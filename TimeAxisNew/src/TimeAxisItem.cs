@@ -7,12 +7,12 @@ using System.Runtime.InteropServices;
 
 namespace TimeAxisNew
 {
-    using TimeAxisNew = TimeAxisControl.TimeAxisView;
+    using TimeAxisControl;
     /// <summary>
     /// One clip on the timeline. Its pixel position and its StartTime/EndTime describe the same
     /// span, and stretching keeps them in step through Vi_SizeChanged. Its parent must be a
     /// PictureBox that holds only TimeAxisItem controls, and that PictureBox must sit two levels
-    /// below a TimeAxisNew. Otherwise the casts in LayoutItems, GetDate and Vi_SizeChanged throw
+    /// below a TimeAxisView. Otherwise the casts in ClampToNeighbours, GetDate and Vi_SizeChanged throw
     /// InvalidCastException.
     /// </summary>
     public class TimeAxisItem : System.Windows.Forms.UserControl
@@ -56,7 +56,7 @@ namespace TimeAxisNew
         /// from them, and bad results are rolled back to them.
         /// </summary>
         private long YStartDate, YEndDate;//按左右键拉伸
-        private int YReight, YLeft;
+        private int YRight, YGrabRight;
         private bool isCutGet = false;
         private bool isSelected = false;
         private long startTime = 0;
@@ -146,7 +146,7 @@ namespace TimeAxisNew
         TextureBrush mytexturebrushAudioD = new TextureBrush(Resource1.audio_zo_02);
         TextureBrush mytexturebrushTranN = new TextureBrush(Resource1.Transitions_zh_01);
         TextureBrush mytexturebrushTranD = new TextureBrush(Resource1.Transitions_zh_02);
-        TextureBrush mytexturebrushTrextN = new TextureBrush(Resource1.text_zh_01);
+        TextureBrush mytexturebrushTextN = new TextureBrush(Resource1.text_zh_01);
         TextureBrush mytexturebrushTextD = new TextureBrush(Resource1.text_zh_02);
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace TimeAxisNew
         /// The clip starts hidden, so the caller must set Visible once it is placed. This overload
         /// does not add ControlStyles.Selectable.
         /// </summary>
-        public TimeAxisItem(Image image, string text, SourceType e, long length, string sfilePath, Guid gid, string sthumiPath)
+        public TimeAxisItem(Image image, string text, SourceType type, long length, string sfilePath, Guid gid, string sthumiPath)
         {
             InitializeComponent();
 
@@ -318,7 +318,7 @@ namespace TimeAxisNew
             this.Thumbnailimage = image;
             this.DorpImage = image;
             this.Caption = text;
-            this.GetItemType = e;
+            this.GetItemType = type;
             this.Visible = false;
             this.VideoLength = length;
             this.FilePath = sfilePath;
@@ -336,13 +336,12 @@ namespace TimeAxisNew
 
             Font DrawFont = new Font("Microsoft Sans Serif", 9f);
             SolidBrush BlackSB = new SolidBrush(Color.Black);
-            PointF thePointF = new PointF(0f, 0f);
 
-            SizeF thesizf = e2gp.MeasureString(Caption, DrawFont);
+            SizeF captionSize = e2gp.MeasureString(Caption, DrawFont);
 
-            Rectangle ToDrawR;
+            Rectangle thumbnailRect;
 
-            Bitmap temp = null;
+            Bitmap cap = null;
             // LeftRect and RightRect are rebuilt on every paint. Mouse hit-tests therefore use the
             // handle widths and control size from the last paint.
             if (this.Width > 0)
@@ -358,20 +357,20 @@ namespace TimeAxisNew
                         if (GetItemType == SourceType.Video)
                         {
                             MyGp.FillRectangle(this.mytexturebrushVideoN, 0, 0, DrawBt.Width, DrawBt.Height);
-                            temp = isLeftK ? Resource1.video_beij_w01 : Resource1.video_beij_w03;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = isRightK ? Resource1.video_you_w01 : Resource1.video_you_w03;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = isLeftK ? Resource1.video_beij_w01 : Resource1.video_beij_w03;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = isRightK ? Resource1.video_you_w01 : Resource1.video_you_w03;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                         else
                         {
                             // Image clips always use the same end caps, whatever the stretch
                             // state.
                             MyGp.FillRectangle(this.mytexturebrushVideoN, 0, 0, DrawBt.Width, DrawBt.Height);
-                            temp = Resource1.video_beij_w01;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = Resource1.video_you_w01;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = Resource1.video_beij_w01;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = Resource1.video_you_w01;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                     }
                     else
@@ -379,40 +378,40 @@ namespace TimeAxisNew
                         if (GetItemType == SourceType.Video)
                         {
                             MyGp.FillRectangle(this.mytexturebrushVideoD, 0, 0, DrawBt.Width, DrawBt.Height);
-                            temp = isLeftK ? Resource1.video_beij_w02 : Resource1.video_beij_w04;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = isRightK ? Resource1.video_you_w02 : Resource1.video_you_w04;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = isLeftK ? Resource1.video_beij_w02 : Resource1.video_beij_w04;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = isRightK ? Resource1.video_you_w02 : Resource1.video_you_w04;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                         else
                         {
                             MyGp.FillRectangle(this.mytexturebrushVideoD, 0, 0, DrawBt.Width, DrawBt.Height);  
 
-                            temp = Resource1.video_beij_w04;
-                            MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                            temp = Resource1.video_you_w04;
-                            MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                            cap = Resource1.video_beij_w04;
+                            MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                            cap = Resource1.video_you_w04;
+                            MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                         }
                     }
-                    ToDrawR = new Rectangle(19, 10, 50, 50);
+                    thumbnailRect = new Rectangle(19, 10, 50, 50);
                     // The caption is shown only if thumbnail, 20 px of margin and the text all
                     // fit. For example, with a 60 px caption the clip needs 50+20+60 = 130 px. At
                     // 120 px only the thumbnail is drawn, at x = (120-30)/2 = 45.
-                    if (this.Width < (ToDrawR.Width + 20 + (int)thesizf.Width))
+                    if (this.Width < (thumbnailRect.Width + 20 + (int)captionSize.Width))
                     {
                         if (Thumbnailimage != null)
                         {
                             if (this.Width >= 55)
                             {
-                                ToDrawR = new Rectangle((this.Width - 30 ) / 2, 10, 50, 50);
+                                thumbnailRect = new Rectangle((this.Width - 30 ) / 2, 10, 50, 50);
                             }
                             else
                             {
                                 // Below 55 px the thumbnail is squeezed to Width-20 px so it stays
                                 // between the handles.
-                                ToDrawR = new Rectangle(16, 10, this.Width - 20, 50);
+                                thumbnailRect = new Rectangle(16, 10, this.Width - 20, 50);
                             }
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
                         }
                     }
                     else
@@ -420,8 +419,8 @@ namespace TimeAxisNew
                         // The caption is drawn only when a thumbnail exists.
                         if (Thumbnailimage != null)
                         {
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
-                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(80, (this.Height - (int)thesizf.Height) / 2));
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
+                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(80, (this.Height - (int)captionSize.Height) / 2));
                         }
                     }
                 }
@@ -433,50 +432,50 @@ namespace TimeAxisNew
 
                     if (!IsSelected)
                     {
-                        MyGp.FillRectangle(this.mytexturebrushTrextN, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = Resource1.text_z_m01;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.text_you_m01;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        MyGp.FillRectangle(this.mytexturebrushTextN, 0, 0, DrawBt.Width, DrawBt.Height);
+                        cap = Resource1.text_z_m01;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.text_you_m01;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     else
                     {
                         MyGp.FillRectangle(this.mytexturebrushTextD, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = Resource1.text_z_m02;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.text_you_m02;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = Resource1.text_z_m02;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.text_you_m02;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
 
-                    ToDrawR = new Rectangle(12, 2, 14, 25);
+                    thumbnailRect = new Rectangle(12, 2, 14, 25);
                     // Text and transition clips use a 7 pt caption, so the size is measured again
                     // before the fit test.
                     DrawFont.Dispose();
                     BlackSB.Dispose();
                     DrawFont = new Font("Microsoft Sans Serif", 7f);
                     BlackSB = new SolidBrush(Color.Black);
-                    thesizf = e2gp.MeasureString(Caption, DrawFont);
-                    if (this.Width < (ToDrawR.Width + 20 + (int)thesizf.Width))
+                    captionSize = e2gp.MeasureString(Caption, DrawFont);
+                    if (this.Width < (thumbnailRect.Width + 20 + (int)captionSize.Width))
                     {
                         if (Thumbnailimage != null)
                         {
                             if (this.Width >= 32)
                             {
-                                ToDrawR = new Rectangle((this.Width - 20 ) / 2, 2, 14, 25);
+                                thumbnailRect = new Rectangle((this.Width - 20 ) / 2, 2, 14, 25);
                             }
                             else
                             {
-                                ToDrawR = new Rectangle(9,2,this.Width - 18,25);
+                                thumbnailRect = new Rectangle(9,2,this.Width - 18,25);
                             }
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
                         }
                     }
                     else
                     {
                         if (Thumbnailimage != null)
                         {
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
-                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)thesizf.Height) / 2));
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
+                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)captionSize.Height) / 2));
                         }
                     }
                 }
@@ -490,47 +489,47 @@ namespace TimeAxisNew
                     {
                         MyGp.FillRectangle(this.mytexturebrushTranN, 0, 0, DrawBt.Width, DrawBt.Height);
 
-                        temp = Resource1.Transitions_z_m01;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.Transitions_y_m01;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = Resource1.Transitions_z_m01;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.Transitions_y_m01;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     else
                     {
                         MyGp.FillRectangle(this.mytexturebrushTranD, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = Resource1.Transitions_z_m02;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = Resource1.Transitions_y_m02;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = Resource1.Transitions_z_m02;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = Resource1.Transitions_y_m02;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
-                    ToDrawR = new Rectangle(12, 2, 14, 25);
+                    thumbnailRect = new Rectangle(12, 2, 14, 25);
                     DrawFont.Dispose();
                     DrawFont = new Font("Microsoft Sans Serif", 7f);
-                    thesizf = e2gp.MeasureString(Caption, DrawFont);
+                    captionSize = e2gp.MeasureString(Caption, DrawFont);
                     BlackSB.Dispose();
                     BlackSB = new SolidBrush(Color.Black);
 
-                    if (this.Width < (ToDrawR.Width + 20 + (int)thesizf.Width))
+                    if (this.Width < (thumbnailRect.Width + 20 + (int)captionSize.Width))
                     {
                         if (Thumbnailimage != null)
                         {
                             if (this.Width >= 32)
                             {
-                                ToDrawR = new Rectangle((this.Width - 20) / 2, 2, 14, 25);
+                                thumbnailRect = new Rectangle((this.Width - 20) / 2, 2, 14, 25);
                             }
                             else
                             {
-                                ToDrawR = new Rectangle(9, 2, this.Width - 18, 25);
+                                thumbnailRect = new Rectangle(9, 2, this.Width - 18, 25);
                             }
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
                         }
                     }
                     else
                     {
                         if (Thumbnailimage != null)
                         {
-                            MyGp.DrawImage(Thumbnailimage, ToDrawR);
-                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)thesizf.Height) / 2));
+                            MyGp.DrawImage(Thumbnailimage, thumbnailRect);
+                            MyGp.DrawString(Caption, DrawFont, BlackSB, new Point(30, (this.Height - (int)captionSize.Height) / 2));
                         }
                     }
                 }
@@ -543,30 +542,30 @@ namespace TimeAxisNew
                     {
                         MyGp.FillRectangle(this.mytexturebrushAudioN, 0, 0, DrawBt.Width, DrawBt.Height);
 
-                        temp = isLeftK ? Resource1.Audio_z_m02 : Resource1.Audio_z_m04;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = isRightK ? Resource1.Audio_you_m02 : Resource1.Audio_you_m04;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = isLeftK ? Resource1.Audio_z_m02 : Resource1.Audio_z_m04;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = isRightK ? Resource1.Audio_you_m02 : Resource1.Audio_you_m04;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     else
                     {
                         MyGp.FillRectangle(this.mytexturebrushAudioD, 0, 0, DrawBt.Width, DrawBt.Height);
-                        temp = isLeftK ? Resource1.Audio_z_m01 : Resource1.Audio_z_m03;
-                        MyGp.DrawImage(temp, new Rectangle(0, 0, temp.Width, temp.Height));
-                        temp = isRightK ? Resource1.Audio_you_m01 : Resource1.Audio_you_m04;
-                        MyGp.DrawImage(temp, new Rectangle(DrawBt.Width - temp.Width, 0, temp.Width, temp.Height));
+                        cap = isLeftK ? Resource1.Audio_z_m01 : Resource1.Audio_z_m03;
+                        MyGp.DrawImage(cap, new Rectangle(0, 0, cap.Width, cap.Height));
+                        cap = isRightK ? Resource1.Audio_you_m01 : Resource1.Audio_you_m04;
+                        MyGp.DrawImage(cap, new Rectangle(DrawBt.Width - cap.Width, 0, cap.Width, cap.Height));
                     }
                     // Audio has no thumbnail. The caption is centred using the 9 pt measurement
                     // taken at the top.
-                    MyGp.DrawString(Caption, DrawFont, BlackSB, new Point((this.Width - (int)thesizf.Width) / 2, (this.Height - (int)thesizf.Height) / 2));
+                    MyGp.DrawString(Caption, DrawFont, BlackSB, new Point((this.Width - (int)captionSize.Width) / 2, (this.Height - (int)captionSize.Height) / 2));
                 }
             }
 
             e2gp.DrawImage(DrawBt, 0, 0, this.Width, this.Height);
             MyGp.Dispose();
             DrawBt.Dispose();
-            if (temp != null)
-                temp.Dispose();
+            if (cap != null)
+                cap.Dispose();
             DrawFont.Dispose();
             BlackSB.Dispose();
         }
@@ -600,7 +599,7 @@ namespace TimeAxisNew
                         IsLeftRect = true;
                         // The left-edge snapshot keeps the right edge and the time and trim
                         // values, so a rejected stretch can be undone.
-                        YReight = this.Right;
+                        YRight = this.Right;
                         YStartDate = this.StartTime;
                         YEndDate = EndTime;
                         YDateS = VDateS;
@@ -609,10 +608,10 @@ namespace TimeAxisNew
                     if (RightRect.Contains(e.X, e.Y))
                     {
                         IsRightRect = true;
-                        // YLeft is the distance from the press point to the right edge, so the
+                        // YGrabRight is the distance from the press point to the right edge, so the
                         // width keeps that offset. For example, a width of 200 pressed at x 190
-                        // gives YLeft 10, and moving to x 250 gives width 260.
-                        YLeft = this.Width - e.X;
+                        // gives YGrabRight 10, and moving to x 250 gives width 260.
+                        YGrabRight = this.Width - e.X;
                         YStartDate = this.StartTime;
                         YEndDate = EndTime;
                         YDateS = VDateS;
@@ -649,19 +648,19 @@ namespace TimeAxisNew
                             // current look. It uses SourceType.Item and a length of -1, not this
                             // clip's own type and length. Id, FilePath and ThumiPath are left at
                             // their defaults.
-                            DorpStructR AppStructR = new DorpStructR();
-                            Bitmap bp = new Bitmap(this.Width, this.Height);
-                            DrawToBitmap(bp, DisplayRectangle);
-                            AppStructR.caption = this.Caption;
-                            AppStructR.dorpImage = bp;
-                            AppStructR.DorpTimeAxisItem = this;
-                            AppStructR.PX = e.X;
-                            AppStructR.sourcetype = SourceType.Item;
-                            AppStructR.VideoTimeLenght = -1;
+                            DorpStructR dragStruct = new DorpStructR();
+                            Bitmap snapshot = new Bitmap(this.Width, this.Height);
+                            DrawToBitmap(snapshot, DisplayRectangle);
+                            dragStruct.caption = this.Caption;
+                            dragStruct.dorpImage = snapshot;
+                            dragStruct.DorpTimeAxisItem = this;
+                            dragStruct.PX = e.X;
+                            dragStruct.sourcetype = SourceType.Item;
+                            dragStruct.VideoTimeLenght = -1;
 
-                            DataObject dataObj = new DataObject("DragItem", AppStructR);
+                            DataObject dataObj = new DataObject("DragItem", dragStruct);
                             #endregion
-                        if (bp != null)
+                        if (snapshot != null)
                          {
                             DoDragDrop(dataObj, DragDropEffects.Move);
                          }
@@ -669,15 +668,15 @@ namespace TimeAxisNew
                 }
             }
             #endregion
-            int BL = 0, BR = 0;
+            int oldLeft = 0, oldWidth = 0;
             if (IsMoveMouseDown)
             {
                 // Once a stretch has begun, the same press can no longer start a drag-and-drop.
                 IsDropItem = false;
                 if (IsLeftRect)
                 {
-                    BL = this.Left;
-                    BR = this.Width;
+                    oldLeft = this.Left;
+                    oldWidth = this.Width;
 
                     // The left edge may not pass the parent's origin, and the clip may not shrink
                     // below 8 px.
@@ -715,29 +714,29 @@ namespace TimeAxisNew
                         isLeftK = true;
                         Refresh();
                     }
-                    // StartTime/EndTime must be recomputed from the new pixels before LayoutItems
+                    // StartTime/EndTime must be recomputed from the new pixels before ClampToNeighbours
                     // runs, because the overlap test compares times, not pixels.
                     Vi_SizeChanged();
                 }
 
                 if (IsRightRect)
                 {
-                    BL = this.Left;
-                    BR = this.Width;
+                    oldLeft = this.Left;
+                    oldWidth = this.Width;
 
-                    if (e.X + YLeft < 8)
+                    if (e.X + YGrabRight < 8)
                     {
                         return;
                     }
                     if (SetVideoEndTime == -1)//当没有截取时
                     {
-                        this.Width = e.X + YLeft;
+                        this.Width = e.X + YGrabRight;
                     }
                     else
                     {
                         // When the tail trim is already zero, the right edge may not grow, because
                         // there is no hidden tail to reveal.
-                        if (VDateE == 0 && e.X + YLeft > this.Width)
+                        if (VDateE == 0 && e.X + YGrabRight > this.Width)
                         {
                             if (isRightK)
                             {
@@ -746,7 +745,7 @@ namespace TimeAxisNew
                             }
                             return;
                         }
-                        this.Width = e.X + YLeft;
+                        this.Width = e.X + YGrabRight;
 
                         #region
                         VDateE = YDateE - GetDate(e.X - MovePos.X);//这种方法给出的日期能达到精度的要求
@@ -763,9 +762,9 @@ namespace TimeAxisNew
                     Vi_SizeChanged();
                 }
 
-                // After snapping to a neighbour, LayoutItems has already ended the stretch, so in
+                // After snapping to a neighbour, ClampToNeighbours has already ended the stretch, so in
                 // trim mode the trim update below is skipped for this move.
-                if (LayoutItems() && SetVideoEndTime != -1)//判断不能重叠
+                if (ClampToNeighbours() && SetVideoEndTime != -1)//判断不能重叠
                 {
                     return;
                 }
@@ -790,16 +789,16 @@ namespace TimeAxisNew
                     if (VDateS < 0)
                     {
                         startTime = YStartDate;
-                        this.Left = BL;
-                        this.Width = BR;
+                        this.Left = oldLeft;
+                        this.Width = oldWidth;
                         VDateS = 0;
                     }
 
                     if ((endTime - startTime) > VideoLength)
                     {
                         endTime = YEndDate;
-                        this.Left = BL;
-                        this.Width = BR;
+                        this.Left = oldLeft;
+                        this.Width = oldWidth;
                         VDateE = 0;
                     }
 
@@ -807,8 +806,8 @@ namespace TimeAxisNew
                     {
                         startTime = YStartDate;
                         endTime = YEndDate;
-                        this.Left = BL;
-                        this.Width = BR;
+                        this.Left = oldLeft;
+                        this.Width = oldWidth;
                         VDateS = 0;
                         VDateE = 0;
                     }
@@ -843,24 +842,24 @@ namespace TimeAxisNew
         /// the stretch by clearing the gesture flags. Edges that only touch a neighbour's start or
         /// end are not treated as overlaps.
         /// </summary>
-        private bool LayoutItems()
+        private bool ClampToNeighbours()
         {
-            PictureBox r = (PictureBox)this.Parent;
+            PictureBox track = (PictureBox)this.Parent;
 
-            int count = 0;
+            int overlap = 0;
 
-            for (int i = 0; i < r.Controls.Count; i++)
+            for (int i = 0; i < track.Controls.Count; i++)
             {
-                TimeAxisItem item = (TimeAxisItem)r.Controls[i];
+                TimeAxisItem item = (TimeAxisItem)track.Controls[i];
                 if (item == this)
                     continue;
                 else
                     if (StartTime > item.StartTime && StartTime < item.EndTime)
                 {
                     StartTime = item.EndTime;
-                    count = item.Right - this.Left;
+                    overlap = item.Right - this.Left;
                     this.Left = item.Right;
-                    this.Width -= count;
+                    this.Width -= overlap;
                     IsMoveMouseDown = false;
                     IsLeftRect = false;
                     IsRightRect = false;
@@ -868,17 +867,17 @@ namespace TimeAxisNew
                 }
             }
 
-            for (int i = 0; i < r.Controls.Count; i++)
+            for (int i = 0; i < track.Controls.Count; i++)
             {
-                TimeAxisItem item = (TimeAxisItem)r.Controls[i];
+                TimeAxisItem item = (TimeAxisItem)track.Controls[i];
                 if (item == this)
                     continue;
                 else
                     if (EndTime > item.StartTime && EndTime < item.EndTime)
                 {
                     EndTime = item.StartTime;
-                    count = this.Right - item.Left;
-                    this.Width -= count;
+                    overlap = this.Right - item.Left;
+                    this.Width -= overlap;
                     IsMoveMouseDown = false;
                     IsLeftRect = false;
                     IsRightRect = false;
@@ -891,28 +890,28 @@ namespace TimeAxisNew
         /// <summary>
         /// Converts a pixel delta into timeline units. Each step spans incremental[Zoom]+1 pixels.
         /// Below zoom 6 a step is worth 10 units, and the remainder is scaled in proportion. For
-        /// example, a step of 4 px with p = 10 gives 2*10 + (2*10)/4 = 25. Because integer division
-        /// truncates toward zero, p = -10 gives -25. This must stay in step with the mapping in
+        /// example, a step of 4 px with pixels = 10 gives 2*10 + (2*10)/4 = 25. Because integer division
+        /// truncates toward zero, pixels = -10 gives -25. This must stay in step with the mapping in
         /// Vi_SizeChanged.
         /// </summary>
-        private int GetDate(int p)
+        private int GetDate(int pixels)
         {
-            TimeAxisNew e = (TimeAxisNew)this.Parent.Parent.Parent;
-            int p1 = 0;
-            if (e.Zoom < 6)
+            TimeAxisView view = (TimeAxisView)this.Parent.Parent.Parent;
+            int units = 0;
+            if (view.Zoom < 6)
             {
-                p1 += (p / (TimeAxisNew.incremental[e.Zoom] + 1)) * 10;
+                units += (pixels / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
 
-                if (p % (TimeAxisNew.incremental[e.Zoom] + 1) != 0)
+                if (pixels % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
                 {
-                    p1 += ((p % (TimeAxisNew.incremental[e.Zoom] + 1)) * 10) / (TimeAxisNew.incremental[e.Zoom] + 1);
+                    units += ((pixels % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
                 }
             }
             else
             {
-                p1 += p / (TimeAxisNew.incremental[e.Zoom] + 1);
+                units += pixels / (TimeAxisView.incremental[view.Zoom] + 1);
             }
-            return p1;
+            return units;
         }
 
         /// <summary>
@@ -922,35 +921,35 @@ namespace TimeAxisNew
         {
             // Maps the clip's Left and Right pixels to absolute times, offset by the timeline's
             // draw start, using the same step rule as GetDate.
-            TimeAxisNew TYPicture = (TimeAxisNew)this.Parent.Parent.Parent;
+            TimeAxisView view = (TimeAxisView)this.Parent.Parent.Parent;
 
-            int startInstance = TYPicture.GetDrawStartTime;
-            int zoom = TYPicture.Zoom;
+            int startInstance = view.GetDrawStartTime;
+            int zoom = view.Zoom;
             if (zoom < 6)
             {
-                startInstance += (this.Left / (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10;
-                if (this.Left % (TimeAxisNew.incremental[TYPicture.Zoom] + 1) != 0)
+                startInstance += (this.Left / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
+                if (this.Left % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
                 {
-                    startInstance = startInstance + ((this.Left % (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10) / (TimeAxisNew.incremental[TYPicture.Zoom] + 1);
+                    startInstance = startInstance + ((this.Left % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
                 }
             }
             else
             {
-                startInstance += (this.Left / (TimeAxisNew.incremental[TYPicture.Zoom] + 1));
+                startInstance += (this.Left / (TimeAxisView.incremental[view.Zoom] + 1));
             }
 
-            int endInstance = TYPicture.GetDrawStartTime;
+            int endInstance = view.GetDrawStartTime;
             if (zoom < 6)
             {
-                endInstance += (this.Right / (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10;
-                if (this.Right % (TimeAxisNew.incremental[TYPicture.Zoom] + 1) != 0)
+                endInstance += (this.Right / (TimeAxisView.incremental[view.Zoom] + 1)) * 10;
+                if (this.Right % (TimeAxisView.incremental[view.Zoom] + 1) != 0)
                 {
-                    endInstance = endInstance + ((this.Right % (TimeAxisNew.incremental[TYPicture.Zoom] + 1)) * 10) / (TimeAxisNew.incremental[TYPicture.Zoom] + 1);
+                    endInstance = endInstance + ((this.Right % (TimeAxisView.incremental[view.Zoom] + 1)) * 10) / (TimeAxisView.incremental[view.Zoom] + 1);
                 }
             }
             else
             {
-                endInstance += (this.Right / (TimeAxisNew.incremental[TYPicture.Zoom] + 1));
+                endInstance += (this.Right / (TimeAxisView.incremental[view.Zoom] + 1));
             }
 
             // Forces a duration of at least one unit, so a very narrow clip never gets EndTime <=
