@@ -197,10 +197,10 @@ namespace ProFile.Controls
                 XMLDoc.XmlResolver = null;
                 XMLDoc.Load(fileName);
 
-                // The root must be "Group", or Nodes is null and the read throws. Every child must
+                // The root must be "Group", or root is null and the read throws. Every child must
                 // be an element, since a comment node casts to null.
-                XmlNode Nodes = XMLDoc.SelectSingleNode("Group");
-                XmlNodeList xmlDocList = Nodes.ChildNodes;
+                XmlNode root = XMLDoc.SelectSingleNode("Group");
+                XmlNodeList xmlDocList = root.ChildNodes;
                 for (int i = 0; i < xmlDocList.Count; i++)
                 {
                     XmlElement element = xmlDocList.Item(i) as XmlElement;
@@ -208,15 +208,15 @@ namespace ProFile.Controls
                     if (sName == "Item")
                     {
                         PorFileMenu porFileMenu = new PorFileMenu();
-                        porFileMenu.title = element.GetAttribute("title").ToString();
-                        porFileMenu.icon = element.GetAttribute("icon").ToString();
-                        porFileMenu.Class = element.GetAttribute("type").ToString();
+                        porFileMenu.title = element.GetAttribute("title");
+                        porFileMenu.icon = element.GetAttribute("icon");
+                        porFileMenu.Class = element.GetAttribute("type");
                         // The sort and id attributes are required. A missing attribute gives an
                         // empty string, and Convert.ToInt32 throws on it.
-                        porFileMenu.sort = Convert.ToInt32(element.GetAttribute("sort").ToString());
-                        porFileMenu.id = Convert.ToInt32(element.GetAttribute("id").ToString());
-                        porFileMenu.BackColor = element.GetAttribute("BackColor").ToString();
-                        porFileMenu.FontColor = element.GetAttribute("FontColor").ToString();
+                        porFileMenu.sort = Convert.ToInt32(element.GetAttribute("sort"));
+                        porFileMenu.id = Convert.ToInt32(element.GetAttribute("id"));
+                        porFileMenu.BackColor = element.GetAttribute("BackColor");
+                        porFileMenu.FontColor = element.GetAttribute("FontColor");
                         // Menus whose icon is not in the sheet are dropped. AddProMain and
                         // CustBtn_Click index MenuIconsList by icon without checking, and they
                         // rely on this.
@@ -238,13 +238,12 @@ namespace ProFile.Controls
         {
             try
             {
-                string XMLPath = ProSubXMLPath;
                 // Every file in the folder is read, whatever its extension. A missing folder
                 // throws, and that is reported in the outer catch.
-                string[] fliePaths = Directory.GetFiles(XMLPath);
-                for (int i = 0; i < fliePaths.Length; i++)
+                string[] filePaths = Directory.GetFiles(ProSubXMLPath);
+                for (int i = 0; i < filePaths.Length; i++)
                 {
-                    string fileName = fliePaths[i];
+                    string fileName = filePaths[i];
                     // A failure in one file shows only its name, and reading moves on to the next
                     // file.
                     try
@@ -256,8 +255,8 @@ namespace ProFile.Controls
                         XMLDoc.Load(fileName);
 
                         // The root must be "Profile", and every child of it must be an element.
-                        XmlNode Nodes = XMLDoc.SelectSingleNode("Profile");
-                        XmlNodeList xmlDocList = Nodes.ChildNodes;
+                        XmlNode root = XMLDoc.SelectSingleNode("Profile");
+                        XmlNodeList xmlDocList = root.ChildNodes;
                         ProfilesForm.ProfileIcon profileIcon = new ProfilesForm.ProfileIcon();
                         foreach (XmlElement element in xmlDocList)
                         {
@@ -364,11 +363,11 @@ namespace ProFile.Controls
             {
                 XmlElement element = (XmlElement)node;
                 ProfilesForm.TagConfigItem tagconfigitem = new ProfilesForm.TagConfigItem();
-                tagconfigitem.name = element.GetAttribute("name").ToString();//name
-                tagconfigitem.group = element.GetAttribute("group").ToString();
+                tagconfigitem.name = element.GetAttribute("name");//name
+                tagconfigitem.group = element.GetAttribute("group");
                 tagconfigitem.readyOnly = Convert.ToInt32(element.GetAttribute("readyOnly"));
-                tagconfigitem.displayType = element.GetAttribute("displayType").ToString();
-                tagconfigitem.valueType = element.GetAttribute("valueType").ToString();
+                tagconfigitem.displayType = element.GetAttribute("displayType");
+                tagconfigitem.valueType = element.GetAttribute("valueType");
                 XmlNodeList xmlNodeLists = element.ChildNodes;
                 string listitem = string.Empty;
                 string itemvalue = string.Empty;
@@ -448,11 +447,11 @@ namespace ProFile.Controls
         {
             // Only the menus currently chosen for display are added. The full list stays intact
             // for the customize dialog.
-            foreach (PorFileMenu first in TempPorFileMenuRList)
+            foreach (PorFileMenu menu in TempPorFileMenuRList)
             {
-                Rectangle rect = MenuIconsList[first.icon];
+                Rectangle rect = MenuIconsList[menu.icon];
                 Bitmap imageIcon = ImageHelper.getImageFromImageFile(MenuIconsImage, rect.X, rect.Y, rect.Width, rect.Height);
-                Profilesform.ItemMenuAdd(imageIcon, first.title, first.Class, first.id);
+                Profilesform.ItemMenuAdd(imageIcon, menu.title, menu.Class, menu.id);
             }
         }
 
@@ -461,9 +460,9 @@ namespace ProFile.Controls
         /// </summary>
         public void AddSub()
         {
-            foreach (ProfilesForm.ProfileIcon second in TempPorFileSubRList)
+            foreach (ProfilesForm.ProfileIcon profile in TempPorFileSubRList)
             {
-                Profilesform.SubIcon(second, 1);
+                Profilesform.SubIcon(profile, 1);
             }
         }
 
@@ -471,13 +470,13 @@ namespace ProFile.Controls
         /// This is a lazy filter over the full profile list, matching a profile's GroupID against a
         /// menu id.
         /// </summary>
-        public IEnumerable<ProfilesForm.ProfileIcon> FileSubRList(int p)
+        public IEnumerable<ProfilesForm.ProfileIcon> FileSubRList(int groupId)
         {
-            foreach (ProfilesForm.ProfileIcon second in PorFileSubRList)
+            foreach (ProfilesForm.ProfileIcon profile in PorFileSubRList)
             {
-                if (second.GroupID != p)
+                if (profile.GroupID != groupId)
                     continue;
-                yield return second;
+                yield return profile;
             }
         }
         #endregion
@@ -486,13 +485,13 @@ namespace ProFile.Controls
         /// Both lists are copied so the displayed subset can change while the full lists keep
         /// everything read. PorFileMenu is a struct, so its entries are copied by value.
         /// </summary>
-        private void CopyList(List<PorFileMenu> PorFileMenuRList, List<ProfilesForm.ProfileIcon> PorFileSubRList)
+        private void CopyList(List<PorFileMenu> menus, List<ProfilesForm.ProfileIcon> profiles)
         {
-            foreach (PorFileMenu first in PorFileMenuRList)
+            foreach (PorFileMenu menu in menus)
             {
-                TempPorFileMenuRList.Add(first);
+                TempPorFileMenuRList.Add(menu);
             }
-            foreach (ProfilesForm.ProfileIcon profileIcon in PorFileSubRList)
+            foreach (ProfilesForm.ProfileIcon profileIcon in profiles)
             {
                 TempPorFileSubRList.Add(profileIcon);
             }
@@ -502,75 +501,75 @@ namespace ProFile.Controls
         {
             // The drop-down is closed before the modal dialog opens.
             Close();
-            Customize _customize = new Customize(Profilesform.OldSubTag);
-            _customize.treeView1.Nodes.Clear();
-            _customize.imageList1.Images.Clear();
-            foreach (PorFileMenu first in PorFileMenuRList)
+            Customize customize = new Customize(Profilesform.OldSubTag);
+            customize.treeView1.Nodes.Clear();
+            customize.imageList1.Images.Clear();
+            foreach (PorFileMenu menu in PorFileMenuRList)
             {
-                Rectangle rect = MenuIconsList[first.icon];
+                Rectangle rect = MenuIconsList[menu.icon];
                 Bitmap imageIcon = ImageHelper.getImageFromImageFile(MenuIconsImage, rect.X, rect.Y, rect.Width, rect.Height);
-                _customize.imageList1.Images.Add(first.id.ToString(), imageIcon);
+                customize.imageList1.Images.Add(menu.id.ToString(), imageIcon);
                 // The image index is id - 1. It matches the image just added only when menu ids
                 // run 1, 2, 3 and so on in list order.
-                TreeNode nodeFirst = _customize.treeView1.Nodes.Add(first.id.ToString(), first.title, first.id - 1);
-                nodeFirst.Tag = first;
-                nodeFirst.SelectedImageIndex = first.id - 1;
-                nodeFirst.StateImageIndex = 0;
-                foreach (ProfilesForm.ProfileIcon second in FileSubRList(first.id))
+                TreeNode menuNode = customize.treeView1.Nodes.Add(menu.id.ToString(), menu.title, menu.id - 1);
+                menuNode.Tag = menu;
+                menuNode.SelectedImageIndex = menu.id - 1;
+                menuNode.StateImageIndex = 0;
+                foreach (ProfilesForm.ProfileIcon profile in FileSubRList(menu.id))
                 {
-                    TreeNode nodeSecond = nodeFirst.Nodes.Add("", second.Name, -2);
-                    nodeSecond.Tag = second;
-                    nodeSecond.ImageKey = "无";
-                    nodeSecond.SelectedImageKey = "无";
-                    nodeSecond.StateImageIndex = 0;
+                    TreeNode profileNode = menuNode.Nodes.Add("", profile.Name, -2);
+                    profileNode.Tag = profile;
+                    profileNode.ImageKey = "无";
+                    profileNode.SelectedImageKey = "无";
+                    profileNode.StateImageIndex = 0;
 
                     // The profile currently in use always starts checked.
-                    if (second.Id == _customize.SubTag)
+                    if (profile.Id == customize.SubTag)
                     {
-                        nodeSecond.Checked = true;
-                        nodeSecond.StateImageIndex = 1;
-                        nodeFirst.StateImageIndex = 1;
-                        _customize.CheckNodes(nodeSecond);
+                        profileNode.Checked = true;
+                        profileNode.StateImageIndex = 1;
+                        menuNode.StateImageIndex = 1;
+                        customize.CheckNodes(profileNode);
                     }
 
-                    if (TempPorFileSubRList.Contains(second) || second.Id == _customize.SubTag)
+                    if (TempPorFileSubRList.Contains(profile) || profile.Id == customize.SubTag)
                     {
-                        nodeSecond.Checked = true;
-                        nodeSecond.StateImageIndex = 1;
-                        nodeFirst.StateImageIndex = 1;
-                        _customize.CheckNodes(nodeSecond);
+                        profileNode.Checked = true;
+                        profileNode.StateImageIndex = 1;
+                        menuNode.StateImageIndex = 1;
+                        customize.CheckNodes(profileNode);
                     }
                     else
                     {
-                        nodeSecond.Checked = false;
-                        nodeSecond.StateImageIndex = 0;
-                        nodeFirst.StateImageIndex = 0;
-                        _customize.CheckNodes(nodeSecond);
+                        profileNode.Checked = false;
+                        profileNode.StateImageIndex = 0;
+                        menuNode.StateImageIndex = 0;
+                        customize.CheckNodes(profileNode);
                     }
                 }
             }
-            _customize.ShowDialog();
-            if (_customize.DialogResult == DialogResult.OK)
+            customize.ShowDialog();
+            if (customize.DialogResult == DialogResult.OK)
             {
                 // On OK, the displayed lists are rebuilt from the tree.
                 TempPorFileMenuRList.Clear();
                 TempPorFileSubRList.Clear();
-                foreach (TreeNode nodeFirst in _customize.treeView1.Nodes)//重置
+                foreach (TreeNode menuNode in customize.treeView1.Nodes)//重置
                 {
                     // A menu is kept when checked or when its state image is 2.
-                    if (nodeFirst.Checked || nodeFirst.StateImageIndex == 2)
-                        TempPorFileMenuRList.Add((PorFileMenu)nodeFirst.Tag);
-                    foreach (TreeNode nodeSecond in nodeFirst.Nodes)
+                    if (menuNode.Checked || menuNode.StateImageIndex == 2)
+                        TempPorFileMenuRList.Add((PorFileMenu)menuNode.Tag);
+                    foreach (TreeNode profileNode in menuNode.Nodes)
                     {
-                        ProfilesForm.ProfileIcon second = (ProfilesForm.ProfileIcon)nodeSecond.Tag;
-                        if (nodeSecond.Checked || second.Id == _customize.SubTag)
+                        ProfilesForm.ProfileIcon profile = (ProfilesForm.ProfileIcon)profileNode.Tag;
+                        if (profileNode.Checked || profile.Id == customize.SubTag)
                         {
-                            TempPorFileSubRList.Add(second);
+                            TempPorFileSubRList.Add(profile);
                             // The profile in use is always kept, and its menu is added even if
                             // left unchecked. Contains compares the struct by field values.
-                            if (second.Id == _customize.SubTag && !TempPorFileMenuRList.Contains((PorFileMenu)nodeFirst.Tag))
+                            if (profile.Id == customize.SubTag && !TempPorFileMenuRList.Contains((PorFileMenu)menuNode.Tag))
                             {
-                                TempPorFileMenuRList.Add((PorFileMenu)nodeFirst.Tag);
+                                TempPorFileMenuRList.Add((PorFileMenu)menuNode.Tag);
                             }
                         }
                     }
@@ -581,7 +580,7 @@ namespace ProFile.Controls
                 AddProMain();
                 AddSub();
             }
-            _customize.Dispose();
+            customize.Dispose();
         }
 
         /// <summary>
