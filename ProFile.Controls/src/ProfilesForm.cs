@@ -30,10 +30,10 @@ namespace ProFile.Controls
         private System.Windows.Forms.Timer DownTim;
         private Panel SubPan;
         private ToolTip SubTip;
-        private System.Windows.Forms.Timer DownTimeB;
+        private System.Windows.Forms.Timer DownTimB;
         private System.Windows.Forms.Timer UpTimB;
         private CustomScrollbar vScrollBarEx1;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer SubLoadTim;
 
         private ProFiles _Profiles;
 
@@ -140,8 +140,8 @@ namespace ProFile.Controls
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
             _Profiles = Profiles;
-            //FormSample窗体的鼠标滚动事件
-            this.MouseWheel += new MouseEventHandler(FormSample_MouseWheel);   
+            //ProfilesForm窗体的鼠标滚动事件
+            this.MouseWheel += new MouseEventHandler(ProfilesForm_MouseWheel);   
 
             this.BackColor = _FormBackColor;
             FormatPan.BackColor = _FormatPanBackColor;
@@ -174,10 +174,10 @@ namespace ProFile.Controls
             this.DownTim = new System.Windows.Forms.Timer(this.components);
             this.SubPan = new System.Windows.Forms.Panel();
             this.SubTip = new System.Windows.Forms.ToolTip(this.components);
-            this.DownTimeB = new System.Windows.Forms.Timer(this.components);
+            this.DownTimB = new System.Windows.Forms.Timer(this.components);
             this.UpTimB = new System.Windows.Forms.Timer(this.components);
             this.vScrollBarEx1 = new Profile.CustomControls.CustomScrollbar();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.SubLoadTim = new System.Windows.Forms.Timer(this.components);
             this.DownBtn = new WebcamMax.XuImageButton();
             this.UpBtn = new WebcamMax.XuImageButton();
             this.CustBtn = new WebcamMax.XuImageButton();
@@ -224,10 +224,10 @@ namespace ProFile.Controls
             this.SubPan.MouseCaptureChanged += new System.EventHandler(this.SubPan_MouseCaptureChanged);
             this.SubPan.MouseHover += new System.EventHandler(this.SubPan_MouseHover);
             // 
-            // DownTimeB
+            // DownTimB
             // 
-            this.DownTimeB.Interval = 500;
-            this.DownTimeB.Tick += new System.EventHandler(this.DownTimB_Tick);
+            this.DownTimB.Interval = 500;
+            this.DownTimB.Tick += new System.EventHandler(this.DownTimB_Tick);
             // 
             // UpTimB
             // 
@@ -258,10 +258,10 @@ namespace ProFile.Controls
             this.vScrollBarEx1.Value = 0;
             this.vScrollBarEx1.MouseCaptureChanged += new System.EventHandler(this.vScrollBarEx1_MouseCaptureChanged);
             // 
-            // timer1
+            // SubLoadTim
             // 
-            this.timer1.Interval = 300;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.SubLoadTim.Interval = 300;
+            this.SubLoadTim.Tick += new System.EventHandler(this.SubLoadTim_Tick);
             // 
             // DownBtn
             // 
@@ -377,12 +377,12 @@ namespace ProFile.Controls
         /// matches, catid stays 0 and category 0 is chosen if present; if no category matches,
         /// nothing changes.
         /// </summary>
-        private void AfreshLoc(int _OldSubTag)
+        private void AfreshLoc(int subTag)
         {
             int catid = 0;
             foreach (ProfileIcon p in SubIconList)
             {
-                if (p.Id == _OldSubTag)
+                if (p.Id == subTag)
                 {
                     catid = p.GroupID;
                     break;
@@ -546,23 +546,23 @@ namespace ProFile.Controls
             e.Graphics.DrawLine(p, new Point(LeftWidth, ItemsHeight * _FormatCount), new Point(161, ItemsHeight * _FormatCount));
             p.Dispose();
             
-            int FWeight = 0;
+            int FWidth = 0;
             int FHeight = 0;
             Rectangle rect = new Rectangle(0, 0, LeftWidth, ItemsHeight * _FormatCount);
             Brush b = new SolidBrush(FormatBackColor);
             e.Graphics.FillRectangle(b, rect);
-            Bitmap bmp = (Bitmap)GetFBmp("Format", ref FWeight, ref FHeight);
-            if (FWeight <= rect.Height)
-                e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * FormatCount - FWeight - 4));
+            Bitmap bmp = (Bitmap)GetFBmp("Format", ref FWidth, ref FHeight);
+            if (FWidth <= rect.Height)
+                e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * FormatCount - FWidth - 4));
             b.Dispose();
             bmp.Dispose();
 
             b = new SolidBrush(DeviceBackColor);
             rect = new Rectangle(0, ItemsHeight * _FormatCount, LeftWidth, ItemsHeight * DeviceCount + 1);
             e.Graphics.FillRectangle(b, rect);
-            bmp = (Bitmap)GetFBmp("Device", ref FWeight, ref FHeight);
-            if (FWeight <= rect.Height)
-                e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * (_FormatCount + DeviceCount) - FWeight - 4));
+            bmp = (Bitmap)GetFBmp("Device", ref FWidth, ref FHeight);
+            if (FWidth <= rect.Height)
+                e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * (_FormatCount + DeviceCount) - FWidth - 4));
             b.Dispose();
             bmp.Dispose();
 
@@ -573,33 +573,33 @@ namespace ProFile.Controls
         }
         /// <summary>
         /// Draws the text rotated 270 degrees into a square bitmap whose side is the text width, so
-        /// the rotated text fits. FWeight returns the text width, which becomes the vertical
+        /// the rotated text fits. FWidth returns the text width, which becomes the vertical
         /// extent. FHeight returns the text height, which is used to center the label in the 22
         /// pixel band.
         /// </summary>
-        private Image GetFBmp(string p, ref int FWeight, ref int FHeight)
+        private Image GetFBmp(string text, ref int FWidth, ref int FHeight)
         {
             Graphics gra = this.CreateGraphics();
             Font Fo = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
             Brush MyBrush = new SolidBrush(Color.White);
 
-            SizeF StrSize = gra.MeasureString(p, Fo);
+            SizeF StrSize = gra.MeasureString(text, Fo);
             gra.Dispose();
-            FWeight = (int)StrSize.Width;
+            FWidth = (int)StrSize.Width;
             FHeight = (int)StrSize.Height;
             Bitmap orgin = new Bitmap((int)StrSize.Width, (int)StrSize.Width);
 
-            Graphics measure = Graphics.FromImage(orgin);
-            measure.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-            measure.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            measure.TranslateTransform((int)StrSize.Width / 2, (int)StrSize.Width / 2);
-            measure.RotateTransform(270);
-            measure.TranslateTransform(-(int)StrSize.Width / 2, -(int)StrSize.Width / 2);
+            Graphics rotated = Graphics.FromImage(orgin);
+            rotated.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+            rotated.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+            rotated.TranslateTransform((int)StrSize.Width / 2, (int)StrSize.Width / 2);
+            rotated.RotateTransform(270);
+            rotated.TranslateTransform(-(int)StrSize.Width / 2, -(int)StrSize.Width / 2);
             MyBrush.Dispose();
             MyBrush = new SolidBrush(Color.White);
-            measure.DrawString(p, Fo, MyBrush, new PointF(0, 0));
-            measure.ResetTransform();
-            measure.Dispose();
+            rotated.DrawString(text, Fo, MyBrush, new PointF(0, 0));
+            rotated.ResetTransform();
+            rotated.Dispose();
             MyBrush.Dispose();
             Fo.Dispose();
             return orgin;
@@ -610,20 +610,20 @@ namespace ProFile.Controls
         }
         ItemPanel EnIp = null;
         /// <summary>
-        /// Highlights the entered category at once but delays loading its icons through timer1.
+        /// Highlights the entered category at once but delays loading its icons through SubLoadTim.
         /// While the timer is running, newly entered items are ignored until it fires or the cursor
         /// leaves.
         /// </summary>
         private void Ip_MouseEnter(object sender, EventArgs e)
         {
-            if (!timer1.Enabled)
+            if (!SubLoadTim.Enabled)
             {
                 EnIp = (ItemPanel)sender;
                 if (OldItemPan != null)
                     OldItemPan.State = State.MouseLeave;
                 EnIp.State = State.MouseDown;
                 OldItemPan = EnIp;
-                timer1.Enabled = true;
+                SubLoadTim.Enabled = true;
             }
         }
         #region 解析XML数据
@@ -715,7 +715,7 @@ namespace ProFile.Controls
         /// </summary>
         private void Ip_MouseLeave(object sender, EventArgs e)
         {
-            timer1.Enabled = false;
+            SubLoadTim.Enabled = false;
         }
         /// <summary>
         /// After a wheel scroll, mousePoint holds the cursor position. Only a move to a different
@@ -729,7 +729,6 @@ namespace ProFile.Controls
             {
                 IsMouseWheel = false;
             }
-            Point newMousePoint = Ip.PointToScreen(new Point(e.X, e.Y));
             if (mousePoint != new Point(-1, -1) && mousePoint != Ip.PointToScreen(new Point(e.X, e.Y)))
             {
                 if (OldItemPan != null)
@@ -740,12 +739,12 @@ namespace ProFile.Controls
             }
         }
         #region Device的菜单改变位置,向上单击和向上滚动,向下单击和向下滚动时各执行一组
-        //DevicePanel相关按钮的执行,类别p=1列表下移,p=0列表上移
-        private void DevicePanItemLoct(int p)
+        //DevicePanel相关按钮的执行,类别direction=1列表下移,direction=0列表上移
+        private void DevicePanItemLoct(int direction)
         {
             this.SuspendLayout();
             int j;
-            if (p == 1)
+            if (direction == 1)
             {
                 if (DeviceItemCount <= _DeviceCount || DeviceItemLoct == DeviceItemCount - _DeviceCount)
                 {
@@ -792,7 +791,7 @@ namespace ProFile.Controls
             // Down stays enabled while items remain below the last visible row. Example: with 15
             // items, 12 rows and first visible index 3, 15 - 3 = 12, so Down turns off.
             if (DeviceItemCount - DeviceItemLoct == _DeviceCount)
-                DownBtn.Enabled = DownTimeB.Enabled = DownTim.Enabled = false;
+                DownBtn.Enabled = DownTimB.Enabled = DownTim.Enabled = false;
             else
                 DownBtn.Enabled = true;
         }
@@ -801,7 +800,7 @@ namespace ProFile.Controls
         /// <summary>
         /// 控件的鼠标滚动事件
         /// </summary>
-        private void FormSample_MouseWheel(object sender, MouseEventArgs e)
+        private void ProfilesForm_MouseWheel(object sender, MouseEventArgs e)
         {
             // Stores the wheel position in screen coordinates for Ip_MouseMove to compare against,
             // and scrolls only when the cursor is over the device block.
@@ -820,7 +819,7 @@ namespace ProFile.Controls
                         this.ResumeLayout(false);
                         return;
                     }
-                    // Set before the items move so timer1 does not switch categories while the
+                    // Set before the items move so SubLoadTim does not switch categories while the
                     // list slides under the cursor.
                     IsMouseWheel = true;
                     // Each notch moves four rows, clamped to what is left. Example: with 20 device
@@ -828,14 +827,14 @@ namespace ProFile.Controls
                     // remain, so the list moves 2 rows, not 4.
                     if (DeviceItemCount - DeviceItemLoct - _DeviceCount < 4)
                     {
-                        int j = DeviceItemCount - DeviceItemLoct - _DeviceCount;
+                        int rows = DeviceItemCount - DeviceItemLoct - _DeviceCount;
                         for (int i = DeviceItemCount - 1; i >= 0; i--)
                         {
                             // Indexes DevicePan.Controls by position, so the device block must
                             // hold exactly DeviceItemCount ItemPanels with an int Tag and nothing
                             // else.
                             ItemPanel Ip = (ItemPanel)DevicePan.Controls[i];
-                            Ip.Top = Ip.Top - ItemsHeight * j;
+                            Ip.Top = Ip.Top - ItemsHeight * rows;
                             // DeviceItemLoct becomes the Tag of whichever item lands at top 0.
                             if (Ip.Top == 0)
                                 DeviceItemLoct = (int)Ip.Tag;
@@ -864,11 +863,11 @@ namespace ProFile.Controls
                     // the list moves 3 rows and ends at index 0.
                     if (DeviceItemLoct < 4)
                     {
-                        int j = DeviceItemLoct;
+                        int rows = DeviceItemLoct;
                         for (int i = 0; i < DeviceItemCount; i++)
                         {
                             ItemPanel Ip = (ItemPanel)DevicePan.Controls[i];
-                            Ip.Top = Ip.Top + ItemsHeight * j;
+                            Ip.Top = Ip.Top + ItemsHeight * rows;
                             if (Ip.Top == 0)
                                 DeviceItemLoct = (int)Ip.Tag;
                         }
@@ -935,8 +934,8 @@ namespace ProFile.Controls
         }
         private void DownBtn_Click(object sender, EventArgs e)
         {
-            if (DownTimeB.Enabled)
-                DownTimeB.Enabled = false;
+            if (DownTimB.Enabled)
+                DownTimB.Enabled = false;
             if (!DownTim.Enabled)
                 DevicePanItemLoct(1);
         }
@@ -972,18 +971,18 @@ namespace ProFile.Controls
 
         private void DownBtn_MouseDown(object sender, MouseEventArgs e)
         {
-            DownTimeB.Enabled = true;
+            DownTimB.Enabled = true;
         }
 
         private void DownBtn_MouseUp(object sender, MouseEventArgs e)
         {
-            DownTimeB.Enabled = false;
+            DownTimB.Enabled = false;
             DownTim.Enabled = false;
         }
 
         private void DownBtn_MouseLeave(object sender, EventArgs e)
         {
-            DownTimeB.Enabled = false;
+            DownTimB.Enabled = false;
             DownTim.Enabled = false;
         }
 
@@ -1026,7 +1025,7 @@ namespace ProFile.Controls
             
         }
 
-        private IEnumerable<Object> LookUpSub(int tag)
+        private IEnumerable<ProfileIcon> LookUpSub(int tag)
         {
             foreach (ProfileIcon iconProfile in SubIconList)
             {
@@ -1038,7 +1037,7 @@ namespace ProFile.Controls
         /// Rebuilds the icon panel for one category. Old icons are disposed, and the new ones are
         /// laid out three per row in SubIconList order.
         /// </summary>
-        private void GoToSub(int tag,bool IsFrist=false)
+        private void GoToSub(int tag,bool IsFirst=false)
         {          
             int i = 0;
             OldItemSubPan = null;
@@ -1103,7 +1102,7 @@ namespace ProFile.Controls
                 vScrollBarEx1.Value = -(SubPan.AutoScrollPosition.Y);
                 // Only when called from AfreshLoc, and only if the scroll left the icons in place
                 // (they had no windows yet), each icon is also moved up by the scroll offset.
-                if (IsFrist && OldItemSubPan.Top == top)
+                if (IsFirst && OldItemSubPan.Top == top)
                 {
                     foreach (var itemSub in SubItemList)
                     {
@@ -1124,8 +1123,8 @@ namespace ProFile.Controls
             {
                 SubClick(Isp.ProfileIconR);
             }
-            ProFiles ppp = (ProFiles)Isp.Parent.Parent.Parent;
-            ppp.Close();
+            ProFiles profiles = (ProFiles)Isp.Parent.Parent.Parent;
+            profiles.Close();
         }
         /// <summary>
         /// The old selection is cleared after the new one is marked, so only one icon keeps the
@@ -1219,12 +1218,12 @@ namespace ProFile.Controls
         /// pending. While IsMouseWheel is set the timer keeps ticking until a real mouse move
         /// clears the flag, so items sliding under a still cursor do not swap the icon panel.
         /// </summary>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void SubLoadTim_Tick(object sender, EventArgs e)
         {
             if (!IsMouseWheel)
             {
                 GoToSub(EnIp.CategoryId);
-                timer1.Enabled = false;
+                SubLoadTim.Enabled = false;
             }
         }
     }
