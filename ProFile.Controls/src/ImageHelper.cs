@@ -17,25 +17,25 @@ namespace Profile
         /// </summary>
         public static Dictionary<string, Rectangle> getImageScopeFromXML(string fileName, out string imageFilePath, string scope)
         {
-            Dictionary<string, Rectangle> list = new Dictionary<string, Rectangle>();
+            Dictionary<string, Rectangle> icons = new Dictionary<string, Rectangle>();
             imageFilePath = string.Empty;
             XmlDocument XMLDoc = new XmlDocument();
             XMLDoc.XmlResolver = null;
             XMLDoc.Load(fileName);
             XmlElement section = XMLDoc.DocumentElement[scope];
             if (section == null)
-                return list;
+                return icons;
             imageFilePath = section.GetAttribute("image");
             foreach (XmlNode node in section.ChildNodes)
             {
                 XmlElement element = node as XmlElement;
                 if (element == null || element.LocalName != "Icon")
                     continue;
-                list[element.GetAttribute("name")] = new Rectangle(
+                icons[element.GetAttribute("name")] = new Rectangle(
                     int.Parse(element.GetAttribute("x")), int.Parse(element.GetAttribute("y")),
                     int.Parse(element.GetAttribute("width")), int.Parse(element.GetAttribute("height")));
             }
-            return list;
+            return icons;
         }
 
         /// <summary>

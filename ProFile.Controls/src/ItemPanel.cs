@@ -97,8 +97,7 @@ namespace ProFile.Controls
         //当该上位菜单项被重绘时触发这个事件.用以重绘
         private void ItemPanel_Paint(object sender, PaintEventArgs e)
         {
-            Color c = ColorTranslator.FromHtml("#6d7888");
-            Brush b = new SolidBrush(c);
+            Brush fillBrush = new SolidBrush(ColorTranslator.FromHtml("#6d7888"));
             Font font = new Font("Microsoft Sans Serif", 8.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
             // Without an icon, nothing is drawn, including the text. MouseEnter adds nothing
             // beyond the icon and the text.
@@ -112,7 +111,7 @@ namespace ProFile.Controls
                 {
                     // The pressed item gets a filled background and a small white arrow 10 to 14
                     // pixels from the right edge, between y 8 and 16.
-                    e.Graphics.FillRectangle(b, ClientRectangle);
+                    e.Graphics.FillRectangle(fillBrush, ClientRectangle);
                     Brush brush = new SolidBrush(Color.White);
                     Point point1 = new Point(this.Width - 14, 8);
                     Point point2 = new Point(this.Width - 10, 12);
@@ -124,15 +123,15 @@ namespace ProFile.Controls
                 e.Graphics.DrawImage(_thmBmp, new Rectangle(((Height - 16) / 2), ((Height - 16) / 2), 16, 16), 0, 0, _thmBmp.Width, _thmBmp.Height, GraphicsUnit.Pixel);
 
                 Graphics graphics = this.CreateGraphics();
-                Brush brushes = new SolidBrush(Color.Black);
-                SizeF sizef = graphics.MeasureString(_Text, font);
+                Brush textBrush = new SolidBrush(Color.Black);
+                SizeF textSize = graphics.MeasureString(_Text, font);
                 graphics.Dispose();
                 // The text starts at x = Height (26), just past the icon, which ends at 21. It is
                 // centred vertically using the measured height.
-                e.Graphics.DrawString(_Text, font, brushes, new Point(Height, ((Height - (int)sizef.Height) / 2)));
-                brushes.Dispose();
+                e.Graphics.DrawString(_Text, font, textBrush, new Point(Height, ((Height - (int)textSize.Height) / 2)));
+                textBrush.Dispose();
             }
-            b.Dispose();
+            fillBrush.Dispose();
             font.Dispose();
         }
     }

@@ -49,28 +49,28 @@ namespace ProFile.Controls
 		{
 			// Assumes the grandparent is a ProfilesForm; any other nesting makes this cast throw
 			// during paint.
-			ProfilesForm p = (ProfilesForm)this.Parent.Parent;
+			ProfilesForm form = (ProfilesForm)this.Parent.Parent;
 			e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 			e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
 
 			if (SubState == ProFile.Controls.SubState.MouOn)
-				e.Graphics.DrawImage(p.MouOn, new Rectangle(5, 4, 90, 113), 0, 0, 90, 113, GraphicsUnit.Pixel);
+				e.Graphics.DrawImage(form.MouOn, new Rectangle(5, 4, 90, 113), 0, 0, 90, 113, GraphicsUnit.Pixel);
 			if (SubState == ProFile.Controls.SubState.PitchOn)
-				e.Graphics.DrawImage(p.PitchOn, new Rectangle(5, 4, 90, 113), 0, 0, 90, 113, GraphicsUnit.Pixel);
+				e.Graphics.DrawImage(form.PitchOn, new Rectangle(5, 4, 90, 113), 0, 0, 90, 113, GraphicsUnit.Pixel);
 
 			// Only the top-left 74x74 pixels of the icon are drawn, unscaled, at (8,8).
-			e.Graphics.DrawImage((Bitmap)ProfileIconR.Image, new Rectangle(8,8,74,74),0,0,74,74,GraphicsUnit.Pixel);
+			e.Graphics.DrawImage(ProfileIconR.Image, new Rectangle(8,8,74,74),0,0,74,74,GraphicsUnit.Pixel);
 
 
 			Graphics g = this.CreateGraphics();
-			Brush br1 = new SolidBrush(Color.Black);
-			Font f1 = new Font("Microsoft Sans Serif", 8.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-			SizeF s = g.MeasureString(ProfileIconR.DisplayName, f1);
+			Brush brush = new SolidBrush(Color.Black);
+			Font font = new Font("Microsoft Sans Serif", 8.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+			SizeF textSize = g.MeasureString(ProfileIconR.DisplayName, font);
 			g.Dispose();
 			// Text x is (Width - measured width) / 2, e.g. a 50-wide name starts at 20.
-			e.Graphics.DrawString(ProfileIconR.DisplayName, f1, br1, new Point((this.Width-(int)s.Width)/2,92));
-			br1.Dispose();
-			f1.Dispose();
+			e.Graphics.DrawString(ProfileIconR.DisplayName, font, brush, new Point((this.Width-(int)textSize.Width)/2,92));
+			brush.Dispose();
+			font.Dispose();
 		}
 
 	}
