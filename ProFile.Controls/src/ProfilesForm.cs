@@ -539,37 +539,37 @@ namespace ProFile.Controls
         /// </summary>
         private void ProfilesForm_Paint(object sender, PaintEventArgs e)
         {
-            Pen p = new Pen(Color.Black);
-            e.Graphics.DrawLine(p, new Point(LeftWidth, 0), new Point(LeftWidth, this.Height));
+            Pen pen = new Pen(Color.Black);
+            e.Graphics.DrawLine(pen, new Point(LeftWidth, 0), new Point(LeftWidth, this.Height));
             // 161 = LeftWidth + ItemsWidth, the right edge of the menu column.
-            e.Graphics.DrawLine(p, new Point(161, 0), new Point(161, this.Height));
-            e.Graphics.DrawLine(p, new Point(LeftWidth, ItemsHeight * _FormatCount), new Point(161, ItemsHeight * _FormatCount));
-            p.Dispose();
+            e.Graphics.DrawLine(pen, new Point(161, 0), new Point(161, this.Height));
+            e.Graphics.DrawLine(pen, new Point(LeftWidth, ItemsHeight * _FormatCount), new Point(161, ItemsHeight * _FormatCount));
+            pen.Dispose();
             
             int FWidth = 0;
             int FHeight = 0;
             Rectangle rect = new Rectangle(0, 0, LeftWidth, ItemsHeight * _FormatCount);
-            Brush b = new SolidBrush(FormatBackColor);
-            e.Graphics.FillRectangle(b, rect);
+            Brush brush = new SolidBrush(FormatBackColor);
+            e.Graphics.FillRectangle(brush, rect);
             Bitmap bmp = (Bitmap)GetFBmp("Format", ref FWidth, ref FHeight);
             if (FWidth <= rect.Height)
                 e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * FormatCount - FWidth - 4));
-            b.Dispose();
+            brush.Dispose();
             bmp.Dispose();
 
-            b = new SolidBrush(DeviceBackColor);
+            brush = new SolidBrush(DeviceBackColor);
             rect = new Rectangle(0, ItemsHeight * _FormatCount, LeftWidth, ItemsHeight * DeviceCount + 1);
-            e.Graphics.FillRectangle(b, rect);
+            e.Graphics.FillRectangle(brush, rect);
             bmp = (Bitmap)GetFBmp("Device", ref FWidth, ref FHeight);
             if (FWidth <= rect.Height)
                 e.Graphics.DrawImage(bmp, new Point((LeftWidth - FHeight) / 2, ItemsHeight * (_FormatCount + DeviceCount) - FWidth - 4));
-            b.Dispose();
+            brush.Dispose();
             bmp.Dispose();
 
-            b = new SolidBrush(_BottomBackColor);
+            brush = new SolidBrush(_BottomBackColor);
             rect = new Rectangle(0, ItemsHeight * _FormatCount + ItemsHeight * DeviceCount + 1, 162, ItemsHeight * DeviceCount + ItemsHeight * _FormatCount);
-            e.Graphics.FillRectangle(b, rect);
-            b.Dispose();
+            e.Graphics.FillRectangle(brush, rect);
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the text rotated 270 degrees into a square bitmap whose side is the text width, so
@@ -587,9 +587,9 @@ namespace ProFile.Controls
             gra.Dispose();
             FWidth = (int)StrSize.Width;
             FHeight = (int)StrSize.Height;
-            Bitmap orgin = new Bitmap((int)StrSize.Width, (int)StrSize.Width);
+            Bitmap bmp = new Bitmap((int)StrSize.Width, (int)StrSize.Width);
 
-            Graphics rotated = Graphics.FromImage(orgin);
+            Graphics rotated = Graphics.FromImage(bmp);
             rotated.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             rotated.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             rotated.TranslateTransform((int)StrSize.Width / 2, (int)StrSize.Width / 2);
@@ -602,7 +602,7 @@ namespace ProFile.Controls
             rotated.Dispose();
             MyBrush.Dispose();
             Fo.Dispose();
-            return orgin;
+            return bmp;
         }
         private void xuImageButton1_Click(object sender, EventArgs e)
         {
