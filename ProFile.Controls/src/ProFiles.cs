@@ -411,29 +411,29 @@ namespace ProFile.Controls
         private void GetItemListValue(List<ProfilesForm.TListItem> list, string listitem, string itemvalue)
         {
             //计算逗号个数
-            int strcount = 0;
+            int commaCount = 0;
             for (int i = 0; i < listitem.Length; i++)
             {
                 if (listitem[i] == ',')
-                    strcount++;
+                    commaCount++;
             }
-            int strnamepoint = 0;
-            int strvaluepoint = 0;
+            int nameStart = 0;
+            int valueStart = 0;
             //截取ListItem字符串
-            for (int i = 0; i < strcount + 1; i++)
+            for (int i = 0; i < commaCount + 1; i++)
             {
                 ProfilesForm.TListItem tlist = new ProfilesForm.TListItem();
-                if (i < strcount)
+                if (i < commaCount)
                 {
-                    tlist.m_strName = listitem.Substring(strnamepoint, listitem.IndexOf(",", strnamepoint) - strnamepoint);
-                    strnamepoint = listitem.IndexOf(",", strnamepoint) + 1;
-                    tlist.m_strValue = itemvalue.Substring(strvaluepoint, itemvalue.IndexOf(",", strvaluepoint) - strvaluepoint);
-                    strvaluepoint = itemvalue.IndexOf(",", strvaluepoint) + 1;
+                    tlist.m_strName = listitem.Substring(nameStart, listitem.IndexOf(",", nameStart) - nameStart);
+                    nameStart = listitem.IndexOf(",", nameStart) + 1;
+                    tlist.m_strValue = itemvalue.Substring(valueStart, itemvalue.IndexOf(",", valueStart) - valueStart);
+                    valueStart = itemvalue.IndexOf(",", valueStart) + 1;
                 }
                 else
                 {
-                    tlist.m_strName = listitem.Substring(strnamepoint, listitem.Length - strnamepoint);
-                    tlist.m_strValue = itemvalue.Substring(strvaluepoint, itemvalue.Length - strvaluepoint);
+                    tlist.m_strName = listitem.Substring(nameStart, listitem.Length - nameStart);
+                    tlist.m_strValue = itemvalue.Substring(valueStart, itemvalue.Length - valueStart);
                 }
                 list.Add(tlist);
             }
