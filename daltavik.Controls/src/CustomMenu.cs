@@ -32,7 +32,7 @@ namespace daltavik.Controls
         /// Tracks PanArrs.Length. AddRange resyncs it before adding and removals decrement it.
         /// </summary>
         private int M_ItemCount=0;
-        private bool MousDonw=false;
+        private bool isMouseDown=false;
         /// <summary>
         /// Display order of the items. After ChangSequence, PanArrs[i].Tag == i and PanArrs[i].Name
         /// == "Ca_" + i. Removal code rebuilds this array and never edits it in place.
@@ -231,10 +231,9 @@ namespace daltavik.Controls
             Ca.Paint += new PaintEventHandler(PanelPaint);
             Ca.Resize += new EventHandler(PanelResize);
 
-            // The two PanelMoudrp overloads are chosen by the delegate signature. The (sender,
-            // Point) one arms a drag and the five-argument one moves it.
-            Ca.Moudrp += new CustomMenuItem.MoudrpDel(PanelMoudrp);
-            Ca.MouDown += new CustomMenuItem.MouDownDel(PanelMoudrp);
+            // PanelMouDown arms a drag and PanelMouDrag moves it.
+            Ca.MouDrag += new CustomMenuItem.MouDragDel(PanelMouDrag);
+            Ca.MouDown += new CustomMenuItem.MouDownDel(PanelMouDown);
             Ca.MouUp += new CustomMenuItem.MouUpDel(PanelMouUp);
 
             if (OldPanel != null)
@@ -337,10 +336,10 @@ namespace daltavik.Controls
         }
 
         //拖动个别文件来调整顺序
-        private void PanelMoudrp(Object sender, Point P)
+        private void PanelMouDown(Object sender, Point P)
         {
-            // Arms a drag but shows nothing yet. The form appears on the first move, in the
-            // five-argument overload. P is a screen point.
+            // Arms a drag but shows nothing yet. The form appears on the first move, in
+            // PanelMouDrag. P is a screen point.
             CustomMenuItem CuPan = (CustomMenuItem)sender;
             this.FStates.Clear();  
             FStates.Add(THeaderState.hsDragPending);
@@ -365,13 +364,13 @@ namespace daltavik.Controls
                 {
                         dragDownPan.DragState = 0;
                         dragDownPan.Invalidate();
-                        ChanegLocation(CuPan, PanLocation);
+                        ChangeLocation(CuPan, PanLocation);
                 }
                 DragForm.Close();
             }
         }
         //通过拖动将文件移到相应的位置
-        private void ChanegLocation(CustomMenuItem TempPan, int PanLocation)
+        private void ChangeLocation(CustomMenuItem TempPan, int PanLocation)
         {
             // Moves TempPan from its index to PanLocation by shifting the items in between by one.
             // Example, downward 1 -> 3: [1]=[2], [2]=[3], [3]=dragged. Upward 4 -> 1: [4]=[3],
@@ -407,9 +406,9 @@ namespace daltavik.Controls
         }
         //通过拖动文件来改变文件的位置
         //P:控件上拖动开始的坐标,PanBmp为拖动控件的图案,xL拖动开始的坐标x
-        private void PanelMoudrp(Object sender, Point P, Image PanBmp,int xL,int yL)
+        private void PanelMouDrag(Object sender, Point P, Image PanBmp,int xL,int yL)
         {
-            // The first move after PanelMoudrp armed the drag builds a borderless,
+            // The first move after PanelMouDown armed the drag builds a borderless,
             // half-transparent form showing PanBmp. Every move after that places the form at P -
             // (xL, yL), so the grab point stays under the cursor, and hit-tests the other items.
             CustomMenuItem CuPan = (CustomMenuItem)sender;
@@ -446,7 +445,7 @@ namespace daltavik.Controls
                DragForm.Location=new Point(P.X-xL,P.Y-yL);
                 
                 Panel pan = (Panel)CuPan.Parent;
-                Point PP=pan.PointToClient(P);
+                Point listPoint=pan.PointToClient(P);
                 for (int i=0;i<PanArrs.Length;i++)
                 {
                     DownPan=PanArrs[i];
@@ -457,10 +456,10 @@ namespace daltavik.Controls
                     Rectangle dropRect=new Rectangle(DownPan.Left,DownPan.Top,DownPan.Width,DownPan.Height);
                     Rectangle UpRect =new Rectangle(DownPan.Left,DownPan.Top,DownPan.Width,DownPan.Height/2);
                     Rectangle DownRect =new Rectangle(DownPan.Left,DownPan.Top+DownPan.Height/2,DownPan.Width,DownPan.Height/2);
-                    // PP is in panelList client coordinates, the same space as the items' Left and
-                    // Top. The item under the cursor is split into upper and lower halves, and the
-                    // direction of motion since the last move decides the marker.
-                    if (dropRect.Contains(PP.X,PP.Y))
+                    // listPoint is in panelList client coordinates, the same space as the items'
+                    // Left and Top. The item under the cursor is split into upper and lower halves,
+                    // and the direction of motion since the last move decides the marker.
+                    if (dropRect.Contains(listPoint.X,listPoint.Y))
                     {
                         // The dragged item is below the target, so the drag goes upward. The lower
                         // half marks the bottom edge and drops after the target (Tag + 1). The
@@ -468,7 +467,7 @@ namespace daltavik.Controls
                         if (Convert.ToInt32(CuPan.Tag) > Convert.ToInt32(DownPan.Tag))
                         {
 
-                            if (DownRect.Contains(PP.X,PP.Y))
+                            if (DownRect.Contains(listPoint.X,listPoint.Y))
                             {
                                 if (FLastPosition.Y<P.Y)
                                 {
@@ -477,7 +476,7 @@ namespace daltavik.Controls
                                     PanLocation = Convert.ToInt32(DownPan.Tag) + 1;
                                 }
                             }
-                            if (UpRect.Contains(PP.X,PP.Y))
+                            if (UpRect.Contains(listPoint.X,listPoint.Y))
                             {
                                 if (FLastPosition.Y > P.Y)
                                 {
@@ -497,7 +496,7 @@ namespace daltavik.Controls
                         // 3. The upper half gives 2, before it.
                         if (Convert.ToInt32(CuPan.Tag) < Convert.ToInt32(DownPan.Tag))
                         {
-                            if (DownRect.Contains(PP.X,PP.Y))
+                            if (DownRect.Contains(listPoint.X,listPoint.Y))
                             {
                                 if (FLastPosition.Y < P.Y)
                                 {
@@ -506,7 +505,7 @@ namespace daltavik.Controls
                                     PanLocation = Convert.ToInt32(DownPan.Tag);
                                 }
                             }
-                            if (UpRect.Contains(PP.X,PP.Y))
+                            if (UpRect.Contains(listPoint.X,listPoint.Y))
                             {
                                 if (FLastPosition.Y > P.Y)
                                 {
@@ -654,13 +653,13 @@ namespace daltavik.Controls
                 int index = Convert.ToInt32(OldPanel.Tag);
                 PanArrs[index].Dispose();
                 CustomMenuItem[] tmpControlArr = new CustomMenuItem[PanArrs.Length - 1];
-                int i1 = 0;
+                int j = 0;
                 for (int i = 0; i < PanArrs.Length; i++)
                 {
                     if (i == index)
                         continue;
-                    tmpControlArr[i1] = PanArrs[i];
-                    i1++;
+                    tmpControlArr[j] = PanArrs[i];
+                    j++;
                 }
                 this.PanArrs = tmpControlArr;
 
@@ -796,7 +795,7 @@ namespace daltavik.Controls
             if (!IsFree && BtnRect.Contains(e.X, e.Y))
             {
                 toolTip1.Active = false;
-                if (!MousDonw)
+                if (!isMouseDown)
                 {
                     Pan.Cursor = Cursors.Hand;
                     if (!(Pan.BtnState == 1))
@@ -852,7 +851,7 @@ namespace daltavik.Controls
             }
             Pan.Invalidate();
             this.OldPanel = Pan;//将按下的文件函数传给Oldpanel
-            this.MousDonw = true;
+            this.isMouseDown = true;
 
 
 
@@ -862,7 +861,7 @@ namespace daltavik.Controls
         private void PanelMouseUp(object sender, EventArgs e)
         {
             CustomMenuItem Pan = (CustomMenuItem)sender;
-            MousDonw = false;//鼠标按下状态取消
+            isMouseDown = false;//鼠标按下状态取消
             // BtnType 0 plays this file and makes it PlayPan. Any other value resets to 0 and
             // sends PlayStop("", false) as a stop request.
             if (Pan.BtnState == 2)
@@ -892,7 +891,7 @@ namespace daltavik.Controls
         {
             CustomMenuItem Pan = (CustomMenuItem)sender;
             // A selected row keeps its look when hovered or left. State 1 is hover only.
-            if ((int)(Pan.Panelstate) == 2) return;
+            if (Pan.Panelstate == 2) return;
                
                 Pan.Panelstate = 0;
                 Pan.Invalidate();
@@ -902,7 +901,7 @@ namespace daltavik.Controls
         private void PanelMouseEnter(object sender, EventArgs e)
         {
             CustomMenuItem Pan = (CustomMenuItem)sender;
-            if ((int)(Pan.Panelstate) == 2)return;
+            if (Pan.Panelstate == 2)return;
             Pan.Panelstate =1;
             Pan.Invalidate();
            
@@ -930,7 +929,7 @@ namespace daltavik.Controls
 
             }
             //文件面板颜色变化
-            if ((int)(Pan.Panelstate) == 2)
+            if (Pan.Panelstate == 2)
             {
                 if (!IsFree)
                 {
@@ -945,7 +944,7 @@ namespace daltavik.Controls
             }
             else
             {
-                if ((int)(Pan.Panelstate) == 1)
+                if (Pan.Panelstate == 1)
                 {
                     if (!IsFree)
                     {
@@ -959,7 +958,7 @@ namespace daltavik.Controls
 
 
                 }
-                if ((int)(Pan.Panelstate) == 0)
+                if (Pan.Panelstate == 0)
                 {
                     if (!IsFree)
                     {
@@ -981,20 +980,21 @@ namespace daltavik.Controls
             SolidBrush SizeBrush = new SolidBrush(Color.FromArgb(255, 255, 255));
             Graphics g = CreateGraphics();
             String TmpTextPath = Path.GetFileName(Pan.Caption);
-            SizeF ss = g.MeasureString(TmpTextPath, TextFont);
+            SizeF textSize = g.MeasureString(TmpTextPath, TextFont);
             string suf = Path.GetExtension(Pan.Caption).ToUpper();
             string TextPath = TmpTextPath;
-            int _suf = 0;
+            int reservedWidth = 0;
             if (!IsFree)
-                _suf = 62;
+                reservedWidth = 62;
                 else
-                _suf = 30;
-            // The width left for the name is BtnRect.Left - _suf. Example: without a scrollbar,
-            // 148 - 62 = 86 px, or 118 px in free mode. Characters are trimmed until name + "..."
-            // + extension fits, stopping at empty. The extension keeps its dot and is upper-cased.
-            if (ss.Width>this.Width-_suf-(this.Width - BtnRect.Left))
+                reservedWidth = 30;
+            // The width left for the name is BtnRect.Left - reservedWidth. Example: without a
+            // scrollbar, 148 - 62 = 86 px, or 118 px in free mode. Characters are trimmed until
+            // name + "..." + extension fits, stopping at empty. The extension keeps its dot and is
+            // upper-cased.
+            if (textSize.Width>this.Width-reservedWidth-(this.Width - BtnRect.Left))
             {
-                while (g.MeasureString(TextPath + "..." + suf, TextFont).Width > this.Width - _suf - (this.Width - BtnRect.Left) && TextPath != "")
+                while (g.MeasureString(TextPath + "..." + suf, TextFont).Width > this.Width - reservedWidth - (this.Width - BtnRect.Left) && TextPath != "")
                 {
                     TextPath = TextPath.Remove(TextPath.Length - 1);
                 }
@@ -1006,7 +1006,7 @@ namespace daltavik.Controls
             // The files must still exist at paint time, because FileInfo.Length throws otherwise.
             // FileLength is the total size of the listed files.
             FileInfo tmpFi = new FileInfo(Pan.Caption);
-            fileLength = getCaptionLength();
+            fileLength = getFilesLength();
             TempSize=GetSize(tmpFi.Length);
             g.Dispose();
             PointF textPoint = new PointF(55, 5);
@@ -1202,9 +1202,8 @@ namespace daltavik.Controls
             for (int i = 0; i < count; i++)
             {
                 //搜寻被点击状态的文件item
-                CustomMenuItem tmpButton = (CustomMenuItem)panelList.Controls.Find(
+                tmpPan = (CustomMenuItem)panelList.Controls.Find(
                     "Ca_" + i, true)[0];
-                tmpPan = (CustomMenuItem)tmpButton;
                 if (tmpPan.Panelstate == 2)
                 {
                     //选择默认可用控件
@@ -1227,11 +1226,11 @@ namespace daltavik.Controls
                             index = PanArrs.Length - 1;
                         }
                     }
-                    CustomMenuItem tmpPan1 = (CustomMenuItem)panelList.Controls.Find(
+                    CustomMenuItem nextPan = (CustomMenuItem)panelList.Controls.Find(
                         "Ca_" + index, true)[0];
-                    tmpPan1.Panelstate = 2;
+                    nextPan.Panelstate = 2;
                     // It is also OldPanel, the item DelItem removes next.
-                    OldPanel = tmpPan1;
+                    OldPanel = nextPan;
 
                     //移除文件
                     PanArrs[Convert.ToInt32(tmpPan.Tag)].Dispose();
@@ -1240,14 +1239,14 @@ namespace daltavik.Controls
                     ItemCount--;
 
                     CustomMenuItem[] tmpControlArr = new CustomMenuItem[PanArrs.Length - 1];
-                    int i1 = 0;
+                    int j = 0;
                     for (int index1 = 0; index1 < PanArrs.Length; index1++)
                     {
                         if (index1 == Convert.ToInt32(tmpPan.Tag))
                             continue;
 
-                        tmpControlArr[i1] = PanArrs[index1];
-                        i1++;
+                        tmpControlArr[j] = PanArrs[index1];
+                        j++;
                     }
                     this.PanArrs = tmpControlArr;
 
@@ -1273,7 +1272,7 @@ namespace daltavik.Controls
 
                     count = panelList.Controls.Count - 1;
 
-                    tmpPan1.Invalidate();
+                    nextPan.Invalidate();
                     break;
                 }
             }
@@ -1291,20 +1290,18 @@ namespace daltavik.Controls
             
             for (int i = 0; i < panelList.Controls.Count - 1; i++)
             {
-                CustomMenuItem tmpButton = (CustomMenuItem)panelList.Controls.Find(
+                CustomMenuItem tmpPanel = (CustomMenuItem)panelList.Controls.Find(
                     "Ca_" + i, true)[0];
-                CustomMenuItem tmpPanel = (CustomMenuItem)tmpButton;
                 if (tmpPanel.Panelstate == 2)
                 {
                     if (Convert.ToInt32(tmpPanel.Tag) != 0)
                     {
-                        CustomMenuItem tmpButton1 = (CustomMenuItem)panelList.Controls.Find(
+                        CustomMenuItem abovePanel = (CustomMenuItem)panelList.Controls.Find(
                             "Ca_" + (Convert.ToInt32(tmpPanel.Tag) - 1), true)[0];
-                        CustomMenuItem tmpPanel1 = (CustomMenuItem)tmpButton1;
                         // Swaps the selected item with the one above. ChangSequence then renumbers
                         // Tags and names to match the new order.
                         PanArrs[(Convert.ToInt32(tmpPanel.Tag) - 1)] = tmpPanel;
-                        PanArrs[(Convert.ToInt32(tmpPanel.Tag))] = tmpPanel1;
+                        PanArrs[(Convert.ToInt32(tmpPanel.Tag))] = abovePanel;
                         ChangSequence();
                         break;
                     }
@@ -1321,20 +1318,18 @@ namespace daltavik.Controls
         {
             for (int i = 0; i < panelList.Controls.Count - 1; i++)
             {
-                CustomMenuItem tmpButton = (CustomMenuItem)panelList.Controls.Find(
+                CustomMenuItem tmpPanel = (CustomMenuItem)panelList.Controls.Find(
                     "Ca_" + i, true)[0];
-                CustomMenuItem tmpPanel = (CustomMenuItem)tmpButton;
                 if (tmpPanel.Panelstate == 2)
                 {
                     if (Convert.ToInt32(tmpPanel.Tag) != PanArrs.Length - 1)
                     {
-                        CustomMenuItem tmpButton1 = (CustomMenuItem)panelList.Controls.Find(
+                        CustomMenuItem belowPanel = (CustomMenuItem)panelList.Controls.Find(
                             "Ca_" + (Convert.ToInt32(tmpPanel.Tag) + 1), true)[0];
-                        CustomMenuItem tmpPanel1 = (CustomMenuItem)tmpButton1;
                         // The swapped item lands at i + 1, which the loop would reach again. The
                         // break keeps it from being pushed down to the end.
                         PanArrs[(Convert.ToInt32(tmpPanel.Tag) + 1)] = tmpPanel;
-                        PanArrs[(Convert.ToInt32(tmpPanel.Tag))] = tmpPanel1;
+                        PanArrs[(Convert.ToInt32(tmpPanel.Tag))] = belowPanel;
                         ChangSequence();
                         break;
                     }
@@ -1346,7 +1341,7 @@ namespace daltavik.Controls
         }
 
         //计算文件菜单列表容量
-        public long getCaptionLength()
+        public long getFilesLength()
         {
             // Reads each file's current size from disk, so it throws if a listed file is gone.
             long length=0;
@@ -1360,33 +1355,33 @@ namespace daltavik.Controls
         }
 
         //显示文件尺寸
-        private String GetSize(long L)
+        private String GetSize(long length)
         {
             // Uses 1024-based units, and anything under 1 MB is shown in KB. Examples: 0 gives
             // "0.00KB", 1536 gives "1.50KB" and 5242880 gives "5.00MB". The decimal separator
             // follows the current culture.
-            float namberSize=0;
+            float numberSize=0;
             string DanWei = "";
-            if (L >= 1073741824)
+            if (length >= 1073741824)
             {
-                namberSize = (float)L / 1073741824.0f;
+                numberSize = (float)length / 1073741824.0f;
                 DanWei = "GB";
             }
             else
             {
-                if (L >= 1048576)
+                if (length >= 1048576)
                 {
-                    namberSize = (float)L / 1048576.0f;
+                    numberSize = (float)length / 1048576.0f;
                     DanWei = "MB";
                 }
                 else
                 {
-                    namberSize = (float)L / 1024.0f;
+                    numberSize = (float)length / 1024.0f;
                     DanWei = "KB";
                 }
 
             }
-            string result = namberSize.ToString("0.00");
+            string result = numberSize.ToString("0.00");
             return result + DanWei;
 
         }
@@ -1405,9 +1400,8 @@ namespace daltavik.Controls
 
                 for (int i = 0; i < panelList.Controls.Count - 1; i++)
                 {
-                    CustomMenuItem tmpButton = (CustomMenuItem)panelList.Controls.Find(
+                    CustomMenuItem tmpPanel = (CustomMenuItem)panelList.Controls.Find(
                         "Ca_" + i, true)[0];
-                    CustomMenuItem tmpPanel = (CustomMenuItem)tmpButton;
                     if (tmpPanel.Panelstate == 2)
                     {
                         if (Convert.ToInt32(tmpPanel.Tag) == 0)

@@ -71,8 +71,8 @@ namespace daltavik.Controls
         private static int cxClient;   //x坐标
         private static int cyClient;   //y坐标
 
-        public delegate void MoudrpDel(object sender, System.Drawing.Point P, Image PanBmp, int xL, int yL);
-        public event MoudrpDel Moudrp;
+        public delegate void MouDragDel(object sender, System.Drawing.Point P, Image PanBmp, int xL, int yL);
+        public event MouDragDel MouDrag;
 
         public delegate void MouDownDel(object sender, System.Drawing.Point P);
         public event MouDownDel MouDown;
@@ -139,7 +139,7 @@ namespace daltavik.Controls
                     {
                         
                         
-                        // Moves are reported only between a press and its release. Moudrp gets the
+                        // Moves are reported only between a press and its release. MouDrag gets the
                         // press point B, which is the cursor's offset within the snapshot.
                         if (b_MouseDown)         //拖动开始
                         {
@@ -151,8 +151,8 @@ namespace daltavik.Controls
                             M = new Point(cxClient, cyClient);      //当前鼠标实时纵轴 横轴
                         
                             M = this.PointToScreen(M);          //将客户端坐标转换为屏幕坐标
-                            if (Moudrp != null)
-                                Moudrp(this, M, BackImg, B.X, B.Y);
+                            if (MouDrag != null)
+                                MouDrag(this, M, BackImg, B.X, B.Y);
                         }
                         break;
                     }
