@@ -17,12 +17,12 @@ namespace daltavik.Controls
         public delegate void _ItemMove(PicGroupItem item);
         public delegate void _ItemDragClose();
         public event _ItemDeleteClick ItemDeleteClick;
-        private ImageButton Setting_IB;
+        private ImageButton Delete_IB;
         /// <summary>
         /// Moving onto the child button raises MouseLeave on the tile. Setting isMouseOn again
         /// keeps the hover frame and the button showing while the pointer is over the button.
         /// </summary>
-        private void Setting_IB_MouseEnter(object sender, EventArgs e)
+        private void Delete_IB_MouseEnter(object sender, EventArgs e)
         {
             isMouseOn = true;
             this.Invalidate();
@@ -31,12 +31,12 @@ namespace daltavik.Controls
         /// Leaving the button clears hover even if the pointer goes back onto the tile. The tile's
         /// own MouseEnter then sets it again.
         /// </summary>
-        private void Setting_IB_MouseLeave(object sender, EventArgs e)
+        private void Delete_IB_MouseLeave(object sender, EventArgs e)
         {
             isMouseOn = false;
             this.Invalidate();
         }
-        private void Setting_IB_Click(object sender, EventArgs e)
+        private void Delete_IB_Click(object sender, EventArgs e)
         {
             // With no subscriber the click does nothing.
             if (ItemDeleteClick != null)
@@ -65,7 +65,7 @@ namespace daltavik.Controls
             Image, Video, Audio, Transitions, Text, Null
         }
 
-        #region Fiedls
+        #region Fields
 
         private ItemType curItemType;
 
@@ -146,7 +146,7 @@ namespace daltavik.Controls
         private bool isMouseDown;
         private bool isMouseEnter;
         private bool isMouseMove;
-        private Point MouseDown;
+        private Point downPoint;
         #endregion
         public PicGroupItem()
         {
@@ -192,21 +192,21 @@ namespace daltavik.Controls
             this.UpdateStyles();
             this.DoubleBuffered = true;
             this.BackColor = Color.Transparent;
-            this.Setting_IB = new ImageButton();
-            this.Setting_IB.Width = 22;
-            this.Setting_IB.Height = 22;
-            this.Setting_IB.Left = 125;
-            this.Setting_IB.Top = 0;
-            this.Setting_IB.Visible = false;
-            this.Setting_IB.BackColor = System.Drawing.Color.Transparent;
-            this.Setting_IB.NormalImage = Resources.itemdelete_1;
-            this.Setting_IB.HoverImage = Resources.itemdelete_2;
-            this.Setting_IB.DownImage = Resources.itemdelete_3;
-            this.Setting_IB.UpImage = Resources.itemdelete_1;
-            Setting_IB.MouseEnter += new EventHandler(Setting_IB_MouseEnter);
-            Setting_IB.Click += new EventHandler(Setting_IB_Click);
-            Setting_IB.MouseLeave += new EventHandler(Setting_IB_MouseLeave);
-            this.Controls.Add(Setting_IB);
+            this.Delete_IB = new ImageButton();
+            this.Delete_IB.Width = 22;
+            this.Delete_IB.Height = 22;
+            this.Delete_IB.Left = 125;
+            this.Delete_IB.Top = 0;
+            this.Delete_IB.Visible = false;
+            this.Delete_IB.BackColor = System.Drawing.Color.Transparent;
+            this.Delete_IB.NormalImage = Resources.itemdelete_1;
+            this.Delete_IB.HoverImage = Resources.itemdelete_2;
+            this.Delete_IB.DownImage = Resources.itemdelete_3;
+            this.Delete_IB.UpImage = Resources.itemdelete_1;
+            Delete_IB.MouseEnter += new EventHandler(Delete_IB_MouseEnter);
+            Delete_IB.Click += new EventHandler(Delete_IB_Click);
+            Delete_IB.MouseLeave += new EventHandler(Delete_IB_MouseLeave);
+            this.Controls.Add(Delete_IB);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -226,9 +226,9 @@ namespace daltavik.Controls
                 // first, then showing it again, made a pressed tile under the pointer paint itself
                 // again at once, without end). Each branch sets it before its frame: under Mono a
                 // change paints the tile at once, which drops what this paint drew before it.
-                if (this.objPicGroup?.NextSelectSubItem == (PicGroupItem)this && !this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
+                if (this.objPicGroup?.NextSelectSubItem == this && !this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
                 {
-                    Setting_IB.Visible = false;
+                    Delete_IB.Visible = false;
                 }
                 if (this.picItemType == ItemType.Video)
                 {
@@ -249,11 +249,11 @@ namespace daltavik.Controls
             }
             // The tile that is the group's NextSelectSubItem skips the hover and normal frames. A
             // tile not yet in a group (its handle made before WM_ADDVIDEO adds it) has no group.
-            if (this.isMouseOn && this.objPicGroup?.NextSelectSubItem != (PicGroupItem)this)
+            if (this.isMouseOn && this.objPicGroup?.NextSelectSubItem != this)
             {
                 if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
                 {
-                    Setting_IB.Visible = true;
+                    Delete_IB.Visible = true;
                 }
                 if (this.picItemType == ItemType.Video)
                 {
@@ -272,11 +272,11 @@ namespace daltavik.Controls
                     g.DrawImage(Resources.bg2, rect);
                 }
             }
-            if (!this.isMouseOn && this.objPicGroup?.NextSelectSubItem != (PicGroupItem)this)
+            if (!this.isMouseOn && this.objPicGroup?.NextSelectSubItem != this)
             {
                 if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
                 {
-                    Setting_IB.Visible = false;
+                    Delete_IB.Visible = false;
                 }
                 if (this.picItemType == ItemType.Video)
                 {
@@ -297,7 +297,7 @@ namespace daltavik.Controls
             }
             // The branches above draw each tile's frame but that of the group's selection when it
             // is not pressed, which gets the normal frame here; no frame is drawn over another.
-            bool noFrame = !this.isMouseDown && this.objPicGroup?.NextSelectSubItem == (PicGroupItem)this;
+            bool noFrame = !this.isMouseDown && this.objPicGroup?.NextSelectSubItem == this;
             if (this.picItemType == ItemType.Video)
             {
                 if (noFrame) g.DrawImage(Resources.video_01, rect);
@@ -370,7 +370,7 @@ namespace daltavik.Controls
             {
                 // A drag starts only after a press has been recorded and the pointer has moved on
                 // both axes. A press at exactly (0,0) looks the same as no press.
-                if (MouseDown != new Point(0, 0) && MouseDown.X != e.X && MouseDown.Y != e.Y)
+                if (downPoint != new Point(0, 0) && downPoint.X != e.X && downPoint.Y != e.Y)
                 {
                     // ItemMove fires once per press, because OnMouseDown clears isMouseMove. It is set
                     // before the drag starts: a drag's own loop may hand on moves to this item.
@@ -398,7 +398,7 @@ namespace daltavik.Controls
             // start a drag and never show the delete button.
             if (!this.ImageName.Equals("Add Videos") && !this.ImageName.Equals("Add Audios") && !this.ImageName.Equals("Add Images"))
             {
-                MouseDown = new Point(e.X, e.Y);
+                downPoint = new Point(e.X, e.Y);
                 // DrawToBitmap paints right away with isMouseDown already true, so the snapshot
                 // shows the pressed frame.
                 BackImg = new Bitmap(this.Width, this.Height);
@@ -409,7 +409,7 @@ namespace daltavik.Controls
         {
             base.OnMouseUp(e);
             // (0,0) marks "no press active" for OnMouseMove.
-            MouseDown = new Point(0, 0);
+            downPoint = new Point(0, 0);
         }
 
         #region
@@ -419,28 +419,27 @@ namespace daltavik.Controls
         /// </summary>
         public Bitmap ThumbAsJPG(Image OriginImage, int DestWidth, int DestHeight)
         {
-            ImageFormat imgfmt = OriginImage.RawFormat;
-            int x = 0;
-            int y = 0;
+            int copyWidth = 0;
+            int copyHeight = 0;
             int ow = OriginImage.Width;
             int oh = OriginImage.Height;
             if (ow > DestWidth || oh > DestHeight)
             {
                 if (ow * DestHeight > oh * DestWidth)
                 {
-                    x = DestWidth;
-                    y = DestWidth * oh / ow;
+                    copyWidth = DestWidth;
+                    copyHeight = DestWidth * oh / ow;
                 }
                 else
                 {
-                    y = DestHeight;
-                    x = DestHeight * ow / oh;
+                    copyHeight = DestHeight;
+                    copyWidth = DestHeight * ow / oh;
                 }
             }
             else
             {
-                x = ow;
-                y = oh;
+                copyWidth = ow;
+                copyHeight = oh;
             }
             Bitmap newImage = new Bitmap(DestWidth, DestHeight);
             using (Graphics g = Graphics.FromImage(newImage))
@@ -449,7 +448,7 @@ namespace daltavik.Controls
                 g.CompositingQuality = CompositingQuality.HighQuality;
                 g.SmoothingMode = SmoothingMode.HighQuality;
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                g.DrawImage(OriginImage, new Rectangle((DestWidth - x) / 2, (DestHeight - y) / 2, x, y));
+                g.DrawImage(OriginImage, new Rectangle((DestWidth - copyWidth) / 2, (DestHeight - copyHeight) / 2, copyWidth, copyHeight));
                 g.Dispose();
             }
 

@@ -165,7 +165,7 @@ public class LibraryTests
             Import(f, 1, v);
             Import(f, 2, s);
             List<PicGroupItem> tiles = Tiles(f, "Media_PG");
-            tiles[0].Get<Control>("Setting_IB").Call("OnClick", EventArgs.Empty);
+            tiles[0].Get<Control>("Delete_IB").Call("OnClick", EventArgs.Empty);
             tiles[1].PressAndRelease(MouseButtons.Right);
             ContextMenuStrip menu = f.Get<ContextMenuStrip>("contextMenuStrip2");
             menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Delete Selected").PerformClick();
