@@ -95,7 +95,7 @@ namespace daltavik.Controls {
             this.UpdateStyles();
             this.AllowDrop = true;
 
-            this.MouseWheel += new MouseEventHandler(this.rightPanel_MouseWheel);
+            this.MouseWheel += new MouseEventHandler(this.PicGroup_MouseWheel);
         }
 
         /// <summary>
@@ -139,9 +139,9 @@ namespace daltavik.Controls {
         /// <param name="e"></param>
         protected override void OnMouseMove(MouseEventArgs e) {
             base.OnMouseMove(e);
-            Rectangle contectRect = new Rectangle(3, 0, this.Width - 7, 25);
+            Rectangle headerRect = new Rectangle(3, 0, this.Width - 7, 25);
 
-            if(contectRect.Contains(e.Location)) {
+            if(headerRect.Contains(e.Location)) {
                 this.mouseIn = true;
             } else {
                 this.mouseIn = false;
@@ -286,14 +286,14 @@ namespace daltavik.Controls {
                 if(subItemCount != 0) {
                     List<Control> controls = new List<Control>();
                     for(int i = 0; i < this.Controls.Count; i++) {
-                        Control control1 = this.Controls[i];
+                        Control child = this.Controls[i];
                         // Hidden children keep their old position and take no grid slot.
-                        if(control1.Visible) {
+                        if(child.Visible) {
                             this.VerticalScroll.Value = 0;
-                            control1.Parent = this;
-                            control1.Left = (controls.Count % this.subItemCount) * control1.Width + 1;
-                            control1.Top = (controls.Count / this.subItemCount) * (control1.Height + 2) + 2;
-                            controls.Add(control1);
+                            child.Parent = this;
+                            child.Left = (controls.Count % this.subItemCount) * child.Width + 1;
+                            child.Top = (controls.Count / this.subItemCount) * (child.Height + 2) + 2;
+                            controls.Add(child);
                         }
                     }
                 }
@@ -421,9 +421,6 @@ namespace daltavik.Controls {
         /// <param name="DestHeight">压缩后的图片高度</param>
         /// <returns>一个 System.Drawing.Bitmap 对象</returns>
         public Bitmap ThumbAsJPG(Image OriginImage, int DestWidth, int DestHeight) {
-            //读取图片格式
-            ImageFormat format = OriginImage.RawFormat;
-
             int copyWidth = 0, copyHeight = 0;
             //获取原图片的宽高
             int wt = OriginImage.Width, ht = OriginImage.Height;
@@ -480,15 +477,15 @@ namespace daltavik.Controls {
         /// <summary>
         /// -1 means no value has been recorded yet, so it never blocks the first scroll.
         /// </summary>
-        int lastRightPanelVerticalScrollValue = -1;//上次右侧垂直滚动条值方便按住鼠标滚轮滚动滚动条
+        int lastVerticalScrollValue = -1;//上次垂直滚动条值方便按住鼠标滚轮滚动滚动条
 
-        private void rightPanel_MouseWheel(object sender, MouseEventArgs e) {
+        private void PicGroup_MouseWheel(object sender, MouseEventArgs e) {
             // Skips the step when already at the top while wheeling up, and when the value did not
             // move since the last step while wheeling down. Otherwise it moves 10 the wheel's way,
             // not above the top.
-            if(this.VerticalScroll.Visible && !(this.VerticalScroll.Value == 0 && e.Delta > 0) && !(this.VerticalScroll.Value == lastRightPanelVerticalScrollValue && e.Delta < 0)) {
+            if(this.VerticalScroll.Visible && !(this.VerticalScroll.Value == 0 && e.Delta > 0) && !(this.VerticalScroll.Value == lastVerticalScrollValue && e.Delta < 0)) {
                 this.VerticalScroll.Value = Math.Max(0, this.VerticalScroll.Value + (e.Delta > 0 ? -10 : 10));
-                lastRightPanelVerticalScrollValue = this.VerticalScroll.Value;
+                lastVerticalScrollValue = this.VerticalScroll.Value;
                 this.Refresh();
                 this.Invalidate();
                 this.Update();

@@ -110,7 +110,7 @@ public class ControlsTests
         try
         {
             g.VerticalScroll.Value = 50;
-            typeof(PicGroup).GetMethod("rightPanel_MouseWheel", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(PicGroup).GetMethod("PicGroup_MouseWheel", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(g, new object[] { g, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
             Assert.Equal(40, g.VerticalScroll.Value);
         }
