@@ -84,7 +84,7 @@ namespace daltavik.Controls
         /// True only between a press on the thumb and the release or mouse leave.
         /// </summary>
         private bool MouDown = false;
-        private int BtnStrar = 0;
+        private int BtnState = 0;
         public TrackBarPic()
         {
             InitializeComponent();
@@ -228,22 +228,22 @@ namespace daltavik.Controls
                 g.DrawImage(_PlanRight, this.Width - _PlanRight.Width, 1);
 
                 //创建纹理图画刷
-                TextureBrush semLogoBrush = new TextureBrush(_PlanMid);
+                TextureBrush midBrush = new TextureBrush(_PlanMid);
                 // The middle spans the gap between the end pieces, so Width must exceed their
                 // combined width, or the Bitmap below gets a zero or negative width and throws.
-                Rectangle semLogo = new Rectangle(_PlanLeft.Width, 1, this.Width - _PlanRight.Width - _PlanLeft.Width, _PlanMid.Height);
+                Rectangle midRect = new Rectangle(_PlanLeft.Width, 1, this.Width - _PlanRight.Width - _PlanLeft.Width, _PlanMid.Height);
                 //创建位图
-                Bitmap newMapSem = new Bitmap(semLogo.Width, semLogo.Height);
+                Bitmap midBitmap = new Bitmap(midRect.Width, midRect.Height);
                 //根据位图创建绘图表面
-                Graphics semPaper = System.Drawing.Graphics.FromImage(newMapSem);
-                //采用纹理图画刷大小和semLogo一样
-                semPaper.FillRectangle(semLogoBrush, new Rectangle(0, 0, newMapSem.Width, newMapSem.Height));
-                //将newMapSem复制到mainPaper表面
-                g.DrawImage(newMapSem, semLogo, new Rectangle(0, 0, newMapSem.Width, newMapSem.Height), GraphicsUnit.Pixel);
+                Graphics midPaper = System.Drawing.Graphics.FromImage(midBitmap);
+                //采用纹理图画刷大小和midRect一样
+                midPaper.FillRectangle(midBrush, new Rectangle(0, 0, midBitmap.Width, midBitmap.Height));
+                //将midBitmap复制到g表面
+                g.DrawImage(midBitmap, midRect, new Rectangle(0, 0, midBitmap.Width, midBitmap.Height), GraphicsUnit.Pixel);
                 // These GDI+ objects are created on every paint and must be released here.
-                semPaper.Dispose();
-                newMapSem.Dispose();
-                semLogoBrush.Dispose();
+                midPaper.Dispose();
+                midBitmap.Dispose();
+                midBrush.Dispose();
 
                 if (MaxNum != 0 && !MouDown)
                 {
@@ -255,7 +255,7 @@ namespace daltavik.Controls
                 }
                 // 0 is normal, 1 is hover and 2 is pressed. The source rectangle always uses
                 // PlanBtnNol's size, so all three thumb bitmaps are expected to share it.
-                switch (BtnStrar)
+                switch (BtnState)
                 {
                     case 0: g.DrawImage(_PlanBtnNol, BtnRect, new Rectangle(0, 0, _PlanBtnNol.Width, _PlanBtnNol.Height), GraphicsUnit.Pixel);
                         break;
@@ -285,7 +285,7 @@ namespace daltavik.Controls
                 MouDown = true;
                 // Remember the thumb position at press; later moves are applied relative to it.
                 TemBtnLeft = BtnRect.Left;
-                BtnStrar = 2;
+                BtnState = 2;
                 this.Invalidate();
                 IsMove = false;
             }
@@ -326,7 +326,7 @@ namespace daltavik.Controls
                 MouDown = false;
                 // The pointer is still over the thumb after a drag, so it is shown in the hover
                 // state.
-                BtnStrar = 1;
+                BtnState = 1;
                 this.Invalidate();
             }
             else
@@ -356,17 +356,17 @@ namespace daltavik.Controls
         }
         private void TrackBarPic_MouseMove(object sender, MouseEventArgs e)
         {
-            int TemLeft = btnRect.Left;
+            int oldLeft = btnRect.Left;
             try
             {
                 if (BtnRect.Contains(e.X, e.Y) == true)
                 {
-                    BtnStrar = 1;
+                    BtnState = 1;
                     this.Cursor = System.Windows.Forms.Cursors.Hand;
                 }
                 else
                 {
-                    BtnStrar = 0;
+                    BtnState = 0;
                     this.Cursor = System.Windows.Forms.Cursors.Default;
                 }
 
@@ -386,7 +386,7 @@ namespace daltavik.Controls
                     System.Drawing.Size mSize = new System.Drawing.Size(BtnRect.Width, BtnRect.Height);
                     BtnRect = new System.Drawing.Rectangle(mLocation, mSize);
 
-                    BtnStrar = 2;
+                    BtnState = 2;
 
                     // Value from the thumb position, the inverse of the paint formula: left 0
                     // gives 0 and left 117 (141 - 24) gives MaxNum. Width must exceed the thumb
@@ -398,7 +398,7 @@ namespace daltavik.Controls
                 }
                 // Repaints only when the thumb moved; hover-state changes alone do not trigger a
                 // repaint.
-                if (TemLeft != btnRect.Left) this.Invalidate();
+                if (oldLeft != btnRect.Left) this.Invalidate();
             }
             catch (Exception ex)
             {
@@ -408,7 +408,7 @@ namespace daltavik.Controls
 
         private void TrackBarPic_MouseLeave(object sender, EventArgs e)
         {
-            BtnStrar = 0;
+            BtnState = 0;
             // Leaving the control ends a drag, so a later move without a press does not move the
             // thumb.
             MouDown = false;
