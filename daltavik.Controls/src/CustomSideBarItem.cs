@@ -220,8 +220,8 @@ namespace daltavik.Controls
             base.OnMouseMove(e);
 
             // The hand cursor shows over a fixed 200×26 area, whatever the control's width.
-            Rectangle temp = new Rectangle(0, 0, 200, 26);
-            if (temp.Contains(e.Location))
+            Rectangle handRect = new Rectangle(0, 0, 200, 26);
+            if (handRect.Contains(e.Location))
                 mouseIn = true;
             else
                 mouseIn = false;
@@ -249,13 +249,13 @@ namespace daltavik.Controls
                 int top = innerPanel.VerticalScroll.Visible ? -innerPanel.VerticalScroll.Value : 0;
                 for (int i = 0; i < innerPanel.Controls.Count; i++)
                 {
-                    CustomSideBarSubItem temp = innerPanel.Controls[i] as CustomSideBarSubItem;
-                    if (temp == null)
+                    CustomSideBarSubItem child = innerPanel.Controls[i] as CustomSideBarSubItem;
+                    if (child == null)
                     {
                         continue;
                     }
-                    temp.Top = top;
-                    top += temp.Height;
+                    child.Top = top;
+                    top += child.Height;
                 }
             };
         }
@@ -269,8 +269,8 @@ namespace daltavik.Controls
             base.OnMouseClick(e);
             if (e.Button == MouseButtons.Left)
             {
-                Rectangle temp = new Rectangle(3, 0, this.Width - 7, 20);
-                if (temp.Contains(e.Location))
+                Rectangle headerRect = new Rectangle(3, 0, this.Width - 7, 20);
+                if (headerRect.Contains(e.Location))
                 {
                     if (!IsExpand)
                         IsExpand = true;
@@ -301,15 +301,15 @@ namespace daltavik.Controls
             int len = listSubItem.Count;
             for (int i = 0; i < len; i++)
             {
-                CustomSideBarSubItem temp = listSubItem[i];
-                temp.Parent = innerPanel;
-                temp.SideBarItem = this;
+                CustomSideBarSubItem subItem = listSubItem[i];
+                subItem.Parent = innerPanel;
+                subItem.SideBarItem = this;
                 // With 3 per row and items 60×40, the fifth item (index 4) gets Left = 1*64+4 = 68
                 // and Top = 1*42+2 = 44.
-                temp.Left = container.Count % subItemCount * (temp.Width + 4) + 4;
-                temp.Top = container.Count / subItemCount * (temp.Height + 2) + 2;
-                temp.Invalidate();
-                container.Add(temp);
+                subItem.Left = container.Count % subItemCount * (subItem.Width + 4) + 4;
+                subItem.Top = container.Count / subItemCount * (subItem.Height + 2) + 2;
+                subItem.Invalidate();
+                container.Add(subItem);
             }
         }
     }

@@ -118,24 +118,24 @@ namespace PhotoSlip.CustContrls.ColorCustomice
             // pixels; without it the right and bottom border lines fall outside the control.
             Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
 
-            Brush btmp;
+            Brush brush;
             if (!IsEnter)
-                btmp = new SolidBrush(ColorTranslator.FromHtml("#e8e8e8"));
+                brush = new SolidBrush(ColorTranslator.FromHtml("#e8e8e8"));
             else
-                btmp = new SolidBrush(ColorTranslator.FromHtml("#fcf8f8"));
-            graphics.FillRectangle(btmp, rect);
-            btmp.Dispose();
+                brush = new SolidBrush(ColorTranslator.FromHtml("#fcf8f8"));
+            graphics.FillRectangle(brush, rect);
+            brush.Dispose();
 
-            btmp = new SolidBrush(ColorTranslator.FromHtml("#676767"));
-            Pen p = new Pen(btmp, 1);
+            brush = new SolidBrush(ColorTranslator.FromHtml("#676767"));
+            Pen p = new Pen(brush, 1);
             p.DashStyle = DashStyle.Solid;
             graphics.DrawRectangle(p, rect);
             p.Dispose();
-            btmp.Dispose();
+            brush.Dispose();
 
             // Shrinks each side by 5: a 30x20 button gives rect 0,0,29,19, which becomes 5,5,19,9.
             rect.Inflate(new Size(-5, -5));
-            btmp = new SolidBrush(SetColor);
+            brush = new SolidBrush(SetColor);
             // While pressed, the swatch shifts one pixel right and down to look pushed in.
             if (IsDown)
             {
@@ -143,8 +143,8 @@ namespace PhotoSlip.CustContrls.ColorCustomice
                 rect.Y += 1;
 
             }
-            graphics.FillRectangle(btmp, rect);
-            btmp.Dispose();
+            graphics.FillRectangle(brush, rect);
+            brush.Dispose();
         }
 
 
@@ -159,7 +159,7 @@ namespace PhotoSlip.CustContrls.ColorCustomice
         {
             private ToolStripControlHost ControlHost;
 
-            private daltavik.Controls.ColorAreaAndSliderUserControl ColorArra;
+            private daltavik.Controls.ColorAreaAndSliderUserControl ColorArea;
 
             public delegate void ChangeColorDel(object sender, Color color);
 
@@ -173,22 +173,22 @@ namespace PhotoSlip.CustContrls.ColorCustomice
                 Padding = Padding.Empty;
                 Margin = Padding.Empty;
 
-                ColorArra = new daltavik.Controls.ColorAreaAndSliderUserControl();
-                ColorArra.BackColor = ColorTranslator.FromHtml("#e8e8e8");
-                ColorArra.ColorChanged += new EventHandler(ColorArra_ColorChanged);
-                ColorArra.ValueChangedByUserOk += new EventHandler(ColorArra_ValueChangedByUserOk);
-                CreateHost(ColorArra);
+                ColorArea = new daltavik.Controls.ColorAreaAndSliderUserControl();
+                ColorArea.BackColor = ColorTranslator.FromHtml("#e8e8e8");
+                ColorArea.ColorChanged += new EventHandler(ColorArea_ColorChanged);
+                ColorArea.ValueChangedByUserOk += new EventHandler(ColorArea_ValueChangedByUserOk);
+                CreateHost(ColorArea);
 
             }
 
             protected override void Dispose(bool disposing)
             {
                 if (disposing)
-                    ColorArra.Dispose();
+                    ColorArea.Dispose();
                 base.Dispose(disposing);
             }
 
-            private void ColorArra_ValueChangedByUserOk(object sender, EventArgs e)
+            private void ColorArea_ValueChangedByUserOk(object sender, EventArgs e)
             {
                 if (SetChangeColor != null) SetChangeColor(this, EventArgs.Empty);
             }
@@ -214,17 +214,17 @@ namespace PhotoSlip.CustContrls.ColorCustomice
                 Items.Add(ControlHost);
             }
 
-            private void ColorArra_ColorChanged(object sender, EventArgs e)
+            private void ColorArea_ColorChanged(object sender, EventArgs e)
             {
                 Color resultcolor;
-                ColorArra.GetColor(out resultcolor);
+                ColorArea.GetColor(out resultcolor);
                 if (ChangeColor != null) ChangeColor(this, resultcolor);
             }
 
             public void ShowDropDown(Control control, Point position, Color setColor)
             {
                 // The picker is set to the button's colour before it is shown.
-                ColorArra.setColor(setColor);
+                ColorArea.setColor(setColor);
                 Show(control, position);
             }
 
