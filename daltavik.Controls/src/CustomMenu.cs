@@ -13,7 +13,7 @@ namespace daltavik.Controls
     /// <summary>
     /// Sidebar list of file items. PanArrs holds the items in display order, and each item's index
     /// is also its Tag, the number in its Name "Ca_n" and its row: Top = 38 * n. Many lookups find
-    /// items by "Ca_" + index, so every change to PanArrs must be followed by ChangSequence.
+    /// items by "Ca_" + index, so every change to PanArrs must be followed by ChangeSequence.
     /// </summary>
     public class CustomMenu : UserControl
     {
@@ -34,7 +34,7 @@ namespace daltavik.Controls
         private int M_ItemCount=0;
         private bool isMouseDown=false;
         /// <summary>
-        /// Display order of the items. After ChangSequence, PanArrs[i].Tag == i and PanArrs[i].Name
+        /// Display order of the items. After ChangeSequence, PanArrs[i].Tag == i and PanArrs[i].Name
         /// == "Ca_" + i. Removal code rebuilds this array and never edits it in place.
         /// </summary>
         private CustomMenuItem[] PanArrs = new CustomMenuItem[0];
@@ -53,14 +53,14 @@ namespace daltavik.Controls
         /// once the drag form exists. The list is cleared on mouse up.
         /// </summary>
         private List<THeaderState> FStates = new List<THeaderState>();
-        private bool isScollVisible;
+        private bool isScrollVisible;
         private int count=0;//临时变量
         private CustomMenuItem OldPanel;
         private CustomMenuItem PlayPan;
         private CustomMenuItem DownPan;
         private CustomMenuItem dragDownPan;
         Rectangle BtnRect = new Rectangle();
-        Rectangle ThumRect = new Rectangle();
+        Rectangle ThumbRect = new Rectangle();
         /// <summary>
         /// Target index in PanArrs for the dragged item, worked out during the drag.
         /// </summary>
@@ -201,7 +201,7 @@ namespace daltavik.Controls
             Bitmap tmpBmp = (Bitmap)CustImag;
 
             Ca.Originalbmp = new Bitmap(tmpBmp);
-            // 41 x 30 matches ThumRect and the thumbnail area drawn in PanelPaint.
+            // 41 x 30 matches ThumbRect and the thumbnail area drawn in PanelPaint.
             Ca.Thumbnail = new Bitmap(ScaleImg(tmpBmp, 41, 30));
             tmpBmp.Dispose();
 
@@ -219,7 +219,7 @@ namespace daltavik.Controls
             tmpPanArrs.CopyTo(tmpControlArr, PanArrs.Length);
             this.PanArrs = tmpControlArr;
             ItemCount++;
-            ChangWidth();
+            ChangeWidth();
            
             Ca.MouseEnter += new EventHandler(PanelMouseEnter);
             Ca.MouseLeave += new EventHandler(PanelMouseLeave);
@@ -292,10 +292,10 @@ namespace daltavik.Controls
         }
 
         /// <summary>
-        /// With a vertical scrollbar, rows shrink to leave 17 px for it. isScollVisible makes the
+        /// With a vertical scrollbar, rows shrink to leave 17 px for it. isScrollVisible makes the
         /// widening happen only on the change from shown to hidden.
         /// </summary>
-        private void ChangWidth()
+        private void ChangeWidth()
         {
             if (panelList.VerticalScroll.Visible==true)//当前的菜单有滚动条
             {
@@ -305,11 +305,11 @@ namespace daltavik.Controls
                         PanArrs[i].Width = panelList.Width - 17;//重新将Panel的长度定位
 
                 }
-                isScollVisible=true;
+                isScrollVisible=true;
             }
             else
             {
-                if (isScollVisible)
+                if (isScrollVisible)
                 {
                     for (int i = 0; i < PanArrs.Length; i++)
                     {
@@ -317,12 +317,12 @@ namespace daltavik.Controls
                             PanArrs[i].Width = panelList.Width;
 
                     }
-                    isScollVisible=false;
+                    isScrollVisible=false;
                 }
             }
         }
         //调整菜单文件列表添加与删除后的上下顺序
-        private void ChangSequence()
+        private void ChangeSequence()
         {
             // Scroll reset first for the same reason. Example: index 3 gets Top 114, Tag 3 and
             // Name "Ca_3".
@@ -385,7 +385,7 @@ namespace daltavik.Controls
 
                 }
                 PanArrs[PanLocation] = TempPan;
-                ChangSequence();
+                ChangeSequence();
 
             }
 
@@ -396,7 +396,7 @@ namespace daltavik.Controls
                     PanArrs[i] = PanArrs[i - 1];
                 }
                 PanArrs[PanLocation] = TempPan;
-                ChangSequence();
+                ChangeSequence();
             }
             DragForm.Dispose();
             // Reset so the next drag starts without a target.
@@ -691,7 +691,7 @@ namespace daltavik.Controls
                     }
                     if (index == 0)
                     {
-                        // The new first item: its Tag is only renumbered by ChangSequence below.
+                        // The new first item: its Tag is only renumbered by ChangeSequence below.
                         if (i == index)
                         {
                             TempPan = PanArrs[i];
@@ -710,8 +710,8 @@ namespace daltavik.Controls
                         }
                     }
                     //菜单列表调整
-                    ChangSequence();
-                    ChangWidth();
+                    ChangeSequence();
+                    ChangeWidth();
 
                 }
             }
@@ -752,12 +752,12 @@ namespace daltavik.Controls
         private void PanelMouseMove(object sender, MouseEventArgs e)
         {
 
-            // ThumRect and BtnRect are item-local rectangles set by the last PanelPaint. All rows
+            // ThumbRect and BtnRect are item-local rectangles set by the last PanelPaint. All rows
             // share one layout, so they apply to any item.
             CustomMenuItem Pan = (CustomMenuItem)sender;
 
 
-            if (ThumRect.Contains(e.X, e.Y))
+            if (ThumbRect.Contains(e.X, e.Y))
             {
                 toolTip1.Active = false;
                 if (!HintPan.Visible)
@@ -768,12 +768,12 @@ namespace daltavik.Controls
                     // 229.
                     if (this.Height - Pan.Top - Pan.Height < 100)
                     {
-                        HintPan.Left = ThumRect.Left;
+                        HintPan.Left = ThumbRect.Left;
                         HintPan.Top = Pan.Top - 75;
                     }
                     else
                     {
-                        HintPan.Left = ThumRect.Left;
+                        HintPan.Left = ThumbRect.Left;
                         HintPan.Top = Pan.Height + Pan.Top;
                     }
                     // The size must be set before CopyDestBack, which sizes its bitmap from
@@ -1015,7 +1015,7 @@ namespace daltavik.Controls
             PointF textPoint2 = new PointF(55, 20);
             
             e.Graphics.DrawString(TempSize, TextFont, SizeBrush, textPoint2);
-            ThumRect = new Rectangle(10, 4, 41, 30);
+            ThumbRect = new Rectangle(10, 4, 41, 30);
             if (Pan.Thumbnail != null)
             {
                 e.Graphics.DrawImage(Pan.Thumbnail, 10, 4, 41, 30);
@@ -1268,7 +1268,7 @@ namespace daltavik.Controls
                         }
                     }
                     //重新布局
-                    ChangSequence();
+                    ChangeSequence();
 
                     count = panelList.Controls.Count - 1;
 
@@ -1298,11 +1298,11 @@ namespace daltavik.Controls
                     {
                         CustomMenuItem abovePanel = (CustomMenuItem)panelList.Controls.Find(
                             "Ca_" + (Convert.ToInt32(tmpPanel.Tag) - 1), true)[0];
-                        // Swaps the selected item with the one above. ChangSequence then renumbers
+                        // Swaps the selected item with the one above. ChangeSequence then renumbers
                         // Tags and names to match the new order.
                         PanArrs[(Convert.ToInt32(tmpPanel.Tag) - 1)] = tmpPanel;
                         PanArrs[(Convert.ToInt32(tmpPanel.Tag))] = abovePanel;
-                        ChangSequence();
+                        ChangeSequence();
                         break;
                     }
                 }
@@ -1330,7 +1330,7 @@ namespace daltavik.Controls
                         // break keeps it from being pushed down to the end.
                         PanArrs[(Convert.ToInt32(tmpPanel.Tag) + 1)] = tmpPanel;
                         PanArrs[(Convert.ToInt32(tmpPanel.Tag))] = belowPanel;
-                        ChangSequence();
+                        ChangeSequence();
                         break;
                     }
                 }
