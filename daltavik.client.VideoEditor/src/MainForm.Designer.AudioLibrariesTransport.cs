@@ -20,7 +20,7 @@ namespace daltavik.client.VideoEditor
             // 
             this.labelLine_Color.Font = new Font("Calibri", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.labelLine_Color.ForeColor = Color.White;
-            this.labelLine_Color.Location = new Point(WM_NCHITTEST, 5);
+            this.labelLine_Color.Location = new Point(132, 5);
             this.labelLine_Color.Name = "labelLine_Color";
             this.labelLine_Color.Size = new Size(52, 23);
             this.labelLine_Color.TabIndex = 6;
@@ -74,7 +74,7 @@ namespace daltavik.client.VideoEditor
             // Track_Volume
             // 
             this.Track_Volume.BackColor = Color.Transparent;
-            this.Track_Volume.BtnRect = new Rectangle(239, 2, 24, HTLEFT);
+            this.Track_Volume.BtnRect = new Rectangle(239, 2, 24, 10);
             this.Track_Volume.CurrentValue = 100;
             this.Track_Volume.IsMove = false;
             this.Track_Volume.Location = new Point(271, 53);
@@ -88,7 +88,7 @@ namespace daltavik.client.VideoEditor
             this.Track_Volume.PlanMid = ((Bitmap)(resources.GetObject("Track_Volume.PlanMid")));
             this.Track_Volume.PlanMidOn = ((Bitmap)(resources.GetObject("Track_Volume.PlanMidOn")));
             this.Track_Volume.PlanRight = ((Bitmap)(resources.GetObject("Track_Volume.PlanRight")));
-            this.Track_Volume.Size = new Size(263, HTTOPRIGHT);
+            this.Track_Volume.Size = new Size(263, 14);
             this.Track_Volume.SmallChange = 1;
             this.Track_Volume.TabIndex = 22;
             this.Track_Volume.TrackValueChange += new daltavik.Controls.TrackBarPic._TrackValueChange(this.Track_Volume_TrackValueChange);
@@ -101,7 +101,7 @@ namespace daltavik.client.VideoEditor
             this.FOManual_Lb.ForeColor = Color.White;
             this.FOManual_Lb.Location = new Point(251, 247);
             this.FOManual_Lb.Name = "FOManual_Lb";
-            this.FOManual_Lb.Size = new Size(53, HTBOTTOMRIGHT);
+            this.FOManual_Lb.Size = new Size(53, 17);
             this.FOManual_Lb.TabIndex = 21;
             this.FOManual_Lb.Text = "Manual";
             this.FOManual_Lb.Click += new EventHandler(this.FOManual_IB_Click);
@@ -116,7 +116,7 @@ namespace daltavik.client.VideoEditor
             this.FOManual_IB.Location = new Point(234, 245);
             this.FOManual_IB.Name = "FOManual_IB";
             this.FOManual_IB.NormalImage = ((Image)(resources.GetObject("FOManual_IB.NormalImage")));
-            this.FOManual_IB.Size = new Size(16, HTBOTTOMRIGHT);
+            this.FOManual_IB.Size = new Size(16, 17);
             this.FOManual_IB.TabIndex = 20;
             this.FOManual_IB.TabStop = false;
             this.FOManual_IB.Text = "imageButton4";
@@ -131,7 +131,7 @@ namespace daltavik.client.VideoEditor
             this.FOAutomatic_Lb.ForeColor = Color.White;
             this.FOAutomatic_Lb.Location = new Point(253, 219);
             this.FOAutomatic_Lb.Name = "FOAutomatic_Lb";
-            this.FOAutomatic_Lb.Size = new Size(69, HTBOTTOMRIGHT);
+            this.FOAutomatic_Lb.Size = new Size(69, 17);
             this.FOAutomatic_Lb.TabIndex = 19;
             this.FOAutomatic_Lb.Text = "Automatic";
             this.FOAutomatic_Lb.Click += new EventHandler(this.FOAutomatic_IB_Click);
@@ -146,7 +146,7 @@ namespace daltavik.client.VideoEditor
             this.FOAutomatic_IB.Location = new Point(234, 217);
             this.FOAutomatic_IB.Name = "FOAutomatic_IB";
             this.FOAutomatic_IB.NormalImage = ((Image)(resources.GetObject("FOAutomatic_IB.NormalImage")));
-            this.FOAutomatic_IB.Size = new Size(16, HTBOTTOMRIGHT);
+            this.FOAutomatic_IB.Size = new Size(16, 17);
             this.FOAutomatic_IB.TabIndex = 18;
             this.FOAutomatic_IB.TabStop = false;
             this.FOAutomatic_IB.Text = "imageButton5";
@@ -161,8 +161,8 @@ namespace daltavik.client.VideoEditor
             this.FIManual_Lb.ForeColor = Color.White;
             this.FIManual_Lb.Location = new Point(251, 168);
             this.FIManual_Lb.Name = "FIManual_Lb";
-            this.FIManual_Lb.Size = new Size(53, HTBOTTOMRIGHT);
-            this.FIManual_Lb.TabIndex = HTBOTTOMRIGHT;
+            this.FIManual_Lb.Size = new Size(53, 17);
+            this.FIManual_Lb.TabIndex = 17;
             this.FIManual_Lb.Text = "Manual";
             this.FIManual_Lb.Click += new EventHandler(this.FIManual_IB_Click);
             // 
@@ -176,7 +176,7 @@ namespace daltavik.client.VideoEditor
             this.FIManual_IB.Location = new Point(234, 166);
             this.FIManual_IB.Name = "FIManual_IB";
             this.FIManual_IB.NormalImage = ((Image)(resources.GetObject("FIManual_IB.NormalImage")));
-            this.FIManual_IB.Size = new Size(16, HTBOTTOMRIGHT);
+            this.FIManual_IB.Size = new Size(16, 17);
             this.FIManual_IB.TabIndex = 16;
             this.FIManual_IB.TabStop = false;
             this.FIManual_IB.Text = "imageButton3";
@@ -191,8 +191,8 @@ namespace daltavik.client.VideoEditor
             this.FIAutomatic_LB.ForeColor = Color.White;
             this.FIAutomatic_LB.Location = new Point(253, 138);
             this.FIAutomatic_LB.Name = "FIAutomatic_LB";
-            this.FIAutomatic_LB.Size = new Size(69, HTBOTTOMRIGHT);
-            this.FIAutomatic_LB.TabIndex = HTBOTTOM;
+            this.FIAutomatic_LB.Size = new Size(69, 17);
+            this.FIAutomatic_LB.TabIndex = 15;
             this.FIAutomatic_LB.Text = "Automatic";
             this.FIAutomatic_LB.Click += new EventHandler(this.FIAutomatic_IB_Click);
             // 
@@ -206,8 +206,8 @@ namespace daltavik.client.VideoEditor
             this.FIAutomatic_IB.Location = new Point(234, 138);
             this.FIAutomatic_IB.Name = "FIAutomatic_IB";
             this.FIAutomatic_IB.NormalImage = ((Image)(resources.GetObject("FIAutomatic_IB.NormalImage")));
-            this.FIAutomatic_IB.Size = new Size(16, HTBOTTOMRIGHT);
-            this.FIAutomatic_IB.TabIndex = HTTOPRIGHT;
+            this.FIAutomatic_IB.Size = new Size(16, 17);
+            this.FIAutomatic_IB.TabIndex = 14;
             this.FIAutomatic_IB.TabStop = false;
             this.FIAutomatic_IB.Text = "imageButton2";
             this.FIAutomatic_IB.UpImage = null;
@@ -216,11 +216,11 @@ namespace daltavik.client.VideoEditor
             // Track_FadeIn
             // 
             this.Track_FadeIn.BackColor = Color.Transparent;
-            this.Track_FadeIn.BtnRect = new Rectangle(1750, 2, 24, HTLEFT);
+            this.Track_FadeIn.BtnRect = new Rectangle(1750, 2, 24, 10);
             this.Track_FadeIn.CurrentValue = 100;
             this.Track_FadeIn.IsMove = false;
             this.Track_FadeIn.Location = new Point(341, 172);
-            this.Track_FadeIn.MaxNum = HTLEFT;
+            this.Track_FadeIn.MaxNum = 10;
             this.Track_FadeIn.MinNum = 0;
             this.Track_FadeIn.Name = "Track_FadeIn";
             this.Track_FadeIn.PlanBtnDown = ((Bitmap)(resources.GetObject("Track_FadeIn.PlanBtnDown")));
@@ -230,19 +230,19 @@ namespace daltavik.client.VideoEditor
             this.Track_FadeIn.PlanMid = ((Bitmap)(resources.GetObject("Track_FadeIn.PlanMid")));
             this.Track_FadeIn.PlanMidOn = ((Bitmap)(resources.GetObject("Track_FadeIn.PlanMidOn")));
             this.Track_FadeIn.PlanRight = ((Bitmap)(resources.GetObject("Track_FadeIn.PlanRight")));
-            this.Track_FadeIn.Size = new Size(199, HTTOPRIGHT);
+            this.Track_FadeIn.Size = new Size(199, 14);
             this.Track_FadeIn.SmallChange = 1;
-            this.Track_FadeIn.TabIndex = HTTOPLEFT;
+            this.Track_FadeIn.TabIndex = 13;
             this.Track_FadeIn.TrackValueChange += new daltavik.Controls.TrackBarPic._TrackValueChange(this.Track_FadeIn_TrackValueChange);
             // 
             // Track_FadeOut
             // 
             this.Track_FadeOut.BackColor = Color.Transparent;
-            this.Track_FadeOut.BtnRect = new Rectangle(1750, 2, 24, HTLEFT);
+            this.Track_FadeOut.BtnRect = new Rectangle(1750, 2, 24, 10);
             this.Track_FadeOut.CurrentValue = 100;
             this.Track_FadeOut.IsMove = false;
             this.Track_FadeOut.Location = new Point(339, 249);
-            this.Track_FadeOut.MaxNum = HTLEFT;
+            this.Track_FadeOut.MaxNum = 10;
             this.Track_FadeOut.MinNum = 0;
             this.Track_FadeOut.Name = "Track_FadeOut";
             this.Track_FadeOut.PlanBtnDown = ((Bitmap)(resources.GetObject("Track_FadeOut.PlanBtnDown")));
@@ -252,9 +252,9 @@ namespace daltavik.client.VideoEditor
             this.Track_FadeOut.PlanMid = ((Bitmap)(resources.GetObject("Track_FadeOut.PlanMid")));
             this.Track_FadeOut.PlanMidOn = ((Bitmap)(resources.GetObject("Track_FadeOut.PlanMidOn")));
             this.Track_FadeOut.PlanRight = ((Bitmap)(resources.GetObject("Track_FadeOut.PlanRight")));
-            this.Track_FadeOut.Size = new Size(199, HTTOPRIGHT);
+            this.Track_FadeOut.Size = new Size(199, 14);
             this.Track_FadeOut.SmallChange = 1;
-            this.Track_FadeOut.TabIndex = HTTOP;
+            this.Track_FadeOut.TabIndex = 12;
             this.Track_FadeOut.TrackValueChange += new daltavik.Controls.TrackBarPic._TrackValueChange(this.Track_FadeOut_TrackValueChange);
             // 
             // label_FadeSetting
@@ -266,7 +266,7 @@ namespace daltavik.client.VideoEditor
             this.label_FadeSetting.Location = new Point(256, 25);
             this.label_FadeSetting.Name = "label_FadeSetting";
             this.label_FadeSetting.Size = new Size(109, 23);
-            this.label_FadeSetting.TabIndex = HTLEFT;
+            this.label_FadeSetting.TabIndex = 10;
             this.label_FadeSetting.Text = "Fade in / out";
             this.label_FadeSetting.Visible = false;
             // 
@@ -278,7 +278,7 @@ namespace daltavik.client.VideoEditor
             this.label_Volume.ForeColor = Color.White;
             this.label_Volume.Location = new Point(161, 48);
             this.label_Volume.Name = "label_Volume";
-            this.label_Volume.Size = new Size(56, HTBOTTOMRIGHT);
+            this.label_Volume.Size = new Size(56, 17);
             this.label_Volume.TabIndex = 0;
             this.label_Volume.Text = "Volume:";
             // 
@@ -303,14 +303,14 @@ namespace daltavik.client.VideoEditor
             this.label_VolumeV.ForeColor = Color.White;
             this.label_VolumeV.Location = new Point(521, 51);
             this.label_VolumeV.Name = "label_VolumeV";
-            this.label_VolumeV.Size = new Size(39, HTBOTTOMRIGHT);
+            this.label_VolumeV.Size = new Size(39, 17);
             this.label_VolumeV.TabIndex = 0;
             this.label_VolumeV.Text = "100%";
             // 
             // panel_VolumeLine
             // 
             this.panel_VolumeLine.BackgroundImage = ((Image)(resources.GetObject("panel_VolumeLine.BackgroundImage")));
-            this.panel_VolumeLine.Location = new Point(114, HTBOTTOM);
+            this.panel_VolumeLine.Location = new Point(114, 15);
             this.panel_VolumeLine.Name = "panel_VolumeLine";
             this.panel_VolumeLine.Size = new Size(400, 2);
             this.panel_VolumeLine.TabIndex = 7;
@@ -346,7 +346,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_VolumeSetting.Name = "pictureBox_VolumeSetting";
             this.pictureBox_VolumeSetting.Size = new Size(56, 62);
             this.pictureBox_VolumeSetting.SizeMode = PictureBoxSizeMode.AutoSize;
-            this.pictureBox_VolumeSetting.TabIndex = HTRIGHT;
+            this.pictureBox_VolumeSetting.TabIndex = 11;
             this.pictureBox_VolumeSetting.TabStop = false;
             this.pictureBox_VolumeSetting.Visible = false;
             // 
@@ -355,7 +355,7 @@ namespace daltavik.client.VideoEditor
             this.panel_FadeLine.BackgroundImage = ((Image)(resources.GetObject("panel_FadeLine.BackgroundImage")));
             this.panel_FadeLine.Location = new Point(226, 36);
             this.panel_FadeLine.Name = "panel_FadeLine";
-            this.panel_FadeLine.Size = new Size(400, HTRIGHT);
+            this.panel_FadeLine.Size = new Size(400, 11);
             this.panel_FadeLine.TabIndex = 9;
             this.panel_FadeLine.Visible = false;
             // 
@@ -367,7 +367,7 @@ namespace daltavik.client.VideoEditor
             this.label_FadeIn.ForeColor = Color.White;
             this.label_FadeIn.Location = new Point(161, 138);
             this.label_FadeIn.Name = "label_FadeIn";
-            this.label_FadeIn.Size = new Size(54, HTBOTTOMRIGHT);
+            this.label_FadeIn.Size = new Size(54, 17);
             this.label_FadeIn.TabIndex = 0;
             this.label_FadeIn.Text = "Fade in:";
             // 
@@ -379,7 +379,7 @@ namespace daltavik.client.VideoEditor
             this.label_FadeInV.ForeColor = Color.White;
             this.label_FadeInV.Location = new Point(601, 170);
             this.label_FadeInV.Name = "label_FadeInV";
-            this.label_FadeInV.Size = new Size(37, HTBOTTOMRIGHT);
+            this.label_FadeInV.Size = new Size(37, 17);
             this.label_FadeInV.TabIndex = 0;
             this.label_FadeInV.Text = "0 sec";
             // 
@@ -391,7 +391,7 @@ namespace daltavik.client.VideoEditor
             this.label_FadeOut.ForeColor = Color.White;
             this.label_FadeOut.Location = new Point(161, 219);
             this.label_FadeOut.Name = "label_FadeOut";
-            this.label_FadeOut.Size = new Size(64, HTBOTTOMRIGHT);
+            this.label_FadeOut.Size = new Size(64, 17);
             this.label_FadeOut.TabIndex = 0;
             this.label_FadeOut.Text = "Fade out:";
             // 
@@ -403,7 +403,7 @@ namespace daltavik.client.VideoEditor
             this.label_FadeOutV.ForeColor = Color.White;
             this.label_FadeOutV.Location = new Point(583, 248);
             this.label_FadeOutV.Name = "label_FadeOutV";
-            this.label_FadeOutV.Size = new Size(37, HTBOTTOMRIGHT);
+            this.label_FadeOutV.Size = new Size(37, 17);
             this.label_FadeOutV.TabIndex = 0;
             this.label_FadeOutV.Text = "0 sec";
             // 
@@ -413,7 +413,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_FadeInL.Image = ((Image)(resources.GetObject("pictureBox_FadeInL.Image")));
             this.pictureBox_FadeInL.Location = new Point(307, 170);
             this.pictureBox_FadeInL.Name = "pictureBox_FadeInL";
-            this.pictureBox_FadeInL.Size = new Size(20, HTTOP);
+            this.pictureBox_FadeInL.Size = new Size(20, 12);
             this.pictureBox_FadeInL.SizeMode = PictureBoxSizeMode.AutoSize;
             this.pictureBox_FadeInL.TabIndex = 5;
             this.pictureBox_FadeInL.TabStop = false;
@@ -424,7 +424,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_FadeInR.Image = ((Image)(resources.GetObject("pictureBox_FadeInR.Image")));
             this.pictureBox_FadeInR.Location = new Point(561, 173);
             this.pictureBox_FadeInR.Name = "pictureBox_FadeInR";
-            this.pictureBox_FadeInR.Size = new Size(26, HTTOP);
+            this.pictureBox_FadeInR.Size = new Size(26, 12);
             this.pictureBox_FadeInR.SizeMode = PictureBoxSizeMode.AutoSize;
             this.pictureBox_FadeInR.TabIndex = 5;
             this.pictureBox_FadeInR.TabStop = false;
@@ -435,7 +435,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_FadeOutL.Image = ((Image)(resources.GetObject("pictureBox_FadeOutL.Image")));
             this.pictureBox_FadeOutL.Location = new Point(307, 249);
             this.pictureBox_FadeOutL.Name = "pictureBox_FadeOutL";
-            this.pictureBox_FadeOutL.Size = new Size(20, HTTOP);
+            this.pictureBox_FadeOutL.Size = new Size(20, 12);
             this.pictureBox_FadeOutL.SizeMode = PictureBoxSizeMode.AutoSize;
             this.pictureBox_FadeOutL.TabIndex = 5;
             this.pictureBox_FadeOutL.TabStop = false;
@@ -446,7 +446,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_FadeOutR.Image = ((Image)(resources.GetObject("pictureBox_FadeOutR.Image")));
             this.pictureBox_FadeOutR.Location = new Point(543, 249);
             this.pictureBox_FadeOutR.Name = "pictureBox_FadeOutR";
-            this.pictureBox_FadeOutR.Size = new Size(26, HTTOP);
+            this.pictureBox_FadeOutR.Size = new Size(26, 12);
             this.pictureBox_FadeOutR.SizeMode = PictureBoxSizeMode.AutoSize;
             this.pictureBox_FadeOutR.TabIndex = 5;
             this.pictureBox_FadeOutR.TabStop = false;
@@ -459,7 +459,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_FadeSetting.Name = "pictureBox_FadeSetting";
             this.pictureBox_FadeSetting.Size = new Size(53, 56);
             this.pictureBox_FadeSetting.SizeMode = PictureBoxSizeMode.AutoSize;
-            this.pictureBox_FadeSetting.TabIndex = HTRIGHT;
+            this.pictureBox_FadeSetting.TabIndex = 11;
             this.pictureBox_FadeSetting.TabStop = false;
             this.pictureBox_FadeSetting.Visible = false;
             // 
@@ -555,7 +555,7 @@ namespace daltavik.client.VideoEditor
             this.Media_PG.NextSelectSubItem = null;
             this.Media_PG.NextSelectTextSubItem = null;
             this.Media_PG.NextSelectTextTranSubItem = null;
-            this.Media_PG.Size = new Size(HTBOTTOM, 20);
+            this.Media_PG.Size = new Size(15, 20);
             this.Media_PG.SubItemCount = 0;
             this.Media_PG.TabIndex = 2;
             this.Media_PG.WithGap = 0;
@@ -600,7 +600,7 @@ namespace daltavik.client.VideoEditor
             this.lblTotal.ForeColor = Color.White;
             this.lblTotal.Location = new Point(227, 277);
             this.lblTotal.Name = "lblTotal";
-            this.lblTotal.Size = new Size(55, HTBOTTOM);
+            this.lblTotal.Size = new Size(55, 15);
             this.lblTotal.TabIndex = 73;
             this.lblTotal.Text = "00:00:00";
             // 
@@ -611,7 +611,7 @@ namespace daltavik.client.VideoEditor
             this.lblTime.ForeColor = Color.White;
             this.lblTime.Location = new Point(170, 277);
             this.lblTime.Name = "lblTime";
-            this.lblTime.Size = new Size(58, HTBOTTOM);
+            this.lblTime.Size = new Size(58, 15);
             this.lblTime.TabIndex = 72;
             this.lblTime.Text = "00:00:00/";
             // 
@@ -745,7 +745,7 @@ namespace daltavik.client.VideoEditor
             this.Sound_IB.Location = new Point(1033, 352);
             this.Sound_IB.Name = "Sound_IB";
             this.Sound_IB.NormalImage = ((Image)(resources.GetObject("Sound_IB.NormalImage")));
-            this.Sound_IB.Size = new Size(HTTOPRIGHT, HTRIGHT);
+            this.Sound_IB.Size = new Size(14, 11);
             this.Sound_IB.SizeMode = PictureBoxSizeMode.AutoSize;
             this.Sound_IB.TabIndex = 1;
             this.Sound_IB.TabStop = false;

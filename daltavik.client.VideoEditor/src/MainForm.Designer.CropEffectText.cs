@@ -50,7 +50,7 @@ partial class MainForm : Form
         this.Reset_IB.NormalImage = ((System.Drawing.Image)(resources.GetObject("Reset_IB.NormalImage")));
         this.Reset_IB.Size = new System.Drawing.Size(60, 27);
         this.Reset_IB.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-        this.Reset_IB.TabIndex = HTTOPRIGHT;
+        this.Reset_IB.TabIndex = 14;
         this.Reset_IB.TabStop = false;
         this.Reset_IB.UpImage = ((System.Drawing.Image)(resources.GetObject("Reset_IB.UpImage")));
         this.Reset_IB.Click += new System.EventHandler(this.Reset_IB_Click);
@@ -63,7 +63,7 @@ partial class MainForm : Form
         this.pictureBox_CropSetting.Name = "pictureBox_CropSetting";
         this.pictureBox_CropSetting.Size = new System.Drawing.Size(48, 61);
         this.pictureBox_CropSetting.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-        this.pictureBox_CropSetting.TabIndex = HTTOP;
+        this.pictureBox_CropSetting.TabIndex = 12;
         this.pictureBox_CropSetting.TabStop = false;
         this.pictureBox_CropSetting.Visible = false;
         // 
@@ -76,7 +76,7 @@ partial class MainForm : Form
         this.label_CropSetting.Location = new System.Drawing.Point(99, 31);
         this.label_CropSetting.Name = "label_CropSetting";
         this.label_CropSetting.Size = new System.Drawing.Size(47, 23);
-        this.label_CropSetting.TabIndex = HTRIGHT;
+        this.label_CropSetting.TabIndex = 11;
         this.label_CropSetting.Text = "Crop";
         this.label_CropSetting.Visible = false;
         // 
@@ -86,7 +86,7 @@ partial class MainForm : Form
         this.panelLine_crop.Location = new System.Drawing.Point(69, 42);
         this.panelLine_crop.Name = "panelLine_crop";
         this.panelLine_crop.Size = new System.Drawing.Size(400, 2);
-        this.panelLine_crop.TabIndex = HTLEFT;
+        this.panelLine_crop.TabIndex = 10;
         this.panelLine_crop.Visible = false;
         // 
         // Panel_CropSettingList
@@ -95,7 +95,7 @@ partial class MainForm : Form
         this.Panel_CropSettingList.Location = new System.Drawing.Point(168, 79);
         this.Panel_CropSettingList.Name = "Panel_CropSettingList";
         this.Panel_CropSettingList.Size = new System.Drawing.Size(217, 99);
-        this.Panel_CropSettingList.TabIndex = HTTOPLEFT;
+        this.Panel_CropSettingList.TabIndex = 13;
         // 
         // LeftRightRotate_IB
         // 
@@ -226,7 +226,7 @@ partial class MainForm : Form
         this.lbl_FileName.ForeColor = System.Drawing.Color.Transparent;
         this.lbl_FileName.Location = new System.Drawing.Point(84, 5);
         this.lbl_FileName.Name = "lbl_FileName";
-        this.lbl_FileName.Size = new System.Drawing.Size(67, HTBOTTOMRIGHT);
+        this.lbl_FileName.Size = new System.Drawing.Size(67, 17);
         this.lbl_FileName.TabIndex = 1;
         this.lbl_FileName.Text = "spring.png";
         // 
@@ -238,7 +238,7 @@ partial class MainForm : Form
         this.label3.ForeColor = System.Drawing.Color.Transparent;
         this.label3.Location = new System.Drawing.Point(4, 5);
         this.label3.Name = "label3";
-        this.label3.Size = new System.Drawing.Size(77, HTBOTTOMRIGHT);
+        this.label3.Size = new System.Drawing.Size(77, 17);
         this.label3.TabIndex = 0;
         this.label3.Text = "The  hope of";
         // 
@@ -256,7 +256,7 @@ partial class MainForm : Form
         this.Avaible_PG.HeightInterval = 0;
         this.Avaible_PG.ListSubItem = null;
         this.Avaible_PG.ListTextTranSubItem = null;
-        this.Avaible_PG.Location = new System.Drawing.Point(HTTOPRIGHT, 64);
+        this.Avaible_PG.Location = new System.Drawing.Point(14, 64);
         this.Avaible_PG.Name = "Avaible_PG";
         this.Avaible_PG.NextSelectSubItem = null;
         this.Avaible_PG.NextSelectTextSubItem = null;
@@ -264,7 +264,7 @@ partial class MainForm : Form
         this.Avaible_PG.Size = new System.Drawing.Size(17878, 159);
         this.Avaible_PG.SubItemCount = 0;
         this.Avaible_PG.TabIndex = 105;
-        this.Avaible_PG.WithGap = HTBOTTOM;
+        this.Avaible_PG.WithGap = 15;
         this.Avaible_PG.WithInterval = 0;
         // 
         // Displayed_PG
@@ -300,7 +300,7 @@ partial class MainForm : Form
         this.label2.ForeColor = System.Drawing.Color.White;
         this.label2.Location = new System.Drawing.Point(421, 42);
         this.label2.Name = "label2";
-        this.label2.Size = new System.Drawing.Size(107, HTBOTTOMRIGHT);
+        this.label2.Size = new System.Drawing.Size(107, 17);
         this.label2.TabIndex = 101;
         this.label2.Text = "Displayed effects:";
         // 
@@ -312,7 +312,7 @@ partial class MainForm : Form
         this.label1.ForeColor = System.Drawing.Color.White;
         this.label1.Location = new System.Drawing.Point(7, 38);
         this.label1.Name = "label1";
-        this.label1.Size = new System.Drawing.Size(94, HTBOTTOMRIGHT);
+        this.label1.Size = new System.Drawing.Size(94, 17);
         this.label1.TabIndex = 100;
         this.label1.Text = "Avaible effects:";
         // 
@@ -407,7 +407,7 @@ partial class MainForm : Form
         this.trackBar_Volume.ProgressBackImage = ((System.Drawing.Bitmap)(resources.GetObject("trackBar_Volume.ProgressBackImage")));
         this.trackBar_Volume.ProgressHeight = 5;
         this.trackBar_Volume.ProgressWidth = 60;
-        this.trackBar_Volume.Size = new System.Drawing.Size(70, HTTOP);
+        this.trackBar_Volume.Size = new System.Drawing.Size(70, 12);
         this.trackBar_Volume.TabIndex = 95;
         this.trackBar_Volume.Value = 80;
         this.trackBar_Volume.ValueBtnColor = System.Drawing.Color.Red;
@@ -448,7 +448,7 @@ partial class MainForm : Form
         this.btnFullScreen.Location = new System.Drawing.Point(1033, 79);
         this.btnFullScreen.Name = "btnFullScreen";
         this.btnFullScreen.NormalImage = null;
-        this.btnFullScreen.Size = new System.Drawing.Size(HTLEFT, HTTOPLEFT);
+        this.btnFullScreen.Size = new System.Drawing.Size(10, 13);
         this.btnFullScreen.TabIndex = 77;
         this.btnFullScreen.TabStop = false;
         this.btnFullScreen.UpImage = null;
@@ -1006,11 +1006,11 @@ partial class MainForm : Form
         this.richTextBox_Text.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         this.richTextBox_Text.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
         this.richTextBox_Text.ForeColor = System.Drawing.SystemColors.WindowText;
-        this.richTextBox_Text.Location = new System.Drawing.Point(HTBOTTOMRIGHT, 27);
+        this.richTextBox_Text.Location = new System.Drawing.Point(17, 27);
         this.richTextBox_Text.Multiline = true;
         this.richTextBox_Text.Name = "richTextBox_Text";
         this.richTextBox_Text.Size = new System.Drawing.Size(541, 53);
-        this.richTextBox_Text.TabIndex = HTLEFT;
+        this.richTextBox_Text.TabIndex = 10;
         this.richTextBox_Text.TextChanged += new System.EventHandler(this.richTextBox_Text_TextChanged);
         // 
         // btn_ShowTextProperty

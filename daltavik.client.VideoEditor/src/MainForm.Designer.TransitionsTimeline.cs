@@ -86,7 +86,7 @@ namespace daltavik.client.VideoEditor
             this.label4.ForeColor = System.Drawing.Color.White;
             this.label4.Location = new System.Drawing.Point(8, 174);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(116, HTBOTTOMRIGHT);
+            this.label4.Size = new System.Drawing.Size(116, 17);
             this.label4.TabIndex = 112;
             this.label4.Text = "Transition Duration";
             // 
@@ -96,17 +96,17 @@ namespace daltavik.client.VideoEditor
             this.progressBar_TranTime.AlwayShowProgressBtn = true;
             this.progressBar_TranTime.BackColor = System.Drawing.Color.Transparent;
             this.progressBar_TranTime.CanChangeProgressByMouse = true;
-            this.progressBar_TranTime.ElementOffset_X = HTRIGHT;
+            this.progressBar_TranTime.ElementOffset_X = 11;
             this.progressBar_TranTime.Enabled = false;
             this.progressBar_TranTime.ForeColor = System.Drawing.Color.Yellow;
             this.progressBar_TranTime.ForeImage = ((System.Drawing.Bitmap)(resources.GetObject("progressBar_TranTime.ForeImage")));
             this.progressBar_TranTime.Location = new System.Drawing.Point(75, 174);
-            this.progressBar_TranTime.MaxValue = HTLEFT;
+            this.progressBar_TranTime.MaxValue = 10;
             this.progressBar_TranTime.Name = "progressBar_TranTime";
             this.progressBar_TranTime.ProgressBackImage = ((System.Drawing.Bitmap)(resources.GetObject("progressBar_TranTime.ProgressBackImage")));
             this.progressBar_TranTime.ProgressHeight = 5;
             this.progressBar_TranTime.ProgressWidth = 238;
-            this.progressBar_TranTime.Size = new System.Drawing.Size(260, HTTOP);
+            this.progressBar_TranTime.Size = new System.Drawing.Size(260, 12);
             this.progressBar_TranTime.TabIndex = 111;
             this.progressBar_TranTime.Value = 9;
             this.progressBar_TranTime.ValueBtnColor = System.Drawing.Color.Red;
@@ -126,7 +126,7 @@ namespace daltavik.client.VideoEditor
             this.Tran_Numerical.ForeColor = System.Drawing.Color.White;
             this.Tran_Numerical.Location = new System.Drawing.Point(361, 174);
             this.Tran_Numerical.Name = "Tran_Numerical";
-            this.Tran_Numerical.Size = new System.Drawing.Size(0, HTBOTTOM);
+            this.Tran_Numerical.Size = new System.Drawing.Size(0, 15);
             this.Tran_Numerical.TabIndex = 110;
             // 
             // Transitions_PG
