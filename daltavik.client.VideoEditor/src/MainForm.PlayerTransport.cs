@@ -48,16 +48,16 @@ namespace daltavik.client.VideoEditor
 						// The path goes through TrimString together with its UTF-16 byte count,
 						// the decoder info is passed by reference, and frames are drawn into
 						// Player_Panel.
-						NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr.ToString(), Encoding.Unicode.GetByteCount(ParamLists.fileStr.ToString())), ref media, this.Player_Panel.Handle, 0);
+						NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr, Encoding.Unicode.GetByteCount(ParamLists.fileStr)), ref media, this.Player_Panel.Handle, 0);
 						// The duration arrives in native units, so 95,000,000 becomes VideoSecond
 						// 95, which returnFullTimes formats for lblTotal.
-						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
+						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 						this.lblTotal.Text = ParamLists.returnFullTimes(this.progressBar.VideoSecond);
 						this.CheckInvoking = true;
 					}
 					// The seek target is the bar's whole second scaled to native units, so second
 					// 12 becomes 12,000,000.
-					NativeMethods.VideoEditRenderSeek((long)this.progressBar.CurrentSecond * (long)1000000);
+					NativeMethods.VideoEditRenderSeek((long)this.progressBar.CurrentSecond * 1000000);
 					// A seek while paused pauses the renderer again and shows Play; a seek while
 					// playing only swaps the buttons to show Pause.
 					if (!this.isPlayer)
@@ -82,10 +82,10 @@ namespace daltavik.client.VideoEditor
 				// In whole-timeline preview the bar's seconds map straight onto timeline time, so
 				// the same value moves the timeline cursor unless isDroping is set, in which case
 				// NowTimeScale is left as it is.
-				NativeMethods.VideoEditRenderSeek((long)this.progressBar.CurrentSecond * (long)1000000);
+				NativeMethods.VideoEditRenderSeek((long)this.progressBar.CurrentSecond * 1000000);
 				if (!this.isDroping)
 				{
-					this.timeAxisNew1.NowTimeScale = (long)this.progressBar.CurrentSecond * (long)1000000;
+					this.timeAxisNew1.NowTimeScale = (long)this.progressBar.CurrentSecond * 1000000;
 				}
 				// The renderer is resumed after the seek; when not playing, Pause_IB_Click pauses
 				// it again and also runs one tick to refresh the bar and labels.
@@ -108,11 +108,11 @@ namespace daltavik.client.VideoEditor
 				{
 					if (this.play_ViewItem != null)
 					{
-						int flag = 0;
+						int result = 0;
 						// Tag is cast directly, so an item whose Tag is not a DorpStructR throws
 						// InvalidCastException here.
 						TimeAxisItem.DorpStructR itemTag = (TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
-						DECODER_INFO media2 = MediaInfoManager.GetMediaInfo(itemTag.FilePath);
+						DECODER_INFO itemMedia = MediaInfoManager.GetMediaInfo(itemTag.FilePath);
 						if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.audioLine)
 						{
 							// With the crop, effect and setting panels all hidden, the item
@@ -121,15 +121,15 @@ namespace daltavik.client.VideoEditor
 							// handle.
 							if (!this.Panel_CropSetting.Visible && !this.Panel_EffectSetting.Visible && !this.Panel_Setting.Visible)
 							{
-								flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Player_Panel.Handle, IntPtr.Zero);
+								result = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Player_Panel.Handle, IntPtr.Zero);
 							}
 							else
 							{
-								flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+								result = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 							}
-							// A nonzero flag means the render call failed; the handler returns at
+							// A nonzero result means the render call failed; the handler returns at
 							// once, leaving both timers stopped and isDroping as it was.
-							if (flag != 0)
+							if (result != 0)
 							{
 								return;
 							}
@@ -146,11 +146,11 @@ namespace daltavik.client.VideoEditor
 								// panel's full size at the returned x and y.
 								if (h == 0 && w == 0)
 								{
-									flag = NativeMethods.VideoEdit_SetCropRect(itemTag.itemId, x, y, this.Player_Panel.Width, this.Player_Panel.Height);
+									result = NativeMethods.VideoEdit_SetCropRect(itemTag.itemId, x, y, this.Player_Panel.Width, this.Player_Panel.Height);
 								}
 								else
 								{
-									flag = NativeMethods.VideoEdit_SetCropRect(itemTag.itemId, x, y, h, w);
+									result = NativeMethods.VideoEdit_SetCropRect(itemTag.itemId, x, y, h, w);
 								}
 							}
 						}
@@ -173,44 +173,44 @@ namespace daltavik.client.VideoEditor
 									// Example: an 800x600 panel gives a 400x300 box; a 1920x1080
 									// image has 1920*300 > 1080*400, so height = 1080*400/1920 =
 									// 225, left = 200 and top = 187.
-									if (media2.m_Width * height > media2.m_Height * width)
+									if (itemMedia.m_Width * height > itemMedia.m_Height * width)
 									{
 										// The divisor falls back to 1 when the media reports zero
 										// width, which avoids a DivideByZeroException; the same
 										// holds for zero height below.
-										height = media2.m_Height * width / ((media2.m_Width == 0) ? 1 : media2.m_Width);
+										height = itemMedia.m_Height * width / ((itemMedia.m_Width == 0) ? 1 : itemMedia.m_Width);
 									}
 									else
 									{
-										width = media2.m_Width * height / ((media2.m_Height == 0) ? 1 : media2.m_Height);
+										width = itemMedia.m_Width * height / ((itemMedia.m_Height == 0) ? 1 : itemMedia.m_Height);
 									}
 									left = (this.Player_Panel.Width - width) / 2;
 									top = (this.Player_Panel.Height - height) / 2;
 									NativeMethods.VideoEdit_SetShowRect(itemTag.itemId, left, top, width, height);
 								}
-								flag = NativeMethods.VideoEditRender2(itemTag.itemId, this.Player_Panel.Handle);
+								result = NativeMethods.VideoEditRender2(itemTag.itemId, this.Player_Panel.Handle);
 							}
 							else
 							{
-								flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 1, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+								result = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 1, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 							}
 						}
 						else if (this.play_ViewItem.Group == Timelines.subtitleLine)
 						{
 							// Audio renders from the current cursor position NowTimeScale up to
 							// the item's end time.
-							flag = NativeMethods.VideoEditRender3(this.timeAxisNew1.NowTimeScale, this.GetEndTimeByItem(this.play_ViewItem), this.Player_Panel.Handle, IntPtr.Zero);
+							result = NativeMethods.VideoEditRender3(this.timeAxisNew1.NowTimeScale, this.GetEndTimeByItem(this.play_ViewItem), this.Player_Panel.Handle, IntPtr.Zero);
 						}
 					}
 					this.CheckInvoking = true;
 				}
 				// The seek position is the item's start plus the bar offset, so a start of
 				// 30,000,000 and bar second 5 give 35,000,000.
-				NativeMethods.VideoEditRenderSeek((long)this.GetStartTimeByItem(this.play_ViewItem) + (long)this.progressBar.CurrentSecond * (long)1000000);
+				NativeMethods.VideoEditRenderSeek(this.GetStartTimeByItem(this.play_ViewItem) + (long)this.progressBar.CurrentSecond * 1000000);
 				NativeMethods.VideoEditRenderResume();
 				// Item length comes from its pixel width times TimeProportion, the native units
 				// per pixel: 200 px at 250,000 gives 50,000,000, so 50 seconds.
-				this.progressBar.VideoSecond = (int)((long)this.play_ViewItem.Width * this.timeAxisNew1.TimeProportion / (long)1000000);
+				this.progressBar.VideoSecond = (int)(this.play_ViewItem.Width * this.timeAxisNew1.TimeProportion / 1000000);
 				this.lblTotal.Text = ParamLists.returnFullTimes(this.progressBar.VideoSecond);
 				this.lblTime.Text = ParamLists.returnFullTimes(this.progressBar.CurrentSecond) + "/";
 				// Here a paused player stops both timers; a playing one restarts them, and
@@ -235,7 +235,7 @@ namespace daltavik.client.VideoEditor
 				this.Stop_IB.Enabled = true;
 				if (!this.isDroping)
 				{
-					this.timeAxisNew1.NowTimeScale = (long)this.GetStartTimeByItem(this.play_ViewItem) + (long)this.progressBar.CurrentSecond * (long)1000000;
+					this.timeAxisNew1.NowTimeScale = this.GetStartTimeByItem(this.play_ViewItem) + (long)this.progressBar.CurrentSecond * 1000000;
 				}
 				this.timer_TimeLine.Start();
 			}
@@ -267,30 +267,30 @@ namespace daltavik.client.VideoEditor
 
 		/// <summary>
 		/// Copies the renderer position into the bar and labels, then runs end detection;
-		/// CurrentSecondTmp keeps the earlier second so a jump back to 0 can be told apart from a
+		/// previousSecond keeps the earlier second so a jump back to 0 can be told apart from a
 		/// real start.
 		/// </summary>
 		private void ProgressBar_Scoll_Tick(object sender, EventArgs e)
 		{
-			int CurrentSecondTmp = 0;
+			int previousSecond = 0;
 			if (this.isPrevieItem || !string.IsNullOrEmpty(ParamLists.fileStr))
 			{
 				// Image files have no renderer clock, so CurrentSecond just rises by one per tick;
-				// CurrentSecondTmp then equals it and only the reached-the-end test below can
+				// previousSecond then equals it and only the reached-the-end test below can
 				// fire.
 				if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
 				{
 					this.progressBar.CurrentSecond++;
 					this.lblTime.Text = ParamLists.returnFullTimes(this.progressBar.CurrentSecond) + "/";
-					CurrentSecondTmp = this.progressBar.CurrentSecond;
+					previousSecond = this.progressBar.CurrentSecond;
 				}
 				else
 				{
-					this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
+					this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 					// The previous second is saved before the renderer is read, so that a wrap
 					// from, for example, 40 back to 0 is caught below.
-					CurrentSecondTmp = this.progressBar.CurrentSecond;
-					this.progressBar.CurrentSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetCurrent() / (long)1000000);
+					previousSecond = this.progressBar.CurrentSecond;
+					this.progressBar.CurrentSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetCurrent() / 1000000);
 					this.lblTime.Text = ParamLists.returnFullTimes(this.progressBar.CurrentSecond) + "/";
 				}
 			}
@@ -298,7 +298,7 @@ namespace daltavik.client.VideoEditor
 			{
 				// For a single item, duration and position are measured from the item's start: a
 				// duration of 60,000,000 and a start of 20,000,000 give 40 seconds.
-				this.progressBar.VideoSecond = Convert.ToInt32((NativeMethods.VideoEditRenderGetDuration() - (long)this.GetStartTimeByItem(this.play_ViewItem)) / (long)1000000);
+				this.progressBar.VideoSecond = Convert.ToInt32((NativeMethods.VideoEditRenderGetDuration() - this.GetStartTimeByItem(this.play_ViewItem)) / 1000000);
 				long current = 0L;
 				// When nothing is playing, current stays 0, so elapsed goes negative and is
 				// clamped to 0.
@@ -306,18 +306,18 @@ namespace daltavik.client.VideoEditor
 				{
 					current = NativeMethods.VideoEditRenderGetCurrent();
 				}
-				long elapsed = current - (long)this.GetStartTimeByItem(this.play_ViewItem);
+				long elapsed = current - this.GetStartTimeByItem(this.play_ViewItem);
 				if (elapsed < 0L)
 				{
 					elapsed = 0L;
 				}
-				this.progressBar.CurrentSecond = Convert.ToInt32(elapsed / (long)1000000);
-				CurrentSecondTmp = this.progressBar.CurrentSecond;
+				this.progressBar.CurrentSecond = Convert.ToInt32(elapsed / 1000000);
+				previousSecond = this.progressBar.CurrentSecond;
 				this.lblTime.Text = ParamLists.returnFullTimes(this.progressBar.CurrentSecond) + "/";
 			}
 			// Playback counts as ended when the second fell back to 0 from a higher value, or when
 			// it reached VideoSecond, for example 5 == 5 on an image.
-			if ((this.progressBar.CurrentSecond < CurrentSecondTmp && this.progressBar.CurrentSecond == 0) || this.progressBar.VideoSecond == this.progressBar.CurrentSecond)
+			if ((this.progressBar.CurrentSecond < previousSecond && this.progressBar.CurrentSecond == 0) || this.progressBar.VideoSecond == this.progressBar.CurrentSecond)
 			{
 				if (!string.IsNullOrEmpty(ParamLists.fileStr))
 				{
@@ -333,7 +333,7 @@ namespace daltavik.client.VideoEditor
 							DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.fileStr);
 							IntPtr pwMedia = Marshal.AllocHGlobal(Marshal.SizeOf(media));
 							Marshal.StructureToPtr(media, pwMedia, true);
-							NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr.ToString(), Encoding.Unicode.GetByteCount(ParamLists.fileStr.ToString())), ref media, this.Player_Panel.Handle, 0);
+							NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr, Encoding.Unicode.GetByteCount(ParamLists.fileStr)), ref media, this.Player_Panel.Handle, 0);
 						}
 						this.Play_IB.Visible = true;
 						this.Pause_IB.Visible = false;
@@ -354,7 +354,7 @@ namespace daltavik.client.VideoEditor
 						{
 							NativeMethods.VideoEditRender(0L, this.Player_Panel.Handle, IntPtr.Zero);
 							NativeMethods.VideoEditRenderPause();
-							this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
+							this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 							this.progressBar.CurrentSecond = 0;
 							this.timeAxisNew1.NowTimeScale = 0L;
 							this.ProgressBar_Scoll.Stop();
@@ -411,7 +411,7 @@ namespace daltavik.client.VideoEditor
 							// The cursor goes to the item's left edge less the hidden scroll
 							// offset, in native units: Left 500, ItemHiddenLeft 100 and
 							// TimeProportion 250,000 give 100,000,000.
-							this.timeAxisNew1.NowTimeScale = (long)(this.play_ViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
+							this.timeAxisNew1.NowTimeScale = (this.play_ViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
 							this.progressBar.CurrentSecond = 0;
 						}
 					}
@@ -419,7 +419,7 @@ namespace daltavik.client.VideoEditor
 					{
 						NativeMethods.VideoEditRender(0L, this.Player_Panel.Handle, IntPtr.Zero);
 						NativeMethods.VideoEditRenderPause();
-						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
+						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 						this.progressBar.CurrentSecond = 0;
 						this.timeAxisNew1.NowTimeScale = 0L;
 						this.ProgressBar_Scoll.Stop();
@@ -442,13 +442,13 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private bool IsEnter(MouseEventArgs e)
 		{
-			bool flag = false;
-			Rectangle slash = new Rectangle(base.PointToClient(this.timeAxisNew1.Location), this.timeAxisNew1.Size);
-			if (slash.Contains(base.PointToClient(e.Location)))
+			bool isInside = false;
+			Rectangle axisBounds = new Rectangle(base.PointToClient(this.timeAxisNew1.Location), this.timeAxisNew1.Size);
+			if (axisBounds.Contains(base.PointToClient(e.Location)))
 			{
-				flag = true;
+				isInside = true;
 			}
-			return flag;
+			return isInside;
 		}
 
 		/// <summary>
@@ -458,7 +458,7 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private void Play_IB_Click(object sender, EventArgs e)
 		{
-			int flag = 0;
+			int result = 0;
 			if (!string.IsNullOrEmpty(ParamLists.fileStr))
 			{
 				if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
@@ -504,15 +504,15 @@ namespace daltavik.client.VideoEditor
 					DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.fileStr);
 					IntPtr pwMedia = Marshal.AllocHGlobal(Marshal.SizeOf(media));
 					Marshal.StructureToPtr(media, pwMedia, true);
-					flag = NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr.ToString(), Encoding.Unicode.GetByteCount(ParamLists.fileStr.ToString())), ref media, this.Player_Panel.Handle, 0);
+					result = NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr, Encoding.Unicode.GetByteCount(ParamLists.fileStr)), ref media, this.Player_Panel.Handle, 0);
 					// A nonzero result from VideoEdit_Play returns before any button or state
 					// changes, so Play stays visible.
-					if (flag != 0)
+					if (result != 0)
 					{
 						return;
 					}
 					this.CheckInvoking = true;
-					this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
+					this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 					this.lblTotal.Text = ParamLists.returnFullTimes(this.progressBar.VideoSecond);
 					// At bar second 0 the renderer is sent back to the very start explicitly.
 					if (this.progressBar.CurrentSecond == 0)
@@ -533,11 +533,11 @@ namespace daltavik.client.VideoEditor
 					}
 					if (this.isPrevieItem)
 					{
-						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
+						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 					}
 					else
 					{
-						this.progressBar.VideoSecond = Convert.ToInt32((NativeMethods.VideoEditRenderGetDuration() - (long)this.GetStartTimeByItem(this.play_ViewItem)) / (long)1000000);
+						this.progressBar.VideoSecond = Convert.ToInt32((NativeMethods.VideoEditRenderGetDuration() - this.GetStartTimeByItem(this.play_ViewItem)) / 1000000);
 					}
 					this.lblTotal.Text = ParamLists.returnFullTimes(this.progressBar.VideoSecond);
 				}
@@ -550,30 +550,30 @@ namespace daltavik.client.VideoEditor
 				{
 					// A whole-timeline preview is rendered from the current cursor position, and a
 					// failure returns before the timers start.
-					flag = NativeMethods.VideoEditRender(this.timeAxisNew1.NowTimeScale, this.Player_Panel.Handle, IntPtr.Zero);
-					if (flag != 0)
+					result = NativeMethods.VideoEditRender(this.timeAxisNew1.NowTimeScale, this.Player_Panel.Handle, IntPtr.Zero);
+					if (result != 0)
 					{
 						return;
 					}
-					this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
+					this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 					this.lblTotal.Text = ParamLists.returnFullTimes(this.progressBar.VideoSecond);
 					this.timer_TimeLine.Start();
 				}
 				else if (this.play_ViewItem != null)
 				{
 					TimeAxisItem.DorpStructR itemTag = (TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
-					DECODER_INFO media2 = MediaInfoManager.GetMediaInfo(itemTag.FilePath);
+					DECODER_INFO itemMedia = MediaInfoManager.GetMediaInfo(itemTag.FilePath);
 					if (this.play_ViewItem.Group == Timelines.videoLine || this.play_ViewItem.Group == Timelines.audioLine)
 					{
 						if (!this.Panel_CropSetting.Visible && !this.Panel_Setting.Visible && !this.Panel_EffectSetting.Visible)
 						{
-							flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Player_Panel.Handle, IntPtr.Zero);
+							result = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Player_Panel.Handle, IntPtr.Zero);
 						}
 						else
 						{
-							flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+							result = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 						}
-						if (flag != 0)
+						if (result != 0)
 						{
 							return;
 						}
@@ -601,36 +601,36 @@ namespace daltavik.client.VideoEditor
 							{
 								width = this.Player_Panel.Width / 2;
 								height = this.Player_Panel.Height / 2;
-								if (media2.m_Width * height > media2.m_Height * width)
+								if (itemMedia.m_Width * height > itemMedia.m_Height * width)
 								{
-									height = media2.m_Height * width / ((media2.m_Width == 0) ? 1 : media2.m_Width);
+									height = itemMedia.m_Height * width / ((itemMedia.m_Width == 0) ? 1 : itemMedia.m_Width);
 								}
 								else
 								{
-									width = media2.m_Width * height / ((media2.m_Height == 0) ? 1 : media2.m_Height);
+									width = itemMedia.m_Width * height / ((itemMedia.m_Height == 0) ? 1 : itemMedia.m_Height);
 								}
 								left = (this.Player_Panel.Width - width) / 2;
 								top = (this.Player_Panel.Height - height) / 2;
 								NativeMethods.VideoEdit_SetShowRect(itemTag.itemId, left, top, width, height);
 							}
-							flag = NativeMethods.VideoEditRender2(itemTag.itemId, this.Player_Panel.Handle);
+							result = NativeMethods.VideoEditRender2(itemTag.itemId, this.Player_Panel.Handle);
 						}
 						else
 						{
-							flag = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 1, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
+							result = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 1, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 						}
 					}
 					else if (this.play_ViewItem.Group == Timelines.subtitleLine)
 					{
-						flag = NativeMethods.VideoEditRender3(this.timeAxisNew1.NowTimeScale, this.GetEndTimeByItem(this.play_ViewItem), this.Player_Panel.Handle, IntPtr.Zero);
+						result = NativeMethods.VideoEditRender3(this.timeAxisNew1.NowTimeScale, this.GetEndTimeByItem(this.play_ViewItem), this.Player_Panel.Handle, IntPtr.Zero);
 					}
 					// A failed item render returns before VideoSecond is set, so the bar keeps its
 					// earlier length.
-					if (flag != 0)
+					if (result != 0)
 					{
 						return;
 					}
-					this.progressBar.VideoSecond = Convert.ToInt32((long)this.play_ViewItem.Width * this.timeAxisNew1.TimeProportion / (long)1000000);
+					this.progressBar.VideoSecond = Convert.ToInt32(this.play_ViewItem.Width * this.timeAxisNew1.TimeProportion / 1000000);
 					this.lblTotal.Text = ParamLists.returnFullTimes(this.progressBar.VideoSecond);
 					this.timer_TimeLine.Start();
 				}
