@@ -8,7 +8,7 @@
  * per-item volume and fade values from ParamLists.dicAudioSetting. The shared CheckInvoking flag
  * decides whether a settings click restarts rendering or only swaps panels.
  */
-#region using 21111111111
+#region using
 
 using daltavik.Controls;
 using PublicUntility;
@@ -124,7 +124,7 @@ namespace daltavik.client.VideoEditor
                 #region play_ViewItem
 
                 // Maps the timeline group to the second argument of VideoEditRender_Item2: 0 for
-                // Movies_Pictures, 1 for Number and 2 for MultiMedia. Any other group returns at
+                // videoLine, 1 for imageLine and 2 for audioLine. Any other group returns at
                 // once, so the effect panel is not shown either.
                 if (play_ViewItem.Group == Timelines.videoLine)
                 {
@@ -143,7 +143,7 @@ namespace daltavik.client.VideoEditor
                     return;
                 }
                 // Re-renders only in four cases: no preview has been started by a settings click
-                // yet, the sender is null, the item is on the Number track, or the crop, effect
+                // yet, the sender is null, the item is on the image line, or the crop, effect
                 // and settings panels are all hidden. Clicking between those panels while one is
                 // open keeps the running preview.
                 if (!CheckInvoking || sender == null || play_ViewItem.Group == Timelines.imageLine
@@ -158,10 +158,10 @@ namespace daltavik.client.VideoEditor
                     // Duration is end minus start in timeline units, and dividing by 1,000,000
                     // gives whole seconds, truncated. For example, an item from 2,000,000 to
                     // 12,500,000 gives 10,500,000 and so 10 seconds.
-                    long timescal = GetEndTimeByItem(play_ViewItem) - GetStartTimeByItem(play_ViewItem);
-                    int Secsecond1 = Convert.ToInt32(timescal / 1000000);
-                    progressBar.VideoSecond = Convert.ToInt32(Secsecond1);
-                    lblTotal.Text = ParamLists.returnFullTimes(Secsecond1);
+                    long duration = GetEndTimeByItem(play_ViewItem) - GetStartTimeByItem(play_ViewItem);
+                    int seconds = Convert.ToInt32(duration / 1000000);
+                    progressBar.VideoSecond = seconds;
+                    lblTotal.Text = ParamLists.returnFullTimes(seconds);
                     long existTime = timeAxisNew1.NowTimeScale;
 
                     // Each time is truncated to seconds before subtracting: a cursor at 7,900,000
@@ -169,7 +169,7 @@ namespace daltavik.client.VideoEditor
                     // throws if the result is outside the int range.
                     long runTime = existTime / 1000000 - GetStartTimeByItem(play_ViewItem) / 1000000;
                     progressBar.CurrentSecond = Convert.ToInt32(runTime);
-                    // The crop-visible branch and the final else make the same call. Number items
+                    // The crop-visible branch and the final else make the same call. Image-line items
                     // go to VideoEditRender2, which takes only the item id and the player handle.
                     if (Panel_CropSetting.Visible == true && play_ViewItem.Group != Timelines.imageLine)
                     {
@@ -233,7 +233,7 @@ namespace daltavik.client.VideoEditor
             {
                 #region play_ViewItem
                 // Unlike the effect and crop handlers, an unmatched group does not return here.
-                // itemIndex stays 0, and Texts items get their own render call below.
+                // itemIndex stays 0, and subtitle-line items get their own render call below.
                 if (play_ViewItem.Group == Timelines.videoLine)
                 {
                     itemIndex = 0;
@@ -254,9 +254,9 @@ namespace daltavik.client.VideoEditor
                     // Duration comes from the item's width times timeAxisNew1.TimeProportion, then
                     // is converted to seconds. For example, width 250 at proportion 40,000 gives
                     // 10,000,000 and so 10 seconds.
-                    int Secsecond1 = Convert.ToInt32(play_ViewItem.Width * this.timeAxisNew1.TimeProportion / 1000000);
-                    progressBar.VideoSecond = Convert.ToInt32(Secsecond1);
-                    lblTotal.Text = ParamLists.returnFullTimes(Secsecond1);
+                    int seconds = Convert.ToInt32(play_ViewItem.Width * this.timeAxisNew1.TimeProportion / 1000000);
+                    progressBar.VideoSecond = seconds;
+                    lblTotal.Text = ParamLists.returnFullTimes(seconds);
                     long existTime = timeAxisNew1.NowTimeScale;
 
                     long runTime = existTime / 1000000 - GetStartTimeByItem(play_ViewItem) / 1000000;
@@ -333,7 +333,7 @@ namespace daltavik.client.VideoEditor
                 CropSetting_IB.Enabled = false;
                 EffectSetting_IB.Enabled = false;
                 Panel_SettingText.Visible = true;
-                // Loads text properties only when an item is selected and on the Texts track, using
+                // Loads text properties only when an item is selected and on the subtitle line, using
                 // the itemId from its DorpStructR Tag.
                 if (timeAxisNew1.SelectedItem != null && timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
                 {
@@ -392,9 +392,9 @@ namespace daltavik.client.VideoEditor
                     NativeMethods.VideoEditAbort();
                     TimeAxisItem.DorpStructR dorpStruct = (TimeAxisItem.DorpStructR)play_ViewItem.Tag;
 
-                    Int32 Secsecond1 = Convert.ToInt32(play_ViewItem.Width * this.timeAxisNew1.TimeProportion / 1000000);
-                    progressBar.VideoSecond = Convert.ToInt32(Secsecond1);
-                    lblTotal.Text = ParamLists.returnFullTimes(Secsecond1);
+                    int seconds = Convert.ToInt32(play_ViewItem.Width * this.timeAxisNew1.TimeProportion / 1000000);
+                    progressBar.VideoSecond = seconds;
+                    lblTotal.Text = ParamLists.returnFullTimes(seconds);
                     long existTime = timeAxisNew1.NowTimeScale;
 
                     long runTime = existTime / 1000000 - GetStartTimeByItem(play_ViewItem) / 1000000;
@@ -510,11 +510,11 @@ namespace daltavik.client.VideoEditor
                         // enabled only when the matching isFadeInDefault or isFadeOutDefault flag
                         // is 1.
                         Track_FadeIn.Enabled = true;
-                        Track_FadeIn.CurrentValue = Convert.ToInt32(ParamLists.dicAudioSetting[dorpStruct.itemId].m_FadeIn);
-                        Track_FadeIn.Enabled = ParamLists.dicAudioSetting[dorpStruct.itemId].isFadeInDefault == 1 ? true : false;
+                        Track_FadeIn.CurrentValue = ParamLists.dicAudioSetting[dorpStruct.itemId].m_FadeIn;
+                        Track_FadeIn.Enabled = ParamLists.dicAudioSetting[dorpStruct.itemId].isFadeInDefault == 1;
                         Track_FadeOut.Enabled = true;
-                        Track_FadeOut.CurrentValue = Convert.ToInt32(ParamLists.dicAudioSetting[dorpStruct.itemId].m_FadeOut);
-                        Track_FadeOut.Enabled = ParamLists.dicAudioSetting[dorpStruct.itemId].isFadeOutDefault == 1 ? true : false;
+                        Track_FadeOut.CurrentValue = ParamLists.dicAudioSetting[dorpStruct.itemId].m_FadeOut;
+                        Track_FadeOut.Enabled = ParamLists.dicAudioSetting[dorpStruct.itemId].isFadeOutDefault == 1;
 
                         // The automatic and manual buttons swap images on the same flag. With the
                         // flag at 1, the automatic button shows btnAutomatic and the manual one
@@ -527,7 +527,7 @@ namespace daltavik.client.VideoEditor
                     }
                     else
                     {
-                        MsgBox.Show("Information", "Config not exist, ID: " + dorpStruct.itemId, HTLEFT);
+                        MsgBox.Show("Information", "Config not exist, ID: " + dorpStruct.itemId, 10);
                     }
                 }
             }
@@ -557,9 +557,9 @@ namespace daltavik.client.VideoEditor
                     Transitions_PG.Visible = true;
                 }
             }
-            catch (Exception Ex2)
+            catch (Exception ex)
             {
-               Ex2.ToString();
+               ex.ToString();
                return;
             }
         }
@@ -587,7 +587,7 @@ namespace daltavik.client.VideoEditor
                 panel_SettingTrans.BringToFront();
                 // Copies the native memory at CurrentTransitionPtr into a managed
                 // TransitionTemplate.
-                PublicUntility.VideoBuilderEditor.TransitionTemplate t = (PublicUntility.VideoBuilderEditor.TransitionTemplate)Marshal.PtrToStructure(CurrentTransitionPtr, typeof(PublicUntility.VideoBuilderEditor.TransitionTemplate));
+                PublicUntility.VideoBuilderEditor.TransitionTemplate template = (PublicUntility.VideoBuilderEditor.TransitionTemplate)Marshal.PtrToStructure(CurrentTransitionPtr, typeof(PublicUntility.VideoBuilderEditor.TransitionTemplate));
             }
         }
         private void btn_ShowTextProperty_Click(object sender, EventArgs e)
