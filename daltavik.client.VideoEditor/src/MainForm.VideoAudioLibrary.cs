@@ -127,28 +127,27 @@ namespace daltavik.client.VideoEditor
             if (!CheckSame)
             {
                 DECODER_INFO di = MediaInfoManager.GetMediaInfo(FilePath); //获取视频信息
-                bool CheckMess = false;
+                bool isInvalid = false;
                 // A file is accepted only with a nonzero duration and an existing thumbnail file;
                 // a file reporting duration 0 lands in listFind even if its thumbnail exists.
                 if (di.m_Duration != 0 && File.Exists(di.m_ThumbailPath))
                 {
-                    CheckMess = false;
+                    isInvalid = false;
                 }
                 else
                 {
-                    CheckMess = true;
+                    isInvalid = true;
                 }
 
-                if (!CheckMess)
+                if (!isInvalid)
                 {
-                    DECODER_INFO tempInfo = di;
                     PicGroupItem item;
                     // On the worker thread the control is built on the UI thread through Invoke
                     // and CreateItem. The thumbnail is still loaded and shrunk by ThumbAsJPG on
                     // the calling thread, because the initializer runs before Invoke.
                     if (this.InvokeRequired)
                     {
-                        Func<ItemInfoTemp, PicGroupItem> d = new Func<ItemInfoTemp, PicGroupItem>(CreateItem);
+                        Func<ItemInfoTemp, PicGroupItem> createItem = new Func<ItemInfoTemp, PicGroupItem>(CreateItem);
                         ItemInfoTemp iit = new ItemInfoTemp
                         {
                             itemImage = ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false),
@@ -157,17 +156,17 @@ namespace daltavik.client.VideoEditor
                             filePath = FilePath,
                             imageName = Path.GetFileNameWithoutExtension(FilePath),
                             fileThumiPath = di.m_ThumbailPath,
-                            duration = tempInfo.m_Duration / 1000000,
+                            duration = di.m_Duration / 1000000,
                             type = 1
                         };
-                        item = (PicGroupItem)this.Invoke(d, new object[] { iit });
+                        item = (PicGroupItem)this.Invoke(createItem, new object[] { iit });
                     }
                     else
                     {
                         // The duration given to the item is m_Duration / 1000000, the same scaling
                         // the preview code uses for progressBar.VideoSecond; 90,000,000 becomes
                         // 90.
-                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, tempInfo.m_Duration / 1000000, 1);
+                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, di.m_Duration / 1000000, 1);
                     }
                     item.PicItemType = PicGroupItem.ItemType.Null;
                     item.CurItemType = PicGroupItem.ItemType.Video;
@@ -278,10 +277,9 @@ namespace daltavik.client.VideoEditor
             }
 
             // AutoScrollPosition reads back negative but is set with positive values, so negating
-            // X keeps the current offset and HTLEFT is added to it; a read of -300 sets 300 +
-            // HTLEFT.
-            Point p = new Point((-this.Media_PG.AutoScrollPosition.X) + HTLEFT, 0);
-            this.Media_PG.AutoScrollPosition = p;
+            // X keeps the current offset and 10 is added to it; a read of -300 sets 310.
+            Point scrollPosition = new Point((-this.Media_PG.AutoScrollPosition.X) + 10, 0);
+            this.Media_PG.AutoScrollPosition = scrollPosition;
             // VideoCount is decremented before the zero test below decides between the guide image
             // and reselecting an item.
             VideoCount--;
@@ -303,19 +301,19 @@ namespace daltavik.client.VideoEditor
             }
             else
             {
-                // The test does not involve y, so when the deleted file was the previewed one the
+                // The test does not involve nextItem, so when the deleted file was the previewed one the
                 // first remaining control is selected; otherwise the loop ends without action.
-                foreach (PicGroupItem y in Media_PG.Controls)
+                foreach (PicGroupItem nextItem in Media_PG.Controls)
                 {
                     if (FilePath == ParamLists.fileStr)
                     {
                         // fileStr is cleared before the synthetic click, which sets it again to
-                        // y's path.
+                        // nextItem's path.
                         ParamLists.fileStr = "";//把重定向值为空。 因为重新算了； 所以改变了
-                        Media_PG.NextSelectSubItem = y;
-                        // A made-up left click reruns the whole selection path for y, resetting
+                        Media_PG.NextSelectSubItem = nextItem;
+                        // A made-up left click reruns the whole selection path for nextItem, resetting
                         // the player and loading its thumbnail.
-                        picItemBackGroup_ItemClick(y, new MouseEventArgs(MouseButtons.Left,1,1,1,1));
+                        picItemBackGroup_ItemClick(nextItem, new MouseEventArgs(MouseButtons.Left,1,1,1,1));
                         break;
                     }
                 }
@@ -362,7 +360,7 @@ namespace daltavik.client.VideoEditor
                     Stop_IB.Enabled = false;
                     trackBar_Volume.Enabled = true;
                     progressBar.Enabled = true;
-                    lblTotal.Text = lblTotal.Text = "00:00:00";
+                    lblTotal.Text = "00:00:00";
                     lblTime.Text = "00:00:00/";
                     Play_IB.Visible = true;
                     Play_IB.Enabled = true;
@@ -386,25 +384,25 @@ namespace daltavik.client.VideoEditor
                         SmartMovie_PG.CurrPicItem = null;
                         // Media info is fetched again by path; VideoSecond receives m_Duration /
                         // 1000000, e.g. 45,000,000 gives 45.
-                        DECODER_INFO Info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
-                        progressBar.VideoSecond = (int)(Info.m_Duration / 1000000);
-                        lblTotal.Text = ParamLists.returnFullTimes(((int)progressBar.VideoSecond));
+                        DECODER_INFO info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
+                        progressBar.VideoSecond = (int)(info.m_Duration / 1000000);
+                        lblTotal.Text = ParamLists.returnFullTimes(progressBar.VideoSecond);
                         // A null thumbnail path skips the picture. An empty path or a missing file
                         // shows a message and returns, which also skips enabling progressBar,
                         // resetting isPlayer and enabling Sound_IB and trackBar_Volume.
-                        if (Info.m_ThumbailPath != null)
+                        if (info.m_ThumbailPath != null)
                         {
-                            if (Info.m_ThumbailPath == "")
+                            if (info.m_ThumbailPath == "")
                             {
                                 MsgBox.Show("Information", GetMessageByError("Can't find the thumbnail,please delete the secondary video and add the video again"), 1);
                                 return;
                             }
-                            if (File.Exists(Info.m_ThumbailPath))
+                            if (File.Exists(info.m_ThumbailPath))
                             {
                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                                 // Image.FromFile keeps the thumbnail file open for as long as the
                                 // panel holds the image.
-                                Player_Panel.BackgroundImage = Image.FromFile(Info.m_ThumbailPath);
+                                Player_Panel.BackgroundImage = Image.FromFile(info.m_ThumbailPath);
                             }
                             else
                             {
@@ -441,19 +439,19 @@ namespace daltavik.client.VideoEditor
             }
             else
             {
-                Bitmap images = null;
+                Bitmap thumbnail = null;
                 try
                 {
-                    // If the thumbnail cannot be loaded, images stays null and the drag continues
+                    // If the thumbnail cannot be loaded, thumbnail stays null and the drag continues
                     // without a picture.
-                    images = (Bitmap)Image.FromFile(item.FileThumiPath);
+                    thumbnail = (Bitmap)Image.FromFile(item.FileThumiPath);
                 }
                 catch
                 {
                 }
                 TimeAxisItem.DorpStructR dorps = new TimeAxisItem.DorpStructR();
                 dorps.caption = Path.GetFileNameWithoutExtension(item.FilePath);
-                dorps.dorpImage = images;
+                dorps.dorpImage = thumbnail;
                 dorps.PX = 0;
                 dorps.FilePath = item.FilePath;
                 dorps.ThumiPath = item.FileThumiPath;
@@ -466,7 +464,7 @@ namespace daltavik.client.VideoEditor
                 // 12 seconds at a TimeProportion of 100000 gives 12,000,000 / 100000 = 120 pixels.
                 viewitem.Width = (int)(dorps.VideoTimeLenght * 1000000L / this.timeAxisNew1.TimeProportion);
                 viewitem.Text = dorps.caption;
-                viewitem.Image = images;
+                viewitem.Image = thumbnail;
                 viewitem.Tag = dorps;
                 viewitem.Group = timeline;
                 DoDragDrop(viewitem, DragDropEffects.Copy);
@@ -545,7 +543,7 @@ namespace daltavik.client.VideoEditor
             if (!CheckSame)
             {
                 DECODER_INFO di = MediaInfoManager.GetMediaInfo(FilePath); //获取视频信息
-                bool CheckMess = false;
+                bool isInvalid = false;
                 if (di.m_Duration != 0)
                 {
                     bool thumAudio = true;
@@ -558,11 +556,10 @@ namespace daltavik.client.VideoEditor
                         thumAudio = false;
                         MediaInfoManager.EditMediaInfo(FilePath, di);
                     }
-                    DECODER_INFO tempInfo = di;
                     PicGroupItem item;
                     if (this.InvokeRequired)
                     {
-                        Func<ItemInfoTemp, PicGroupItem> d = new Func<ItemInfoTemp, PicGroupItem>(CreateItem);
+                        Func<ItemInfoTemp, PicGroupItem> createItem = new Func<ItemInfoTemp, PicGroupItem>(CreateItem);
                         ItemInfoTemp iit = new ItemInfoTemp
                         {
                             itemImage = ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false),
@@ -571,14 +568,14 @@ namespace daltavik.client.VideoEditor
                             filePath = FilePath,
                             imageName = Path.GetFileNameWithoutExtension(FilePath),
                             fileThumiPath = di.m_ThumbailPath,
-                            duration = tempInfo.m_Duration / 1000000,
+                            duration = di.m_Duration / 1000000,
                             type = 1
                         };
-                        item = (PicGroupItem)this.Invoke(d, new object[] { iit });
+                        item = (PicGroupItem)this.Invoke(createItem, new object[] { iit });
                     }
                     else
                     {
-                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, tempInfo.m_Duration / 1000000, 1);
+                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, di.m_Duration / 1000000, 1);
                     }
                     item.PicItemType = PicGroupItem.ItemType.Null;
                     // Audio items differ from video items in CurItemType and in their handlers,
@@ -591,7 +588,7 @@ namespace daltavik.client.VideoEditor
                     // Audio paths go into dicAudioList instead of dicDuration, while sharing
                     // dicTitleString with videos, which is what the duplicate check reads.
                     ParamLists.dicAudioList.Add(FilePath);
-                    ParamLists.dicTitleString.Add(FilePath.ToString());
+                    ParamLists.dicTitleString.Add(FilePath);
                     saveAudioFilePath.Add(FilePath);
                     // dicTitleImage gets yinhu.png when the thumbnail was replaced, not the
                     // audios.png path stored in di.
@@ -619,11 +616,11 @@ namespace daltavik.client.VideoEditor
                 }
                 else
                 {
-                    CheckMess = true;
+                    isInvalid = true;
                 }
 
-                // CheckMess is true only when the duration was zero.
-                if (CheckMess)
+                // isInvalid is true only when the duration was zero.
+                if (isInvalid)
                 {
                     listFind.Add(Path.GetFileName(FilePath));
                 }
@@ -674,15 +671,15 @@ namespace daltavik.client.VideoEditor
             }
             else 
             {
-                  // As in the video delete, the test ignores y, so the first remaining audio item
+                  // As in the video delete, the test ignores nextItem, so the first remaining audio item
                   // is reselected only when the deleted file was being previewed.
-                  foreach (PicGroupItem y in Audios_PG.Controls)
+                  foreach (PicGroupItem nextItem in Audios_PG.Controls)
                     {
                         if (FilePath == ParamLists.fileStr)
                         {
                             ParamLists.fileStr = "";//把重定向值为空。 因为重新算了； 所以改变了
-                            Audios_PG.NextSelectSubItem = y;
-                            picItemBackGroupAudio_ItemClick(y, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 1));
+                            Audios_PG.NextSelectSubItem = nextItem;
+                            picItemBackGroupAudio_ItemClick(nextItem, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 1));
                             break;
                         }
                     }
@@ -759,25 +756,25 @@ namespace daltavik.client.VideoEditor
                         // formatted from it, so the label shows this file's length: 200 seconds
                         // comes from m_Duration 200,000,000.
                         ParamLists.fileStr = item.FilePath;
-                        DECODER_INFO Info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
-                        progressBar.VideoSecond = (int)(Info.m_Duration / 1000000);
-                        lblTotal.Text = ParamLists.returnFullTimes((int)(progressBar.VideoSecond));
+                        DECODER_INFO info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
+                        progressBar.VideoSecond = (int)(info.m_Duration / 1000000);
+                        lblTotal.Text = ParamLists.returnFullTimes(progressBar.VideoSecond);
                         this.timeAxisNew1.SelectedItem = null;
                         SmartMovie_PG.CurrPicTranItem = null;
                         SmartMovie_PG.CurrPicItem = null;
                         // Same thumbnail rules as for video: null skips the picture, empty or
                         // missing shows a message and returns before the lines after this block.
-                        if (Info.m_ThumbailPath != null)
+                        if (info.m_ThumbailPath != null)
                         {
-                            if (Info.m_ThumbailPath == "")
+                            if (info.m_ThumbailPath == "")
                             {
                                 MsgBox.Show("Information", GetMessageByError("Can't find the thumbnail,please delete the secondary video and add the video again"), 1);
                                 return;
                             }
-                            if (File.Exists(Info.m_ThumbailPath))
+                            if (File.Exists(info.m_ThumbailPath))
                             {
                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
-                                Player_Panel.BackgroundImage = Image.FromFile(Info.m_ThumbailPath);
+                                Player_Panel.BackgroundImage = Image.FromFile(info.m_ThumbailPath);
                             }
                             else
                             {
