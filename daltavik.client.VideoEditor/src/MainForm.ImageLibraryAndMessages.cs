@@ -51,9 +51,9 @@ namespace daltavik.client.VideoEditor
                     // unreadable.
                     MediaInfoManager.GetMediaInfo(FilePath);
 
-                    Image Picture = Image.FromFile(FilePath);
-                    int Height = Picture.Height;
-                    int width = Picture.Width;
+                    Image picture = Image.FromFile(FilePath);
+                    int height = picture.Height;
+                    int width = picture.Width;
 
                     PicGroupItem item;
                     // Controls must be created on the UI thread. From a worker thread the tile is
@@ -62,7 +62,7 @@ namespace daltavik.client.VideoEditor
                     // duration of 10 and type 1.
                     if (this.InvokeRequired)
                     {
-                        Func<ItemInfoTemp, PicGroupItem> f = CreateItem;
+                        Func<ItemInfoTemp, PicGroupItem> createItem = CreateItem;
                         ItemInfoTemp info = new ItemInfoTemp()
                         {
                             itemImage = ThumbAsJPG(Image.FromFile(FilePath), 125, 80, false),
@@ -74,7 +74,7 @@ namespace daltavik.client.VideoEditor
                             duration = 10,
                             type = 1
                         };
-                        item = (PicGroupItem)Invoke(f, info);
+                        item = (PicGroupItem)Invoke(createItem, info);
                     }
                     else
                     {
@@ -177,15 +177,15 @@ namespace daltavik.client.VideoEditor
             }
             else
             {
-                foreach (Control c in Images_PG.Controls)
+                foreach (Control tile in Images_PG.Controls)
                 {
                     if (FilePath == ParamLists.fileStr)
                     {
                         ParamLists.fileStr = "";
-                        Images_PG.NextSelectSubItem = (PicGroupItem)c;
+                        Images_PG.NextSelectSubItem = (PicGroupItem)tile;
                         // The synthetic left click runs the normal selection path, so the player
                         // and buttons are reset exactly as for a user click.
-                        picItemBackGroupImages_ItemClick((PicGroupItem)c,
+                        picItemBackGroupImages_ItemClick((PicGroupItem)tile,
                             new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 1));
                         break;
                     }
@@ -210,10 +210,10 @@ namespace daltavik.client.VideoEditor
                 return;
             if (e.Button == MouseButtons.Right)
             {
-                Point p = Cursor.Position;
+                Point cursor = Cursor.Position;
                 // The menu is placed 4 pixels left of and 5 pixels above the cursor.
-                Point p2 = new Point(p.X - 4, Cursor.Position.Y - 5);
-                contextMenuStrip2.Show(p2);
+                Point menuPosition = new Point(cursor.X - 4, Cursor.Position.Y - 5);
+                contextMenuStrip2.Show(menuPosition);
                 DelFilePath = item.FilePath;
             }
             else
@@ -282,19 +282,19 @@ namespace daltavik.client.VideoEditor
 
         /// <summary>
         /// Starts a drag for a transition, caption or video tile. In the smart-movie panel, only
-        /// transition tiles (clickDown) may be copied or moved; other tiles get no allowed effect.
+        /// transition tiles (TransSub) may be copied or moved; other tiles get no allowed effect.
         /// Elsewhere it drags a TramsitionData for transitions, or a TimeAxisViewItem carrying a
         /// DorpStructR for everything else.
         /// </summary>
         private void picItemBackGroup_ItemMove(PicTextTranItem item)
         {
-            PublicUntility.VideoBuilderEditor.itemObject temp = new PublicUntility.VideoBuilderEditor.itemObject();
-            temp.caption = Path.GetFileNameWithoutExtension(item.FilePath);
-            temp.thumiPath = item.FileThumiPath;
-            temp.FilePath = item.FilePath;
-            temp.VideoTimeLenght = Convert.ToInt32(item.Duration);
-            IntPtr hPtr = Marshal.AllocHGlobal(Marshal.SizeOf(temp));
-            Marshal.StructureToPtr(temp, hPtr, true);
+            PublicUntility.VideoBuilderEditor.itemObject itemObj = new PublicUntility.VideoBuilderEditor.itemObject();
+            itemObj.caption = Path.GetFileNameWithoutExtension(item.FilePath);
+            itemObj.thumiPath = item.FileThumiPath;
+            itemObj.FilePath = item.FilePath;
+            itemObj.VideoTimeLenght = Convert.ToInt32(item.Duration);
+            IntPtr hPtr = Marshal.AllocHGlobal(Marshal.SizeOf(itemObj));
+            Marshal.StructureToPtr(itemObj, hPtr, true);
             Marshal.FreeHGlobal(hPtr);
             if (SmartMovie_PG.Visible)
             {
@@ -310,12 +310,12 @@ namespace daltavik.client.VideoEditor
             else
             {
                 TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = new TimeAxisNew.TimeAxisItem.DorpStructR();
-                dorpStructR.caption = Path.GetFileNameWithoutExtension(temp.FilePath);
-                dorpStructR.dorpImage = Image.FromFile(temp.thumiPath);
+                dorpStructR.caption = Path.GetFileNameWithoutExtension(itemObj.FilePath);
+                dorpStructR.dorpImage = Image.FromFile(itemObj.thumiPath);
                 dorpStructR.PX = 0;//像素位置
-                dorpStructR.FilePath = temp.FilePath;
-                dorpStructR.ThumiPath = temp.thumiPath;
-                // clickDown tiles are transitions and ClickImage tiles are captions. Both must
+                dorpStructR.FilePath = itemObj.FilePath;
+                dorpStructR.ThumiPath = itemObj.thumiPath;
+                // TransSub tiles are transitions and TextSub tiles are captions. Both must
                 // carry a Tag that converts to an integer id, or Convert.ToInt32 throws. Any other
                 // tile type is dragged as a video.
                 if (item.CurItemType == PicTextTranItem.ItemType.TransSub || item.CurItemType == PicTextTranItem.ItemType.TextSub)
@@ -333,10 +333,10 @@ namespace daltavik.client.VideoEditor
                     t_Data.ThumbnailImage = (Bitmap)item.ItemImage;//图片
                     // The duration is scaled by 1000000 per second, so 3 seconds becomes 3000000.
                     // The product is computed as Int32, which bounds it to about 2147 seconds.
-                    t_Data.VideoTimeLength = (Int32)Convert.ToInt32(item.Duration) * 1000000;
-                    t_Data.FilePath = temp.FilePath;//文件路径
+                    t_Data.VideoTimeLength = Convert.ToInt32(item.Duration) * 1000000;
+                    t_Data.FilePath = itemObj.FilePath;//文件路径
                     t_Data.HId = Convert.ToInt32(item.Tag);
-                    t_Data.ThumbnailPath = temp.thumiPath;
+                    t_Data.ThumbnailPath = itemObj.thumiPath;
                     this.DoDragDrop(t_Data, DragDropEffects.Copy);
                 }
                 else//图片 视频 字幕DragDrop
@@ -588,7 +588,7 @@ namespace daltavik.client.VideoEditor
 
                 // Pauses the native render, ends timeline-item preview and stops timeline
                 // scrolling.
-                case 1212:
+                case WM_RENDERFINISH:
                     PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditRenderPause();
                     isPrevieTimeLineItem = false;
                     timer_TimeLine.Stop();
