@@ -89,17 +89,13 @@ namespace daltavik.client.VideoEditor
                 // The engine call below needs saturation, brightness, contrast and the ratio
                 // together, so the current values are taken from the same entry; the other stored
                 // settings are not sent here.
-                int m_Saturation = value.m_Saturation;  //饱和度值
-                int m_Brightness = value.m_Brightness;  //亮度值
-                int m_contrast = value.m_Contrast;      //对比度值
-                int showtype = value.showType;
                 // Item id 0 is not sent to the engine, but the dictionary entry for it has already
                 // been updated above.
                 if (itemstructR.itemId != 0)
                 {
-                    // The argument order is saturation, brightness, contrast, then showType, which
-                    // differs from the order in which the locals were read.
-                    PublicUntility.VideoBuilderEditor.NativeMethods.VideoEdit_SetAjust(itemstructR.itemId, m_Saturation, m_Brightness, m_contrast, showtype);
+                    // The argument order is saturation (饱和度值), brightness (亮度值), contrast
+                    // (对比度值), then showType.
+                    PublicUntility.VideoBuilderEditor.NativeMethods.VideoEdit_SetAjust(itemstructR.itemId, value.m_Saturation, value.m_Brightness, value.m_Contrast, value.showType);
                 }
             }
         }
@@ -149,7 +145,7 @@ namespace daltavik.client.VideoEditor
             //Track_Narrow
             this.Track_Narrow.Location = new Point(54, 666);
             //trackBar_Volume
-            this.trackBar_Volume.Size = new Size(95, HTTOPRIGHT);
+            this.trackBar_Volume.Size = new Size(95, 14);
             //Narrow_IB
             this.Narrow_IB.Location = new Point(19, 659);
             this.Narrow_IB.Size = new Size(26, 26);
@@ -163,7 +159,7 @@ namespace daltavik.client.VideoEditor
             //Delete_IB
             this.Delete_IB.Location = new Point(112, 394);
             //BackPre_IB
-            this.BackPre_IB.Location = new Point(HTLEFT, 394);
+            this.BackPre_IB.Location = new Point(10, 394);
             //BackNext_IB
             this.BackNext_IB.Location = new Point(54, 394);
             //Play_IB
@@ -192,7 +188,7 @@ namespace daltavik.client.VideoEditor
             //Sound_IB
             this.Sound_IB.Location = new Point(299, 290);
             //progressBar
-            this.progressBar.Location = new Point(Player_Panel.Location.X + 2, Player_Panel.Location.Y + Player_Panel.Height + HTLEFT);
+            this.progressBar.Location = new Point(Player_Panel.Location.X + 2, Player_Panel.Location.Y + Player_Panel.Height + 10);
             // progressBar's position reads Player_Panel's size before Player_Panel is set to 407
             // by 250 further down. A size changed elsewhere since the last resize therefore only
             // shows up in this placement on the next size change.
@@ -200,9 +196,9 @@ namespace daltavik.client.VideoEditor
             //imageButton1
             imageButton1.Location = new Point(Pause_IB.Location.X + (int)(290 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + 5);
             //lblTime
-            lblTime.Location = new Point(Pause_IB.Location.X + (int)(178 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + HTRIGHT);
+            lblTime.Location = new Point(Pause_IB.Location.X + (int)(178 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + 11);
             //lblTotal
-            lblTotal.Location = new Point(Pause_IB.Location.X + (int)(232 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + HTRIGHT);
+            lblTotal.Location = new Point(Pause_IB.Location.X + (int)(232 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + 11);
             //btnFullScreen
             this.btnFullScreen.Location = new Point(Pause_IB.Location.X + (int)(415 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 40 + 5);
             //Player_Panel         
@@ -221,10 +217,10 @@ namespace daltavik.client.VideoEditor
             this.Transitions_PG.Parent = panel_Tran;
             this.progressBar_TranTime.Parent = panel_Tran;
             this.label4.Parent = panel_Tran;
-            // label4 has just been moved into panel_Tran, so (HTLEFT, 303) is measured inside that
+            // label4 has just been moved into panel_Tran, so (10, 303) is measured inside that
             // panel.
-            this.label4.Location = new Point(HTLEFT, 303);
-            this.label4.Size = new Size(100, HTTOPLEFT);
+            this.label4.Location = new Point(10, 303);
+            this.label4.Size = new Size(100, 13);
             // Location is kept when the parent changes, so setting it before the Parent assignment
             // on the next line still places Tran_Numerical at (420, 303) inside panel_Tran.
             this.Tran_Numerical.Location = new Point(420, 303);
@@ -251,46 +247,46 @@ namespace daltavik.client.VideoEditor
             this.Panel_CropSetting.Size = new Size(Media_PG.Width, Media_PG.Height);
             //Track_Brightness
             this.Track_Brightness.Location = new Point(206, 55);
-            this.Track_Brightness.Size = new Size(199, HTTOPLEFT);
+            this.Track_Brightness.Size = new Size(199, 13);
             //pictureBox_BrightR
             this.pictureBox_BrightR.Location = new Point(407, 55);
             this.pictureBox_BrightR.Size = new Size(16, 16);
             //label_BrightNessV
             this.label_BrightNessV.Location = new Point(433, 55);
-            this.label_BrightNessV.Size = new Size(341, HTTOPLEFT);
+            this.label_BrightNessV.Size = new Size(341, 13);
             //label_Brightness
             this.label_Brightness.Location = new Point(95, 55);
-            this.label_Brightness.Size = new Size(61, HTTOPLEFT);
+            this.label_Brightness.Size = new Size(61, 13);
             //pictureBox_BrightL
             this.pictureBox_BrightL.Location = new Point(187, 55);
             this.pictureBox_BrightL.Size = new Size(16, 16);
             //Track_Contrast
             this.Track_Contrast.Location = new Point(206, 80);
-            this.Track_Contrast.Size = new Size(199, HTTOPLEFT);
+            this.Track_Contrast.Size = new Size(199, 13);
             //pictureBox_ContrastR
             this.pictureBox_ContrastR.Location = new Point(408, 80);
             this.pictureBox_ContrastR.Size = new Size(16, 16);
             //label_ContrastV
             this.label_ContrastV.Location = new Point(433, 80);
-            this.label_ContrastV.Size = new Size(341, HTTOPLEFT);
+            this.label_ContrastV.Size = new Size(341, 13);
             //label_Contrast
             this.label_Contrast.Location = new Point(106, 80);
-            this.label_Contrast.Size = new Size(48, HTTOPLEFT);
+            this.label_Contrast.Size = new Size(48, 13);
             //pictureBox_ContrastL
             this.pictureBox_ContrastL.Location = new Point(184, 80);
             this.pictureBox_ContrastL.Size = new Size(16, 16);
             //Track_Hue
             this.Track_Hue.Location = new Point(206, 105);
-            this.Track_Hue.Size = new Size(199, HTTOPLEFT);
+            this.Track_Hue.Size = new Size(199, 13);
             //pictureBox_HueR
             this.pictureBox_HueR.Location = new Point(408, 105);
             this.pictureBox_HueR.Size = new Size(16, 16);
             //label_HueV
             this.label_HueV.Location = new Point(433, 105);
-            this.label_HueV.Size = new Size(341, HTTOPLEFT);
+            this.label_HueV.Size = new Size(341, 13);
             //label_Hue
             this.label_Hue.Location = new Point(130, 105);
-            this.label_Hue.Size = new Size(48, HTTOPLEFT);
+            this.label_Hue.Size = new Size(48, 13);
             //pictureBox_HueL
             this.pictureBox_HueL.Location = new Point(184, 105);
             this.pictureBox_HueL.Size = new Size(16, 16);
@@ -303,16 +299,16 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_HueL.Visible = false;
             //Track_Saturation
             this.Track_Saturation.Location = new Point(206, 105);
-            this.Track_Saturation.Size = new Size(199, HTTOPLEFT);
+            this.Track_Saturation.Size = new Size(199, 13);
             //pictureBox_SaturationR
             this.pictureBox_SaturationR.Location = new Point(408, 105);
             this.pictureBox_SaturationR.Size = new Size(16, 16);
             //label_SaturationV
             this.label_SaturationV.Location = new Point(433, 105);
-            this.label_SaturationV.Size = new Size(341, HTTOPLEFT);
+            this.label_SaturationV.Size = new Size(341, 13);
             //label_Saturation
             this.label_Saturation.Location = new Point(94, 105);
-            this.label_Saturation.Size = new Size(57, HTTOPLEFT);
+            this.label_Saturation.Size = new Size(57, 13);
             //pictureBox_SaturationL
             this.pictureBox_SaturationL.Location = new Point(185, 105);
             // Like the other adjust rows, the left icon sits just before its track bar at x 206,
@@ -333,19 +329,19 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_VolumeSetting.Location = new Point(80, 50);
             //label_Volume
             this.label_Volume.Location = new Point(89, 35);
-            this.label_Volume.Size = new Size(44, HTTOP);
+            this.label_Volume.Size = new Size(44, 12);
             //pictureBox_VolumeL
             this.pictureBox_VolumeL.Location = new Point(145, 35);
             this.pictureBox_VolumeL.Size = new Size(16, 16);
             //Track_Volume
             this.Track_Volume.Location = new Point(168, 37);
-            this.Track_Volume.Size = new Size(263, HTTOPLEFT);
+            this.Track_Volume.Size = new Size(263, 13);
             //pictureBox_VolumeR
             this.pictureBox_VolumeR.Location = new Point(437, 35);
             this.pictureBox_VolumeR.Size = new Size(16, 16);
             //label_VolumeV
             this.label_VolumeV.Location = new Point(463, 35);
-            this.label_VolumeV.Size = new Size(30, HTTOP);
+            this.label_VolumeV.Size = new Size(30, 12);
             //panel_FadeLine
             this.panel_FadeLine.Location = new Point(42, 148);
             // Same width rule as the volume line: 579 - 60 = 519, and it depends on the audio
@@ -359,15 +355,15 @@ namespace daltavik.client.VideoEditor
             this.FIAutomatic_IB.Location = new Point(145, 102);
             //FIAutomatic_LB
             this.FIAutomatic_LB.Location = new Point(165, 102);
-            this.FIAutomatic_LB.Size = new Size(53, HTTOPLEFT);
+            this.FIAutomatic_LB.Size = new Size(53, 13);
             //FIManual_IB
             this.FIManual_IB.Location = new Point(145, 127);
             //FIManual_Lb
-            this.FIManual_Lb.Size = new Size(40, HTTOPLEFT);
+            this.FIManual_Lb.Size = new Size(40, 13);
             this.FIManual_Lb.Location = new Point(165, 127);
             //label_FadeIn
             this.label_FadeIn.Location = new Point(79, 102);
-            this.label_FadeIn.Size = new Size(42, HTTOPLEFT);
+            this.label_FadeIn.Size = new Size(42, 13);
             //pictureBox_FadeInL
             this.pictureBox_FadeInL.Location = new Point(212, 127);
             //Track_FadeIn
@@ -376,7 +372,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_FadeInR.Location = new Point(436, 127);
             //label_FadeInV
             this.label_FadeInV.Location = new Point(463, 127);
-            this.label_FadeInV.Size = new Size(26, HTTOPLEFT);
+            this.label_FadeInV.Size = new Size(26, 13);
             // The fade-in track bar is disabled on every size change, so any enabled state set
             // elsewhere is lost whenever the window is resized.
             this.Track_FadeIn.Enabled = false;
@@ -384,15 +380,15 @@ namespace daltavik.client.VideoEditor
             this.FOAutomatic_IB.Location = new Point(145, 157);
             //FOAutomatic_Lb
             this.FOAutomatic_Lb.Location = new Point(165, 157);
-            this.FOAutomatic_Lb.Size = new Size(53, HTTOPLEFT);
+            this.FOAutomatic_Lb.Size = new Size(53, 13);
             //FOManual_IB
             this.FOManual_IB.Location = new Point(145, 180);
             //FOManual_Lb
             this.FOManual_Lb.Location = new Point(165, 180);
-            this.FOManual_Lb.Size = new Size(40, HTTOPLEFT);
+            this.FOManual_Lb.Size = new Size(40, 13);
             //label_FadeOut
             this.label_FadeOut.Location = new Point(79, 157);
-            this.label_FadeOut.Size = new Size(50, HTTOPLEFT);
+            this.label_FadeOut.Size = new Size(50, 13);
             //pictureBox_FadeOutL
             this.pictureBox_FadeOutL.Location = new Point(212, 180);
             //Track_FadeOut
@@ -401,7 +397,7 @@ namespace daltavik.client.VideoEditor
             this.pictureBox_FadeOutR.Location = new Point(436, 180);
             //label_FadeOutV
             this.label_FadeOutV.Location = new Point(463, 180);
-            this.label_FadeOutV.Size = new Size(26, HTTOPLEFT);
+            this.label_FadeOutV.Size = new Size(26, 13);
             // Same as fade-in: every resize disables the fade-out track bar again.
             this.Track_FadeOut.Enabled = false;
             //panelLine_crop
@@ -409,14 +405,14 @@ namespace daltavik.client.VideoEditor
             // panel_VideoSetting was set to 579 wide above, so the crop line is also 519 wide.
             this.panelLine_crop.Size = new Size(panel_VideoSetting.Width - 60, 2);
             //label_CropSetting
-            this.label_CropSetting.Location = new Point(80, HTLEFT);
+            this.label_CropSetting.Location = new Point(80, 10);
             //pictureBox_CropSetting
             this.pictureBox_CropSetting.Location = new Point(50, 70);
             //Panel_CropSettingList
             this.Panel_CropSettingList.Size = new Size(Player_Panel.Width, Player_Panel.Height);
             // Player_Panel has been set to 407 by 250 earlier in this method, so the crop list
             // takes exactly that size.
-            this.Panel_CropSettingList.Location = new Point(89, HTTOP);
+            this.Panel_CropSettingList.Location = new Point(89, 12);
             //LeftRotate90_IB
             this.LeftRotate90_IB.Location = new Point(73, 281);
             //RightRotate90_IB
@@ -449,7 +445,7 @@ namespace daltavik.client.VideoEditor
             // playback or timers are touched.
             if (this.timeAxisNew1.Items.Count <= 0)
             {
-                MsgBox.Show("Information", "No files on the timeline, please add files", HTLEFT);
+                MsgBox.Show("Information", "No files on the timeline, please add files", 10);
                 return;
             }
             // The stop handler is called directly with null for both sender and event args,
