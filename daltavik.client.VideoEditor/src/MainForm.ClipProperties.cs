@@ -71,7 +71,7 @@ namespace daltavik.client.VideoEditor
 				this.Track_FadeIn.Enabled = false;
 				this.FIAutomatic_IB.NormalImage = global::daltavik.client.VideoEditor.Properties.Resources.btnManual;
 				this.FIManual_IB.NormalImage = global::daltavik.client.VideoEditor.Properties.Resources.btnAutomatic;
-				this.label_FadeInV.Text = 0.ToString() + " sec";
+				this.label_FadeInV.Text = "0 sec";
 				AudioSettings audioSettings = ParamLists.dicAudioSetting[dorpStructR.itemId];
 				audioSettings.m_FadeIn = 0;
 				audioSettings.isFadeInDefault = 0;
@@ -144,7 +144,7 @@ namespace daltavik.client.VideoEditor
 				this.FOManual_IB.NormalImage = global::daltavik.client.VideoEditor.Properties.Resources.btnAutomatic;
 				this.Track_FadeOut.CurrentValue = 0;
 				this.Track_FadeOut.Enabled = false;
-				this.label_FadeOutV.Text = 0.ToString() + " sec";
+				this.label_FadeOutV.Text = "0 sec";
 				AudioSettings audioSettings = ParamLists.dicAudioSetting[dorpStructR.itemId];
 				audioSettings.m_FadeOut = 0;
 				audioSettings.isFadeOutDefault = 0;
@@ -189,11 +189,7 @@ namespace daltavik.client.VideoEditor
 				ParamLists.dicVideoSetting[dorpStructR.itemId] = videoAdjust;
 				// The engine call takes saturation, brightness, contrast and showType together, so
 				// the two values not being edited are read back from the stored entry.
-				int saturation = videoAdjust.m_Saturation;
-				int brightness = videoAdjust.m_Brightness;
-				int contrast = videoAdjust.m_Contrast;
-				int showType = videoAdjust.showType;
-				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, saturation, brightness, contrast, showType);
+				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, videoAdjust.m_Saturation, videoAdjust.m_Brightness, videoAdjust.m_Contrast, videoAdjust.showType);
 			}
 		}
 
@@ -210,11 +206,7 @@ namespace daltavik.client.VideoEditor
 				VideoAdjust videoAdjust = ParamLists.dicVideoSetting[dorpStructR.itemId];
 				videoAdjust.m_Contrast = currentValue - 100;
 				ParamLists.dicVideoSetting[dorpStructR.itemId] = videoAdjust;
-				int saturation = videoAdjust.m_Saturation;
-				int brightness = videoAdjust.m_Brightness;
-				int contrast = videoAdjust.m_Contrast;
-				int showType = videoAdjust.showType;
-				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, saturation, brightness, contrast, showType);
+				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, videoAdjust.m_Saturation, videoAdjust.m_Brightness, videoAdjust.m_Contrast, videoAdjust.showType);
 			}
 		}
 
@@ -235,11 +227,7 @@ namespace daltavik.client.VideoEditor
 				VideoAdjust videoAdjust = ParamLists.dicVideoSetting[dorpStructR.itemId];
 				videoAdjust.m_Saturation = currentValue - 100;
 				ParamLists.dicVideoSetting[dorpStructR.itemId] = videoAdjust;
-				int saturation = videoAdjust.m_Saturation;
-				int brightness = videoAdjust.m_Brightness;
-				int contrast = videoAdjust.m_Contrast;
-				int showType = videoAdjust.showType;
-				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, saturation, brightness, contrast, showType);
+				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, videoAdjust.m_Saturation, videoAdjust.m_Brightness, videoAdjust.m_Contrast, videoAdjust.showType);
 			}
 		}
 
@@ -256,31 +244,27 @@ namespace daltavik.client.VideoEditor
 				VideoAdjust videoAdjust = ParamLists.dicVideoSetting[dorpStructR.itemId];
 				videoAdjust.m_Lightness = currentValue - 100;
 				ParamLists.dicVideoSetting[dorpStructR.itemId] = videoAdjust;
-				int saturation = videoAdjust.m_Saturation;
-				int brightness = videoAdjust.m_Brightness;
-				int contrast = videoAdjust.m_Contrast;
-				int showType = videoAdjust.showType;
-				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, saturation, brightness, contrast, showType);
+				NativeMethods.VideoEdit_SetAjust(dorpStructR.itemId, videoAdjust.m_Saturation, videoAdjust.m_Brightness, videoAdjust.m_Contrast, videoAdjust.showType);
 			}
 		}
 
 		/// <summary>
-		/// The engine fills the current angle and two other values by reference. Note the order:
-		/// num, then num3, then num2.
+		/// The engine fills the current angle and the two flips by reference, in the order angle,
+		/// flipX, flipY.
 		/// </summary>
 		private void RightRotate90_IB_Click(object sender, EventArgs e)
 		{
 			if (this.play_ViewItem != null)
 			{
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
-				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref num, ref num3, ref num2);
+				int angle = 0;
+				int flipY = 0;
+				int flipX = 0;
+				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref angle, ref flipX, ref flipY);
 				// Adding 270 and taking the remainder by 360 turns the angle a quarter step the
 				// other way from the left-rotate handler. For example, 0 becomes 270 and 90
 				// becomes 0. The other two values are passed back unchanged.
-				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, (num + 270) % 360, num3, num2);
+				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, (angle + 270) % 360, flipX, flipY);
 			}
 		}
 
@@ -289,13 +273,13 @@ namespace daltavik.client.VideoEditor
 			if (this.play_ViewItem != null)
 			{
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
-				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref num, ref num3, ref num2);
+				int angle = 0;
+				int flipY = 0;
+				int flipX = 0;
+				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref angle, ref flipX, ref flipY);
 				// Adding 90 modulo 360 keeps the angle in 0–359. For example, 270 becomes 0 and
 				// 180 becomes 270.
-				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, (num + 90) % 360, num3, num2);
+				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, (angle + 90) % 360, flipX, flipY);
 			}
 		}
 
@@ -304,13 +288,13 @@ namespace daltavik.client.VideoEditor
 			if (this.play_ViewItem != null)
 			{
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
-				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref num, ref num3, ref num2);
+				int angle = 0;
+				int flipY = 0;
+				int flipX = 0;
+				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref angle, ref flipX, ref flipY);
 				// XOR with 1 toggles the last value between 0 and 1 while keeping the angle and
 				// the middle value. This assumes the engine reports that value as 0 or 1.
-				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, num, num3, 1 ^ num2);
+				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, angle, flipX, 1 ^ flipY);
 			}
 		}
 
@@ -319,13 +303,13 @@ namespace daltavik.client.VideoEditor
 			if (this.play_ViewItem != null)
 			{
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
-				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref num, ref num3, ref num2);
-				// Here XOR with 1 toggles the middle value, num3, and the angle and last value are
+				int angle = 0;
+				int flipY = 0;
+				int flipX = 0;
+				NativeMethods.VideoEdit_GetVideoRotate(dorpStructR.itemId, ref angle, ref flipX, ref flipY);
+				// Here XOR with 1 toggles the middle value, flipX, and the angle and last value are
 				// sent back as read.
-				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, num, 1 ^ num3, num2);
+				NativeMethods.VideoEdit_SetVideoRotate(dorpStructR.itemId, angle, 1 ^ flipX, flipY);
 			}
 		}
 
@@ -438,11 +422,11 @@ namespace daltavik.client.VideoEditor
 					{
 						// Starting from style 0, bold on gives 1, adding italic then gives 3, and
 						// adding underline gives 7.
-						value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) + 1u;
+						value.m_FontStyle = value.m_FontStyle + 1u;
 					}
 					else
 					{
-						value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) - 1u;
+						value.m_FontStyle = value.m_FontStyle - 1u;
 					}
 					// The flag is flipped only inside the subtitle branch. If no subtitle item is
 					// selected, the image changes but isBlod keeps its value.
@@ -455,7 +439,7 @@ namespace daltavik.client.VideoEditor
 		}
 
 		/// <summary>
-		/// Same pattern as the bold handler, using weight 2 and the I_01/I_03 images. UpNumber
+		/// Same pattern as the bold handler, using weight 2 and the I_01/I_03 images. previousFontStyle
 		/// keeps the style value from before this click.
 		/// </summary>
 		private void Italic_IB_Click(object sender, EventArgs e)
@@ -472,14 +456,14 @@ namespace daltavik.client.VideoEditor
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
-					this.UpNumber = value.m_FontStyle;
+					this.previousFontStyle = value.m_FontStyle;
 					if (this.isItalic)
 					{
-						value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) + 2u;
+						value.m_FontStyle = value.m_FontStyle + 2u;
 					}
 					else
 					{
-						value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) - 2u;
+						value.m_FontStyle = value.m_FontStyle - 2u;
 					}
 					this.isItalic = !this.isItalic;
 					ParamLists.dicTextSetting[dorpStructR.itemId] = value;
@@ -491,7 +475,7 @@ namespace daltavik.client.VideoEditor
 
 		/// <summary>
 		/// Same pattern as the bold and italic handlers, using weight 4 and the U_01/U_03 images,
-		/// with UpNumber holding the prior style.
+		/// with previousFontStyle holding the prior style.
 		/// </summary>
 		private void Underline_IB_Click(object sender, EventArgs e)
 		{
@@ -507,14 +491,14 @@ namespace daltavik.client.VideoEditor
 				{
 					TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.play_ViewItem.Tag;
 					SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
-					this.UpNumber = value.m_FontStyle;
+					this.previousFontStyle = value.m_FontStyle;
 					if (this.isUnderLine)
 					{
-						value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) + 4u;
+						value.m_FontStyle = value.m_FontStyle + 4u;
 					}
 					else
 					{
-						value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) - 4u;
+						value.m_FontStyle = value.m_FontStyle - 4u;
 						// When removing underline leaves 0, the italic and bold weights are added
 						// back if the Italic_IB and Bold_IB images are the I_03 and B_03
 						// resources. For example, 0 can become 3 when both comparisons hold. Image
@@ -523,11 +507,11 @@ namespace daltavik.client.VideoEditor
 						{
 							if (this.Italic_IB.Image == global::daltavik.client.VideoEditor.Properties.Resources.I_03)
 							{
-								value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) + 2u;
+								value.m_FontStyle = value.m_FontStyle + 2u;
 							}
 							if (this.Bold_IB.Image == global::daltavik.client.VideoEditor.Properties.Resources.B_03)
 							{
-								value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) + 1u;
+								value.m_FontStyle = value.m_FontStyle + 1u;
 							}
 						}
 					}
@@ -555,11 +539,11 @@ namespace daltavik.client.VideoEditor
 				SubtitleItem value = ParamLists.dicTextSetting[dorpStructR.itemId];
 				if (this.isDeleteLine)
 				{
-					value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) + 8u;
+					value.m_FontStyle = value.m_FontStyle + 8u;
 				}
 				else
 				{
-					value.m_FontStyle = System.Convert.ToUInt32(value.m_FontStyle) - 8u;
+					value.m_FontStyle = value.m_FontStyle - 8u;
 				}
 				ParamLists.dicTextSetting[dorpStructR.itemId] = value;
 				NativeMethods.VideoEdit_setSubtitleEffectFontStyle(dorpStructR.itemId, value.m_FontStyle);

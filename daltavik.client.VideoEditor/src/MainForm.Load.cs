@@ -39,19 +39,18 @@ namespace daltavik.client.VideoEditor
                     fileTypeRegistInfo.ExePath = Application.ExecutablePath;//主程序所在的目录
                     fileTypeRegistInfo.FileExtentName = ".dvep";
                     fileTypeRegistInfo.IcoPath = Application.ExecutablePath;
-                    PublicUntility.FileTypeRegister m = new PublicUntility.FileTypeRegister();
                     PublicUntility.FileTypeRegister.RegisterFileType(fileTypeRegistInfo);//应用文件类型挂靠注册信息
                     PublicUntility.FileTypeRegister.UpdateFileTypeRegInfo(fileTypeRegistInfo);//更新已注册的类型信息
                     // By name: under Mono, ProcessName of a process that exited after GetProcesses throws.
-                    Process p = Process.GetProcessesByName("explorer").FirstOrDefault<Process>();
-                    if (p != null) p.Kill();
+                    Process explorer = Process.GetProcessesByName("explorer").FirstOrDefault();
+                    if (explorer != null) explorer.Kill();
                 }
             }
             catch (Exception ex) 
             {
                 MessageBox.Show(ex.Message);
             }
-            Volumn = trackBar_Volume.Value = PublicUntility.ParamLists.Volume;//初始音量值
+            lastVolume = trackBar_Volume.Value = PublicUntility.ParamLists.Volume;//初始音量值
             Forms.loading.lbl_Initializing.Text = "add right-mouse menu";
             #region 设置右键菜单
             ToolStripMenuItem menu_delsele = GetMenuItem("Delete Selected", null);
@@ -209,14 +208,14 @@ namespace daltavik.client.VideoEditor
                 ArrayList thumbEftIDList = new ArrayList();
                 ArrayList thumbEftNameList = new ArrayList();
                 ArrayList thumbParentIDList = new ArrayList();
-                XmlDocument xdoc1 = new XmlDocument();
-                xdoc1.Load(TransP);
-                XmlNodeList list1 = xdoc1.GetElementsByTagName("Item");
-                CustomPicGroupItem objRootNode1 = null;
-                foreach (XmlElement element1 in list1)
+                XmlDocument xdocParent = new XmlDocument();
+                xdocParent.Load(TransP);
+                XmlNodeList parentItems = xdocParent.GetElementsByTagName("Item");
+                CustomPicGroupItem objRootNode = null;
+                foreach (XmlElement parentElement in parentItems)
                 {
-                    thumbEftNameList.Add(element1.Attributes["title"].Value);
-                    thumbParentIDList.Add(element1.Attributes["id"].Value);
+                    thumbEftNameList.Add(parentElement.Attributes["title"].Value);
+                    thumbParentIDList.Add(parentElement.Attributes["id"].Value);
                 }
 
                 XmlDocument xdoc = new XmlDocument();
@@ -270,11 +269,11 @@ namespace daltavik.client.VideoEditor
                         }
                     }
                     picGroups.Add(picGroup);
-                    objRootNode1 = new CustomPicGroupItem(n, thumbEftNameList[n].ToString(), thumbEftNameList[n].ToString(), 1, picGroups, true);
-                    objRootNode1.NextSelectSubItem = picGroup;
-                    objRootNode1.BackgroundImageLayout = ImageLayout.Stretch;
-                    objRootNode1.BackgroundImage = Resources.PicGroupBackImg;
-                    items[n] = objRootNode1;
+                    objRootNode = new CustomPicGroupItem(n, thumbEftNameList[n].ToString(), thumbEftNameList[n].ToString(), 1, picGroups, true);
+                    objRootNode.NextSelectSubItem = picGroup;
+                    objRootNode.BackgroundImageLayout = ImageLayout.Stretch;
+                    objRootNode.BackgroundImage = Resources.PicGroupBackImg;
+                    items[n] = objRootNode;
                 }
                 Transitions_PG.AddSideBarItem(items);
                 items[0].AddSubItem();//添加第一级菜单下的第一个容器的所有二级子项
@@ -287,21 +286,21 @@ namespace daltavik.client.VideoEditor
                 ArrayList TxtIDList = new ArrayList();
                 ArrayList TxtNameList = new ArrayList();
                 ArrayList TxtIconList = new ArrayList();
-                XmlDocument xdoc2 = new XmlDocument();
-                xdoc2.Load(Txt);
-                XmlNodeList list2 = xdoc2.GetElementsByTagName("Item");
+                XmlDocument xdocText = new XmlDocument();
+                xdocText.Load(Txt);
+                XmlNodeList textItems = xdocText.GetElementsByTagName("Item");
                 this.textSetting_PG.SubItemCount = this.Tests_PG.SubItemCount = this.Tests_PG.Width / 100;
-                foreach (XmlElement element2 in list2)
+                foreach (XmlElement textElement in textItems)
                 {
-                    strTran = strTran = System.Windows.Forms.Application.StartupPath + "/Thumbnail/Subtitle/"
-                                            + element2.Attributes["name"].Value.ToString() + ".png";
+                    strTran = System.Windows.Forms.Application.StartupPath + "/Thumbnail/Subtitle/"
+                                            + textElement.Attributes["name"].Value.ToString() + ".png";
                     PicTextTranItem pTranItem = new PicTextTranItem(ThumbAsJPG(System.Drawing.Image.FromFile(strTran), 77, 60, true),
                         77, 60, strTran, Path.GetFileNameWithoutExtension(strTran), strTran, 10, 2, 30, 30);
                     PicTextItem pTextItem = new PicTextItem(ThumbAsJPG(System.Drawing.Image.FromFile(strTran), 77, 60, true),
                         77, 60, strTran, Path.GetFileNameWithoutExtension(strTran), strTran, 10, 2, 30, 30);
                     pTranItem.PicItemType = PicTextTranItem.ItemType.Text;
                     pTextItem.PicItemType = PicTextItem.ItemType.Text;
-                    pTranItem.Tag = pTextItem.Tag = element2.Attributes["id"].Value.ToString();
+                    pTranItem.Tag = pTextItem.Tag = textElement.Attributes["id"].Value.ToString();
                     pTranItem.CurItemType = PicTextTranItem.ItemType.TextSub;
                     pTextItem.CurItemType = PicTextItem.ItemType.TextSub;
                     pTranItem.ItemClick += picEffectItemBackGroup_ItemClick;
@@ -322,23 +321,23 @@ namespace daltavik.client.VideoEditor
                 ArrayList EftIDList = new ArrayList();
                 ArrayList EftNameList = new ArrayList();
                 ArrayList EftIconList = new ArrayList();
-                XmlDocument xdoc4 = new XmlDocument();
-                xdoc4.Load(Eft);
-                XmlNodeList list4 = xdoc4.GetElementsByTagName("Item");
+                XmlDocument xdocEffect = new XmlDocument();
+                xdocEffect.Load(Eft);
+                XmlNodeList effectItems = xdocEffect.GetElementsByTagName("Item");
 
                 //设置已应用特效区缩小
                 this.Displayed_PG.Size = new Size(154, 252);
                 this.Avaible_PG.Size = new Size(300, 252);
                 //设置Avaible_PG的列数
                 Avaible_PG.SubItemCount = this.Avaible_PG.Width / 100;
-                foreach (XmlElement element4 in list4)
+                foreach (XmlElement effectElement in effectItems)
                 {
                      strTran = System.Windows.Forms.Application.StartupPath + "/Thumbnail/Effect/Effects/"
-                                        + element4.Attributes["name"].Value.ToString() + ".png";
+                                        + effectElement.Attributes["name"].Value.ToString() + ".png";
                             PicTextTranItem pItem = new PicTextTranItem(ThumbAsJPG(System.Drawing.Image.FromFile(strTran), 77, 60, true),
                                 77, 60, strTran, Path.GetFileNameWithoutExtension(strTran), strTran, 10, 2, 5, 14);
                         pItem.PicItemType = PicTextTranItem.ItemType.Text;
-                        pItem.Tag = element4.Attributes["id"].Value.ToString();
+                        pItem.Tag = effectElement.Attributes["id"].Value.ToString();
                         pItem.CurItemType = PicTextTranItem.ItemType.EffectSub;
                         pItem.ItemClick += picEffectItemBackGroup_ItemClick;//右侧(所有可应用的特效)
                         this.Avaible_PG.AddSubItem(pItem);
@@ -368,7 +367,7 @@ namespace daltavik.client.VideoEditor
             Process currentProcess = Process.GetCurrentProcess();
             currentProcess.PriorityClass = ProcessPriorityClass.Normal;//正常优先级
             Forms.loading.lbl_Initializing.Text = "load finished";
-            ReadDelegate rd = new ReadDelegate(FillDataTable);//托管代码异步更新
+            ReadDelegate rd = new ReadDelegate(CheckForUpdateOnLoad);//托管代码异步更新
             rd.BeginInvoke(null, null);
 
         }
@@ -380,32 +379,32 @@ namespace daltavik.client.VideoEditor
         private void OpenAddItem(string FilePath)
         {
             timeAxisNew1.RemoveAll();
-            PicItem tmp_item = null;
+            PicItem picItem = null;
             for (int i = 0; i < this.SmartMovie_PG.Controls.Count; i++)
             {
-                tmp_item = this.SmartMovie_PG.Controls[i] as PicItem;
+                picItem = this.SmartMovie_PG.Controls[i] as PicItem;
                 if (Convert.ToInt32(this.SmartMovie_PG.Controls[i].Tag.ToString()) % 2 == 0)
                 {
                     if (this.SmartMovie_PG.Controls[i].Tag.ToString()=="0")
                     {
-                        tmp_item.ImageName = "Drag Item Here";
+                        picItem.ImageName = "Drag Item Here";
                     }
                     else
                     {
-                        tmp_item.ImageName = "";
+                        picItem.ImageName = "";
                     }
-                    tmp_item.ItemImage = Image.FromFile(PublicUntility.ParamLists.imgThur);
+                    picItem.ItemImage = Image.FromFile(PublicUntility.ParamLists.imgThur);
                 }
                 else
                 {
                     if (this.SmartMovie_PG.Controls[i].Tag.ToString()=="1")
                     {
-                        tmp_item.ItemImage = Image.FromFile(PublicUntility.ParamLists.tranPlan);
+                        picItem.ItemImage = Image.FromFile(PublicUntility.ParamLists.tranPlan);
                     }
                     else
                     {
-                        tmp_item.ImageName = "";
-                        tmp_item.ItemImage = Image.FromFile(PublicUntility.ParamLists.tranGap);
+                        picItem.ImageName = "";
+                        picItem.ItemImage = Image.FromFile(PublicUntility.ParamLists.tranGap);
                     }
                 }
             }
@@ -463,7 +462,7 @@ namespace daltavik.client.VideoEditor
         /// <summary>
         ///检查更新(放在form1_load后台操作可使界面呈现不会出现阻塞假死状态)
         /// </summary>
-        private void FillDataTable()
+        private void CheckForUpdateOnLoad()
         {
             if (PublicUntility.SysUp.NeedUpdate())
             {

@@ -84,7 +84,7 @@ namespace daltavik.client.VideoEditor
                 // Contains uses the default string comparer, so the extension must match an entry
                 // exactly, including case. For example, ".JPG" counts as a picture only if ".JPG"
                 // itself is listed.
-                if (ParamLists.picExNameArr.Contains<string>(Path.GetExtension(ParamLists.fileStr)))
+                if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
                 {
                     if (ParamLists.fileStr != null)
                     {
@@ -130,7 +130,7 @@ namespace daltavik.client.VideoEditor
             this.toolTip1.Show(this.trackBar_Volume.Value.ToString(), this.trackBar_Volume, new Point(0, -30));
         }
         /// <summary>
-        /// Only a non-zero level is remembered in Volumn, so releasing at zero keeps the last
+        /// Only a non-zero level is remembered in lastVolume, so releasing at zero keeps the last
         /// audible level. For example, a release at 40 stores 40, and a release at 0 leaves the
         /// previous value in place.
         /// </summary>
@@ -139,12 +139,12 @@ namespace daltavik.client.VideoEditor
             this.toolTip1.Hide(this.trackBar_Volume);
             if (this.trackBar_Volume.Value != 0)
             {
-                this.Volumn = this.trackBar_Volume.Value;
+                this.lastVolume = this.trackBar_Volume.Value;
             }
         }
         /// <summary>
         /// A drag that ends at zero is passed to Sound_IB_Click with its Tag set to "1". The first
-        /// move away from zero (OldValue 0) saves the new level in Volumn and calls Sound_IB_Click
+        /// move away from zero (OldValue 0) saves the new level in lastVolume and calls Sound_IB_Click
         /// with Tag "0". Any other change writes straight to ParamLists.Volume without calling
         /// Sound_IB_Click.
         /// </summary>
@@ -159,7 +159,7 @@ namespace daltavik.client.VideoEditor
             {
                 if (e.OldValue == 0)
                 {
-                    this.Volumn = this.trackBar_Volume.Value;
+                    this.lastVolume = this.trackBar_Volume.Value;
                     this.Sound_IB.Tag = "0";
                     this.Sound_IB_Click(null, null);
                 }
@@ -191,8 +191,8 @@ namespace daltavik.client.VideoEditor
             try
             {
                 this.Player_Panel.Visible = true;
-                NativeMethods.VideoEditRender((long)1000000L, this.Player_Panel.Handle, (IntPtr)0);
-                this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000L);
+                NativeMethods.VideoEditRender(1000000L, this.Player_Panel.Handle, IntPtr.Zero);
+                this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000L);
                 this.timer_TimeLine.Start();
                 this.Pause_IB.Visible = true;
                 this.Play_IB.Visible = false;
@@ -218,7 +218,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void timeAxisNew1_ScollLactionChange(int currentTime)
         {
-            NativeMethods.VideoEditRenderSeek((long)currentTime * (long)1000000L);
+            NativeMethods.VideoEditRenderSeek((long)currentTime * 1000000L);
             if (!this.isPlayer)
             {
                 NativeMethods.VideoEditRenderPause();
@@ -304,8 +304,8 @@ namespace daltavik.client.VideoEditor
                             if (timeAxisViewItem.Tramsition != null)
                             {
                                 NativeMethods.VideoEdit_DelTranition(timeAxisViewItem.Tramsition.ItemId);
-                                PicItem[] picItem = this.GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { items[0] });
-                                this.SmartMovie_PG.CurrPicItem = picItem[0];
+                                PicItem[] picItems = this.GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { items[0] });
+                                this.SmartMovie_PG.CurrPicItem = picItems[0];
                             }
                             // A transition tile is reset to the placeholder at
                             // ParamLists.tranPlan, thumbnailed to 64 by 53. Its ImageName is
@@ -338,11 +338,11 @@ namespace daltavik.client.VideoEditor
                                     // PicItem. A child of another type throws
                                     // InvalidCastException. A tile with a null Tag throws when its
                                     // ToString is called.
-                                    foreach (PicItem current in this.SmartMovie_PG.Controls)
+                                    foreach (PicItem tile in this.SmartMovie_PG.Controls)
                                     {
-                                        if (current.Tag.ToString() == "0")
+                                        if (tile.Tag.ToString() == "0")
                                         {
-                                            this.SmartMovie_PG.CurrPicItem = current;
+                                            this.SmartMovie_PG.CurrPicItem = tile;
                                             break;
                                         }
                                     }
@@ -351,22 +351,22 @@ namespace daltavik.client.VideoEditor
                                 {
                                     if (int.Parse(this.SmartMovie_PG.CurrPicItem.Tag.ToString()) % 2 == 1)
                                     {
-                                        foreach (PicItem current2 in this.SmartMovie_PG.Controls)
+                                        foreach (PicItem tile in this.SmartMovie_PG.Controls)
                                         {
-                                            if (current2.Tag.ToString() == (Convert.ToInt32(this.SmartMovie_PG.CurrPicItem.Tag) - 1).ToString())
+                                            if (tile.Tag.ToString() == (Convert.ToInt32(this.SmartMovie_PG.CurrPicItem.Tag) - 1).ToString())
                                             {
-                                                this.SmartMovie_PG.CurrPicItem = current2;
+                                                this.SmartMovie_PG.CurrPicItem = tile;
                                                 break;
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        foreach (PicItem current3 in this.SmartMovie_PG.Controls)
+                                        foreach (PicItem tile in this.SmartMovie_PG.Controls)
                                         {
-                                            if (current3.Tag.ToString() == (Convert.ToInt32(this.SmartMovie_PG.CurrPicItem.Tag) - 2).ToString())
+                                            if (tile.Tag.ToString() == (Convert.ToInt32(this.SmartMovie_PG.CurrPicItem.Tag) - 2).ToString())
                                             {
-                                                this.SmartMovie_PG.CurrPicItem = current3;
+                                                this.SmartMovie_PG.CurrPicItem = tile;
                                                 break;
                                             }
                                         }
@@ -544,9 +544,9 @@ namespace daltavik.client.VideoEditor
         }
         /// <summary>
         /// Registers a freshly dropped item with the engine. Clearing fileStr makes Stop_IB_Click
-        /// treat later playback as timeline playback. Drops on the Tranition track carrying a
-        /// transition are handled and return early. Other tracks set the engine layer: Media2 is 1,
-        /// PictureInPicture is 2, and all others are 0.
+        /// treat later playback as timeline playback. Drops on the video line carrying a
+        /// transition are handled and return early. Other lines set the engine layer: imageLine is 1,
+        /// audioLine is 2, and all others are 0.
         /// </summary>
         private void timeAxisNew1_DataDrapDrop(object sender, DataDrapDropEventArgs e)
         {
@@ -560,7 +560,7 @@ namespace daltavik.client.VideoEditor
             // here, and there is no catch.
             TimeAxisItem.DorpStructR dorp = (TimeAxisItem.DorpStructR)timeAxisViewItem.Tag;
             int videoLayer = 0;
-            // A Tranition drop with no Tramsition falls through to the source-type handling with
+            // A video-line drop with no Tramsition falls through to the source-type handling with
             // layer 0.
             if (timeAxisViewItem.Group == Timelines.videoLine)
             {
@@ -616,7 +616,7 @@ namespace daltavik.client.VideoEditor
                 DECODER_INFO mediaInfo = MediaInfoManager.GetMediaInfo(dorp.FilePath);
                 // The last argument is 0 for video drops and 1 for still-image drops. The
                 // returned pointer is cast to int and kept as the item's engine id.
-                IntPtr ptr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo, (long)((0L)), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion), videoLayer, 0);
+                IntPtr ptr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo, 0L, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion, videoLayer, 0);
                 dorp.itemId = (int)ptr;
                 // Tag is reassigned with the updated dorp, so later deletes and settings lookups
                 // find the engine id there.
@@ -635,19 +635,19 @@ namespace daltavik.client.VideoEditor
                 adjust.m_Contrast = con;
                 adjust.showType = type;
                 ParamLists.dicVideoSetting.Add(dorp.itemId, adjust);
-                int v = 0;
-                int fi = 0;
-                int fo = 0;
+                int volume = 0;
+                int fadeIn = 0;
+                int fadeOut = 0;
                 int muteState = 0;
                 // Audio defaults are cached the same way. Track_Volume_TrackValueChange later
                 // reads this entry by the same id.
-                NativeMethods.VideoEdit_GetAudio(dorp.itemId, ref v, ref fi, ref fo, ref muteState);
-                AudioSettings set = default(AudioSettings);
-                set.isMute = muteState;
-                set.m_Volume = v;
-                set.m_FadeIn = fi;
-                set.m_FadeOut = fo;
-                ParamLists.dicAudioSetting.Add(dorp.itemId, set);
+                NativeMethods.VideoEdit_GetAudio(dorp.itemId, ref volume, ref fadeIn, ref fadeOut, ref muteState);
+                AudioSettings audioSettings = default(AudioSettings);
+                audioSettings.isMute = muteState;
+                audioSettings.m_Volume = volume;
+                audioSettings.m_FadeIn = fadeIn;
+                audioSettings.m_FadeOut = fadeOut;
+                ParamLists.dicAudioSetting.Add(dorp.itemId, audioSettings);
                 this.Trim_IB.Visible = true;
             }
             else
@@ -655,9 +655,9 @@ namespace daltavik.client.VideoEditor
                 if (dorp.sourcetype == TimeAxisItem.SourceType.Image)
                 {
                     IntPtr filePathPtr = Marshal.StringToCoTaskMemUni(dorp.FilePath);
-                    DECODER_INFO mediaInfo2 = MediaInfoManager.GetMediaInfo(dorp.FilePath);
-                    IntPtr ptr2 = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo2, (long)((0L)), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion), videoLayer, 1);
-                    dorp.itemId = (int)ptr2;
+                    DECODER_INFO mediaInfo = MediaInfoManager.GetMediaInfo(dorp.FilePath);
+                    IntPtr ptr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo, 0L, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion, videoLayer, 1);
+                    dorp.itemId = (int)ptr;
                     timeAxisViewItem.Tag = dorp;
                     int sat = 0;
                     int bright = 0;
@@ -685,9 +685,9 @@ namespace daltavik.client.VideoEditor
                         // Subtitles are added by dorp.Id over the same pixel-to-time span. The
                         // returned pointer becomes the item id and is also kept in
                         // CurrentSubtitlePtr.
-                        IntPtr ptr3 = NativeMethods.VideoEdit_AddSubTitleItem(dorp.Id, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion);
-                        dorp.itemId = (int)ptr3;
-                        this.CurrentSubtitlePtr = ptr3;
+                        IntPtr ptr = NativeMethods.VideoEdit_AddSubTitleItem(dorp.Id, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion);
+                        dorp.itemId = (int)ptr;
+                        this.CurrentSubtitlePtr = ptr;
                         timeAxisViewItem.Tag = dorp;
                         this.GetTextproperty(dorp.itemId);
                         this.Settings_IB.Visible = true;
@@ -717,21 +717,21 @@ namespace daltavik.client.VideoEditor
                             // Media drops cache only the audio defaults. They tag Settings_IB with
                             // "Audio" and enable only the audio-setting button.
                             IntPtr filePathPtr = Marshal.StringToHGlobalUni(dorp.FilePath);
-                            DECODER_INFO mediaInfo3 = MediaInfoManager.GetMediaInfo(dorp.FilePath);
-                            IntPtr ptr4 = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo3, (long)((0L)), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion), (long)((timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion), videoLayer, 0);
-                            dorp.itemId = (int)ptr4;
+                            DECODER_INFO mediaInfo = MediaInfoManager.GetMediaInfo(dorp.FilePath);
+                            IntPtr ptr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo, 0L, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion, videoLayer, 0);
+                            dorp.itemId = (int)ptr;
                             timeAxisViewItem.Tag = dorp;
-                            int v2 = 0;
-                            int fi2 = 0;
-                            int fo2 = 0;
-                            int muteState2 = 0;
-                            NativeMethods.VideoEdit_GetAudio(dorp.itemId, ref v2, ref fi2, ref fo2, ref muteState2);
-                            AudioSettings set2 = default(AudioSettings);
-                            set2.isMute = muteState2;
-                            set2.m_Volume = v2;
-                            set2.m_FadeIn = fi2;
-                            set2.m_FadeOut = fo2;
-                            ParamLists.dicAudioSetting.Add(dorp.itemId, set2);
+                            int volume = 0;
+                            int fadeIn = 0;
+                            int fadeOut = 0;
+                            int muteState = 0;
+                            NativeMethods.VideoEdit_GetAudio(dorp.itemId, ref volume, ref fadeIn, ref fadeOut, ref muteState);
+                            AudioSettings audioSettings = default(AudioSettings);
+                            audioSettings.isMute = muteState;
+                            audioSettings.m_Volume = volume;
+                            audioSettings.m_FadeIn = fadeIn;
+                            audioSettings.m_FadeOut = fadeOut;
+                            ParamLists.dicAudioSetting.Add(dorp.itemId, audioSettings);
                             this.Settings_IB.Tag = "Audio";
                             this.VideoSetting_IB.Visible = false;
                             this.CropSetting_IB.Visible = false;

@@ -35,7 +35,7 @@ namespace daltavik.client.VideoEditor
 
         /// <summary>
         /// Tag holds the mute state and must not be null, because ToString is called on it. Empty
-        /// or "0" means the sound is muted, so a click puts the stored Volumn back on the track bar
+        /// or "0" means the sound is muted, so a click puts the stored lastVolume back on the track bar
         /// and shows the volume icons. Any other value mutes the sound by setting the track bar to
         /// 0.
         /// </summary>
@@ -48,7 +48,7 @@ namespace daltavik.client.VideoEditor
                 Sound_IB.HoverImage = Resources.Volumn_02;
                 Sound_IB.DownImage = Resources.Volumn_03;
                 Sound_IB.UpImage = Resources.Volumn_02;
-                trackBar_Volume.Value = Volumn;
+                trackBar_Volume.Value = lastVolume;
             }
             else
             {
@@ -61,7 +61,7 @@ namespace daltavik.client.VideoEditor
                 
             }
             // This runs on both paths, so ParamLists.Volume always matches the value just set:
-            // Volumn when unmuting, 0 when muting.
+            // lastVolume when unmuting, 0 when muting.
             ParamLists.Volume = trackBar_Volume.Value;
             VideoBuilderEditor.NativeMethods.SetPlayerVolume(ParamLists.Volume);
         }

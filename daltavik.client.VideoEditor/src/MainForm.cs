@@ -94,7 +94,7 @@ namespace daltavik.client.VideoEditor
         private string EffectFilePath = "";
         public Form DragForm;
         public Bitmap BackImg;
-        private NewStripDropDown newsd = new NewStripDropDown();
+        private NewStripDropDown volumeDropDown = new NewStripDropDown();
         private MARGINS m_glassMargins = new MARGINS();
         private Region m_blurRegion;
         /// <summary>
@@ -122,7 +122,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private IntPtr CurrentTransitionPtr = IntPtr.Zero;
         private IntPtr CurrentSubtitlePtr = IntPtr.Zero;
-        private uint UpNumber = 0;
+        private uint previousFontStyle = 0;
         private Point mouseOffset;
         private bool isMouseDown = false;
         private bool isClickTransitions = false;
@@ -382,7 +382,7 @@ namespace daltavik.client.VideoEditor
         int PanelExMeWidth = 0;
         int PanelCropSettingWidth;//右侧工具栏宽度值
 
-        int Volumn = 0;
+        int lastVolume = 0;
         public MainForm()
         {
             // InitializeComponent must run first. Every control referenced below is created there,
@@ -547,7 +547,7 @@ namespace daltavik.client.VideoEditor
             panelExMedia.BringToFront();
 
             //使右下角面板控制器
-            newsd.CreateHost(panel_Volume);
+            volumeDropDown.CreateHost(panel_Volume);
 
             Width = 1102;
             Height = 692;
