@@ -1,4 +1,3 @@
-#pragma warning disable 126,162,219,436,612,693
 using System;
 using System.Drawing;
 using System.ComponentModel;
