@@ -104,8 +104,8 @@ namespace daltavik.client.VideoEditor
         /// Almost every position and size below is a fixed pixel value, so most controls stay where
         /// they are however large the window becomes. Only a few values follow the window: btnMenu,
         /// Menu_IB, the width of timeAxisNew1, IB_PreviewMovie and Cut_IB use Width or Height. The
-        /// media-bar buttons scale a base offset by panelExMedia.Width / PanelExMeWidth, falling
-        /// back to a ratio of 1 when PanelExMeWidth is 0. For example, a base of 290 with widths
+        /// media-bar buttons scale a base offset by panelExMedia.Width / initialPanelExMediaWidth, falling
+        /// back to a ratio of 1 when initialPanelExMediaWidth is 0. For example, a base of 290 with widths
         /// 600 and 400 gives 290 * 1.5 = 435.
         /// </summary>
         private void MainForm_SizeChanged(object sender, EventArgs e)//窗体最大化最小化重新布局控件位置
@@ -194,13 +194,13 @@ namespace daltavik.client.VideoEditor
             // shows up in this placement on the next size change.
             this.progressBar.Size = new Size(panelExMedia.Width - 1, this.progressBar.Height);
             //imageButton1
-            imageButton1.Location = new Point(Pause_IB.Location.X + (int)(290 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + 5);
+            imageButton1.Location = new Point(Pause_IB.Location.X + (int)(290 * ((double)panelExMedia.Width / (double)(initialPanelExMediaWidth == 0 ? panelExMedia.Width : initialPanelExMediaWidth))), panelExMedia.Height - 35 + 5);
             //lblTime
-            lblTime.Location = new Point(Pause_IB.Location.X + (int)(178 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + 11);
+            lblTime.Location = new Point(Pause_IB.Location.X + (int)(178 * ((double)panelExMedia.Width / (double)(initialPanelExMediaWidth == 0 ? panelExMedia.Width : initialPanelExMediaWidth))), panelExMedia.Height - 35 + 11);
             //lblTotal
-            lblTotal.Location = new Point(Pause_IB.Location.X + (int)(232 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 35 + 11);
+            lblTotal.Location = new Point(Pause_IB.Location.X + (int)(232 * ((double)panelExMedia.Width / (double)(initialPanelExMediaWidth == 0 ? panelExMedia.Width : initialPanelExMediaWidth))), panelExMedia.Height - 35 + 11);
             //btnFullScreen
-            this.btnFullScreen.Location = new Point(Pause_IB.Location.X + (int)(415 * ((double)panelExMedia.Width / (double)(PanelExMeWidth == 0 ? panelExMedia.Width : PanelExMeWidth))), panelExMedia.Height - 40 + 5);
+            this.btnFullScreen.Location = new Point(Pause_IB.Location.X + (int)(415 * ((double)panelExMedia.Width / (double)(initialPanelExMediaWidth == 0 ? panelExMedia.Width : initialPanelExMediaWidth))), panelExMedia.Height - 40 + 5);
             //Player_Panel         
             this.Player_Panel.Size = new Size(407, 250);
             //Media_PG

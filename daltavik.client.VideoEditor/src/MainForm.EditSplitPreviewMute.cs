@@ -62,7 +62,7 @@ namespace daltavik.client.VideoEditor
             this.timeLine_IB.Visible = true;
             this.SmartMove_IB.Visible = true;
             this.Import_tool.Enabled = true;
-            isPrevieItem = false;
+            isPreviewItem = false;
             // Clears the pressed state of the current thumbnail in every transition group, so no
             // transition stays marked as held down when editing resumes.
             for (int i = 0; i < this.Transitions_PG.SideBarItems.Count; i++)
@@ -677,10 +677,10 @@ namespace daltavik.client.VideoEditor
             Audios_IB.Enabled = true;
             this.Import_tool.Enabled = false;
             this.trackBar_Volume.Enabled = true;
-            // isPrevieItem is set true just before it is tested, so the block below always runs in
+            // isPreviewItem is set true just before it is tested, so the block below always runs in
             // preview.
-            isPrevieItem = true;
-            if (isPrevieItem)
+            isPreviewItem = true;
+            if (isPreviewItem)
             {
                 for (int i = 0; i < this.Transitions_PG.SideBarItems.Count; i++)
                 {

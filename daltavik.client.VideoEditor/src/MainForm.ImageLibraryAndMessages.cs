@@ -590,7 +590,7 @@ namespace daltavik.client.VideoEditor
                 // scrolling.
                 case WM_RENDERFINISH:
                     PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditRenderPause();
-                    isPrevieTimeLineItem = false;
+                    isPreviewTimeLineItem = false;
                     timer_TimeLine.Stop();
                     break;
 
@@ -605,7 +605,7 @@ namespace daltavik.client.VideoEditor
                         Play_IB.Enabled = true;
                         Play_IB.Visible = false;
                         progressBar.Enabled = true;
-                        isPrevieTimeLineItem = false;
+                        isPreviewTimeLineItem = false;
                         Stop_IB.Enabled = true;
                         ParamLists.fileStr = m.WParam.ToString();
                     }

@@ -460,7 +460,7 @@ namespace daltavik.client.VideoEditor
                             Stop_IB.Enabled = false;
                         }
                     }
-                    else if (isPrevieItem)
+                    else if (isPreviewItem)
                     {
                         SmartMovie_PG.CurrPicTranItem = null;
                         SmartMovie_PG.CurrPicItem = null;

@@ -134,7 +134,7 @@ namespace daltavik.client.VideoEditor
                     ProgressBar_Scoll.Stop();    //停止时间显示
                 }
             };
-            this.PanelExMeWidth = panelExMedia.Width;
+            this.initialPanelExMediaWidth = panelExMedia.Width;
             this.PanelCropSettingWidth = Panel_CropSetting.Width;
             try
             {
@@ -414,7 +414,7 @@ namespace daltavik.client.VideoEditor
                 SetProjectControlPropertise();
                 CheckSaveProject = false;
                 Import_tool.Enabled = true;
-                isPrevieItem = false;
+                isPreviewItem = false;
                 Tests_PG.CanDrapDrop = true;
                 Audios_PG.CanDrapDrop = true;
                 Images_PG.CanDrapDrop = true;

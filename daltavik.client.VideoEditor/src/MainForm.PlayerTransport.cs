@@ -2,9 +2,9 @@
  * Drives the preview player's transport: seeking from the progress bar, a periodic tick that
  * copies the native renderer's position into the bar and time labels, and the play and pause
  * buttons. Three playback sources are checked in priority order: a standalone file in
- * ParamLists.fileStr, a whole-timeline preview when isPrevieItem is set, and a single timeline
+ * ParamLists.fileStr, a whole-timeline preview when isPreviewItem is set, and a single timeline
  * item in play_ViewItem. The handlers share CheckInvoking (renderer already opened), isPlayer
- * (playing or paused), isDroping and the two timers, and these decide whether a handler opens the
+ * (playing or paused), isDropping and the two timers, and these decide whether a handler opens the
  * media again or only seeks and resumes. Native times count 1,000,000 units per second and are
  * divided down to the whole seconds the progress bar shows.
  */
@@ -77,13 +77,13 @@ namespace daltavik.client.VideoEditor
 					this.ProgressBar_Scoll.Start();
 				}
 			}
-			else if (this.isPrevieItem)
+			else if (this.isPreviewItem)
 			{
 				// In whole-timeline preview the bar's seconds map straight onto timeline time, so
-				// the same value moves the timeline cursor unless isDroping is set, in which case
+				// the same value moves the timeline cursor unless isDropping is set, in which case
 				// NowTimeScale is left as it is.
 				NativeMethods.VideoEditRenderSeek((long)this.progressBar.CurrentSecond * 1000000);
-				if (!this.isDroping)
+				if (!this.isDropping)
 				{
 					this.timeAxisNew1.NowTimeScale = (long)this.progressBar.CurrentSecond * 1000000;
 				}
@@ -128,7 +128,7 @@ namespace daltavik.client.VideoEditor
 								result = NativeMethods.VideoEditRender_Item2(itemTag.itemId, (this.play_ViewItem.Group == Timelines.videoLine) ? 0 : 2, this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
 							}
 							// A nonzero result means the render call failed; the handler returns at
-							// once, leaving both timers stopped and isDroping as it was.
+							// once, leaving both timers stopped and isDropping as it was.
 							if (result != 0)
 							{
 								return;
@@ -233,16 +233,16 @@ namespace daltavik.client.VideoEditor
 					this.ProgressBar_Scoll.Start();
 				}
 				this.Stop_IB.Enabled = true;
-				if (!this.isDroping)
+				if (!this.isDropping)
 				{
 					this.timeAxisNew1.NowTimeScale = this.GetStartTimeByItem(this.play_ViewItem) + (long)this.progressBar.CurrentSecond * 1000000;
 				}
 				this.timer_TimeLine.Start();
 			}
-			// isDroping is cleared at the end of every call that reaches this line, so it
+			// isDropping is cleared at the end of every call that reaches this line, so it
 			// suppresses the cursor update for one position change only; the early return on a
 			// failed render skips this.
-			this.isDroping = false;
+			this.isDropping = false;
 		}
 
 		private void progressBar_MouseDown(object sender, MouseEventArgs e)
@@ -273,7 +273,7 @@ namespace daltavik.client.VideoEditor
 		private void ProgressBar_Scoll_Tick(object sender, EventArgs e)
 		{
 			int previousSecond = 0;
-			if (this.isPrevieItem || !string.IsNullOrEmpty(ParamLists.fileStr))
+			if (this.isPreviewItem || !string.IsNullOrEmpty(ParamLists.fileStr))
 			{
 				// Image files have no renderer clock, so CurrentSecond just rises by one per tick;
 				// previousSecond then equals it and only the reached-the-end test below can
@@ -325,7 +325,7 @@ namespace daltavik.client.VideoEditor
 					{
 						this.ProgressBar_Scoll.Stop();
 						this.progressBar.CurrentSecond = 0;
-						this.isPrevieTimeLineItem = false;
+						this.isPreviewTimeLineItem = false;
 						// At the end of a video file the player is opened again at the start; an
 						// image file needs no renderer.
 						if (!ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
@@ -347,10 +347,10 @@ namespace daltavik.client.VideoEditor
 					// At the end of a timeline source, a whole-timeline preview is rendered again
 					// from 0 and paused, while a single item is rendered again and the cursor
 					// returns to its left edge.
-					this.isPrevieTimeLineItem = false;
+					this.isPreviewTimeLineItem = false;
 					if (this.play_ViewItem != null)
 					{
-						if (this.isPrevieItem)
+						if (this.isPreviewItem)
 						{
 							NativeMethods.VideoEditRender(0L, this.Player_Panel.Handle, IntPtr.Zero);
 							NativeMethods.VideoEditRenderPause();
@@ -415,7 +415,7 @@ namespace daltavik.client.VideoEditor
 							this.progressBar.CurrentSecond = 0;
 						}
 					}
-					else if (this.isPrevieItem)
+					else if (this.isPreviewItem)
 					{
 						NativeMethods.VideoEditRender(0L, this.Player_Panel.Handle, IntPtr.Zero);
 						NativeMethods.VideoEditRenderPause();
@@ -531,7 +531,7 @@ namespace daltavik.client.VideoEditor
 					{
 						NativeMethods.VideoEditRenderSeek(this.timeAxisNew1.NowTimeScale);
 					}
-					if (this.isPrevieItem)
+					if (this.isPreviewItem)
 					{
 						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
 					}
@@ -546,7 +546,7 @@ namespace daltavik.client.VideoEditor
 			}
 			else
 			{
-				if (this.isPrevieItem)
+				if (this.isPreviewItem)
 				{
 					// A whole-timeline preview is rendered from the current cursor position, and a
 					// failure returns before the timers start.
@@ -662,7 +662,7 @@ namespace daltavik.client.VideoEditor
 			if (!string.IsNullOrEmpty(ParamLists.fileStr))
 			{
 				NativeMethods.VideoEditRenderPause();
-				this.isPrevieTimeLineItem = false;
+				this.isPreviewTimeLineItem = false;
 				this.Play_IB.Visible = true;
 				this.Play_IB.Enabled = true;
 				this.Pause_IB.Visible = false;
@@ -674,7 +674,7 @@ namespace daltavik.client.VideoEditor
 				this.isPlayer = false;
 				NativeMethods.VideoEditRenderPause();
 				this.timer_TimeLine.Stop();
-				this.isPrevieTimeLineItem = false;
+				this.isPreviewTimeLineItem = false;
 				this.Play_IB.Visible = true;
 				this.Play_IB.Enabled = true;
 				this.Pause_IB.Visible = false;

@@ -39,7 +39,7 @@ namespace daltavik.client.VideoEditor
             NativeMethods.VideoEditAbort();
             // In preview mode the selection only moves the time cursor to the item's start and
             // leaves the panels alone; while playback runs, even that is skipped.
-            if (isPrevieItem)//一定需要
+            if (isPreviewItem)//一定需要
             {
                 if (isPlayer)
                     return;

@@ -612,13 +612,13 @@ namespace daltavik.client.VideoEditor
         #region progressBar_ScollLactionChange()
 
         /// <summary>
-        /// Runs with the new scroll position in seconds. It sets isDroping, stops the
+        /// Runs with the new scroll position in seconds. It sets isDropping, stops the
         /// ProgressBar_Scoll timer and shows the position with a trailing slash; for example, 75
         /// becomes returnFullTimes(75) followed by "/".
         /// </summary>
         private void progressBar_ScollLactionChange(int currentValue)
         {
-            isDroping = true;
+            isDropping = true;
             ProgressBar_Scoll.Stop();
             lblTime.Text = ParamLists.returnFullTimes(currentValue) + "/";
             

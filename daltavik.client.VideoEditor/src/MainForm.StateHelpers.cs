@@ -206,7 +206,7 @@ namespace daltavik.client.VideoEditor
                     timeLine_IB.Enabled = false;
                     SmartMove_IB.Enabled = true;
 
-                    if (!isPrevieItem)
+                    if (!isPreviewItem)
                     {
                         Texts_IB.Enabled = true;
                         Audios_IB.Enabled = true;
@@ -233,7 +233,7 @@ namespace daltavik.client.VideoEditor
                     //设置SmartMovieIB按钮禁用
                     SmartMove_IB.Enabled = false;
                     //当前选中的视图不是上传预览图片
-                    if (!isPrevieItem)
+                    if (!isPreviewItem)
                     {
                         //设置能选择的图片为视频和图片
                         Texts_IB.Enabled = false;

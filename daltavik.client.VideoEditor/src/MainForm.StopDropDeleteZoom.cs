@@ -59,7 +59,7 @@ namespace daltavik.client.VideoEditor
                     // A previewed single item rewinds to zero. Otherwise the playhead returns to
                     // where play_ViewItem starts on the timeline. If the timeline has no items
                     // left, Play is disabled and the playhead goes to zero.
-                    if (this.isPrevieItem)
+                    if (this.isPreviewItem)
                     {
                         this.timeAxisNew1.NowTimeScale = 0;
                     }

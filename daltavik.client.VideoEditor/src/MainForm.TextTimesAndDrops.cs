@@ -232,7 +232,7 @@ namespace daltavik.client.VideoEditor
 			return (long)(tavi.Left - this.timeAxisNew1.ItemHiddenLeft + tavi.Width) * this.timeAxisNew1.TimeProportion;
 		}
 		/// <summary>
-		/// With a selected item and isPrevieItem false, the time is bounded to that item's
+		/// With a selected item and isPreviewItem false, the time is bounded to that item's
 		/// VideoStartTime..VideoEndTime. Otherwise it is capped at the latest end time over the
 		/// four tracks: ends of 8,000,000 and 10,000,000 with nowTime 12,000,000 give 10,000,000,
 		/// and an empty timeline gives 0.
@@ -240,7 +240,7 @@ namespace daltavik.client.VideoEditor
 		private long CheckNowTimeScale(long nowTime)
 		{
 			long result = 0L;
-			if (!this.isPrevieItem && this.timeAxisNew1.SelectedItem != null)
+			if (!this.isPreviewItem && this.timeAxisNew1.SelectedItem != null)
 			{
 				result = nowTime;
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.timeAxisNew1.SelectedItem.Tag;

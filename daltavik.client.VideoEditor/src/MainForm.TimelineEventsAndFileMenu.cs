@@ -19,7 +19,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void timeAxisNew1_NowTimeScaleChanging(object sender, TimeAxisControl.NowTimeScaleChangeEventArgs e)
         {
-            isDroping = true;
+            isDropping = true;
             timer_TimeLine.Stop();
             e.NewTimeValue = CheckNowTimeScale(e.NewTimeValue);
             this.lblTime.Text = PublicUntility.ParamLists.returnFullTimes(e.NewTimeValue / 1000000) + "/";
@@ -31,7 +31,7 @@ namespace daltavik.client.VideoEditor
         {
             timer_TimeLine.Stop();
             this.ProgressBar_Scoll.Stop();
-            if (isPrevieItem)
+            if (isPreviewItem)
             {
                 this.lblTime.Text = PublicUntility.ParamLists.returnFullTimes(progressBar.CurrentSecond) + "/";
                 this.progressBar.VideoSecond = (int)(NativeMethods.VideoEditRenderGetDuration() / 1000000);
@@ -134,7 +134,7 @@ namespace daltavik.client.VideoEditor
                     }
                 }
             }
-            isDroping = false;
+            isDropping = false;
         }
         /// <summary>
         /// 当拾留单个子项OK以后发生的事件

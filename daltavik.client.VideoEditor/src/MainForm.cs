@@ -87,8 +87,8 @@ namespace daltavik.client.VideoEditor
         private bool isModifyText = false;
         private bool CheckSaveProject = false;
         private bool CheckInvoking = false;
-        private bool isPrevieTimeLineItem = false;
-        private bool isPrevieItem = false;
+        private bool isPreviewTimeLineItem = false;
+        private bool isPreviewItem = false;
         private Option objOption = new Option();//保存优先选项信息对象
         private Rectangle rect = new Rectangle(599, 42, 389, 331);
         private string EffectFilePath = "";
@@ -126,7 +126,7 @@ namespace daltavik.client.VideoEditor
         private Point mouseOffset;
         private bool isMouseDown = false;
         private bool isClickTransitions = false;
-        private bool isDroping = false;
+        private bool isDropping = false;
 
         private bool isBlod = true;
         private bool isItalic = true;
@@ -376,10 +376,10 @@ namespace daltavik.client.VideoEditor
         public daltavik.Controls.DRMLabel lblTitle;
         #endregion
         /// <summary>
-        /// PanelExMeWidth starts at 0. PanelCropSettingWidth has no initializer, so it also
+        /// initialPanelExMediaWidth starts at 0. PanelCropSettingWidth has no initializer, so it also
         /// defaults to 0.
         /// </summary>
-        int PanelExMeWidth = 0;
+        int initialPanelExMediaWidth = 0;
         int PanelCropSettingWidth;//右侧工具栏宽度值
 
         int lastVolume = 0;
