@@ -250,12 +250,10 @@ namespace daltavik.client.VideoEditor
                 SmartMovie_PG.CurrPicTranItem = null;
                 SmartMovie_PG.CurrPicItem = null;
 
-                IntPtr MediaPath = new IntPtr(Marshal.SizeOf(typeof(char)));
-                MediaPath = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
-                IntPtr filePathP = new IntPtr(Marshal.SizeOf(typeof(char)));
-                filePathP = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
-                Marshal.FreeCoTaskMem(MediaPath);
-                Marshal.FreeCoTaskMem(filePathP);
+                IntPtr mediaPath = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
+                IntPtr filePathPtr = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
+                Marshal.FreeCoTaskMem(mediaPath);
+                Marshal.FreeCoTaskMem(filePathPtr);
 
                 // A still picture has no length of its own, so the progress bar gets a fixed 5
                 // seconds, which lblTotal shows formatted by ParamLists.returnFullTimes.
@@ -547,9 +545,7 @@ namespace daltavik.client.VideoEditor
                 // WParam 1 hides the form by setting its opacity to 0. Any other value starts
                 // Scoll_timer, whose tick restores full opacity one interval later.
                 case 5:
-                    IntPtr intP = m.WParam;
-                    int n = intP.ToInt32();
-                    if (n == 1)
+                    if (m.WParam.ToInt32() == 1)
                     {
                         Opacity = 0;
                     }
@@ -595,11 +591,11 @@ namespace daltavik.client.VideoEditor
                     break;
 
                 case 1025:
-                    IntPtr pt = m.WParam;
+                    IntPtr wParam = m.WParam;
 
                     // WParam 2 or 3 switches the buttons to the playing state, with Pause shown
                     // and Stop enabled.
-                    if (pt.ToInt32() == 2 || pt.ToInt32() == 3)
+                    if (wParam.ToInt32() == 2 || wParam.ToInt32() == 3)
                     {
                         Pause_IB.Visible = true;
                         Play_IB.Enabled = true;
