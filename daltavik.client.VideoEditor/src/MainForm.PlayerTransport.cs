@@ -197,7 +197,7 @@ namespace daltavik.client.VideoEditor
 						}
 						else if (this.play_ViewItem.Group == Timelines.subtitleLine)
 						{
-							// Audio renders from the current cursor position NowTimeScale up to
+							// A subtitle-line item renders from the current cursor position NowTimeScale up to
 							// the item's end time.
 							result = NativeMethods.VideoEditRender3(this.timeAxisNew1.NowTimeScale, this.GetEndTimeByItem(this.play_ViewItem), this.Player_Panel.Handle, IntPtr.Zero);
 						}

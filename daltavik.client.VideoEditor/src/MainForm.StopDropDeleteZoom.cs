@@ -621,19 +621,19 @@ namespace daltavik.client.VideoEditor
                 // Tag is reassigned with the updated dorp, so later deletes and settings lookups
                 // find the engine id there.
                 timeAxisViewItem.Tag = dorp;
-                int sat = 0;
-                int bright = 0;
-                int con = 0;
-                int type = 0;
+                int saturation = 0;
+                int brightness = 0;
+                int contrast = 0;
+                int showType = 0;
                 // The engine's default adjustment values for the new id are read back and cached.
                 // Dictionary.Add throws if the id is already a key, which ends the drop handling
                 // at that point.
-                NativeMethods.VideoEdit_GetAjust(dorp.itemId, ref sat, ref bright, ref con, ref type);
+                NativeMethods.VideoEdit_GetAjust(dorp.itemId, ref saturation, ref brightness, ref contrast, ref showType);
                 VideoAdjust adjust = default(VideoAdjust);
-                adjust.m_Saturation = sat;
-                adjust.m_Brightness = bright;
-                adjust.m_Contrast = con;
-                adjust.showType = type;
+                adjust.m_Saturation = saturation;
+                adjust.m_Brightness = brightness;
+                adjust.m_Contrast = contrast;
+                adjust.showType = showType;
                 ParamLists.dicVideoSetting.Add(dorp.itemId, adjust);
                 int volume = 0;
                 int fadeIn = 0;
@@ -659,18 +659,18 @@ namespace daltavik.client.VideoEditor
                     IntPtr ptr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(dorp.FilePath, Encoding.Unicode.GetByteCount(dorp.FilePath)), ref mediaInfo, 0L, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion, (timeAxisViewItem.Left - this.timeAxisNew1.ItemHiddenLeft + timeAxisViewItem.Width) * this.timeAxisNew1.TimeProportion, videoLayer, 1);
                     dorp.itemId = (int)ptr;
                     timeAxisViewItem.Tag = dorp;
-                    int sat = 0;
-                    int bright = 0;
-                    int con = 0;
-                    int type = 0;
-                    NativeMethods.VideoEdit_GetAjust(dorp.itemId, ref sat, ref bright, ref con, ref type);
+                    int saturation = 0;
+                    int brightness = 0;
+                    int contrast = 0;
+                    int showType = 0;
+                    NativeMethods.VideoEdit_GetAjust(dorp.itemId, ref saturation, ref brightness, ref contrast, ref showType);
                     VideoAdjust adjust = default(VideoAdjust);
-                    adjust.m_Saturation = sat;
-                    adjust.m_Brightness = bright;
-                    adjust.m_Contrast = con;
-                    adjust.showType = type;
+                    adjust.m_Saturation = saturation;
+                    adjust.m_Brightness = brightness;
+                    adjust.m_Contrast = contrast;
+                    adjust.showType = showType;
                     ParamLists.dicVideoSetting.Add(dorp.itemId, adjust);
-                    // Video drops cache only the video adjustment. They show the settings and
+                    // Image drops cache only the video adjustment. They show the settings and
                     // video-setting buttons and hide the crop, audio and effect ones.
                     this.Settings_IB.Visible = true;
                     this.VideoSetting_IB.Visible = true;
@@ -714,7 +714,7 @@ namespace daltavik.client.VideoEditor
                     {
                         if (dorp.sourcetype == TimeAxisItem.SourceType.Audio)
                         {
-                            // Media drops cache only the audio defaults. They tag Settings_IB with
+                            // Audio drops cache only the audio defaults. They tag Settings_IB with
                             // "Audio" and enable only the audio-setting button.
                             IntPtr filePathPtr = Marshal.StringToHGlobalUni(dorp.FilePath);
                             DECODER_INFO mediaInfo = MediaInfoManager.GetMediaInfo(dorp.FilePath);
