@@ -87,14 +87,14 @@ namespace daltavik.client.VideoEditor
         private bool isModifyText = false;
         private bool CheckSaveProject = false;
         private bool CheckInvoking = false;
-        private bool isPrevieTimeLineItem = false;
-        private bool isPrevieItem = false;
+        private bool isPreviewTimeLineItem = false;
+        private bool isPreviewItem = false;
         private Option objOption = new Option();//保存优先选项信息对象
         private Rectangle rect = new Rectangle(599, 42, 389, 331);
         private string EffectFilePath = "";
         public Form DragForm;
         public Bitmap BackImg;
-        private NewStripDropDown newsd = new NewStripDropDown();
+        private NewStripDropDown volumeDropDown = new NewStripDropDown();
         private MARGINS m_glassMargins = new MARGINS();
         private Region m_blurRegion;
         /// <summary>
@@ -122,11 +122,11 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private IntPtr CurrentTransitionPtr = IntPtr.Zero;
         private IntPtr CurrentSubtitlePtr = IntPtr.Zero;
-        private uint UpNumber = 0;
+        private uint previousFontStyle = 0;
         private Point mouseOffset;
         private bool isMouseDown = false;
         private bool isClickTransitions = false;
-        private bool isDroping = false;
+        private bool isDropping = false;
 
         private bool isBlod = true;
         private bool isItalic = true;
@@ -376,13 +376,13 @@ namespace daltavik.client.VideoEditor
         public daltavik.Controls.DRMLabel lblTitle;
         #endregion
         /// <summary>
-        /// PanelExMeWidth starts at 0. PanelCropSettingWidth has no initializer, so it also
+        /// initialPanelExMediaWidth starts at 0. PanelCropSettingWidth has no initializer, so it also
         /// defaults to 0.
         /// </summary>
-        int PanelExMeWidth = 0;
+        int initialPanelExMediaWidth = 0;
         int PanelCropSettingWidth;//右侧工具栏宽度值
 
-        int Volumn = 0;
+        int lastVolume = 0;
         public MainForm()
         {
             // InitializeComponent must run first. Every control referenced below is created there,
@@ -547,7 +547,7 @@ namespace daltavik.client.VideoEditor
             panelExMedia.BringToFront();
 
             //使右下角面板控制器
-            newsd.CreateHost(panel_Volume);
+            volumeDropDown.CreateHost(panel_Volume);
 
             Width = 1102;
             Height = 692;
