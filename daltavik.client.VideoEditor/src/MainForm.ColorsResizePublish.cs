@@ -461,7 +461,7 @@ namespace daltavik.client.VideoEditor
             ProgressBar_Scoll.Stop();
             // Hands this form to the dialog object before showing it, so the dialog can reach the
             // main window while it is open.
-            objOption.objFrequency = this;
+            objOption.objMainForm = this;
             // ShowDialog with this form as owner blocks this handler until the dialog closes and
             // keeps the dialog above the main window.
             objOption.ShowDialog(this);

@@ -459,7 +459,7 @@ namespace daltavik.client.VideoEditor
                this.Panel_Setting.Size = new System.Drawing.Size(41, 25);
                this.Panel_Setting.TabIndex = 60;
                this.Panel_Setting.ClientSizeChanged += new System.EventHandler(this.Panel_Setting_ClientSizeChanged);
-               this.Panel_Setting.Resize += new System.EventHandler(this.FingerPrintMainForm_Resize);
+               this.Panel_Setting.Resize += new System.EventHandler(this.Panel_Setting_Resize);
                // 
                // panel_VideoSetting
                // 

@@ -692,7 +692,7 @@ namespace daltavik.client.VideoEditor
                 }
                 // All item-level editing controls and settings panels are hidden, because preview
                 // shows the whole project rather than one item.
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
                 this.Delete_IB.Enabled = false;
                 this.CropSetting_IB.Visible = false;
                 this.Tran_IB.Visible = false;

@@ -3,7 +3,7 @@
  * library tile for it, using Invoke when it runs on another thread, and hands the tile to the
  * window through a custom message. WndProc routes that message into the matching PicGroup and also
  * reacts to player and caption-position messages. Click, delete and move handlers on picture,
- * transition and caption tiles reset the player, update the shared ParamLists.fileStr selection
+ * transition and caption tiles reset the player, update the shared ParamLists.playerFilePath selection
  * and start drag-and-drop with timeline payloads. Toolbar handlers swap button images and show one
  * library panel at a time, and every library change sets CheckSaveProject.
  */
@@ -144,9 +144,9 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void picItemBackGroupImages_ItemDeleteClick(string FilePath)
         {
-            if (ParamLists.fileStr != "")
+            if (ParamLists.playerFilePath != "")
             {
-                if (FilePath == ParamLists.fileStr)
+                if (FilePath == ParamLists.playerFilePath)
                 {
                     Pause_IB.Visible = false;
                     Play_IB.Visible = true;
@@ -173,15 +173,15 @@ namespace daltavik.client.VideoEditor
             {
                 Images_PG.BackgroundImageLayout = ImageLayout.Stretch;
                 Images_PG.BackgroundImage = Properties.Resources.Guide;
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
             }
             else
             {
                 foreach (Control c in Images_PG.Controls)
                 {
-                    if (FilePath == ParamLists.fileStr)
+                    if (FilePath == ParamLists.playerFilePath)
                     {
-                        ParamLists.fileStr = "";
+                        ParamLists.playerFilePath = "";
                         Images_PG.NextSelectSubItem = (PicGroupItem)c;
                         // The synthetic left click runs the normal selection path, so the player
                         // and buttons are reset exactly as for a user click.
@@ -232,7 +232,7 @@ namespace daltavik.client.VideoEditor
                 // transitions, before setControlVisable runs in each case.
                 isPlayer = false;
                 CheckInvoking = false;
-                ParamLists.fileStr = item.FilePath;
+                ParamLists.playerFilePath = item.FilePath;
                 SetPicGroupSelectedItem(item);
                 setControlVisable();
                 progressBar.CurrentSecond = 0;
@@ -251,9 +251,9 @@ namespace daltavik.client.VideoEditor
                 SmartMovie_PG.CurrPicItem = null;
 
                 IntPtr MediaPath = new IntPtr(Marshal.SizeOf(typeof(char)));
-                MediaPath = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
+                MediaPath = Marshal.StringToCoTaskMemUni(ParamLists.playerFilePath);
                 IntPtr filePathP = new IntPtr(Marshal.SizeOf(typeof(char)));
-                filePathP = Marshal.StringToCoTaskMemUni(ParamLists.fileStr);
+                filePathP = Marshal.StringToCoTaskMemUni(ParamLists.playerFilePath);
                 Marshal.FreeCoTaskMem(MediaPath);
                 Marshal.FreeCoTaskMem(filePathP);
 
@@ -360,7 +360,7 @@ namespace daltavik.client.VideoEditor
 
         /// <summary>
         /// Selects a transition tile for preview. A click on the tile already held in
-        /// ParamLists.fileStr only marks it current in its PicGroup. Otherwise the handler stops
+        /// ParamLists.playerFilePath only marks it current in its PicGroup. Otherwise the handler stops
         /// playback and timeline scrolling, aborts any native edit and switches the controls to
         /// player mode.
         /// </summary>
@@ -373,10 +373,10 @@ namespace daltavik.client.VideoEditor
             // The tile is marked current before the early return, so a repeated click still
             // records it.
             pg.CurrobjPicGroup = item;
-            if (ParamLists.fileStr == item.FilePath)
+            if (ParamLists.playerFilePath == item.FilePath)
                 return;
 
-            ParamLists.fileStr = item.FilePath;
+            ParamLists.playerFilePath = item.FilePath;
 
             progressBar.CurrentSecond = 0;
             timeAxisNew1.NowTimeScale = 0;
@@ -607,7 +607,7 @@ namespace daltavik.client.VideoEditor
                         progressBar.Enabled = true;
                         isPrevieTimeLineItem = false;
                         Stop_IB.Enabled = true;
-                        ParamLists.fileStr = m.WParam.ToString();
+                        ParamLists.playerFilePath = m.WParam.ToString();
                     }
 
                     break;
@@ -745,11 +745,11 @@ namespace daltavik.client.VideoEditor
                 return;
             if (picGroup.Controls.Count <= 0)
                 return;
-            if (ParamLists.fileStr == "")
+            if (ParamLists.playerFilePath == "")
             {
                 PicGroupItem picItem = picGroup.Controls[0] as PicGroupItem;
                 picItem.IsMouseDown = true;
-                ParamLists.fileStr = picItem.FilePath;
+                ParamLists.playerFilePath = picItem.FilePath;
             }
         }
 

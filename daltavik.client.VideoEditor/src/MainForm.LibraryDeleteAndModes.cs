@@ -473,7 +473,7 @@ namespace daltavik.client.VideoEditor
                         if (this.timeAxisNew1.VideoItems.Count > 0)
                         {
                             // Selects the first video item as both the storyboard picture and the
-                            // time axis selection, and clears ParamLists.fileStr.
+                            // time axis selection, and clears ParamLists.playerFilePath.
                             PicItem[] pis = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.VideoItems[0] });
                             this.SmartMovie_PG.CurrPicItem = pis[0];
                             this.SmartMovie_PG.CurrPicTranItem = pis[1];
@@ -485,7 +485,7 @@ namespace daltavik.client.VideoEditor
                             this.Pause_IB.Visible = false;
                             this.Stop_IB.Enabled = true;
                             play_ViewItem = this.timeAxisNew1.VideoItems[0];
-                            PublicUntility.ParamLists.fileStr = "";
+                            PublicUntility.ParamLists.playerFilePath = "";
                             this.timeAxisNew1.SelectedItem = this.play_ViewItem;
                         }
                         else

@@ -250,7 +250,7 @@ namespace daltavik.client.VideoEditor
                     Delete_tool.Enabled = false;
                     return;
                 }
-                if (Media_PG.NextSelectSubItem != null && (Media_PG.NextSelectSubItem.FilePath != null || Media_PG.NextSelectSubItem.ImageName == "Add Videos") && ParamLists.fileStr != "")
+                if (Media_PG.NextSelectSubItem != null && (Media_PG.NextSelectSubItem.FilePath != null || Media_PG.NextSelectSubItem.ImageName == "Add Videos") && ParamLists.playerFilePath != "")
                 {
                     Delete_tool.Enabled = true;
                 }
@@ -267,7 +267,7 @@ namespace daltavik.client.VideoEditor
                     return;
                 }
 
-                if (Audios_PG.NextSelectSubItem != null && ParamLists.fileStr != "")
+                if (Audios_PG.NextSelectSubItem != null && ParamLists.playerFilePath != "")
                 {
                     if (Audios_PG.NextSelectSubItem.FilePath != null || Audios_PG.NextSelectSubItem.ImageName == "Add Images")
                     {
@@ -290,7 +290,7 @@ namespace daltavik.client.VideoEditor
                     Delete_tool.Enabled = false;
                     return;
                 }
-                if (Images_PG.NextSelectSubItem != null && ParamLists.fileStr != "")
+                if (Images_PG.NextSelectSubItem != null && ParamLists.playerFilePath != "")
                 {
                     if (Images_PG.NextSelectSubItem.FilePath != null || Images_PG.NextSelectSubItem.ImageName == "Add Images")
                     {

@@ -2,7 +2,7 @@
  * Drives the preview player's transport: seeking from the progress bar, a periodic tick that
  * copies the native renderer's position into the bar and time labels, and the play and pause
  * buttons. Three playback sources are checked in priority order: a standalone file in
- * ParamLists.fileStr, a whole-timeline preview when isPrevieItem is set, and a single timeline
+ * ParamLists.playerFilePath, a whole-timeline preview when isPrevieItem is set, and a single timeline
  * item in play_ViewItem. The handlers share CheckInvoking (renderer already opened), isPlayer
  * (playing or paused), isDroping and the two timers, and these decide whether a handler opens the
  * media again or only seeks and resumes. Native times count 1,000,000 units per second and are
@@ -31,7 +31,7 @@ namespace daltavik.client.VideoEditor
 		{
 			this.ProgressBar_Scoll.Stop();
 			this.timer_TimeLine.Stop();
-			if (!string.IsNullOrEmpty(ParamLists.fileStr))
+			if (!string.IsNullOrEmpty(ParamLists.playerFilePath))
 			{
 				// The file branch does nothing while Images_IB has a normal image equal to its
 				// hover image; with no normal image set, the seek goes ahead.
@@ -41,14 +41,14 @@ namespace daltavik.client.VideoEditor
 					// VideoEdit_Play already ran, so later position changes only seek.
 					if (!this.CheckInvoking)
 					{
-						DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.fileStr);
+						DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath);
 						IntPtr pwMedia = Marshal.AllocHGlobal(Marshal.SizeOf(media));
 						Marshal.StructureToPtr(media, pwMedia, true);
 						Marshal.FreeHGlobal(pwMedia);
 						// The path goes through TrimString together with its UTF-16 byte count,
 						// the decoder info is passed by reference, and frames are drawn into
 						// Player_Panel.
-						NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr.ToString(), Encoding.Unicode.GetByteCount(ParamLists.fileStr.ToString())), ref media, this.Player_Panel.Handle, 0);
+						NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.playerFilePath.ToString(), Encoding.Unicode.GetByteCount(ParamLists.playerFilePath.ToString())), ref media, this.Player_Panel.Handle, 0);
 						// The duration arrives in native units, so 95,000,000 becomes VideoSecond
 						// 95, which returnFullTimes formats for lblTotal.
 						this.progressBar.VideoSecond = Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / (long)1000000);
@@ -255,7 +255,7 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private void progressBar_MouseUp(object sender, MouseEventArgs e)
 		{
-			if (!string.IsNullOrEmpty(ParamLists.fileStr) && this.isPlayer)
+			if (!string.IsNullOrEmpty(ParamLists.playerFilePath) && this.isPlayer)
 			{
 				NativeMethods.VideoEditRenderResume();
 				this.progressBar.IsMove = false;
@@ -273,12 +273,12 @@ namespace daltavik.client.VideoEditor
 		private void ProgressBar_Scoll_Tick(object sender, EventArgs e)
 		{
 			int CurrentSecondTmp = 0;
-			if (this.isPrevieItem || !string.IsNullOrEmpty(ParamLists.fileStr))
+			if (this.isPrevieItem || !string.IsNullOrEmpty(ParamLists.playerFilePath))
 			{
 				// Image files have no renderer clock, so CurrentSecond just rises by one per tick;
 				// CurrentSecondTmp then equals it and only the reached-the-end test below can
 				// fire.
-				if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
+				if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.playerFilePath)))
 				{
 					this.progressBar.CurrentSecond++;
 					this.lblTime.Text = ParamLists.returnFullTimes(this.progressBar.CurrentSecond) + "/";
@@ -319,21 +319,21 @@ namespace daltavik.client.VideoEditor
 			// it reached VideoSecond, for example 5 == 5 on an image.
 			if ((this.progressBar.CurrentSecond < CurrentSecondTmp && this.progressBar.CurrentSecond == 0) || this.progressBar.VideoSecond == this.progressBar.CurrentSecond)
 			{
-				if (!string.IsNullOrEmpty(ParamLists.fileStr))
+				if (!string.IsNullOrEmpty(ParamLists.playerFilePath))
 				{
-					if (!string.IsNullOrEmpty(ParamLists.fileStr))
+					if (!string.IsNullOrEmpty(ParamLists.playerFilePath))
 					{
 						this.ProgressBar_Scoll.Stop();
 						this.progressBar.CurrentSecond = 0;
 						this.isPrevieTimeLineItem = false;
 						// At the end of a video file the player is opened again at the start; an
 						// image file needs no renderer.
-						if (!ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
+						if (!ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.playerFilePath)))
 						{
-							DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.fileStr);
+							DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath);
 							IntPtr pwMedia = Marshal.AllocHGlobal(Marshal.SizeOf(media));
 							Marshal.StructureToPtr(media, pwMedia, true);
-							NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr.ToString(), Encoding.Unicode.GetByteCount(ParamLists.fileStr.ToString())), ref media, this.Player_Panel.Handle, 0);
+							NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.playerFilePath.ToString(), Encoding.Unicode.GetByteCount(ParamLists.playerFilePath.ToString())), ref media, this.Player_Panel.Handle, 0);
 						}
 						this.Play_IB.Visible = true;
 						this.Pause_IB.Visible = false;
@@ -459,14 +459,14 @@ namespace daltavik.client.VideoEditor
 		private void Play_IB_Click(object sender, EventArgs e)
 		{
 			int flag = 0;
-			if (!string.IsNullOrEmpty(ParamLists.fileStr))
+			if (!string.IsNullOrEmpty(ParamLists.playerFilePath))
 			{
-				if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
+				if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.playerFilePath)))
 				{
 					this.isDisablePlayerPanel = true;
 					if (this.isDisablePlayerPanel)
 					{
-						this.Player_Panel.BackgroundImage = Image.FromFile(ParamLists.fileStr);
+						this.Player_Panel.BackgroundImage = Image.FromFile(ParamLists.playerFilePath);
 						this.Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
 					}
 					this.progressBar.VideoSecond = 5;
@@ -483,14 +483,14 @@ namespace daltavik.client.VideoEditor
 				// from scratch.
 				if (!this.isPlayer && this.CheckInvoking)
 				{
-					if (!ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
+					if (!ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.playerFilePath)))
 					{
 						NativeMethods.VideoEditRenderResume();
 					}
 				}
 				else
 				{
-					if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.fileStr)))
+					if (ParamLists.picExNameArr.Contains(Path.GetExtension(ParamLists.playerFilePath)))
 					{
 						this.progressBar.VideoSecond = 5;
 						this.lblTotal.Text = "00:00:05";
@@ -501,10 +501,10 @@ namespace daltavik.client.VideoEditor
 						this.Stop_IB.Enabled = true;
 						return;
 					}
-					DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.fileStr);
+					DECODER_INFO media = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath);
 					IntPtr pwMedia = Marshal.AllocHGlobal(Marshal.SizeOf(media));
 					Marshal.StructureToPtr(media, pwMedia, true);
-					flag = NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.fileStr.ToString(), Encoding.Unicode.GetByteCount(ParamLists.fileStr.ToString())), ref media, this.Player_Panel.Handle, 0);
+					flag = NativeMethods.VideoEdit_Play(ParamLists.TrimString(ParamLists.playerFilePath.ToString(), Encoding.Unicode.GetByteCount(ParamLists.playerFilePath.ToString())), ref media, this.Player_Panel.Handle, 0);
 					// A nonzero result from VideoEdit_Play returns before any button or state
 					// changes, so Play stays visible.
 					if (flag != 0)
@@ -659,7 +659,7 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private void Pause_IB_Click(object sender, EventArgs e)
 		{
-			if (!string.IsNullOrEmpty(ParamLists.fileStr))
+			if (!string.IsNullOrEmpty(ParamLists.playerFilePath))
 			{
 				NativeMethods.VideoEditRenderPause();
 				this.isPrevieTimeLineItem = false;

@@ -670,7 +670,7 @@ namespace daltavik.client.VideoEditor
                 #endregion
                 // The shared file string is cleared, Stop is enabled and the delete menu entry
                 // disabled after every full reload.
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
                 Stop_IB.Enabled = true;
                 Delete_tool.Enabled = false;
                 // When the edit button is not showing the Edit_03 resource image, the preview and

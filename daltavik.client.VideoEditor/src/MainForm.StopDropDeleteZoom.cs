@@ -2,7 +2,7 @@
  * Drives the main editor window's preview and edit controls against the native editing engine
  * reached through NativeMethods. Stopping aborts the engine and resets the buttons, timers and
  * playhead. It then shows either the start of the timeline item that was playing or a still of the
- * file held in ParamLists.fileStr. A drop onto the timeline registers the item with the engine at
+ * file held in ParamLists.playerFilePath. A drop onto the timeline registers the item with the engine at
  * its pixel span scaled by TimeProportion, stores the returned id in the item's DorpStructR tag,
  * and seeds ParamLists.dicVideoSetting and dicAudioSetting from the engine's defaults. Deletion
  * later uses that id to remove the engine item and its transition, and SetShowInfoByDel then
@@ -34,7 +34,7 @@ namespace daltavik.client.VideoEditor
         /// <summary>
         /// The play flags are cleared and the engine aborted before any control changes, so a timer
         /// tick or scroll event does not see a running render. What is shown afterwards depends on
-        /// ParamLists.fileStr. When it is empty, playback came from the timeline. Otherwise that
+        /// ParamLists.playerFilePath. When it is empty, playback came from the timeline. Otherwise that
         /// file was previewed on its own.
         /// </summary>
         private void Stop_IB_Click(object sender, EventArgs e)
@@ -49,9 +49,9 @@ namespace daltavik.client.VideoEditor
             this.ProgressBar_Scoll.Stop();
             this.timer_TimeLine.Stop();
             this.progressBar.CurrentSecond = 0;
-            if (string.IsNullOrEmpty(ParamLists.fileStr))
+            if (string.IsNullOrEmpty(ParamLists.playerFilePath))
             {
-                // When fileStr is empty and no item was playing, the method ends with only the
+                // When playerFilePath is empty and no item was playing, the method ends with only the
                 // resets above.
                 if (this.play_ViewItem != null)
                 {
@@ -80,21 +80,21 @@ namespace daltavik.client.VideoEditor
             {
                 // The decoder info is read even for pictures, but only its thumbnail path is used,
                 // and only for files whose extension is not in picExNameArr.
-                DECODER_INFO media_info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr);
+                DECODER_INFO media_info = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath);
                 // Contains uses the default string comparer, so the extension must match an entry
                 // exactly, including case. For example, ".JPG" counts as a picture only if ".JPG"
                 // itself is listed.
-                if (ParamLists.picExNameArr.Contains<string>(Path.GetExtension(ParamLists.fileStr)))
+                if (ParamLists.picExNameArr.Contains<string>(Path.GetExtension(ParamLists.playerFilePath)))
                 {
-                    if (ParamLists.fileStr != null)
+                    if (ParamLists.playerFilePath != null)
                     {
-                        if (ParamLists.fileStr != "")
+                        if (ParamLists.playerFilePath != "")
                         {
-                            if (File.Exists(ParamLists.fileStr))
+                            if (File.Exists(ParamLists.playerFilePath))
                             {
                                 // Zoom layout keeps the picture's aspect ratio inside the panel.
                                 this.Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
-                                this.Player_Panel.BackgroundImage = Image.FromFile(ParamLists.fileStr);
+                                this.Player_Panel.BackgroundImage = Image.FromFile(ParamLists.playerFilePath);
                                 return;
                             }
                             MsgBox.Show("Information", GetMessageByError("Can't find the thumbnail,please delete the secondary video and add the video again"), 1);
@@ -543,16 +543,16 @@ namespace daltavik.client.VideoEditor
             }
         }
         /// <summary>
-        /// Registers a freshly dropped item with the engine. Clearing fileStr makes Stop_IB_Click
+        /// Registers a freshly dropped item with the engine. Clearing playerFilePath makes Stop_IB_Click
         /// treat later playback as timeline playback. Drops on the Tranition track carrying a
         /// transition are handled and return early. Other tracks set the engine layer: Media2 is 1,
         /// PictureInPicture is 2, and all others are 0.
         /// </summary>
         private void timeAxisNew1_DataDrapDrop(object sender, DataDrapDropEventArgs e)
         {
-            if (ParamLists.fileStr != "")
+            if (ParamLists.playerFilePath != "")
             {
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
             }
             this.Delete_IB.Enabled = true;
             TimeAxisViewItem timeAxisViewItem = e.DragData as TimeAxisViewItem;

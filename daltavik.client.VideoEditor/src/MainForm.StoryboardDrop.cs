@@ -729,14 +729,14 @@ namespace daltavik.client.VideoEditor
                 {
                     return;
                 }
-                // A non-empty fileStr triggers VideoEditAbort before fileStr is cleared and a new
+                // A non-empty playerFilePath triggers VideoEditAbort before playerFilePath is cleared and a new
                 // item is taken up.
-                if (ParamLists.fileStr != "")
+                if (ParamLists.playerFilePath != "")
                 {
                     VideoBuilderEditor.NativeMethods.VideoEditAbort();
                 }
 
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
                 if (item.PicItemType == PicItem.ItemType.Transition)
                 {
                     // A transition slot is selectable only when it holds something other than an
@@ -761,7 +761,7 @@ namespace daltavik.client.VideoEditor
                     if (((item.ImageName != "" && item.ImageName != "Drag Item Here") || item.FilePath != ParamLists.imgThur))     //此处照顾到快速显示下点击无反应问题
                     {
                         SmartMovie_PG.CurrPicItem = item;
-                        if (ParamLists.fileStr == item.FilePath)
+                        if (ParamLists.playerFilePath == item.FilePath)
                         {
                             Delete_IB.Enabled = true;
                         }

@@ -233,11 +233,11 @@ namespace daltavik.client.VideoEditor
                 // premultiplied ARGB with lineSize bytes per row.
                 Bitmap fileBitmap = new Bitmap(width, height, lineSize, PixelFormat.Format32bppPArgb, JpegData);
                 string picName = "";
-                // The base name comes from ParamLists.fileStr when that is set, otherwise from the
+                // The base name comes from ParamLists.playerFilePath when that is set, otherwise from the
                 // selected clip's caption, and otherwise stays empty.
-                if (!string.IsNullOrEmpty(ParamLists.fileStr))
+                if (!string.IsNullOrEmpty(ParamLists.playerFilePath))
                 {
-                    picName = Path.GetFileNameWithoutExtension(ParamLists.fileStr);
+                    picName = Path.GetFileNameWithoutExtension(ParamLists.playerFilePath);
                 }
                 else if (play_ViewItem != null)
                 {

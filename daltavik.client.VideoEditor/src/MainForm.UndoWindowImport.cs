@@ -694,7 +694,7 @@ namespace daltavik.client.VideoEditor
             return path;
         }
 
-        private void FingerPrintMainForm_Resize(object sender, EventArgs e)
+        private void Panel_Setting_Resize(object sender, EventArgs e)
         {
         }
 

@@ -7,7 +7,7 @@
  * through CreateItem and hand them to the form with SendMessage. Per-file outcomes collect in
  * listFind (media info unusable) and ListAdd (path already present) and are reported once the
  * dialog closes. The ParamLists collections, the save lists, VideoCount, AudioCount and
- * ParamLists.fileStr (the path being previewed) are shared state that adding and deleting must
+ * ParamLists.playerFilePath (the path being previewed) are shared state that adding and deleting must
  * keep in step.
  */
 #region Using Directives
@@ -262,7 +262,7 @@ namespace daltavik.client.VideoEditor
         private void picItemBackGroup_ItemDeleteClick(string FilePath)
         {
             //判断删除的文件是否和MSP正在预览的文件一致；如果一致：作了以下处理
-            if (ParamLists.fileStr != "" && FilePath == ParamLists.fileStr)
+            if (ParamLists.playerFilePath != "" && FilePath == ParamLists.playerFilePath)
             {
                 Pause_IB.Visible = false;
                 Play_IB.Visible = true;
@@ -293,13 +293,13 @@ namespace daltavik.client.VideoEditor
             ParamLists.dicTitleString.Remove(FilePath);
             ParamLists.dicTitleImage.Remove(FilePath);
             saveVideoFilePath.Remove(FilePath);
-            // With no videos left the guide image returns and fileStr is cleared, so nothing
+            // With no videos left the guide image returns and playerFilePath is cleared, so nothing
             // counts as previewed.
             if (VideoCount == 0)
             {
                 Media_PG.BackgroundImageLayout = ImageLayout.Stretch;
                 Media_PG.BackgroundImage = Resources.Guide;
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
             }
             else
             {
@@ -307,11 +307,11 @@ namespace daltavik.client.VideoEditor
                 // first remaining control is selected; otherwise the loop ends without action.
                 foreach (PicGroupItem y in Media_PG.Controls)
                 {
-                    if (FilePath == ParamLists.fileStr)
+                    if (FilePath == ParamLists.playerFilePath)
                     {
-                        // fileStr is cleared before the synthetic click, which sets it again to
+                        // playerFilePath is cleared before the synthetic click, which sets it again to
                         // y's path.
-                        ParamLists.fileStr = "";//把重定向值为空。 因为重新算了； 所以改变了
+                        ParamLists.playerFilePath = "";//把重定向值为空。 因为重新算了； 所以改变了
                         Media_PG.NextSelectSubItem = y;
                         // A made-up left click reruns the whole selection path for y, resetting
                         // the player and loading its thumbnail.
@@ -350,7 +350,7 @@ namespace daltavik.client.VideoEditor
                     // Selecting stops the timeline timer, the progress scroll and native editing,
                     // and zeroes the position readouts, so an earlier preview cannot keep running
                     // against the new file.
-                    ParamLists.fileStr = item.FilePath;
+                    ParamLists.playerFilePath = item.FilePath;
                     SetPicGroupSelectedItem(item);
                     setControlVisable();
                     timer_TimeLine.Stop();
@@ -380,13 +380,13 @@ namespace daltavik.client.VideoEditor
                     //Media Player Refresh
                     if (isDisablePlayerPanel)
                     {
-                        ParamLists.fileStr = item.FilePath;
+                        ParamLists.playerFilePath = item.FilePath;
                         this.timeAxisNew1.SelectedItem = null;
                         SmartMovie_PG.CurrPicTranItem = null;
                         SmartMovie_PG.CurrPicItem = null;
                         // Media info is fetched again by path; VideoSecond receives m_Duration /
                         // 1000000, e.g. 45,000,000 gives 45.
-                        DECODER_INFO Info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
+                        DECODER_INFO Info = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath); //获取视频信息
                         progressBar.VideoSecond = (int)(Info.m_Duration / 1000000);
                         lblTotal.Text = ParamLists.returnFullTimes(((int)progressBar.VideoSecond));
                         // A null thumbnail path skips the picture. An empty path or a missing file
@@ -643,7 +643,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void picItemBackGroupAudio_ItemDeleteClick(string FilePath)
         {
-            if (ParamLists.fileStr != "" && FilePath == ParamLists.fileStr)
+            if (ParamLists.playerFilePath != "" && FilePath == ParamLists.playerFilePath)
             {
                 Pause_IB.Visible = false;
                 Play_IB.Visible = true;
@@ -664,13 +664,13 @@ namespace daltavik.client.VideoEditor
             ParamLists.dicTitleString.Remove(FilePath);
             saveAudioFilePath.Remove(FilePath);
             // AudioCount drops after the registries are cleared; at zero the guide image returns
-            // and fileStr is cleared.
+            // and playerFilePath is cleared.
             AudioCount--;
             if (AudioCount == 0)
             {
                 Audios_PG.BackgroundImageLayout = ImageLayout.Stretch;
                 Audios_PG.BackgroundImage = Resources.Guide;
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
             }
             else 
             {
@@ -678,9 +678,9 @@ namespace daltavik.client.VideoEditor
                   // is reselected only when the deleted file was being previewed.
                   foreach (PicGroupItem y in Audios_PG.Controls)
                     {
-                        if (FilePath == ParamLists.fileStr)
+                        if (FilePath == ParamLists.playerFilePath)
                         {
-                            ParamLists.fileStr = "";//把重定向值为空。 因为重新算了； 所以改变了
+                            ParamLists.playerFilePath = "";//把重定向值为空。 因为重新算了； 所以改变了
                             Audios_PG.NextSelectSubItem = y;
                             picItemBackGroupAudio_ItemClick(y, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 1));
                             break;
@@ -726,7 +726,7 @@ namespace daltavik.client.VideoEditor
                 else
                 {
                     CheckInvoking = false;
-                    ParamLists.fileStr = item.FilePath;
+                    ParamLists.playerFilePath = item.FilePath;
                     SetPicGroupSelectedItem(item);
                     progressBar.CurrentSecond = 0;
                     this.timeAxisNew1.NowTimeScale = 0L;
@@ -758,8 +758,8 @@ namespace daltavik.client.VideoEditor
                         // As in the video handler, VideoSecond is updated before lblTotal is
                         // formatted from it, so the label shows this file's length: 200 seconds
                         // comes from m_Duration 200,000,000.
-                        ParamLists.fileStr = item.FilePath;
-                        DECODER_INFO Info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
+                        ParamLists.playerFilePath = item.FilePath;
+                        DECODER_INFO Info = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath); //获取视频信息
                         progressBar.VideoSecond = (int)(Info.m_Duration / 1000000);
                         lblTotal.Text = ParamLists.returnFullTimes((int)(progressBar.VideoSecond));
                         this.timeAxisNew1.SelectedItem = null;

@@ -28,7 +28,7 @@ namespace daltavik.client.VideoEditor
         /// <summary>
         /// The main window, set before each ShowDialog; its Player_Panel gives the timeline's size.
         /// </summary>
-        public MainForm objFrequency;
+        public MainForm objMainForm;
 
         private ProFiles proFiles;
         private ProfilesForm.ProfileIcon profile;
@@ -261,7 +261,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private Size TimelineSize()
         {
-            Control[] found = objFrequency == null ? new Control[0] : objFrequency.Controls.Find("Player_Panel", true);
+            Control[] found = objMainForm == null ? new Control[0] : objMainForm.Controls.Find("Player_Panel", true);
             return found.Length > 0 ? found[0].ClientSize : Size.Empty;
         }
 

@@ -551,7 +551,7 @@ public static int VolumeTrackBarScoll = 0;
         /// <summary>
         /// 当前播放器中文件的路径
         /// </summary>
-        public static string fileStr = "";
+        public static string playerFilePath = "";
         /// <summary>
         /// 主音量 (trackBar_Volume)
         /// </summary>
