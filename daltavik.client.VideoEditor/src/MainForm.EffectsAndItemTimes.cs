@@ -37,36 +37,36 @@ namespace daltavik.client.VideoEditor
                 this.Displayed_PG.SubItemCount = this.Displayed_PG.Width / 80;
                 // The template's name and numeric id are read from Effect.xml by matching the icon
                 // attribute against the picked file's name; the id is what the engine receives.
-                string str2 = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\" + "Effect.xml", "Group", "Item", "icon", fileName, "name");
-                string str3 = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\" + "Effect.xml", "Group", "Item", "icon", fileName, "id");
+                string effectName = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\" + "Effect.xml", "Group", "Item", "icon", fileName, "name");
+                string effectId = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\" + "Effect.xml", "Group", "Item", "icon", fileName, "id");
                 // If an effect with the same name is already shown, nothing is added, so each
                 // template appears on a clip at most once.
                 foreach (PicTextTranItem item in this.Displayed_PG.Controls)
                 {
-                    if (item.ImageName.ToString() == str2.ToString())
+                    if (item.ImageName.ToString() == effectName.ToString())
                     {
                         return;
                     }
                 }
-                PicTextTranItem item2 = new PicTextTranItem(ThumbAsJPG(Image.FromFile(this.EffectFilePath), 0x4d, 60, false), 0x4d, 60, this.EffectFilePath, Path.GetFileNameWithoutExtension(this.EffectFilePath), this.EffectFilePath, 10.0, 2, 5, HTTOPRIGHT) {
+                PicTextTranItem effectItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(this.EffectFilePath), 77, 60, false), 77, 60, this.EffectFilePath, Path.GetFileNameWithoutExtension(this.EffectFilePath), this.EffectFilePath, 10.0, 2, 5, 14) {
                     PicItemType = PicTextTranItem.ItemType.Effect,
                     CurItemType = PicTextTranItem.ItemType.Effect,
-                    XmlId = Convert.ToInt32(str3)
+                    XmlId = Convert.ToInt32(effectId)
                 };
-                item2.ItemClicks += new PicTextTranItem._ItemClicks(this.picItemBackGroupEffect_ItemClicks);
-                item2.Name = Path.GetFileNameWithoutExtension(this.EffectFilePath);
-                this.Displayed_PG.AddSubItem(item2);
+                effectItem.ItemClicks += new PicTextTranItem._ItemClicks(this.picItemBackGroupEffect_ItemClicks);
+                effectItem.Name = Path.GetFileNameWithoutExtension(this.EffectFilePath);
+                this.Displayed_PG.AddSubItem(effectItem);
                 this.Displayed_PG.Refresh();
                 // The effect is attached to the clip in play_ViewItem, which can differ from the
                 // timeline's SelectedItem checked above.
                 DorpStructR tag = (DorpStructR) this.play_ViewItem.Tag;
-                int num = NativeMethods.VideoEdit_AddEffect(tag.itemId, Convert.ToInt32(str3), 0L, 0L);
+                int effectHandle = NativeMethods.VideoEdit_AddEffect(tag.itemId, Convert.ToInt32(effectId), 0L, 0L);
                 // The engine's returned effect handle is kept as text in Tag; Remove_IB_Click and
                 // Removeall_IB_Click parse it back to delete the effect.
-                item2.Tag = num.ToString();
+                effectItem.Tag = effectHandle.ToString();
                 // The new effect becomes the current panel selection, so Remove acts on it next.
-                this.Displayed_PG.CurrobjPicGroup = item2;
-                item2.IsMouseDown = true;
+                this.Displayed_PG.CurrobjPicGroup = effectItem;
+                effectItem.IsMouseDown = true;
             }
         }
         private void Remove_IB_Click(object sender, EventArgs e)
@@ -104,10 +104,10 @@ namespace daltavik.client.VideoEditor
                 {
                     // The index is never advanced, so every pass takes the entry now at position
                     // 0; the loop depends on deleteItem taking that entry out of Controls.
-                    int num = 0;
-                    while (num < this.Displayed_PG.Controls.Count)
+                    int index = 0;
+                    while (index < this.Displayed_PG.Controls.Count)
                     {
-                        PicTextTranItem item = this.Displayed_PG.Controls[num] as PicTextTranItem;
+                        PicTextTranItem item = this.Displayed_PG.Controls[index] as PicTextTranItem;
                         // Each effect is removed from the engine through its stored handle before
                         // its panel entry is deleted.
                         NativeMethods.VideoEdit_DelEffect(tag.itemId, Convert.ToInt32(item.Tag.ToString()));
@@ -159,7 +159,7 @@ namespace daltavik.client.VideoEditor
                 DorpStructR tag = (DorpStructR) this.play_ViewItem.Tag;
                 // The old item's text settings are taken out of dicTextSetting before its id is
                 // dropped, so they can be applied again to the new item.
-                SubtitleItem item3 = ParamLists.dicTextSetting[tag.itemId];
+                SubtitleItem textSetting = ParamLists.dicTextSetting[tag.itemId];
                 ParamLists.dicTextSetting.Remove(tag.itemId);
                 NativeMethods.VideoEdit_DelSubTitleItem(tag.itemId);
                 // The new subtitle item uses the clicked template's id from its Tag and keeps the
@@ -178,24 +178,24 @@ namespace daltavik.client.VideoEditor
                 this.play_ViewItem.Image = (Bitmap) Image.FromFile(item.FilePath);
                 // The saved settings are filed under the new engine id, so dicTextSetting stays
                 // keyed by the ids the engine currently holds.
-                ParamLists.dicTextSetting.Add((int) itemId, item3);
+                ParamLists.dicTextSetting.Add((int) itemId, textSetting);
                 // Text and font name go to the engine as ANSI strings in unmanaged memory; every
                 // other setting is then applied again in turn to the new item.
-                IntPtr hglobal = Marshal.StringToHGlobalAnsi(item3.m_Text);
-                NativeMethods.VideoEdit_setSubtitleEffectText(tag.itemId, hglobal);
-                Marshal.FreeHGlobal(hglobal);
-                IntPtr ptr2 = Marshal.StringToHGlobalAnsi(item3.m_FontName);
-                NativeMethods.VideoEdit_setSubtitleEffectFontName(tag.itemId, ptr2);
-                Marshal.FreeHGlobal(ptr2);
-                NativeMethods.VideoEdit_setSubtitleEffectFontSize(tag.itemId, item3.m_FontSize);
-                NativeMethods.VideoEdit_setSubtitleEffectFontStyle(tag.itemId, item3.m_FontStyle);
-                NativeMethods.VideoEdit_setSubtitleEffectFontColor(tag.itemId, item3.m_FontColor);
-                NativeMethods.VideoEdit_setSubtitleEffectBorderColor(tag.itemId, item3.m_BorderColor);
-                NativeMethods.VideoEdit_setSubtitleEffectShadowColor(tag.itemId, item3.m_ShadowColor);
-                NativeMethods.VideoEdit_setSubtitleEffectTextPosition(tag.itemId, item3.m_Left, item3.m_Top);
-                NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(tag.itemId, item3.m_Alignment);
-                NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(tag.itemId, item3.m_LineAlignment);
-                NativeMethods.VideoEdit_setSubtitleEffectNoWrap(tag.itemId, item3.m_NoWrap);
+                IntPtr textPtr = Marshal.StringToHGlobalAnsi(textSetting.m_Text);
+                NativeMethods.VideoEdit_setSubtitleEffectText(tag.itemId, textPtr);
+                Marshal.FreeHGlobal(textPtr);
+                IntPtr fontNamePtr = Marshal.StringToHGlobalAnsi(textSetting.m_FontName);
+                NativeMethods.VideoEdit_setSubtitleEffectFontName(tag.itemId, fontNamePtr);
+                Marshal.FreeHGlobal(fontNamePtr);
+                NativeMethods.VideoEdit_setSubtitleEffectFontSize(tag.itemId, textSetting.m_FontSize);
+                NativeMethods.VideoEdit_setSubtitleEffectFontStyle(tag.itemId, textSetting.m_FontStyle);
+                NativeMethods.VideoEdit_setSubtitleEffectFontColor(tag.itemId, textSetting.m_FontColor);
+                NativeMethods.VideoEdit_setSubtitleEffectBorderColor(tag.itemId, textSetting.m_BorderColor);
+                NativeMethods.VideoEdit_setSubtitleEffectShadowColor(tag.itemId, textSetting.m_ShadowColor);
+                NativeMethods.VideoEdit_setSubtitleEffectTextPosition(tag.itemId, textSetting.m_Left, textSetting.m_Top);
+                NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(tag.itemId, textSetting.m_Alignment);
+                NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(tag.itemId, textSetting.m_LineAlignment);
+                NativeMethods.VideoEdit_setSubtitleEffectNoWrap(tag.itemId, textSetting.m_NoWrap);
                 this.GetTextproperty(tag.itemId);
             }
             // Playback is restarted after every click, even when nothing was swapped.
@@ -230,19 +230,19 @@ namespace daltavik.client.VideoEditor
                 }
             }
             // Both checks need an index above 0 whose predecessor is below 0, which cannot happen,
-            // so num stays 0 and the loop below re-times every video clip from the first.
-            int num = 0;
-            if ((e.OldIndex > 0) && ((e.OldIndex - 1) < num))
+            // so firstIndex stays 0 and the loop below re-times every video clip from the first.
+            int firstIndex = 0;
+            if ((e.OldIndex > 0) && ((e.OldIndex - 1) < firstIndex))
             {
-                num = e.OldIndex - 1;
+                firstIndex = e.OldIndex - 1;
             }
-            if ((e.NowIndex > 0) && ((e.NowIndex - 1) < num))
+            if ((e.NowIndex > 0) && ((e.NowIndex - 1) < firstIndex))
             {
-                num = e.NowIndex - 1;
+                firstIndex = e.NowIndex - 1;
             }
             if (tavi.Group == Timelines.videoLine)
             {
-                for (int j = num; j < this.timeAxisNew1.VideoItems.Count; j++)
+                for (int j = firstIndex; j < this.timeAxisNew1.VideoItems.Count; j++)
                 {
                     DorpStructR tag = (DorpStructR) this.timeAxisNew1.VideoItems[j].Tag;
                     long mediaStartTime = this.GetStartTimeByItem(this.timeAxisNew1.VideoItems[j]);
@@ -268,24 +268,24 @@ namespace daltavik.client.VideoEditor
             }
             else
             {
-                DorpStructR structR2 = (DorpStructR) tavi.Tag;
+                DorpStructR itemTag = (DorpStructR) tavi.Tag;
                 // For text and other non-video items, time is the pixel offset past ItemHiddenLeft
                 // multiplied by TimeProportion. With Left 300, ItemHiddenLeft 100, Width 50 and
                 // TimeProportion 10000, the item spans 2000000 to 2500000.
-                long num5 = (tavi.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
-                long num6 = ((tavi.Left - this.timeAxisNew1.ItemHiddenLeft) + tavi.Width) * this.timeAxisNew1.TimeProportion;
-                structR2.VideoStartTime = num5;
-                structR2.VideoEndTime = num6;
-                tavi.Tag = structR2;
+                long startTime = (tavi.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
+                long endTime = ((tavi.Left - this.timeAxisNew1.ItemHiddenLeft) + tavi.Width) * this.timeAxisNew1.TimeProportion;
+                itemTag.VideoStartTime = startTime;
+                itemTag.VideoEndTime = endTime;
+                tavi.Tag = itemTag;
                 // Subtitles are timed through the subtitle call, while other items keep their
                 // MediaStartPos.
                 if (tavi.Group == Timelines.subtitleLine)
                 {
-                    NativeMethods.VideoEdit_setSubTitleTime(structR2.itemId, num5, num6);
+                    NativeMethods.VideoEdit_setSubTitleTime(itemTag.itemId, startTime, endTime);
                 }
                 else
                 {
-                    NativeMethods.VideoEdit_SetVideoTime(structR2.itemId, structR2.MediaStartPos, num5, num6);
+                    NativeMethods.VideoEdit_SetVideoTime(itemTag.itemId, itemTag.MediaStartPos, startTime, endTime);
                 }
             }
             // Refreshes the selected item's source times after any move.
@@ -306,22 +306,22 @@ namespace daltavik.client.VideoEditor
                 {
                     // A clip that is neither text nor a still image cannot start before its media
                     // does. With Left 500, MediaStartPos 2000000 and TimeProportion 10000, the
-                    // limit is pixel 300; a drag to 250 gives num 50, so the item becomes left 300
+                    // limit is pixel 300; a drag to 250 gives overshoot 50, so the item becomes left 300
                     // and 50 pixels narrower.
                     if (((item.Group != Timelines.subtitleLine) && (tag.sourcetype != TimeAxisItem.SourceType.Image)) && ((tag.MediaStartPos + ((e.ChangeLeft - item.Left) * this.timeAxisNew1.TimeProportion)) < 0L))
                     {
-                        int num = (item.Left - ((int) (tag.MediaStartPos / this.timeAxisNew1.TimeProportion))) - e.ChangeLeft;
-                        e.ChangeLeft += num;
-                        e.ChangeWidth -= num;
+                        int overshoot = (item.Left - ((int) (tag.MediaStartPos / this.timeAxisNew1.TimeProportion))) - e.ChangeLeft;
+                        e.ChangeLeft += overshoot;
+                        e.ChangeWidth -= overshoot;
                     }
                     // An item shorter than 1000000 time units is widened to that length by moving
                     // its left edge back. With TimeProportion 10000 the minimum is 100 pixels, so
                     // a width of 60 gains 40.
                     if ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) < 1000000L)
                     {
-                        int num2 = (((int) (1000000L / this.timeAxisNew1.TimeProportion))) - e.ChangeWidth;
-                        e.ChangeLeft -= num2;
-                        e.ChangeWidth += num2;
+                        int shortfall = (((int) (1000000L / this.timeAxisNew1.TimeProportion))) - e.ChangeWidth;
+                        e.ChangeLeft -= shortfall;
+                        e.ChangeWidth += shortfall;
                     }
                 }
                 else
