@@ -104,16 +104,16 @@ namespace daltavik.client.VideoEditor
                                         // The media info gives the source's pixel size, used for
                                         // the default display rectangle, and the path of its
                                         // thumbnail.
-                                        DECODER_INFO dicvi = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
+                                        DECODER_INFO mediaInfo = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
                                         // On TimelineTwo the preview is only a still: the
                                         // thumbnail becomes the panel background, and nothing is
                                         // drawn if that file does not exist.
                                         if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                                         {
-                                            if (File.Exists(dicvi.m_ThumbailPath))
+                                            if (File.Exists(mediaInfo.m_ThumbailPath))
                                             {
                                                 Image oldBackground = Player_Panel.BackgroundImage;
-                                                Player_Panel.BackgroundImage = Image.FromFile(dicvi.m_ThumbailPath);
+                                                Player_Panel.BackgroundImage = Image.FromFile(mediaInfo.m_ThumbailPath);
                                                 if (oldBackground != null)
                                                     oldBackground.Dispose();
                                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
@@ -128,12 +128,12 @@ namespace daltavik.client.VideoEditor
                                             Player_Panel.BackgroundImage = null;
                                             if (!Panel_CropSetting.Visible)
                                             {
-                                                int left1 = 0;
-                                                int top1 = 0;
-                                                int width1 = 0;
-                                                int height1 = 0;
+                                                int showLeft = 0;
+                                                int showTop = 0;
+                                                int showWidth = 0;
+                                                int showHeight = 0;
 
-                                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref left1, ref top1, ref width1, ref height1);
+                                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref showLeft, ref showTop, ref showWidth, ref showHeight);
                                                 // An all-zero rectangle is taken as not set yet. A
                                                 // default then fits the source, aspect kept, into
                                                 // half the panel and centres it. Example: panel
@@ -141,29 +141,29 @@ namespace daltavik.client.VideoEditor
                                                 // has 1920*300 > 1080*400, so height becomes
                                                 // 1080*400/1920 = 225, left = (800-400)/2 = 200 and
                                                 // top = (600-225)/2 = 187.
-                                                if (left1 == 0 && top1 == 0 && width1 == 0 && height1 == 0)
+                                                if (showLeft == 0 && showTop == 0 && showWidth == 0 && showHeight == 0)
                                                 {
-                                                    width1 = Player_Panel.Width / 2;
-                                                    height1 = Player_Panel.Height / 2;
-                                                    if (dicvi.m_Width * height1 > dicvi.m_Height * width1)
+                                                    showWidth = Player_Panel.Width / 2;
+                                                    showHeight = Player_Panel.Height / 2;
+                                                    if (mediaInfo.m_Width * showHeight > mediaInfo.m_Height * showWidth)
                                                     {
                                                         // A zero width or height is replaced by 1 as the
                                                         // divisor, so media info without dimensions cannot
                                                         // throw DivideByZeroException. The result then comes
                                                         // out as zero.
-                                                        height1 = dicvi.m_Height * width1 / (dicvi.m_Width == 0 ? 1 : dicvi.m_Width);
+                                                        showHeight = mediaInfo.m_Height * showWidth / (mediaInfo.m_Width == 0 ? 1 : mediaInfo.m_Width);
                                                     }
                                                     else
                                                     {
-                                                        width1 = dicvi.m_Width * height1 / (dicvi.m_Height == 0 ? 1 : dicvi.m_Height);
+                                                        showWidth = mediaInfo.m_Width * showHeight / (mediaInfo.m_Height == 0 ? 1 : mediaInfo.m_Height);
                                                     }
-                                                    left1 = (Player_Panel.Width - width1) / 2;
-                                                    top1 = (Player_Panel.Height - height1) / 2;
+                                                    showLeft = (Player_Panel.Width - showWidth) / 2;
+                                                    showTop = (Player_Panel.Height - showHeight) / 2;
 
                                                     // The computed rectangle is stored in the native
                                                     // editor, so the next selection of this item reads
                                                     // it back and keeps its place.
-                                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, left1, top1, width1, height1);
+                                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, showLeft, showTop, showWidth, showHeight);
                                                 }
                                                 NativeMethods.VideoEditRender2(dorp.itemId,Player_Panel.Handle);
                                             }
@@ -238,7 +238,7 @@ namespace daltavik.client.VideoEditor
 
                                 string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
                                 string pathEffect = Application.StartupPath + "/Thumbnail/Effect/Effects/" + icon;
-                                PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
+                                PicTextTranItem picItemBackGroupEffect = new PicTextTranItem(ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, 14);
                                 picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                                 int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);
                                 picItemBackGroupEffect.Tag = EffectInstanceID.ToString();
@@ -353,35 +353,35 @@ namespace daltavik.client.VideoEditor
                             Player_Panel.BackgroundImage = null;
                             if (!Panel_CropSetting.Visible)
                             {
-                                int left1 = 0;
-                                int top1 = 0;
-                                int width1 = 0;
-                                int height1 = 0;
-                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref left1, ref top1, ref width1, ref height1);
+                                int showLeft = 0;
+                                int showTop = 0;
+                                int showWidth = 0;
+                                int showHeight = 0;
+                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref showLeft, ref showTop, ref showWidth, ref showHeight);
 
                                
                                 
                                 // Media info is read only when a default rectangle has to be
                                 // computed. The fit-to-half-panel math matches the video branch,
                                 // including the substitute divisor of 1 for a zero size.
-                                if (left1 == 0 && top1 == 0 && width1 == 0 && height1 == 0)
+                                if (showLeft == 0 && showTop == 0 && showWidth == 0 && showHeight == 0)
                                 {
 
-                                    DECODER_INFO dicvi = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
-                                    width1 = Player_Panel.Width / 2;
-                                    height1 = Player_Panel.Height / 2;
-                                    if (dicvi.m_Width * height1 > dicvi.m_Height * width1)
+                                    DECODER_INFO mediaInfo = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
+                                    showWidth = Player_Panel.Width / 2;
+                                    showHeight = Player_Panel.Height / 2;
+                                    if (mediaInfo.m_Width * showHeight > mediaInfo.m_Height * showWidth)
                                     {
-                                        height1 = dicvi.m_Height * width1 / (dicvi.m_Width == 0 ? 1 : dicvi.m_Width);
+                                        showHeight = mediaInfo.m_Height * showWidth / (mediaInfo.m_Width == 0 ? 1 : mediaInfo.m_Width);
                                     }
                                     else
                                     {
-                                        width1 = dicvi.m_Width * height1 / (dicvi.m_Height == 0 ? 1 : dicvi.m_Height);
+                                        showWidth = mediaInfo.m_Width * showHeight / (mediaInfo.m_Height == 0 ? 1 : mediaInfo.m_Height);
                                     }
-                                    left1 = (Player_Panel.Width - width1) / 2;
-                                    top1 = (Player_Panel.Height - height1) / 2;
+                                    showLeft = (Player_Panel.Width - showWidth) / 2;
+                                    showTop = (Player_Panel.Height - showHeight) / 2;
 
-                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, left1, top1, width1, height1);
+                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, showLeft, showTop, showWidth, showHeight);
 
                                 }
                                 NativeMethods.VideoEditRender2(dorp.itemId, Player_Panel.Handle);
@@ -423,7 +423,7 @@ namespace daltavik.client.VideoEditor
 
                             string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
                             string pathEffect = Application.StartupPath + "/Thumbnail/Effect/Effects/" + icon;
-                            PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
+                            PicTextTranItem picItemBackGroupEffect = new PicTextTranItem(ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, 14);
                             picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                             int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);
                             picItemBackGroupEffect.Tag = EffectInstanceID.ToString();
