@@ -48,8 +48,8 @@ namespace daltavik.client.VideoEditor
             // The sender's text picks the call mode: the literal "ClickState" only refreshes the
             // button image and returns, while a null sender or any other sender runs the full
             // switch into editing mode.
-            string str = sender == null ? "" : sender.ToString();
-            if (str == "ClickState")
+            string callMode = sender == null ? "" : sender.ToString();
+            if (callMode == "ClickState")
             {
                 this.Edit_IB.Image = Resources.Edit_03;
                 return;
@@ -218,12 +218,12 @@ namespace daltavik.client.VideoEditor
             DECODER_INFO decInfo;
             // The unmanaged buffer receives the source item's decoder information. It is copied
             // into decInfo, which is passed when the native item for the new half is created.
-            IntPtr m_intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DECODER_INFO)));
+            IntPtr decInfoPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DECODER_INFO)));
 
-            NativeMethods.VideoEdit_GetItemCodeInfo(ds.itemId, m_intPtr);
+            NativeMethods.VideoEdit_GetItemCodeInfo(ds.itemId, decInfoPtr);
 
-            decInfo = (DECODER_INFO)Marshal.PtrToStructure(m_intPtr, typeof(DECODER_INFO));
-            Marshal.FreeHGlobal(m_intPtr);
+            decInfo = (DECODER_INFO)Marshal.PtrToStructure(decInfoPtr, typeof(DECODER_INFO));
+            Marshal.FreeHGlobal(decInfoPtr);
 
             // The new half is created in the native engine on the same track as the source. Track
             // number 0 is videoTimeLine, 1 is videoTimeLine2 and 2 is the voice track, and the
@@ -235,15 +235,15 @@ namespace daltavik.client.VideoEditor
                     IntPtr intPtr = NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(ds.FilePath,System.Text.Encoding.Unicode.GetByteCount (ds.FilePath )),
                     ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoLine ? 0 : 1, 0);
 
-                    TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                    TimeAxisNew.TimeAxisItem.DorpStructR newHalfTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
                     // The pointer returned by VideoEdit_AddVideo is used as the new native item id
                     // and stored in the new half's tag.
                     int itemId = (int)intPtr;
-                    patag.itemId = itemId;
+                    newHalfTag.itemId = itemId;
 
-                    NativeMethods.VideoEdit_SetVideoTime(patag.itemId, patag.MediaStartPos,
-                        patag.VideoStartTime, patag.VideoEndTime);
-                    newItem.Tag = patag;
+                    NativeMethods.VideoEdit_SetVideoTime(newHalfTag.itemId, newHalfTag.MediaStartPos,
+                        newHalfTag.VideoStartTime, newHalfTag.VideoEndTime);
+                    newItem.Tag = newHalfTag;
 
 
                     int Saturation = 0;
@@ -255,7 +255,7 @@ namespace daltavik.client.VideoEditor
                     // one, so both halves look the same.
                     NativeMethods.VideoEdit_GetAjust(ds.itemId, ref Saturation, ref Brightness,
                         ref Contrast, ref showType);
-                    NativeMethods.VideoEdit_SetAjust(patag.itemId, Saturation, Brightness,
+                    NativeMethods.VideoEdit_SetAjust(newHalfTag.itemId, Saturation, Brightness,
                         Contrast, showType);
 
 
@@ -265,60 +265,60 @@ namespace daltavik.client.VideoEditor
                     int height = 0;
                     // The crop rectangle is copied the same way.
                     NativeMethods.VideoEdit_GetCropRect(ds.itemId, ref x, ref y, ref width, ref height);
-                    NativeMethods.VideoEdit_SetCropRect(patag.itemId, x, y, width, height);
+                    NativeMethods.VideoEdit_SetCropRect(newHalfTag.itemId, x, y, width, height);
 
 
 
-                    int pianyi = 0;
-                    int chishu = 0;
+                    int volume = 0;
                     int fadeIn = 0;
                     int fadeOut = 0;
+                    int isMute = 0;
                     // The four audio values are copied from the source item to the new native
                     // item.
-                    NativeMethods.VideoEdit_GetAudio(ds.itemId, ref pianyi, ref chishu, ref fadeIn, ref fadeOut);
-                    NativeMethods.VideoEdit_SetAudio(patag.itemId, pianyi, chishu, fadeIn, fadeOut);
+                    NativeMethods.VideoEdit_GetAudio(ds.itemId, ref volume, ref fadeIn, ref fadeOut, ref isMute);
+                    NativeMethods.VideoEdit_SetAudio(newHalfTag.itemId, volume, fadeIn, fadeOut, isMute);
 
 
                     // The indexer throws if the source id has no audio settings entry, and Add
                     // throws if the new id already has one. The new record takes the four values
                     // just read, in the pairing shown, plus the source's fade-default flags.
-                    AudioSettings m_EditSetting1 = ParamLists.dicAudioSetting[ds.itemId];
-                    AudioSettings m_EditSetting2 = new AudioSettings();
-                    m_EditSetting2.isMute = fadeOut;
-                    m_EditSetting2.m_Volume = pianyi;
-                    m_EditSetting2.m_FadeIn = chishu;
-                    m_EditSetting2.m_FadeOut = fadeIn;
-                    m_EditSetting2.isFadeInDefault = m_EditSetting1.isFadeInDefault;
-                    m_EditSetting2.isFadeOutDefault = m_EditSetting1.isFadeOutDefault;
+                    AudioSettings sourceAudio = ParamLists.dicAudioSetting[ds.itemId];
+                    AudioSettings newAudio = new AudioSettings();
+                    newAudio.isMute = isMute;
+                    newAudio.m_Volume = volume;
+                    newAudio.m_FadeIn = fadeIn;
+                    newAudio.m_FadeOut = fadeOut;
+                    newAudio.isFadeInDefault = sourceAudio.isFadeInDefault;
+                    newAudio.isFadeOutDefault = sourceAudio.isFadeOutDefault;
 
-                    ParamLists.dicAudioSetting.Add(patag.itemId, m_EditSetting2);
+                    ParamLists.dicAudioSetting.Add(newHalfTag.itemId, newAudio);
 
 
-                    int xuanzhuan = 0;
-                    int hengfan = 0;
-                    int shufan = 0;
+                    int angle = 0;
+                    int flipX = 0;
+                    int flipY = 0;
                     // The rotation and the horizontal and vertical flip values are copied to the
                     // new item.
-                    NativeMethods.VideoEdit_GetVideoRotate(ds.itemId, ref xuanzhuan, ref hengfan, ref shufan);
-                    NativeMethods.VideoEdit_SetVideoRotate(patag.itemId, xuanzhuan, hengfan, shufan);
+                    NativeMethods.VideoEdit_GetVideoRotate(ds.itemId, ref angle, ref flipX, ref flipY);
+                    NativeMethods.VideoEdit_SetVideoRotate(newHalfTag.itemId, angle, flipX, flipY);
 
                     // The new id is given colour and crop entries in ParamLists, matching the
                     // audio entry, so the settings panels can find values for the new half.
-                    VideoAdjust vt = new VideoAdjust();
-                    vt.m_Brightness = Brightness;
-                    vt.m_Contrast = Contrast;
-                    vt.m_Saturation = Saturation;
-                    vt.showType = showType;
+                    VideoAdjust videoAdjust = new VideoAdjust();
+                    videoAdjust.m_Brightness = Brightness;
+                    videoAdjust.m_Contrast = Contrast;
+                    videoAdjust.m_Saturation = Saturation;
+                    videoAdjust.showType = showType;
 
 
-                    ParamLists.dicVideoSetting.Add(patag.itemId, vt);
+                    ParamLists.dicVideoSetting.Add(newHalfTag.itemId, videoAdjust);
 
-                    CropRect crt = new CropRect();
-                    crt.height = height;
-                    crt.width = width;
-                    crt.x = x;
-                    crt.y = y;
-                    ParamLists.dicCropSetting.Add(patag.itemId, crt);
+                    CropRect cropRect = new CropRect();
+                    cropRect.height = height;
+                    cropRect.width = width;
+                    cropRect.x = x;
+                    cropRect.y = y;
+                    ParamLists.dicCropSetting.Add(newHalfTag.itemId, cropRect);
 
 
 
@@ -342,25 +342,25 @@ namespace daltavik.client.VideoEditor
                             string FilePath = Application.StartupPath + "/Thumbnail/Effect/Effects/" + imgIcon;
                             // The icon file is loaded and scaled to a 77 by 60 thumbnail for the
                             // banner list.
-                            PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
-                                        77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10d, 2, 5, HTTOPRIGHT);
+                            PicTextTranItem effectItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
+                                        77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10d, 2, 5, 14);
 
-                            m_PicItem.PicItemType = PicTextTranItem.ItemType.Effect;
+                            effectItem.PicItemType = PicTextTranItem.ItemType.Effect;
 
-                            int InstancsId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
-                            m_PicItem.Tag = InstancsId.ToString();
-                            m_PicItem.CurItemType = PicTextTranItem.ItemType.Effect;
+                            int instanceId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
+                            effectItem.Tag = instanceId.ToString();
+                            effectItem.CurItemType = PicTextTranItem.ItemType.Effect;
                             
-                            m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
-                            m_PicItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
-                            Displayed_PG.AddSubItem(m_PicItem);
-                            Displayed_PG.CurrobjPicGroup= m_PicItem;
+                            effectItem.XmlId = itemEffectId;
+                            effectItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
+                            Displayed_PG.AddSubItem(effectItem);
+                            Displayed_PG.CurrobjPicGroup= effectItem;
                             Displayed_PG.Refresh();
 
                             // The effect is attached to the new native item with the same parent
                             // effect id as on the source; the entry's Tag takes the new instance id,
                             // which Remove hands to DelEffect for the new half shown in the player.
-                            m_PicItem.Tag = NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0).ToString();
+                            effectItem.Tag = NativeMethods.VideoEdit_AddEffect(newHalfTag.itemId, itemEffectId, 0, 0).ToString();
                         }
                     }
 
@@ -375,17 +375,17 @@ namespace daltavik.client.VideoEditor
                         System.Text.Encoding.Unicode.GetByteCount(ds.FilePath)),
                         ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoLine ? 0 : 1, 1);
 
-                    TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                    TimeAxisNew.TimeAxisItem.DorpStructR newHalfTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
                     int itemId = (int)intPtr;
-                    patag.itemId = itemId;
-                    newItem.Tag = patag;
+                    newHalfTag.itemId = itemId;
+                    newItem.Tag = newHalfTag;
 
 
-                    int xuanzhuan = 0;
-                    int hengfan = 0;
-                    int shufan = 0;
-                    NativeMethods.VideoEdit_GetVideoRotate(ds.itemId, ref xuanzhuan, ref hengfan, ref shufan);
-                    NativeMethods.VideoEdit_SetVideoRotate(patag.itemId, xuanzhuan, hengfan, shufan);
+                    int angle = 0;
+                    int flipX = 0;
+                    int flipY = 0;
+                    NativeMethods.VideoEdit_GetVideoRotate(ds.itemId, ref angle, ref flipX, ref flipY);
+                    NativeMethods.VideoEdit_SetVideoRotate(newHalfTag.itemId, angle, flipX, flipY);
 
 
                     int Saturation = 0;
@@ -397,22 +397,22 @@ namespace daltavik.client.VideoEditor
                     // recorded in dicVideoSetting under the new id.
                     NativeMethods.VideoEdit_GetAjust(ds.itemId, ref Saturation, ref Brightness,
                         ref Contrast, ref showType);
-                    NativeMethods.VideoEdit_SetAjust(patag.itemId, Saturation, Brightness,
+                    NativeMethods.VideoEdit_SetAjust(newHalfTag.itemId, Saturation, Brightness,
                         Contrast, showType);
 
-                    VideoAdjust vt = new VideoAdjust();
-                    vt.m_Saturation = Saturation;
-                    vt.m_Brightness = Brightness;
-                    vt.m_Contrast = Contrast;
-                    vt.showType = showType;
-                    ParamLists.dicVideoSetting.Add(patag.itemId, vt);
+                    VideoAdjust videoAdjust = new VideoAdjust();
+                    videoAdjust.m_Saturation = Saturation;
+                    videoAdjust.m_Brightness = Brightness;
+                    videoAdjust.m_Contrast = Contrast;
+                    videoAdjust.showType = showType;
+                    ParamLists.dicVideoSetting.Add(newHalfTag.itemId, videoAdjust);
 
                     int x = 0;
                     int y = 0;
                     int width = 0;
                     int height = 0;
                     NativeMethods.VideoEdit_GetCropRect(ds.itemId, ref x, ref y, ref width, ref height);
-                    NativeMethods.VideoEdit_SetCropRect(patag.itemId, x, y, width, height);
+                    NativeMethods.VideoEdit_SetCropRect(newHalfTag.itemId, x, y, width, height);
 
 
                     int itemEffectCount = NativeMethods.VideoEdit_GetEffectCount(ds.itemId);
@@ -426,20 +426,20 @@ namespace daltavik.client.VideoEditor
                                 (Application.StartupPath + "\\Thumbnail\\Effect\\Effect.xml",
                                 "Group", "Item", "id", itemEffectId.ToString(), "icon");
                             string FilePath = Application.StartupPath + "/Thumbnail/Effect/Effects/" + imgIcon;
-                            PicTextTranItem m_PicItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
-                           77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10, 2, 5, HTTOPRIGHT);
+                            PicTextTranItem effectItem = new PicTextTranItem(ThumbAsJPG(Image.FromFile(FilePath), 77, 60, false),
+                           77, 60, FilePath, Path.GetFileNameWithoutExtension(FilePath), FilePath, 10, 2, 5, 14);
 
-                            m_PicItem.PicItemType = PicTextTranItem.ItemType.Effect;
-                            int InstancsId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
-                            m_PicItem.Tag = InstancsId.ToString();
-                            m_PicItem.CurItemType = PicTextTranItem.ItemType.Effect;
+                            effectItem.PicItemType = PicTextTranItem.ItemType.Effect;
+                            int instanceId = NativeMethods.VideoEdit_GetEffectInsanceID(ds.itemId, i);
+                            effectItem.Tag = instanceId.ToString();
+                            effectItem.CurItemType = PicTextTranItem.ItemType.Effect;
                             
-                            m_PicItem.XmlId = Convert.ToInt32(itemEffectId);
-                            m_PicItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
-                            Displayed_PG.AddSubItem(m_PicItem);
-                            Displayed_PG.CurrobjPicGroup = m_PicItem;
+                            effectItem.XmlId = itemEffectId;
+                            effectItem.ItemClicks += new PicTextTranItem._ItemClicks(picItemBackGroupEffect_ItemClicks);
+                            Displayed_PG.AddSubItem(effectItem);
+                            Displayed_PG.CurrobjPicGroup = effectItem;
                             Displayed_PG.Refresh();
-                            m_PicItem.Tag = NativeMethods.VideoEdit_AddEffect(patag.itemId, Convert.ToInt32(itemEffectId), 0, 0).ToString();
+                            effectItem.Tag = NativeMethods.VideoEdit_AddEffect(newHalfTag.itemId, itemEffectId, 0, 0).ToString();
                         }
                     }
                 }
@@ -455,8 +455,8 @@ namespace daltavik.client.VideoEditor
                     int ShowHeight = 0;
                     NativeMethods.VideoEdit_GetShowRect(ds.itemId, ref ShowX, ref ShowY, ref ShowWidth, ref ShowHeight);
 
-                    TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
-                    NativeMethods.VideoEdit_SetShowRect(patag.itemId, ShowX, ShowY, ShowWidth, ShowHeight);
+                    TimeAxisNew.TimeAxisItem.DorpStructR newHalfTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                    NativeMethods.VideoEdit_SetShowRect(newHalfTag.itemId, ShowX, ShowY, ShowWidth, ShowHeight);
                 }
             }
 
@@ -468,30 +468,30 @@ namespace daltavik.client.VideoEditor
                        System.Text.Encoding.Unicode.GetByteCount(ds.FilePath)),
                     ref decInfo, NewTag.MediaStartPos, NewTag.VideoStartTime, NewTag.VideoEndTime, 2, 0);
 
-                TimeAxisNew.TimeAxisItem.DorpStructR patag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+                TimeAxisNew.TimeAxisItem.DorpStructR newHalfTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
                 int itemId = (int)intPtr;
-                patag.itemId = itemId;
-                newItem.Tag = patag;
+                newHalfTag.itemId = itemId;
+                newItem.Tag = newHalfTag;
 
 
-                int pianyi = 0;
-                int chishu = 0;
+                int volume = 0;
                 int fadeIn = 0;
                 int fadeOut = 0;
-                NativeMethods.VideoEdit_GetAudio(ds.itemId, ref pianyi, ref chishu, ref fadeIn, ref fadeOut);
-                NativeMethods.VideoEdit_SetAudio(patag.itemId, pianyi, chishu, fadeIn, fadeOut);
+                int isMute = 0;
+                NativeMethods.VideoEdit_GetAudio(ds.itemId, ref volume, ref fadeIn, ref fadeOut, ref isMute);
+                NativeMethods.VideoEdit_SetAudio(newHalfTag.itemId, volume, fadeIn, fadeOut, isMute);
 
 
-                AudioSettings m_EditSetting1 = ParamLists.dicAudioSetting[ds.itemId];
-                AudioSettings m_EditSetting2 = new AudioSettings();
-                m_EditSetting2.isMute = fadeOut;
-                m_EditSetting2.m_Volume = pianyi;
-                m_EditSetting2.m_FadeIn = chishu;
-                m_EditSetting2.m_FadeOut = fadeIn;
-                m_EditSetting2.isFadeInDefault = m_EditSetting1.isFadeInDefault;
-                m_EditSetting2.isFadeOutDefault = m_EditSetting1.isFadeOutDefault;
+                AudioSettings sourceAudio = ParamLists.dicAudioSetting[ds.itemId];
+                AudioSettings newAudio = new AudioSettings();
+                newAudio.isMute = isMute;
+                newAudio.m_Volume = volume;
+                newAudio.m_FadeIn = fadeIn;
+                newAudio.m_FadeOut = fadeOut;
+                newAudio.isFadeInDefault = sourceAudio.isFadeInDefault;
+                newAudio.isFadeOutDefault = sourceAudio.isFadeOutDefault;
 
-                ParamLists.dicAudioSetting.Add(patag.itemId, m_EditSetting2);
+                ParamLists.dicAudioSetting.Add(newHalfTag.itemId, newAudio);
 
 
 
@@ -508,7 +508,7 @@ namespace daltavik.client.VideoEditor
             }
 
             int hr = 0;
-            TimeAxisNew.TimeAxisItem.DorpStructR patag2 = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
+            TimeAxisNew.TimeAxisItem.DorpStructR newItemTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
 
             // The preview target is chosen from the track of play_ViewItem, the item shown before
             // the split. With no settings panel open, the new half renders into Player_Panel.
@@ -520,14 +520,14 @@ namespace daltavik.client.VideoEditor
                 if (!this.Panel_CropSetting.Visible && !this.Panel_EffectSetting.Visible &&
                     !this.Panel_Setting.Visible)
                 {
-                    hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
+                    hr = NativeMethods.VideoEditRender_Item2(newItemTag.itemId,
                         play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ? 0 : 2,
                         this.Player_Panel.Handle, (IntPtr)0);
                 }
 
                 else
                 {
-                    hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
+                    hr = NativeMethods.VideoEditRender_Item2(newItemTag.itemId,
                         play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ? 0 : 2,
                         this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
                 }
@@ -540,7 +540,7 @@ namespace daltavik.client.VideoEditor
                     int ShowY = 0;
                     int ShowWidth = 0;
                     int ShowHeight = 0;
-                    NativeMethods.VideoEdit_GetShowRect(patag2.itemId, ref ShowX, ref ShowY, ref ShowWidth, ref ShowHeight);
+                    NativeMethods.VideoEdit_GetShowRect(newItemTag.itemId, ref ShowX, ref ShowY, ref ShowWidth, ref ShowHeight);
 
                     // An unset (all-zero) display size is fitted to half the player panel while
                     // keeping the media's aspect ratio. For a 640 by 480 panel and a 1920 by 1080
@@ -549,32 +549,32 @@ namespace daltavik.client.VideoEditor
                     // y = 150.
                     if (ShowX == 0 && ShowY == 0 && ShowWidth == 0 && ShowHeight == 0)
                     {
-                        DECODER_INFO vd = MediaInfoManager.GetMediaInfo(patag2.FilePath);
+                        DECODER_INFO mediaInfo = MediaInfoManager.GetMediaInfo(newItemTag.FilePath);
 
                         ShowWidth = Player_Panel.Width / 2;
                         ShowHeight = Player_Panel.Height / 2;
-                        if (vd.m_Width * ShowHeight > vd.m_Height * ShowWidth)
+                        if (mediaInfo.m_Width * ShowHeight > mediaInfo.m_Height * ShowWidth)
                         {
                             // A zero width or height from the media info is replaced by 1 as the
                             // divisor, so the division cannot fail.
-                            ShowHeight = vd.m_Height * ShowWidth / (vd.m_Width == 0 ? 1 : vd.m_Width);
+                            ShowHeight = mediaInfo.m_Height * ShowWidth / (mediaInfo.m_Width == 0 ? 1 : mediaInfo.m_Width);
                         }
                         else
                         {
-                            ShowWidth = vd.m_Width * ShowHeight / (vd.m_Height == 0 ? 1 : vd.m_Height);
+                            ShowWidth = mediaInfo.m_Width * ShowHeight / (mediaInfo.m_Height == 0 ? 1 : mediaInfo.m_Height);
                         }
 
                         ShowX = (Player_Panel.Width - ShowWidth) / 2;
                         ShowY = (Player_Panel.Height - ShowHeight) / 2;
 
-                        NativeMethods.VideoEdit_SetShowRect(patag2.itemId, ShowX, ShowY, ShowWidth, ShowHeight);
+                        NativeMethods.VideoEdit_SetShowRect(newItemTag.itemId, ShowX, ShowY, ShowWidth, ShowHeight);
                     }
 
-                    hr = NativeMethods.VideoEditRender2(patag2.itemId, Player_Panel.Handle);
+                    hr = NativeMethods.VideoEditRender2(newItemTag.itemId, Player_Panel.Handle);
                 }
                 else
                 {
-                    hr = NativeMethods.VideoEditRender_Item2(patag2.itemId,
+                    hr = NativeMethods.VideoEditRender_Item2(newItemTag.itemId,
                         play_ViewItem.Group == TimeAxisControl.Timelines.videoLine ? 0 : 1,
                         this.Panel_CropSettingList.Handle, this.Player_Panel.Handle);
                 }
@@ -773,15 +773,15 @@ namespace daltavik.client.VideoEditor
         {
             // The track is mapped to the engine's track number, the same numbering used when items
             // are created: voice is 2, the second video track is 1, and any other track is 0.
-            int type = 0;
+            int track = 0;
             if (e.TimeLine == TimeAxisControl.Timelines.audioLine)
-                type = 2;
+                track = 2;
             else if (e.TimeLine == TimeAxisControl.Timelines.imageLine)
-                type = 1;
+                track = 1;
             else
-                type = 0;
+                track = 0;
             // The mute flag is passed as 1 for muted and 0 for audible, for the whole track.
-            NativeMethods.VideoEdit_SetTimelineMute((e.IsMute ? 1 : 0), type);
+            NativeMethods.VideoEdit_SetTimelineMute((e.IsMute ? 1 : 0), track);
         }
 
 
