@@ -25,7 +25,7 @@ namespace daltavik.client.VideoEditor
         private bool OpenProject(string fileName)
         {
             bool isSuccess = true;
-            string str = "";
+            string errorMessage = "";
             FileStream stream = null;
             System.Collections.ArrayList adItems = new System.Collections.ArrayList();
             try
@@ -175,7 +175,7 @@ namespace daltavik.client.VideoEditor
                     if (Forms.loadAddItem != null) { Forms.isFinishLoadAddItem = true; Forms.loadAddItem.Close(); }
                 }
                 isSuccess = false;
-                str = "Project file broken.";
+                errorMessage = "Project file broken.";
             }
             catch (FileNotFoundException ex)
             {
@@ -186,7 +186,7 @@ namespace daltavik.client.VideoEditor
                     if (Forms.loadAddItem != null) { Forms.isFinishLoadAddItem = true; Forms.loadAddItem.Close(); }
                 }
                 isSuccess = false;
-                str = ex.Message;
+                errorMessage = ex.Message;
             }
             catch
             {
@@ -197,7 +197,7 @@ namespace daltavik.client.VideoEditor
                     if (Forms.loadAddItem != null) { Forms.isFinishLoadAddItem = true; Forms.loadAddItem.Close(); }
                 }
                 isSuccess = false;
-                str = "Open project fails.";
+                errorMessage = "Open project fails.";
             }
             finally
             {
@@ -206,7 +206,7 @@ namespace daltavik.client.VideoEditor
                     this.Activate();
                     Forms.isFinish = true;
                     Forms.isFinishLoadAddItem = true;
-                    MsgBox.Show("Information", str, HTLEFT);
+                    MsgBox.Show("Information", errorMessage, 10);
                 }
                 if (stream != null)
                     stream.Close();
@@ -390,8 +390,8 @@ namespace daltavik.client.VideoEditor
 
         private void updateProductToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            ReadDelegate aaa = new ReadDelegate(UpdateProduct);
-            this.BeginInvoke(aaa);
+            ReadDelegate update = new ReadDelegate(UpdateProduct);
+            this.BeginInvoke(update);
         }
 
         delegate void ReadDelegate();
