@@ -150,25 +150,25 @@ namespace daltavik.client.VideoEditor
             ds.VideoStartTime = (item.Left - timeAxisNew1.ItemHiddenLeft) * timeAxisNew1.TimeProportion;
             ds.VideoEndTime = (item.Left - timeAxisNew1.ItemHiddenLeft + item.Width) * timeAxisNew1.TimeProportion;
             item.Tag = ds;
-            long videoSTime, videoETime;
+            long startTime, endTime;
             if (item.Group == Timelines.videoLine)
             {
                 for (int j = timeAxisNew1.VideoItems.IndexOf(item); j < timeAxisNew1.VideoItems.Count; j++)
                 {
-                    videoSTime = (timeAxisNew1.VideoItems[j].Left - timeAxisNew1.ItemHiddenLeft) * timeAxisNew1.TimeProportion;
-                    videoETime = (timeAxisNew1.VideoItems[j].Left - timeAxisNew1.ItemHiddenLeft + timeAxisNew1.VideoItems[j].Width) * timeAxisNew1.TimeProportion;
-                    TimeAxisNew.TimeAxisItem.DorpStructR ds_t = (TimeAxisNew.TimeAxisItem.DorpStructR)timeAxisNew1.VideoItems[j].Tag;
-                    NativeMethods.VideoEdit_SetVideoTime(ds_t.itemId, ds_t.MediaStartPos, videoSTime, videoETime);
-                    ds_t.VideoStartTime = videoSTime;
-                    ds_t.VideoEndTime = videoETime;
+                    startTime = (timeAxisNew1.VideoItems[j].Left - timeAxisNew1.ItemHiddenLeft) * timeAxisNew1.TimeProportion;
+                    endTime = (timeAxisNew1.VideoItems[j].Left - timeAxisNew1.ItemHiddenLeft + timeAxisNew1.VideoItems[j].Width) * timeAxisNew1.TimeProportion;
+                    TimeAxisNew.TimeAxisItem.DorpStructR itemTag = (TimeAxisNew.TimeAxisItem.DorpStructR)timeAxisNew1.VideoItems[j].Tag;
+                    NativeMethods.VideoEdit_SetVideoTime(itemTag.itemId, itemTag.MediaStartPos, startTime, endTime);
+                    itemTag.VideoStartTime = startTime;
+                    itemTag.VideoEndTime = endTime;
                     if (timeAxisNew1.VideoItems[j].Tramsition != null)
                     {
-                        videoSTime = ds_t.VideoEndTime - timeAxisNew1.VideoItems[j].Tramsition.VideoTimeLength;
-                        videoETime = ds_t.VideoEndTime;
-                        timeAxisNew1.VideoItems[j].Tramsition.MediaTime = videoSTime;
-                        NativeMethods.VideoEdit_SetTranition(timeAxisNew1.VideoItems[j].Tramsition.ItemId, videoSTime, videoETime);
+                        startTime = itemTag.VideoEndTime - timeAxisNew1.VideoItems[j].Tramsition.VideoTimeLength;
+                        endTime = itemTag.VideoEndTime;
+                        timeAxisNew1.VideoItems[j].Tramsition.MediaTime = startTime;
+                        NativeMethods.VideoEdit_SetTranition(timeAxisNew1.VideoItems[j].Tramsition.ItemId, startTime, endTime);
                     }
-                    timeAxisNew1.VideoItems[j].Tag = ds_t;
+                    timeAxisNew1.VideoItems[j].Tag = itemTag;
                 }
                 int selectIndex = timeAxisNew1.VideoItems.IndexOf(item);
                 if (selectIndex != 0)
@@ -192,18 +192,18 @@ namespace daltavik.client.VideoEditor
             }
             else
             {
-                videoSTime = (item.Left - timeAxisNew1.ItemHiddenLeft) * timeAxisNew1.TimeProportion;
-                videoETime = (item.Left - timeAxisNew1.ItemHiddenLeft + item.Width) * timeAxisNew1.TimeProportion;
-                ds.VideoStartTime = videoSTime;
-                ds.VideoEndTime = videoETime;
+                startTime = (item.Left - timeAxisNew1.ItemHiddenLeft) * timeAxisNew1.TimeProportion;
+                endTime = (item.Left - timeAxisNew1.ItemHiddenLeft + item.Width) * timeAxisNew1.TimeProportion;
+                ds.VideoStartTime = startTime;
+                ds.VideoEndTime = endTime;
                 item.Tag = ds;
                 if (item.Group == Timelines.subtitleLine)
                 {
-                    NativeMethods.VideoEdit_setSubTitleTime(ds.itemId, videoSTime, videoETime);
+                    NativeMethods.VideoEdit_setSubTitleTime(ds.itemId, startTime, endTime);
                 }
                 else
                 {
-                    NativeMethods.VideoEdit_SetVideoTime(ds.itemId, ds.MediaStartPos, videoSTime, videoETime);
+                    NativeMethods.VideoEdit_SetVideoTime(ds.itemId, ds.MediaStartPos, startTime, endTime);
                 }
             }
             SetTimeToItemSource(e.Item);               
@@ -226,26 +226,26 @@ namespace daltavik.client.VideoEditor
             TimeAxisViewItem select = sender as TimeAxisViewItem;
             if (select != null && select.Group == Timelines.videoLine)
             {
-                long videoSTime = 0;
-                long videoETime = 0;
+                long startTime = 0;
+                long endTime = 0;
                 int i = timeAxisNew1.VideoItems.IndexOf(select);
                 for (; i < timeAxisNew1.VideoItems.Count; i++)
                 {
                     TimeAxisNew.TimeAxisItem.DorpStructR ds = (TimeAxisNew.TimeAxisItem.DorpStructR)timeAxisNew1.VideoItems[i].Tag;
-                    videoSTime = (timeAxisNew1.VideoItems[i].Left - timeAxisNew1.ItemHiddenLeft) * timeAxisNew1.TimeProportion;
-                    videoETime = (timeAxisNew1.VideoItems[i].Left - timeAxisNew1.ItemHiddenLeft + timeAxisNew1.VideoItems[i].Width) * timeAxisNew1.TimeProportion;
-                    NativeMethods.VideoEdit_SetVideoTime(ds.itemId, ds.MediaStartPos, videoSTime, videoETime);
-                    ds.VideoStartTime = videoSTime;
-                    ds.VideoEndTime = videoETime;
+                    startTime = (timeAxisNew1.VideoItems[i].Left - timeAxisNew1.ItemHiddenLeft) * timeAxisNew1.TimeProportion;
+                    endTime = (timeAxisNew1.VideoItems[i].Left - timeAxisNew1.ItemHiddenLeft + timeAxisNew1.VideoItems[i].Width) * timeAxisNew1.TimeProportion;
+                    NativeMethods.VideoEdit_SetVideoTime(ds.itemId, ds.MediaStartPos, startTime, endTime);
+                    ds.VideoStartTime = startTime;
+                    ds.VideoEndTime = endTime;
                     if (timeAxisNew1.VideoItems[i].Tramsition != null)
                     {
                         TramsitionData tran = timeAxisNew1.VideoItems[i].Tramsition;
                         if (tran.ItemId > 0)
                         {
-                            videoSTime = ds.VideoEndTime - timeAxisNew1.VideoItems[i].Tramsition.VideoTimeLength;
-                            videoETime = ds.VideoEndTime;
-                            timeAxisNew1.VideoItems[i].Tramsition.MediaTime = videoSTime;
-                            NativeMethods.VideoEdit_SetTranition(tran.ItemId, videoSTime, videoETime);
+                            startTime = ds.VideoEndTime - timeAxisNew1.VideoItems[i].Tramsition.VideoTimeLength;
+                            endTime = ds.VideoEndTime;
+                            timeAxisNew1.VideoItems[i].Tramsition.MediaTime = startTime;
+                            NativeMethods.VideoEdit_SetTranition(tran.ItemId, startTime, endTime);
                         }
                     }
                     timeAxisNew1.VideoItems[i].Tag = ds;
@@ -585,7 +585,7 @@ namespace daltavik.client.VideoEditor
             }
             catch
             {
-                MsgBox.Show("Information", "Files lost in the specified location.", HTLEFT);
+                MsgBox.Show("Information", "Files lost in the specified location.", 10);
                 PublicUntility.ParamLists.ProjectFilePath = "";
             }
             finally
@@ -638,7 +638,7 @@ namespace daltavik.client.VideoEditor
                 }
                 catch
                 {
-                    MsgBox.Show("Information", "Files lost in the specified location.", HTLEFT);
+                    MsgBox.Show("Information", "Files lost in the specified location.", 10);
                     PublicUntility.ParamLists.ProjectFilePath = "";
                 }
             }
