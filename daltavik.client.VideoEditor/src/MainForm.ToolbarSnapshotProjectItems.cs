@@ -81,8 +81,8 @@ namespace daltavik.client.VideoEditor
             }
             if (play_ViewItem != null)
             {
-                ColorDialog cldg = new ColorDialog();
-                if (cldg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                ColorDialog colorDialog = new ColorDialog();
+                if (colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     // The entry is read, changed and stored back, so the dictionary and the engine
                     // end up with the same value; drpTxt.itemId must already have an entry.
@@ -91,7 +91,7 @@ namespace daltavik.client.VideoEditor
                     // ToArgb packs alpha, red, green and blue into one int, and the cast to uint
                     // keeps those bits. For example, opaque red, 0xFFFF0000, is -65536 as an int
                     // and becomes 4294901760 here.
-                    sti.m_BorderColor =  (uint)cldg.Color.ToArgb();
+                    sti.m_BorderColor =  (uint)colorDialog.Color.ToArgb();
                     ParamLists.dicTextSetting[drpTxt.itemId]=sti;
                     VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectBorderColor(drpTxt.itemId, sti.m_BorderColor);
                 }
@@ -112,12 +112,12 @@ namespace daltavik.client.VideoEditor
             }
             if (play_ViewItem != null)
             {
-                ColorDialog cldg = new ColorDialog();
-                if (cldg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                ColorDialog colorDialog = new ColorDialog();
+                if (colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     TimeAxisItem.DorpStructR drpTxt = (TimeAxisItem.DorpStructR)play_ViewItem.Tag;
                     SubtitleItem sti = ParamLists.dicTextSetting[drpTxt.itemId];
-                    sti.m_FontColor = (uint)cldg.Color.ToArgb();
+                    sti.m_FontColor = (uint)colorDialog.Color.ToArgb();
                     ParamLists.dicTextSetting[drpTxt.itemId] = sti;
                     VideoBuilderEditor.NativeMethods.VideoEdit_setSubtitleEffectFontColor(drpTxt.itemId, sti.m_FontColor);
                 }
@@ -224,14 +224,14 @@ namespace daltavik.client.VideoEditor
             try
             {
                 int width = 0, height = 0, pixelFormat = 0, lineSize = 0;
-                IntPtr JpegData = (System.IntPtr)0;
+                IntPtr pixelData = (System.IntPtr)0;
                 // The engine returns a pointer to its pixel buffer along with the width, height
                 // and bytes per row.
-                VideoBuilderEditor.NativeMethods.VideoEditGetCurrentBitmap(ref JpegData, ref width, ref height, ref lineSize, ref pixelFormat);
-                // This Bitmap constructor wraps the memory at JpegData without copying it, so the
+                VideoBuilderEditor.NativeMethods.VideoEditGetCurrentBitmap(ref pixelData, ref width, ref height, ref lineSize, ref pixelFormat);
+                // This Bitmap constructor wraps the memory at pixelData without copying it, so the
                 // buffer must stay valid until Save returns. The data is read as 32bpp
                 // premultiplied ARGB with lineSize bytes per row.
-                Bitmap fileBitmap = new Bitmap(width, height, lineSize, PixelFormat.Format32bppPArgb, JpegData);
+                Bitmap fileBitmap = new Bitmap(width, height, lineSize, PixelFormat.Format32bppPArgb, pixelData);
                 string picName = "";
                 // The base name comes from ParamLists.playerFilePath when that is set, otherwise from the
                 // selected clip's caption, and otherwise stays empty.
@@ -271,9 +271,9 @@ namespace daltavik.client.VideoEditor
             TimeAxisItem.DorpStructR drpItem = (TimeAxisItem.DorpStructR)item.Tag;
             if(item.Group ==Timelines.imageLine)
             {
-                int showX = 0, showY = 0, showwidth = 0, showhigh = 0;
-                VideoBuilderEditor.NativeMethods.VideoEdit_GetShowRect(drpItem.itemId, ref showX, ref showY, ref showwidth, ref showhigh);
-                tempData.showRect = new Rectangle(showX, showY, showwidth, showhigh);
+                int showX = 0, showY = 0, showWidth = 0, showHeight = 0;
+                VideoBuilderEditor.NativeMethods.VideoEdit_GetShowRect(drpItem.itemId, ref showX, ref showY, ref showWidth, ref showHeight);
+                tempData.showRect = new Rectangle(showX, showY, showWidth, showHeight);
             }
             // A video stream carries sound as well as picture, so it gets this audio read and also
             // the picture reads below.
@@ -283,9 +283,9 @@ namespace daltavik.client.VideoEditor
             }
             if (drpItem.sourcetype != TimeAxisItem.SourceType.Text && drpItem.sourcetype != TimeAxisItem.SourceType.Audio)
             {
-                int cropX = 0, cropY = 0, cropw = 0, croph = 0;
-                VideoBuilderEditor.NativeMethods.VideoEdit_GetCropRect(drpItem.itemId, ref cropX, ref cropY, ref cropw, ref croph);
-                tempData.cropRect = new Rectangle(cropX, cropY, cropw, croph);
+                int cropX = 0, cropY = 0, cropWidth = 0, cropHeight = 0;
+                VideoBuilderEditor.NativeMethods.VideoEdit_GetCropRect(drpItem.itemId, ref cropX, ref cropY, ref cropWidth, ref cropHeight);
+                tempData.cropRect = new Rectangle(cropX, cropY, cropWidth, cropHeight);
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetVideoRotate(drpItem.itemId, ref tempData.angle, ref tempData.flipx, ref tempData.flipy);
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAjust(drpItem.itemId, ref tempData.videoSetInfo.m_Saturation, ref tempData.videoSetInfo.m_Brightness, ref tempData.videoSetInfo.m_Contrast, ref tempData.videoSetInfo.showType);
             }
@@ -331,16 +331,16 @@ namespace daltavik.client.VideoEditor
                 // m_FadeOut of 0 leaves isFadeOutDefault as it was saved.
                 if(ParamLists.dicAudioSetting.ContainsKey(drpItem.itemId))
                 {
-                    AudioSettings aduioSetData = itemData.audioSetInfo;
-                    if(aduioSetData.m_FadeIn>0)
+                    AudioSettings audioSetData = itemData.audioSetInfo;
+                    if(audioSetData.m_FadeIn>0)
                     {
-                        aduioSetData.isFadeInDefault = 1;
+                        audioSetData.isFadeInDefault = 1;
                     }
-                    if (aduioSetData.m_FadeOut>0)
+                    if (audioSetData.m_FadeOut>0)
                     {
-                        aduioSetData.isFadeOutDefault = 1;
+                        audioSetData.isFadeOutDefault = 1;
                     }
-                  ParamLists.dicAudioSetting[drpItem.itemId] = aduioSetData ;
+                  ParamLists.dicAudioSetting[drpItem.itemId] = audioSetData ;
                 }
             }
             if (drpItem.sourcetype != TimeAxisItem.SourceType.Text && drpItem.sourcetype != TimeAxisItem.SourceType.Audio)
@@ -455,9 +455,9 @@ namespace daltavik.client.VideoEditor
             // itemId.
             TimeAxisItem.DorpStructR drpItem = (TimeAxisItem.DorpStructR)item.Tag;
             #region 播放器索引
-            // playerInde picks the engine track: 0 for BackVideo, 1 for Picture and 2 for Audio.
+            // playerIndex picks the engine track: 0 for BackVideo, 1 for Picture and 2 for Audio.
             // Any other group, such as Subtitle, keeps 0.
-            int playerInde = 0;
+            int playerIndex = 0;
             
             if (item.Group == Timelines.videoLine )
             {
@@ -465,18 +465,18 @@ namespace daltavik.client.VideoEditor
                 // end times. The index the engine returns is stored on the transition object.
                 if (item.Tramsition != null)
                 {
-                    int transitionIndex = VideoBuilderEditor.NativeMethods.VideoEdit_AddTranition(item.Tramsition.HId, drpItem.VideoStartTime, drpItem.VideoEndTime);
-                    item.Tramsition.ItemId = transitionIndex;
+                    int transitionId = VideoBuilderEditor.NativeMethods.VideoEdit_AddTranition(item.Tramsition.HId, drpItem.VideoStartTime, drpItem.VideoEndTime);
+                    item.Tramsition.ItemId = transitionId;
                 }
-                playerInde = 0;
+                playerIndex = 0;
             }
             else if (item.Group == Timelines.imageLine)
             {
-                playerInde = 1;
+                playerIndex = 1;
             }
             else if (item.Group == Timelines.audioLine)
             {
-                playerInde = 2;
+                playerIndex = 2;
             }
 
             #endregion
@@ -487,31 +487,31 @@ namespace daltavik.client.VideoEditor
                 IntPtr strPathPtr= new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                strPathPtr = Marshal.StringToCoTaskMemUni(drpItem.FilePath);
                 Marshal.FreeCoTaskMem(strPathPtr);
-                DECODER_INFO decodeTep = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
+                DECODER_INFO decoderInfo = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
                 // TrimString receives the path and its UTF-16 byte count; for example, "C:\a.mp4"
                 // has 8 chars and 16 bytes. This call differs from the still-image branch only in
                 // its last argument, which is 1 there.
-                IntPtr itemPtr = VideoBuilderEditor.NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(drpItem.FilePath, Encoding.Unicode.GetByteCount(drpItem.FilePath)), ref decodeTep, drpItem.MediaStartPos, drpItem.VideoStartTime, drpItem.VideoEndTime, playerInde, 0);
+                IntPtr itemPtr = VideoBuilderEditor.NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(drpItem.FilePath, Encoding.Unicode.GetByteCount(drpItem.FilePath)), ref decoderInfo, drpItem.MediaStartPos, drpItem.VideoStartTime, drpItem.VideoEndTime, playerIndex, 0);
                 drpItem.itemId = (int)itemPtr;
                 item.Tag = drpItem;
                 int videoSat = 0, videoBri = 0, videoCon = 0, showType = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAjust(drpItem.itemId, ref  videoSat, ref videoBri, ref videoCon, ref showType);
-                VideoAdjust videoep = new VideoAdjust();
-                videoep.m_Saturation = videoSat;
-                videoep.m_Brightness = videoBri;
-                videoep.m_Contrast = videoCon;
-                videoep.showType = showType;
+                VideoAdjust videoAdjust = new VideoAdjust();
+                videoAdjust.m_Saturation = videoSat;
+                videoAdjust.m_Brightness = videoBri;
+                videoAdjust.m_Contrast = videoCon;
+                videoAdjust.showType = showType;
                 // The Add calls in each branch expect itemId to be new in each dictionary, so the
                 // dictionaries must not still hold an entry for the same handle.
-                ParamLists.dicVideoSetting.Add(drpItem.itemId, videoep);
+                ParamLists.dicVideoSetting.Add(drpItem.itemId, videoAdjust);
                 int volume = 0, fadeIn = 0, fadeOut = 0, isMute = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAudio(drpItem.itemId, ref volume, ref fadeIn, ref fadeOut, ref isMute);
-                AudioSettings aduioData = new AudioSettings();
-                aduioData.isMute = isMute;
-                aduioData.m_Volume = volume;
-                aduioData.m_FadeIn = fadeIn;
-                aduioData.m_FadeOut = fadeOut;
-                ParamLists.dicAudioSetting.Add(drpItem.itemId, aduioData);
+                AudioSettings audioData = new AudioSettings();
+                audioData.isMute = isMute;
+                audioData.m_Volume = volume;
+                audioData.m_FadeIn = fadeIn;
+                audioData.m_FadeOut = fadeOut;
+                ParamLists.dicAudioSetting.Add(drpItem.itemId, audioData);
                 int cropX = 0, cropY = 0, cropWidth = 0, cropHeight = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetCropRect(drpItem.itemId, ref  cropX, ref cropY, ref cropWidth, ref cropHeight);
                 CropRect cropData = new CropRect();
@@ -529,26 +529,26 @@ namespace daltavik.client.VideoEditor
                IntPtr strPathPtr = new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                strPathPtr = Marshal.StringToCoTaskMemUni(drpItem.FilePath);
                 Marshal.FreeCoTaskMem(strPathPtr);
-                DECODER_INFO decodeTep = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
-                IntPtr itemPtr = VideoBuilderEditor.NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(drpItem.FilePath, Encoding.Unicode.GetByteCount(drpItem.FilePath)), ref decodeTep, drpItem.MediaStartPos, drpItem.VideoStartTime, drpItem.VideoEndTime, playerInde, 1);
+                DECODER_INFO decoderInfo = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
+                IntPtr itemPtr = VideoBuilderEditor.NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(drpItem.FilePath, Encoding.Unicode.GetByteCount(drpItem.FilePath)), ref decoderInfo, drpItem.MediaStartPos, drpItem.VideoStartTime, drpItem.VideoEndTime, playerIndex, 1);
                 drpItem.itemId = (int)itemPtr;
                 item.Tag = drpItem;
                 int videoSat = 0, videoBri = 0, videoCon = 0, showType = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAjust(drpItem.itemId, ref  videoSat, ref videoBri, ref videoCon, ref showType);
-                VideoAdjust videoep = new VideoAdjust();
-                videoep.m_Saturation = videoSat;
-                videoep.m_Brightness = videoBri;
-                videoep.m_Contrast = videoCon;
-                videoep.showType = showType;
-                ParamLists.dicVideoSetting.Add(drpItem.itemId, videoep);
+                VideoAdjust videoAdjust = new VideoAdjust();
+                videoAdjust.m_Saturation = videoSat;
+                videoAdjust.m_Brightness = videoBri;
+                videoAdjust.m_Contrast = videoCon;
+                videoAdjust.showType = showType;
+                ParamLists.dicVideoSetting.Add(drpItem.itemId, videoAdjust);
                 int volume = 0, fadeIn = 0, fadeOut = 0, isMute = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAudio(drpItem.itemId, ref volume, ref fadeIn, ref fadeOut, ref isMute);
-                AudioSettings aduioData = new AudioSettings();
-                aduioData.isMute = isMute;
-                aduioData.m_Volume = volume;
-                aduioData.m_FadeIn = fadeIn;
-                aduioData.m_FadeOut = fadeOut;
-                ParamLists.dicAudioSetting.Add(drpItem.itemId, aduioData);
+                AudioSettings audioData = new AudioSettings();
+                audioData.isMute = isMute;
+                audioData.m_Volume = volume;
+                audioData.m_FadeIn = fadeIn;
+                audioData.m_FadeOut = fadeOut;
+                ParamLists.dicAudioSetting.Add(drpItem.itemId, audioData);
                 int cropX = 0, cropY = 0, cropWidth = 0, cropHeight = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetCropRect(drpItem.itemId, ref  cropX, ref cropY, ref cropWidth, ref cropHeight);
                 CropRect cropData = new CropRect();
@@ -590,21 +590,21 @@ namespace daltavik.client.VideoEditor
             {
                 IntPtr strPathPtr =  new System.IntPtr(Marshal.SizeOf(typeof(System.Char)));  
                   strPathPtr =  Marshal.StringToHGlobalUni(drpItem.FilePath);
-                DECODER_INFO decodeTep = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
+                DECODER_INFO decoderInfo = MediaInfoManager.GetMediaInfo(drpItem.FilePath);
                 // Audio goes through the same engine add call as video. Only audio settings are
                 // captured here, with no video adjustment or crop entries, which matches
                 // GetSetInfo and SetSetInfo skipping those reads for audio sources.
-                IntPtr itemPtr = VideoBuilderEditor.NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(drpItem.FilePath, Encoding.Unicode.GetByteCount(drpItem.FilePath)), ref decodeTep, drpItem.MediaStartPos, drpItem.VideoStartTime, drpItem.VideoEndTime, playerInde, 0);
+                IntPtr itemPtr = VideoBuilderEditor.NativeMethods.VideoEdit_AddVideo(ParamLists.TrimString(drpItem.FilePath, Encoding.Unicode.GetByteCount(drpItem.FilePath)), ref decoderInfo, drpItem.MediaStartPos, drpItem.VideoStartTime, drpItem.VideoEndTime, playerIndex, 0);
                 drpItem.itemId = (int)itemPtr;
                 item.Tag = drpItem;
                 int volume = 0, fadeIn = 0, fadeOut = 0, isMute = 0;
                 VideoBuilderEditor.NativeMethods.VideoEdit_GetAudio(drpItem.itemId, ref volume, ref fadeIn, ref fadeOut, ref isMute);
-                AudioSettings aduioData = new AudioSettings();
-                aduioData.isMute = isMute;
-                aduioData.m_Volume = volume;
-                aduioData.m_FadeIn = fadeIn;
-                aduioData.m_FadeOut = fadeOut;
-                ParamLists.dicAudioSetting.Add(drpItem.itemId, aduioData);
+                AudioSettings audioData = new AudioSettings();
+                audioData.isMute = isMute;
+                audioData.m_Volume = volume;
+                audioData.m_FadeIn = fadeIn;
+                audioData.m_FadeOut = fadeOut;
+                ParamLists.dicAudioSetting.Add(drpItem.itemId, audioData);
 
                 Settings_IB.Tag = "Audio";
                 VideoSetting_IB.Visible = false;
