@@ -334,8 +334,8 @@ namespace daltavik.client.VideoEditor
             // n in integer division, maxTag = n * SubItemCount * 2 - 2 and minTag is one more.
             // With SubItemCount 28 and 56 controls, n = 1, so maxTag = 54 (last group slot) and
             // minTag = 55 (last transition slot).
-            int GTTCount = (SmartMovie_PG.Controls.Count / 2 / SmartMovie_PG.SubItemCount * 120 + 2) / 120 * SmartMovie_PG.SubItemCount * 2 - 2;
-            maxTag = GTTCount.ToString();
+            int lastGroupTag = (SmartMovie_PG.Controls.Count / 2 / SmartMovie_PG.SubItemCount * 120 + 2) / 120 * SmartMovie_PG.SubItemCount * 2 - 2;
+            maxTag = lastGroupTag.ToString();
             minTag = ((SmartMovie_PG.Controls.Count / 2 / SmartMovie_PG.SubItemCount * 120 + 2) / 120 * SmartMovie_PG.SubItemCount * 2 - 1).ToString();
             #region 赋值片段信息
             if (CurItem.CurItemType == PicGroupItem.ItemType.Video || CurItem.CurItemType == PicGroupItem.ItemType.Image)
@@ -374,21 +374,21 @@ namespace daltavik.client.VideoEditor
                     // range for the transition slot.
                     for (int i = DragIndex; i < SmartMovie_PG.Controls.Count - 1; i += 2)
                     {
-                        PicItem PicItem1 = SmartMovie_PG.Controls[i] as PicItem;
-                        if (PicItem1 != null)
+                        PicItem groupSlot = SmartMovie_PG.Controls[i] as PicItem;
+                        if (groupSlot != null)
                         {
                             // Three-way swap through tempPicItem: the slot takes the carried
                             // content, and picItem then carries the slot's old content on to the
                             // next pair. The transition slot is rotated the same way through
                             // TranPicItem.
-                            MoveDataItem(PicItem1, tempPicItem);
-                            MoveDataItem(picItem, PicItem1);
+                            MoveDataItem(groupSlot, tempPicItem);
+                            MoveDataItem(picItem, groupSlot);
                             MoveDataItem(tempPicItem, picItem);
-                            PicItem PicItem2 = SmartMovie_PG.Controls[i + 1] as PicItem;
-                            if (PicItem2 != null)
+                            PicItem tranSlot = SmartMovie_PG.Controls[i + 1] as PicItem;
+                            if (tranSlot != null)
                             {
-                                MoveDataItem(PicItem2, tempPicItem);
-                                MoveDataItem(TranPicItem, PicItem2);
+                                MoveDataItem(tranSlot, tempPicItem);
+                                MoveDataItem(TranPicItem, tranSlot);
                                 MoveDataItem(tempPicItem, TranPicItem);
                             }
                         }
@@ -497,10 +497,10 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void ExchangePicItem(PicItem DragItem, PicItem Receiveitem, PicItem DragTranItem, PicItem MidItem, ref bool isStartMove, ref bool isMoveOk, ref int i)
         {
-            PicItem NextPicItem1 = SmartMovie_PG.Controls[i] as PicItem;
-            PicItem NextTranItem1 = SmartMovie_PG.Controls[i + 1] as PicItem;
+            PicItem groupSlot = SmartMovie_PG.Controls[i] as PicItem;
+            PicItem tranSlot = SmartMovie_PG.Controls[i + 1] as PicItem;
 
-            if (NextPicItem1 != null && NextTranItem1 != null)
+            if (groupSlot != null && tranSlot != null)
             {
                 //过滤重复值
                 if (SmartMovie_PG.Controls[i].Tag.ToString() == Receiveitem.Tag.ToString())
@@ -513,18 +513,18 @@ namespace daltavik.client.VideoEditor
                 // first, then the transition slot after it.
                 if (isStartMove)
                 {
-                    MoveDataItem(NextPicItem1, MidItem);
-                    MoveDataItem(DragItem, NextPicItem1);
+                    MoveDataItem(groupSlot, MidItem);
+                    MoveDataItem(DragItem, groupSlot);
                     MoveDataItem(MidItem, DragItem);
 
-                    MoveDataItem(NextTranItem1, MidItem);
-                    MoveDataItem(DragTranItem, NextTranItem1);
+                    MoveDataItem(tranSlot, MidItem);
+                    MoveDataItem(DragTranItem, tranSlot);
                     MoveDataItem(MidItem, DragTranItem);
                 }
             }
 
             //找到移动位置
-            if (NextPicItem1.Tag.ToString() == DragItem.Tag.ToString())
+            if (groupSlot.Tag.ToString() == DragItem.Tag.ToString())
             {
                 // Reaching the dragged slot itself ends the scan, because the carried content has
                 // come back to where the rotation started.
@@ -565,14 +565,13 @@ namespace daltavik.client.VideoEditor
         }
 
         //替换视频
-        private static void MoveItem(PicItem DragItem, PicItem Receiveitem)
+        private static void MoveItem(PicItem targetItem, PicItem sourceItem)
         {
-            // Copies the four display fields from Receiveitem onto DragItem, with no null check.
-            // Despite the parameter names, data flows into DragItem.
-            DragItem.FilePath = Receiveitem.FilePath;
-            DragItem.FileThumiPath = Receiveitem.FileThumiPath;
-            DragItem.ImageName = Receiveitem.ImageName;
-            DragItem.ItemImage = Receiveitem.ItemImage;
+            // Copies the four display fields from sourceItem onto targetItem, with no null check.
+            targetItem.FilePath = sourceItem.FilePath;
+            targetItem.FileThumiPath = sourceItem.FileThumiPath;
+            targetItem.ImageName = sourceItem.ImageName;
+            targetItem.ItemImage = sourceItem.ItemImage;
         }
 
         /// <summary>
@@ -654,18 +653,18 @@ namespace daltavik.client.VideoEditor
                 {
                     // Internal move: both slots must hold content, and neither may be a transition
                     // slot.
-                    PicItem item = (PicItem)e.Data.GetData("daltavik.Controls.PicItem");
-                    PicItem item1 = sender as PicItem;
+                    PicItem draggedItem = (PicItem)e.Data.GetData("daltavik.Controls.PicItem");
+                    PicItem targetItem = sender as PicItem;
 
-                    if (item1.FilePath != ParamLists.imgThur && item.FilePath != ParamLists.imgThur)
+                    if (targetItem.FilePath != ParamLists.imgThur && draggedItem.FilePath != ParamLists.imgThur)
                     {
-                        if (item.PicItemType != PicItem.ItemType.Transition)
+                        if (draggedItem.PicItemType != PicItem.ItemType.Transition)
                         {
-                            if (item1.PicItemType != PicItem.ItemType.Transition)
+                            if (targetItem.PicItemType != PicItem.ItemType.Transition)
                             {
                                 // Tag is typed object, so != compares references. The same slot
                                 // dropped on itself gives the same reference and is rejected.
-                                if (item1.Tag != item.Tag)
+                                if (targetItem.Tag != draggedItem.Tag)
                                 {
                                     e.Effect = DragDropEffects.All;
                                 }
