@@ -122,7 +122,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void timeLine_IB_Click(object sender, EventArgs e)
         {
-            ImageButton ib = sender as ImageButton;
+            ImageButton button = sender as ImageButton;
             // Before the mode changes, clears the pressed state of each transition sidebar item's
             // next pic group, so no transition stays shown as held down.
             for (int i = 0; i < this.Transitions_PG.SideBarItems.Count; i++)
@@ -132,7 +132,7 @@ namespace daltavik.client.VideoEditor
                    this.Transitions_PG.SideBarItems[i].NextSelectSubItem.CurrobjPicGroup.IsMouseDown = false;
                 }
             }
-            if (ib.Tag.ToString() == "timeLine")
+            if (button.Tag.ToString() == "timeLine")
             {
                 // The timeline branch passes 2 to SetTimelineSmartmoiveButtonState; the storyboard
                 // branch passes 3.
@@ -195,7 +195,7 @@ namespace daltavik.client.VideoEditor
                         // new render is started.
                         if (!Panel_CropSetting.Visible)
                         {
-                            PublicUntility.DECODER_INFO DecoderInfo = PublicUntility.MediaInfoManager.GetMediaInfo(ds.FilePath);
+                            PublicUntility.DECODER_INFO decoderInfo = PublicUntility.MediaInfoManager.GetMediaInfo(ds.FilePath);
                             int x = 0; int y = 0; int w = 0; int h = 0;
                             PublicUntility.VideoBuilderEditor.NativeMethods.VideoEdit_GetShowRect(ds.itemId, ref x, ref y, ref w, ref h);
                             // An all-zero rectangle is treated as having no stored rectangle. A
@@ -210,13 +210,13 @@ namespace daltavik.client.VideoEditor
                                 // 1920*240 is greater than 1080*320, so h becomes 1080*320/1920 =
                                 // 180, giving x = 160 and y = 150. A zero source side is divided
                                 // as 1.
-                                if (DecoderInfo.m_Width * h > DecoderInfo.m_Height * w)
+                                if (decoderInfo.m_Width * h > decoderInfo.m_Height * w)
                                 {
-                                    h = DecoderInfo.m_Height * w / (DecoderInfo.m_Width == 0 ? 1 : DecoderInfo.m_Width);
+                                    h = decoderInfo.m_Height * w / (decoderInfo.m_Width == 0 ? 1 : decoderInfo.m_Width);
                                 }
                                 else
                                 {
-                                    w = DecoderInfo.m_Width * h / (DecoderInfo.m_Height == 0 ? 1 : DecoderInfo.m_Height);
+                                    w = decoderInfo.m_Width * h / (decoderInfo.m_Height == 0 ? 1 : decoderInfo.m_Height);
                                 }
                                 x = (this.Player_Panel.Width - w) / 2;
                                 y = (this.Player_Panel.Height - h) / 2;
@@ -390,17 +390,17 @@ namespace daltavik.client.VideoEditor
 
                             // Maps the selected time axis item to its storyboard pictures; when
                             // two come back, the second becomes the current transition item.
-                            PicItem[] pis = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.SelectedItem });
+                            PicItem[] picItems = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.SelectedItem });
                             // While isClickTransitions is set, the current storyboard picture is
                             // left unchanged.
-                            if ((pis[0] != null) && (isClickTransitions == false))
+                            if ((picItems[0] != null) && (isClickTransitions == false))
                             {
-                                SmartMovie_PG.CurrPicItem = pis[0];
-                                if (pis.Length == 2)
+                                SmartMovie_PG.CurrPicItem = picItems[0];
+                                if (picItems.Length == 2)
                                 {
-                                    SmartMovie_PG.CurrPicTranItem = pis[1];
+                                    SmartMovie_PG.CurrPicTranItem = picItems[1];
                                 }
-                                pis[0].IsMouseDown = true;
+                                picItems[0].IsMouseDown = true;
                             }
 
                             if (!CheckInvoking)
@@ -444,15 +444,15 @@ namespace daltavik.client.VideoEditor
                             CropSetting_IB.Visible = false;
                             Videos_IB_Click(null, null);
 
-                            PicItem[] pis = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.VideoItems[0] });
-                            if ((pis[0] != null) && (isClickTransitions == false))
+                            PicItem[] picItems = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.VideoItems[0] });
+                            if ((picItems[0] != null) && (isClickTransitions == false))
                             {
-                                SmartMovie_PG.CurrPicItem = pis[0];
-                                if (pis.Length == 2)
+                                SmartMovie_PG.CurrPicItem = picItems[0];
+                                if (picItems.Length == 2)
                                 {
-                                    SmartMovie_PG.CurrPicTranItem = pis[1];
+                                    SmartMovie_PG.CurrPicTranItem = picItems[1];
                                 }
-                                pis[0].IsMouseDown = true;
+                                picItems[0].IsMouseDown = true;
                             }
 
                             this.play_ViewItem = this.timeAxisNew1.VideoItems[0];
@@ -474,10 +474,10 @@ namespace daltavik.client.VideoEditor
                         {
                             // Selects the first video item as both the storyboard picture and the
                             // time axis selection, and clears ParamLists.playerFilePath.
-                            PicItem[] pis = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.VideoItems[0] });
-                            this.SmartMovie_PG.CurrPicItem = pis[0];
-                            this.SmartMovie_PG.CurrPicTranItem = pis[1];
-                            if (pis[0] != null)
+                            PicItem[] picItems = GetPicItemsByTimeAxisViewItems(new TimeAxisViewItem[] { timeAxisNew1.VideoItems[0] });
+                            this.SmartMovie_PG.CurrPicItem = picItems[0];
+                            this.SmartMovie_PG.CurrPicTranItem = picItems[1];
+                            if (picItems[0] != null)
                                 this.SmartMovie_PG.CurrPicItem.IsMouseDown = true;
                             this.Delete_IB.Enabled = true;
                             this.Play_IB.Enabled = true;
