@@ -252,7 +252,7 @@ namespace daltavik.client.VideoEditor
         /// 获取按钮拖动的Item
         /// </summary>
         /// <returns></returns>
-        TimeAxisViewItem GetTrimItem(Timelines timeLines, ref List<TimeAxisViewItem> lstResutItems)
+        TimeAxisViewItem GetTrimItem(Timelines timeLines, ref List<TimeAxisViewItem> resultItems)
         {
             TimeAxisViewItem item = null;
             List<TimeAxisViewItem> tempItems = null;
@@ -284,27 +284,27 @@ namespace daltavik.client.VideoEditor
             if (tempItems != null)
             {
                 item = tempItems.Find(predicate);
-                if (item != null) lstResutItems = tempItems;
+                if (item != null) resultItems = tempItems;
             }
             if (item == null && (timeLines & Timelines.videoLine) == Timelines.videoLine && timeAxisNew1.VideoItems != tempItems)
             {
                 item = timeAxisNew1.VideoItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.VideoItems;
+                if (item != null) resultItems = timeAxisNew1.VideoItems;
             }
             if (item == null && (timeLines & Timelines.audioLine) == Timelines.audioLine && timeAxisNew1.AudioItems != tempItems)
             {
                 item = timeAxisNew1.AudioItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.AudioItems;
+                if (item != null) resultItems = timeAxisNew1.AudioItems;
             }
             if (item == null && (timeLines & Timelines.imageLine) == Timelines.imageLine && timeAxisNew1.ImageItems != tempItems)
             {
                 item = timeAxisNew1.ImageItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.ImageItems;
+                if (item != null) resultItems = timeAxisNew1.ImageItems;
             }
             if (item == null && (timeLines & Timelines.subtitleLine) == Timelines.subtitleLine && timeAxisNew1.TextItems != tempItems)
             {
                 item = timeAxisNew1.TextItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.TextItems;
+                if (item != null) resultItems = timeAxisNew1.TextItems;
             }
             return item;
         }
