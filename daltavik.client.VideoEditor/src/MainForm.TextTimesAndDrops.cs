@@ -221,7 +221,7 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private long GetStartTimeByItem(TimeAxisViewItem tavi)
 		{
-			return (long)(tavi.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
+			return (tavi.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
 		}
 		/// <summary>
 		/// Same scale at the right edge: with those numbers and Width 25, (150 − 50 + 25) × 40000 =
@@ -229,7 +229,7 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private long GetEndTimeByItem(TimeAxisViewItem tavi)
 		{
-			return (long)(tavi.Left - this.timeAxisNew1.ItemHiddenLeft + tavi.Width) * this.timeAxisNew1.TimeProportion;
+			return (tavi.Left - this.timeAxisNew1.ItemHiddenLeft + tavi.Width) * this.timeAxisNew1.TimeProportion;
 		}
 		/// <summary>
 		/// With a selected item and isPrevieItem false, the time is bounded to that item's
@@ -274,8 +274,7 @@ namespace daltavik.client.VideoEditor
 		{
 			foreach (Control control in this.SmartMovie_PG.Controls)
 			{
-				PicItem picItem = control as PicItem;
-				PicItem candidate = picItem;
+				PicItem candidate = control as PicItem;
 				if (candidate != null && candidate.ImageName == "Drag Item Here")
 				{
 					return candidate;
@@ -448,8 +447,8 @@ namespace daltavik.client.VideoEditor
             {
                 if (this.Import_tool.Enabled)
                 {
-                    MouseEventArgs ee = new MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0);   // 建立鼠标事件
-                    Import_tool_MouseDown(null, ee);
+                    MouseEventArgs mouseArgs = new MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0);   // 建立鼠标事件
+                    Import_tool_MouseDown(null, mouseArgs);
                 }
             }
             else if (Control.ModifierKeys == Keys.Shift && e.KeyCode == Keys.Q)   // 组合键
@@ -526,7 +525,7 @@ namespace daltavik.client.VideoEditor
                 value.VideoTimeLength = transiValue * 1000000L;
                 GetTranLength(play_ViewItem,value);
 
-                this.play_ViewItem.Tramsition.VideoTimeLength = (long)value.VideoTimeLength;
+                this.play_ViewItem.Tramsition.VideoTimeLength = value.VideoTimeLength;
                 this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / 1000000) - 1;
                 this.Tran_Numerical.Text = (this.progressBar_TranTime.Value + 1).ToString() + "S";
                 timeAxisNew1_TramsitionChanged(play_ViewItem, EventArgs.Empty);
@@ -581,10 +580,9 @@ namespace daltavik.client.VideoEditor
 			this.ListAdd.Clear();
 			this.listFind = new System.Collections.Generic.List<string>();
 			this.ListAdd = new System.Collections.Generic.List<string>();
-			string s = "";
+			string message = "";
 			this.CheckSame = false;
-			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-			this.OpenFiles = array;
+			this.OpenFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
             Thread thread = new Thread(new ThreadStart(this.DropMediaItem));
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Name = "InfraServiceThread";
@@ -593,18 +591,18 @@ namespace daltavik.client.VideoEditor
 			Forms.loadAddItem.ShowDialog();
 			if (this.listFind.Count > 0)
 			{
-				s = this.GetMessageByError(this.listFind, "File was not added.\n\r");
+				message = this.GetMessageByError(this.listFind, "File was not added.\n\r");
 			}
 			if (this.ListAdd.Count > 0)
 			{
 				// When both groups exist, the not-added text becomes the prefix, so a single box
 				// lists both.
-				string text = (s != "") ? (s + "\n\rFile with the same name already exists.\n") : "File with the same name already exists.\n";
-				s = this.GetMessageByError(this.ListAdd, text);
+				string heading = (message != "") ? (message + "\n\rFile with the same name already exists.\n") : "File with the same name already exists.\n";
+				message = this.GetMessageByError(this.ListAdd, heading);
 			}
-			if (s != "")
+			if (message != "")
 			{
-                MsgBox.Show("Information", s, MsgBox.MsgButton.OK);
+                MsgBox.Show("Information", message, MsgBox.MsgButton.OK);
 				this.CheckSaveProject = true;
 			}
 		}
