@@ -475,8 +475,8 @@ namespace daltavik.client.VideoEditor
             // Every running process whose lower-cased name matches the given name is ended through
             // ParamLists before the application exits.
             // By name: under Mono, ProcessName of a process that exited after GetProcesses throws.
-            Process[] pp = Process.GetProcessesByName("drm.update");
-            foreach (Process p in pp)
+            Process[] processes = Process.GetProcessesByName("drm.update");
+            foreach (Process p in processes)
             {
                 if (p.ProcessName.ToLower() == "drm.update")
                 {
@@ -666,10 +666,9 @@ namespace daltavik.client.VideoEditor
             this.Region = new System.Drawing.Region(FormPath);
         }
 
-        private System.Drawing.Drawing2D.GraphicsPath GetRoundedRectPath(Rectangle rect, int radius)
+        private System.Drawing.Drawing2D.GraphicsPath GetRoundedRectPath(Rectangle rect, int diameter)
         {
-            // The radius argument is used directly as the side of each corner's arc rectangle.
-            int diameter = radius;
+            // The diameter is the side of each corner's arc rectangle.
 
             System.Drawing.Rectangle arcRect = new System.Drawing.Rectangle(rect.Location, new System.Drawing.Size(diameter, diameter));
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
@@ -712,15 +711,15 @@ namespace daltavik.client.VideoEditor
                 {
                     TimeAxisNew.TimeAxisItem.DorpStructR dorpStructSel = (TimeAxisNew.TimeAxisItem.DorpStructR)selItem.Tag;
                     // The engine fills an unmanaged buffer sized for DECODER_INFO; the struct is
-                    // copied out with PtrToStructure before the buffer is freed, so temp stays
+                    // copied out with PtrToStructure before the buffer is freed, so decoderInfo stays
                     // valid after FreeHGlobal.
-                    IntPtr inPtrback = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DECODER_INFO)));
-                    NativeMethods.VideoEdit_GetItemCodeInfo(dorpStructSel.itemId, inPtrback);
-                    DECODER_INFO temp = (DECODER_INFO)Marshal.PtrToStructure(inPtrback, typeof(DECODER_INFO));
-                    Marshal.FreeHGlobal(inPtrback);
+                    IntPtr decoderInfoPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DECODER_INFO)));
+                    NativeMethods.VideoEdit_GetItemCodeInfo(dorpStructSel.itemId, decoderInfoPtr);
+                    DECODER_INFO decoderInfo = (DECODER_INFO)Marshal.PtrToStructure(decoderInfoPtr, typeof(DECODER_INFO));
+                    Marshal.FreeHGlobal(decoderInfoPtr);
                     // Setting the crop to (0,0) and the decoded width and height selects the whole
                     // frame.
-                    NativeMethods.VideoEdit_SetCropRect(dorpData.itemId, 0, 0, temp.m_Width, temp.m_Height);
+                    NativeMethods.VideoEdit_SetCropRect(dorpData.itemId, 0, 0, decoderInfo.m_Width, decoderInfo.m_Height);
 
                     // The first entry of comboBox1 is selected together with the crop reset.
                     comboBox1.SelectedIndex = 0;
@@ -873,17 +872,17 @@ namespace daltavik.client.VideoEditor
         }
         #region 多线程加载文件组
         /// <summary>
-        /// The object parameter fits a thread-start delegate; Type's text "1", "2" or "3" picks
+        /// The object parameter fits a thread-start delegate; mediaType's text "1", "2" or "3" picks
         /// video, audio or image for every path in OpenFiles.
         /// </summary>
-        private void AddMediaItem(object Type)
+        private void AddMediaItem(object mediaType)
         {
 
             if (OpenFiles != null)
             {
                 // Any other value adds nothing but still runs the dialog close below; a null
                 // OpenFiles skips both, so the dialog is not closed here.
-                if (Type.ToString().Equals("1"))
+                if (mediaType.ToString().Equals("1"))
                 {
                     for (int i = 0; i < OpenFiles.Length; i++)
                     {
@@ -897,7 +896,7 @@ namespace daltavik.client.VideoEditor
                         Media_PG.Update();
                     }
                 }
-                else if (Type.ToString().Equals("2"))
+                else if (mediaType.ToString().Equals("2"))
                 {
                     for (int i = 0; i < OpenFiles.Length; i++)
                     {
@@ -907,7 +906,7 @@ namespace daltavik.client.VideoEditor
                         Audios_PG.Update();
                     }
                 }
-                else if (Type.ToString().Equals("3"))
+                else if (mediaType.ToString().Equals("3"))
                 {
                     for (int i = 0; i < OpenFiles.Length; i++)
                     {
@@ -931,10 +930,9 @@ namespace daltavik.client.VideoEditor
         {
             if (FilePath != null)
             {
-                string _FilePath = FilePath.ToString();
                 // Opens one path through OpenAddItem and then closes the progress dialog in the
                 // same way as the bulk loaders.
-                OpenAddItem(_FilePath);
+                OpenAddItem(FilePath.ToString());
 
                 Thread.Sleep(500);
                 Forms.isFinishLoadAddItem = true;
@@ -1024,10 +1022,10 @@ namespace daltavik.client.VideoEditor
         {
             // Builds an unattached context-menu entry with the given text and icon; the caller
             // adds it to a menu.
-            ToolStripMenuItem tmpItem = new ToolStripMenuItem();
-            tmpItem.Text = txt;
-            tmpItem.Image = img;
-            return tmpItem;
+            ToolStripMenuItem menuItem = new ToolStripMenuItem();
+            menuItem.Text = txt;
+            menuItem.Image = img;
+            return menuItem;
         }
         #endregion
 
