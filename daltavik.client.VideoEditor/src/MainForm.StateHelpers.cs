@@ -428,17 +428,17 @@ namespace daltavik.client.VideoEditor
                 {
                     if (i % 2 == 0)//视频占位
                     {
-                        PicItem pItem1 = new PicItem(ThumbAsJPG(Image.FromFile(ParamLists.imgThur), 97, 81, false), 97, 81, ParamLists.imgThur, i == 0 ? "Drag Item Here" : "", ParamLists.imgThur, 0, 2, 0, 18);
-                        pItem1.Parent = SmartMovie_PG;
-                        pItem1.ObjPicGroup = SmartMovie_PG;
-                        pItem1.PicItemType = PicItem.ItemType.Group;
-                        pItem1.DragDrop += new DragEventHandler(pItem_DragDrop);
-                        pItem1.ItemMove += new PicItem._ItemMove(Pitem_Move);
-                        pItem1.DragEnter += new DragEventHandler(pItem_DragEnter);
-                        pItem1.MouseDown += new MouseEventHandler(pItem_Click);
-                        pItem1.Tag = i + itemIndex * 2;
-                        pItem1.Name = pItem1.Tag.ToString();
-                        SmartMovie_PG.AddSubItem(pItem1);
+                        PicItem pItem = new PicItem(ThumbAsJPG(Image.FromFile(ParamLists.imgThur), 97, 81, false), 97, 81, ParamLists.imgThur, i == 0 ? "Drag Item Here" : "", ParamLists.imgThur, 0, 2, 0, 18);
+                        pItem.Parent = SmartMovie_PG;
+                        pItem.ObjPicGroup = SmartMovie_PG;
+                        pItem.PicItemType = PicItem.ItemType.Group;
+                        pItem.DragDrop += new DragEventHandler(pItem_DragDrop);
+                        pItem.ItemMove += new PicItem._ItemMove(Pitem_Move);
+                        pItem.DragEnter += new DragEventHandler(pItem_DragEnter);
+                        pItem.MouseDown += new MouseEventHandler(pItem_Click);
+                        pItem.Tag = i + itemIndex * 2;
+                        pItem.Name = pItem.Tag.ToString();
+                        SmartMovie_PG.AddSubItem(pItem);
                         ParamLists.TimeLineVideoCount++;
                     }
                     else//转场占位
