@@ -181,7 +181,7 @@ namespace daltavik.client.VideoEditor
             // Time values use units where 1,000,000 is one second, as the later divisions into
             // seconds show. The split is refused if the playhead is less than one second from
             // either end of the clip, so neither half can be shorter than one second.
-            if (timeAxisNew1.NowTimeScale - ds.VideoStartTime < 1000000L || ds.VideoEndTime - timeAxisNew1.NowTimeScale < 1000000)
+            if (timeAxisNew1.NowTimeScale - ds.VideoStartTime < NativeConstants.MEDIA_TIME_UNITS || ds.VideoEndTime - timeAxisNew1.NowTimeScale < NativeConstants.MEDIA_TIME_UNITS)
                 return;
             // NewTag becomes the left half, ending at the playhead, and ds becomes the right half,
             // which the existing item keeps. For example, a clip from 2,000,000 to 10,000,000
@@ -609,7 +609,7 @@ namespace daltavik.client.VideoEditor
                         }
             // The progress bar length in seconds is pixel width × TimeProportion / 1,000,000. For
             // example, 50 pixels at 100,000 gives 5 seconds.
-            progressBar.VideoSecond = (int)((play_ViewItem.Width) * timeAxisNew1.TimeProportion / 1000000);
+            progressBar.VideoSecond = (int)((play_ViewItem.Width) * timeAxisNew1.TimeProportion / NativeConstants.MEDIA_TIME_UNITS);
             progressBar.CurrentSecond = 0;
 
             if (timeAxisNew1.SelectedItem != null)
@@ -661,7 +661,7 @@ namespace daltavik.client.VideoEditor
                 // duration becomes whole seconds by integer division; for example, 12,500,000
                 // gives 12.
                 NativeMethods.VideoEditRenderPause();
-                progressBar.VideoSecond = System.Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / 1000000);
+                progressBar.VideoSecond = System.Convert.ToInt32(NativeMethods.VideoEditRenderGetDuration() / NativeConstants.MEDIA_TIME_UNITS);
                 CheckInvoking = true;
                 Play_IB.Visible = true;
                 Play_IB.Enabled = true;

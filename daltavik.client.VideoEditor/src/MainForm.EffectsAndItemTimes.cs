@@ -317,9 +317,9 @@ namespace daltavik.client.VideoEditor
                     // An item shorter than 1000000 time units is widened to that length by moving
                     // its left edge back. With TimeProportion 10000 the minimum is 100 pixels, so
                     // a width of 60 gains 40.
-                    if ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) < 1000000L)
+                    if ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) < NativeConstants.MEDIA_TIME_UNITS)
                     {
-                        int shortfall = (((int) (1000000L / this.timeAxisNew1.TimeProportion))) - e.ChangeWidth;
+                        int shortfall = (((int) (NativeConstants.MEDIA_TIME_UNITS / this.timeAxisNew1.TimeProportion))) - e.ChangeWidth;
                         e.ChangeLeft -= shortfall;
                         e.ChangeWidth += shortfall;
                     }
@@ -334,15 +334,15 @@ namespace daltavik.client.VideoEditor
                         e.ChangeWidth = (int) ((tag.VideoTimeLenght * 1000000L - tag.MediaStartPos) / this.timeAxisNew1.TimeProportion);
                     }
                     // The same 1000000-unit minimum applies when the right edge is dragged.
-                    if ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) < 1000000L)
+                    if ((e.ChangeWidth * this.timeAxisNew1.TimeProportion) < NativeConstants.MEDIA_TIME_UNITS)
                     {
-                        e.ChangeWidth = ((int) (1000000L / this.timeAxisNew1.TimeProportion));
+                        e.ChangeWidth = ((int) (NativeConstants.MEDIA_TIME_UNITS / this.timeAxisNew1.TimeProportion));
                     }
                 }
             }
             // Shows the item's new length, converting time units back to whole seconds by dividing
             // by 1000000.
-            this.lblTotal.Text = ParamLists.returnFullTimes(((long) e.ChangeWidth) * this.timeAxisNew1.TimeProportion / 1000000L);
+            this.lblTotal.Text = ParamLists.returnFullTimes(e.ChangeWidth * this.timeAxisNew1.TimeProportion / NativeConstants.MEDIA_TIME_UNITS);
         }
     }
 }

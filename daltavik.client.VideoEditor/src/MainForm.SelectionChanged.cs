@@ -283,7 +283,7 @@ namespace daltavik.client.VideoEditor
                                 // The transition length is divided by 1,000,000 and offset by one
                                 // for the track. A length of 3,000,000 gives a track value of 2
                                 // and the text "3S".
-                                progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / 1000000) - 1;
+                                progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / VideoBuilderEditor.NativeConstants.MEDIA_TIME_UNITS) - 1;
                                 Tran_Numerical.Text = (progressBar_TranTime.Value + 1).ToString() + "S";
                             }
                             else
@@ -448,7 +448,7 @@ namespace daltavik.client.VideoEditor
                     {
                         progressBar_TranTime.Enabled = true;
                         Tran_Numerical.Visible = true;
-                        progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / 1000000) - 1;
+                        progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / VideoBuilderEditor.NativeConstants.MEDIA_TIME_UNITS) - 1;
                         Tran_Numerical.Text = (progressBar_TranTime.Value + 1).ToString() + "S";
                     }
                     else
@@ -606,7 +606,7 @@ namespace daltavik.client.VideoEditor
                 // The total length is the item's width times the time proportion, divided by
                 // 1,000,000. A width of 100 with a proportion of 50,000 gives 5 seconds, and
                 // lblTotal shows that total formatted.
-                progressBar.VideoSecond = (int)((play_ViewItem.Width * timeAxisNew1.TimeProportion) / 1000000);
+                progressBar.VideoSecond = (int)((play_ViewItem.Width * timeAxisNew1.TimeProportion) / VideoBuilderEditor.NativeConstants.MEDIA_TIME_UNITS);
                 lblTotal.Text = ParamLists.returnFullTimes(progressBar.VideoSecond);
              
                 // CheckInvoking is true only for TimelineThree items and false for any other

@@ -397,7 +397,7 @@ namespace daltavik.client.VideoEditor
 			if (index != this.timeAxisNew1.VideoItems.Count - 1)
 			{
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.timeAxisNew1.VideoItems[index + 1].Tag;
-				long nextLength = dorpStructR.VideoTimeLengthNow * 1000000L;
+				long nextLength = dorpStructR.VideoTimeLengthNow * NativeConstants.MEDIA_TIME_UNITS;
 				if (this.timeAxisNew1.VideoItems[index + 1].Tramsition != null)
 				{
 					nextLength -= this.timeAxisNew1.VideoItems[index + 1].Tramsition.VideoTimeLength;
@@ -408,7 +408,7 @@ namespace daltavik.client.VideoEditor
 				}
 			}
 			TimeAxisNew.TimeAxisItem.DorpStructR currentStruct = (TimeAxisNew.TimeAxisItem.DorpStructR)item.Tag;
-			long currentLength = currentStruct.VideoTimeLengthNow * 1000000L;
+			long currentLength = currentStruct.VideoTimeLengthNow * NativeConstants.MEDIA_TIME_UNITS;
 			if (index > 0 && this.timeAxisNew1.VideoItems[index - 1].Tramsition != null)
 			{
 				currentLength -= this.timeAxisNew1.VideoItems[index - 1].Tramsition.VideoTimeLength;
@@ -526,7 +526,7 @@ namespace daltavik.client.VideoEditor
                 GetTranLength(play_ViewItem,value);
 
                 this.play_ViewItem.Tramsition.VideoTimeLength = value.VideoTimeLength;
-                this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / 1000000) - 1;
+                this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / NativeConstants.MEDIA_TIME_UNITS) - 1;
                 this.Tran_Numerical.Text = (this.progressBar_TranTime.Value + 1).ToString() + "S";
                 timeAxisNew1_TramsitionChanged(play_ViewItem, EventArgs.Empty);
             }

@@ -22,7 +22,7 @@ namespace daltavik.client.VideoEditor
             isDroping = true;
             timer_TimeLine.Stop();
             e.NewTimeValue = CheckNowTimeScale(e.NewTimeValue);
-            this.lblTime.Text = PublicUntility.ParamLists.returnFullTimes(e.NewTimeValue / 1000000) + "/";
+            this.lblTime.Text = PublicUntility.ParamLists.returnFullTimes(e.NewTimeValue / NativeConstants.MEDIA_TIME_UNITS) + "/";
         }
         /// <summary>
         /// 改变时间轴时间刻度的时候发生
@@ -34,14 +34,14 @@ namespace daltavik.client.VideoEditor
             if (isPrevieItem)
             {
                 this.lblTime.Text = PublicUntility.ParamLists.returnFullTimes(progressBar.CurrentSecond) + "/";
-                this.progressBar.VideoSecond = (int)(NativeMethods.VideoEditRenderGetDuration() / 1000000);
-                if (this.progressBar.VideoSecond <= (timeAxisNew1.NowTimeScale / 1000000 + 1))
+                this.progressBar.VideoSecond = (int)(NativeMethods.VideoEditRenderGetDuration() / NativeConstants.MEDIA_TIME_UNITS);
+                if (this.progressBar.VideoSecond <= (timeAxisNew1.NowTimeScale / NativeConstants.MEDIA_TIME_UNITS + 1))
                 {
-                    timeAxisNew1.NowTimeScale -= 1000000;
+                    timeAxisNew1.NowTimeScale -= NativeConstants.MEDIA_TIME_UNITS;
                 }
                 NativeMethods.VideoEditRenderSeek(timeAxisNew1.NowTimeScale);
                 this.lblTotal.Text = PublicUntility.ParamLists.returnFullTimes(progressBar.VideoSecond);
-                this.progressBar.CurrentSecond = (int)(timeAxisNew1.NowTimeScale / 1000000);
+                this.progressBar.CurrentSecond = (int)(timeAxisNew1.NowTimeScale / NativeConstants.MEDIA_TIME_UNITS);
                 if (!isPlayer)
                 {
                     timer_TimeLine.Stop();
@@ -101,17 +101,17 @@ namespace daltavik.client.VideoEditor
                             }
                         }
                         CheckInvoking = true;
-                        this.progressBar.VideoSecond = (int)(NativeMethods.VideoEditRenderGetDuration() / 1000000);
+                        this.progressBar.VideoSecond = (int)(NativeMethods.VideoEditRenderGetDuration() / NativeConstants.MEDIA_TIME_UNITS);
                     }
                     timeAxisNew1.NowTimeScale = CheckNowTimeScale(timeAxisNew1.NowTimeScale);
-                    if (this.progressBar.VideoSecond <= (timeAxisNew1.NowTimeScale / 1000000 + 1))
+                    if (this.progressBar.VideoSecond <= (timeAxisNew1.NowTimeScale / NativeConstants.MEDIA_TIME_UNITS + 1))
                     {
-                        timeAxisNew1.NowTimeScale -= 1000000;
+                        timeAxisNew1.NowTimeScale -= NativeConstants.MEDIA_TIME_UNITS;
                     }
                     NativeMethods.VideoEditRenderSeek(timeAxisNew1.NowTimeScale);
-                    this.progressBar.VideoSecond = (int)(play_ViewItem.Width * timeAxisNew1.TimeProportion / 1000000);
+                    this.progressBar.VideoSecond = (int)(play_ViewItem.Width * timeAxisNew1.TimeProportion / NativeConstants.MEDIA_TIME_UNITS);
                     this.lblTotal.Text = PublicUntility.ParamLists.returnFullTimes(progressBar.VideoSecond);
-                    this.progressBar.CurrentSecond = (int)((timeAxisNew1.NowTimeScale - GetStartTimeByItem(play_ViewItem)) / 1000000);
+                    this.progressBar.CurrentSecond = (int)((timeAxisNew1.NowTimeScale - GetStartTimeByItem(play_ViewItem)) / NativeConstants.MEDIA_TIME_UNITS);
                     lblTime.Text = PublicUntility.ParamLists.returnFullTimes(progressBar.CurrentSecond) + "/";
                     if (!isPlayer)
                     {
@@ -252,7 +252,7 @@ namespace daltavik.client.VideoEditor
                 }                
                 UpdateSmartMovieByTimelines();
                 CheckSaveProject = true;           
-                lblTotal.Text = PublicUntility.ParamLists.returnFullTimes((long)(select.Width * timeAxisNew1.TimeProportion / 1000000));
+                lblTotal.Text = PublicUntility.ParamLists.returnFullTimes(select.Width * timeAxisNew1.TimeProportion / NativeConstants.MEDIA_TIME_UNITS);
             }
         }
         /// <summary>
