@@ -135,7 +135,7 @@ namespace daltavik.client.VideoEditor
             this.BackPre_IB.Enabled = this.timeAxisNew1.ControlHistory.CanBack;
 
             // The split button is shown only when an item is being viewed, the smart-movie panel
-            // is hidden, and the item is not on AddTimeLine.
+            // is hidden, and the item is not on subtitleLine.
             if (this.play_ViewItem != null)
             {
                 if (!this.SmartMovie_PG.Visible)
@@ -226,7 +226,7 @@ namespace daltavik.client.VideoEditor
             Marshal.FreeHGlobal(decInfoPtr);
 
             // The new half is created in the native engine on the same track as the source. Track
-            // number 0 is videoTimeLine, 1 is videoTimeLine2 and 2 is the voice track, and the
+            // number 0 is videoLine, 1 is imageLine and 2 is the voice track, and the
             // last argument is 0 for video and 1 for an image.
             if (item.Group == TimeAxisControl.Timelines.videoLine || item.Group == TimeAxisControl.Timelines.imageLine)
             {

@@ -170,7 +170,7 @@ namespace daltavik.client.VideoEditor
                     }
                     else if (this.timeAxisNew1.SelectedItem.Group == Timelines.imageLine)
                     {
-                        // For audio items, any running native edit is stopped, the axis cursor
+                        // For imageLine items, any running native edit is stopped, the axis cursor
                         // moves to the item's start and the progress bar is reset before a paused
                         // frame is previewed.
                         PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditAbort();
@@ -186,7 +186,7 @@ namespace daltavik.client.VideoEditor
                         this.CropSetting_IB.Visible = true;
                         this.Tran_IB.Visible = false;
                         this.progressBar.Enabled = true;
-                        // Transition is hidden for audio, so Trim, Crop and Effect shift to x 418,
+                        // Transition is hidden for imageLine, so Trim, Crop and Effect shift to x 418,
                         // 459 and 500, and Settings keeps whatever position it last had.
                         this.EffectSetting_IB.Left = 500;
                         this.CropSetting_IB.Left = 459;
@@ -234,7 +234,7 @@ namespace daltavik.client.VideoEditor
                     }
                     else if (this.timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
                     {
-                        // Images are not rendered in this branch; only the axis cursor and the
+                        // subtitleLine items are not rendered in this branch; only the axis cursor and the
                         // progress bar are reset, and every tool except Settings is hidden.
                         this.timeAxisNew1.Enabled = true;
                         this.progressBar.Enabled = true;
@@ -252,8 +252,8 @@ namespace daltavik.client.VideoEditor
                     }
                     else if (this.timeAxisNew1.SelectedItem.Group == Timelines.audioLine)
                     {
-                        // Text items are rendered with VideoEditRender_Item2. play_ViewItem was
-                        // set to this text item above, so the group test always passes 1 here.
+                        // audioLine items are rendered with VideoEditRender_Item2. play_ViewItem was
+                        // set to this audioLine item above, so the group test always passes 1 here.
                         PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditAbort();
                         this.timeAxisNew1.Enabled = true;
                         this.timeAxisNew1.NowTimeScale = GetStartTimeByItem(this.timeAxisNew1.SelectedItem);
@@ -281,8 +281,8 @@ namespace daltavik.client.VideoEditor
                         Settings_IB.Location = new Point(541, 389);
                     }
                     // Delete_IB was enabled at the top of this branch, so for any source type
-                    // other than Still_Video_Old, Trim is shown whenever Edit_IB is disabled,
-                    // overriding the hiding done in the image branch.
+                    // other than Text, Trim is shown whenever Edit_IB is disabled,
+                    // overriding the hiding done in the subtitleLine branch.
                     if (ds.sourcetype != TimeAxisNew.TimeAxisItem.SourceType.Text)
                     {
                         if (!Edit_IB.Enabled)
@@ -294,8 +294,8 @@ namespace daltavik.client.VideoEditor
                         }
                     }
 
-                    // CheckInvoking is true after the text branch and keeps its earlier value for
-                    // video and image items. Audio always gets Play, because its preview was
+                    // CheckInvoking is true after the audioLine branch and keeps its earlier value for
+                    // videoLine and subtitleLine items. imageLine always gets Play, because its preview was
                     // paused above.
                     if ((this.CheckInvoking) && (this.timeAxisNew1.SelectedItem.Group != Timelines.imageLine))
                     {

@@ -105,7 +105,7 @@ namespace daltavik.client.VideoEditor
                                         // the default display rectangle, and the path of its
                                         // thumbnail.
                                         DECODER_INFO mediaInfo = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
-                                        // On TimelineTwo the preview is only a still: the
+                                        // On videoLine the preview is only a still: the
                                         // thumbnail becomes the panel background, and nothing is
                                         // drawn if that file does not exist.
                                         if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
@@ -121,7 +121,7 @@ namespace daltavik.client.VideoEditor
                                         }
                                         else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                                         {
-                                            // On TimelineThree the background is cleared and the
+                                            // On imageLine the background is cleared and the
                                             // native editor renders the item into the panel's
                                             // window handle. This is skipped while the crop panel
                                             // is visible.
@@ -263,7 +263,7 @@ namespace daltavik.client.VideoEditor
                         EffectSetting_IB.Visible = false;
                         Settings_IB.Tag = "Video";
                         // The buttons sit 41 pixels apart at x = 377, 418, 459, 500, 541.
-                        // TimelineTwo items also show the transition button, so Trim starts at
+                        // videoLine items also show the transition button, so Trim starts at
                         // 377. Elsewhere there is no transition and Trim moves one slot right to
                         // 418.
                         if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.videoLine)
@@ -336,7 +336,7 @@ namespace daltavik.client.VideoEditor
                     {
                         if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                         {
-                            // On TimelineTwo the image file itself is loaded as the preview
+                            // On videoLine the image file itself is loaded as the preview
                             // background, with no thumbnail lookup; nothing is drawn if that file
                             // does not exist.
                             if (File.Exists(dorp.FilePath))
@@ -466,7 +466,7 @@ namespace daltavik.client.VideoEditor
                     
                     
                     // Only the left positions move here; the vertical positions stay as set by
-                    // earlier layouts. Off TimelineTwo, Trim, crop and effect shift one 41-pixel
+                    // earlier layouts. Off videoLine, Trim, crop and effect shift one 41-pixel
                     // slot right to fill the gap of the hidden transition button.
                     if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                     {
@@ -575,7 +575,7 @@ namespace daltavik.client.VideoEditor
 
             #endregion
             {
-                // For TimelineTwo the matching picture in the smart movie group becomes the
+                // For videoLine the matching picture in the smart movie group becomes the
                 // current, pressed one, unless a transition click is in progress. Other timelines
                 // clear both current picture and transition there.
                 if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.videoLine)
@@ -609,7 +609,7 @@ namespace daltavik.client.VideoEditor
                 progressBar.VideoSecond = (int)((play_ViewItem.Width * timeAxisNew1.TimeProportion) / VideoBuilderEditor.NativeConstants.MEDIA_TIME_UNITS);
                 lblTotal.Text = ParamLists.returnFullTimes(progressBar.VideoSecond);
              
-                // CheckInvoking is true only for TimelineThree items and false for any other
+                // CheckInvoking is true only for imageLine items and false for any other
                 // group.
                 if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                 {
@@ -626,8 +626,8 @@ namespace daltavik.client.VideoEditor
 
                 #region CurrClickFunctioin
                 // The panel open before the switch is reopened for the new item. Effect and crop
-                // panels reopen only on TimelineTwo or TimelineThree, the transition panel only on
-                // TimelineTwo; otherwise the settings panel opens instead.
+                // panels reopen only on videoLine or imageLine, the transition panel only on
+                // videoLine; otherwise the settings panel opens instead.
                 if (Settings_IB.NormalImage != null && Settings_IB.NormalImage == Settings_IB.HoverImage)
                 {
                     Settings_IB_Click(null, null);

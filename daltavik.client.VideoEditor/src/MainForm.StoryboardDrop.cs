@@ -54,7 +54,7 @@ namespace daltavik.client.VideoEditor
                     if (e.Data.GetDataPresent("daltavik.Controls.PicTextTranItem"))
                     {
                         objTranItem = (PicTextTranItem)e.Data.GetData("daltavik.Controls.PicTextTranItem");
-                        // GroupTrim items are never placed on the storyboard and are dropped
+                        // TextSub items are never placed on the storyboard and are dropped
                         // silently.
                         if (objTranItem.CurItemType == PicTextTranItem.ItemType.TextSub)
                         {
@@ -327,7 +327,7 @@ namespace daltavik.client.VideoEditor
         {
             // Inserts a library video at a slot by shifting later slot content one pair to the
             // right, and grows the grid when the last group slot is reached. Only Video and
-            // TempItem types are handled; other types do nothing.
+            // Image types are handled; other types do nothing.
             string maxTag = "";
             string minTag = "";
             // The grid is treated as rows of SubItemCount pairs. Since (n * 120 + 2) / 120 equals

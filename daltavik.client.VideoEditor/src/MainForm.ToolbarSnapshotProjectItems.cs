@@ -264,9 +264,9 @@ namespace daltavik.client.VideoEditor
         {
             // Copies one timeline item's current engine settings into tempData, using the itemId
             // kept in the item's Tag. What is read depends on the group and the source type.
-            // Picture items give their show rect. Stream and audio sources give audio. Everything
+            // imageLine items give their show rect. Video and audio sources give audio. Everything
             // except text and audio gives crop, rotation and colour adjustment. Subtitle items
-            // give their text parameters, and BackVideo and Picture items give their effect ids.
+            // give their text parameters, and videoLine and imageLine items give their effect ids.
             // Fields that are not read keep what tempData already held.
             TimeAxisItem.DorpStructR drpItem = (TimeAxisItem.DorpStructR)item.Tag;
             if(item.Group ==Timelines.imageLine)
@@ -455,14 +455,14 @@ namespace daltavik.client.VideoEditor
             // itemId.
             TimeAxisItem.DorpStructR drpItem = (TimeAxisItem.DorpStructR)item.Tag;
             #region 播放器索引
-            // playerIndex picks the engine track: 0 for BackVideo, 1 for Picture and 2 for Audio.
-            // Any other group, such as Subtitle, keeps 0.
+            // playerIndex picks the engine track: 0 for videoLine, 1 for imageLine and 2 for audioLine.
+            // Any other group, such as subtitleLine, keeps 0.
             int playerIndex = 0;
             
             if (item.Group == Timelines.videoLine )
             {
-                // Only BackVideo items get their transition added, spanning the clip's start and
-                // end times. The index the engine returns is stored on the transition object.
+                // Only videoLine items get their transition added, spanning the clip's start and
+                // end times. The id the engine returns is stored on the transition object.
                 if (item.Tramsition != null)
                 {
                     int transitionId = VideoBuilderEditor.NativeMethods.VideoEdit_AddTranition(item.Tramsition.HId, drpItem.VideoStartTime, drpItem.VideoEndTime);
