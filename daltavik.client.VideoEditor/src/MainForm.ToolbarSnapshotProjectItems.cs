@@ -6,7 +6,7 @@
  * and send the same value to the engine. AddItem_Project must run first for a clip: it gives the
  * clip its engine itemId and fills the settings dictionaries. After that, GetSetInfo copies the
  * clip's settings out of the engine into a SerializationDataItem, and SetSetInfo writes them back.
- * The format buttons set ParamLists.formart, which Photo_IB_Click uses for both the file extension
+ * The format buttons set ParamLists.PhotoFormat, which Photo_IB_Click uses for both the file extension
  * and the encoder.
  */
 using System;
@@ -187,23 +187,23 @@ namespace daltavik.client.VideoEditor
         }
 
         /// <summary>
-        /// Each format button records its choice in ParamLists.formart and hides panel_Choose. The
+        /// Each format button records its choice in ParamLists.PhotoFormat and hides panel_Choose. The
         /// choice applies from the next Photo_IB_Click onward.
         /// </summary>
         private void PhotoJPG_IB_Click(object sender, EventArgs e)
         {
-            ParamLists.formart = ImageFormat.Jpeg;
+            ParamLists.PhotoFormat = ImageFormat.Jpeg;
             panel_Choose.Visible = false;
         }
         private void photoPNG_IB_Click(object sender, EventArgs e)
         {
-            ParamLists.formart = ImageFormat.Png;
+            ParamLists.PhotoFormat = ImageFormat.Png;
             panel_Choose.Visible = false;
         }
 
         private void photoBMP_IB_Click(object sender, EventArgs e)
         {
-            ParamLists.formart = ImageFormat.Bmp;
+            ParamLists.PhotoFormat = ImageFormat.Bmp;
             panel_Choose.Visible = false;
         }
 
@@ -248,12 +248,12 @@ namespace daltavik.client.VideoEditor
                 // fraction digits. For example, 3:04:05.1234 PM turns "clip" into
                 // "clip0304051234".
                 picName = picName + DateTime.Now.ToString("hhmmssffff");
-                string strGetFormat=ParamLists.formart.ToString();
+                string strGetFormat=ParamLists.PhotoFormat.ToString();
                 string strPhoto= ParamLists.PhotoPath;
                 // For the built-in formats, ImageFormat.ToString gives names such as Jpeg, Png or
                 // Bmp, so the file gets an extension like .Jpeg. The same format object chooses
                 // the encoder.
-                fileBitmap.Save(ParamLists.PhotoPath + "/" + picName + "." + ParamLists.formart.ToString(), ParamLists.formart);
+                fileBitmap.Save(ParamLists.PhotoPath + "/" + picName + "." + ParamLists.PhotoFormat.ToString(), ParamLists.PhotoFormat);
             }
             catch
             {

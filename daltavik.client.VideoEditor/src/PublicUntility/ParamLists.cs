@@ -559,7 +559,7 @@ public static int VolumeTrackBarScoll = 0;
         /// <summary>
         /// 截图格式
         /// </summary>
-        public static ImageFormat formart = ImageFormat.Jpeg;
+        public static ImageFormat PhotoFormat = ImageFormat.Jpeg;
         public static string[] picExNameArr = { ".jpg", ".jpeg", ".png", ".bmp", ".JPG", ".JPEG", ".PNG", ".BMP" };
         public static int TimeLineVideoCount = 0;
         public static int TimeLineTransitionCount = 0;
