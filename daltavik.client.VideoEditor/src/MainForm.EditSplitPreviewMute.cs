@@ -238,8 +238,7 @@ namespace daltavik.client.VideoEditor
                     TimeAxisNew.TimeAxisItem.DorpStructR newHalfTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
                     // The pointer returned by VideoEdit_AddVideo is used as the new native item id
                     // and stored in the new half's tag.
-                    int itemId = (int)intPtr;
-                    newHalfTag.itemId = itemId;
+                    newHalfTag.itemId = (int)intPtr;
 
                     NativeMethods.VideoEdit_SetVideoTime(newHalfTag.itemId, newHalfTag.MediaStartPos,
                         newHalfTag.VideoStartTime, newHalfTag.VideoEndTime);
@@ -376,8 +375,7 @@ namespace daltavik.client.VideoEditor
                         ref decInfo, 0, NewTag.VideoStartTime, NewTag.VideoEndTime, item.Group == TimeAxisControl.Timelines.videoLine ? 0 : 1, 1);
 
                     TimeAxisNew.TimeAxisItem.DorpStructR newHalfTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
-                    int itemId = (int)intPtr;
-                    newHalfTag.itemId = itemId;
+                    newHalfTag.itemId = (int)intPtr;
                     newItem.Tag = newHalfTag;
 
 
@@ -469,8 +467,7 @@ namespace daltavik.client.VideoEditor
                     ref decInfo, NewTag.MediaStartPos, NewTag.VideoStartTime, NewTag.VideoEndTime, 2, 0);
 
                 TimeAxisNew.TimeAxisItem.DorpStructR newHalfTag = (TimeAxisNew.TimeAxisItem.DorpStructR)newItem.Tag;
-                int itemId = (int)intPtr;
-                newHalfTag.itemId = itemId;
+                newHalfTag.itemId = (int)intPtr;
                 newItem.Tag = newHalfTag;
 
 

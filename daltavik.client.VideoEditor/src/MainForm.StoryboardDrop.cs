@@ -334,8 +334,7 @@ namespace daltavik.client.VideoEditor
             // n in integer division, maxTag = n * SubItemCount * 2 - 2 and minTag is one more.
             // With SubItemCount 28 and 56 controls, n = 1, so maxTag = 54 (last group slot) and
             // minTag = 55 (last transition slot).
-            int lastGroupTag = (SmartMovie_PG.Controls.Count / 2 / SmartMovie_PG.SubItemCount * 120 + 2) / 120 * SmartMovie_PG.SubItemCount * 2 - 2;
-            maxTag = lastGroupTag.ToString();
+            maxTag = ((SmartMovie_PG.Controls.Count / 2 / SmartMovie_PG.SubItemCount * 120 + 2) / 120 * SmartMovie_PG.SubItemCount * 2 - 2).ToString();
             minTag = ((SmartMovie_PG.Controls.Count / 2 / SmartMovie_PG.SubItemCount * 120 + 2) / 120 * SmartMovie_PG.SubItemCount * 2 - 1).ToString();
             #region 赋值片段信息
             if (CurItem.CurItemType == PicGroupItem.ItemType.Video || CurItem.CurItemType == PicGroupItem.ItemType.Image)

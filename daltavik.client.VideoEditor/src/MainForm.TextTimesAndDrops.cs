@@ -623,8 +623,7 @@ namespace daltavik.client.VideoEditor
 				return;
 			}
 			int flags = 20;
-			Point location = this.Location;
-			if (location.X == x)
+			if (this.Location.X == x)
 			{
 				if (this.Location.Y == y)
 				{
