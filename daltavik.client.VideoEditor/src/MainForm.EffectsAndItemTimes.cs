@@ -217,16 +217,16 @@ namespace daltavik.client.VideoEditor
                 {
                     if ((e.OldIndex != 0) && (this.timeAxisNew1.VideoItems[e.OldIndex - 1].Tramsition != null))
                     {
-                        this.GetTranLength(this.timeAxisNew1.VideoItems[e.OldIndex - 1], this.timeAxisNew1.VideoItems[e.OldIndex - 1].Tramsition);
+                        this.FitTranLength(this.timeAxisNew1.VideoItems[e.OldIndex - 1], this.timeAxisNew1.VideoItems[e.OldIndex - 1].Tramsition);
                     }
                     if ((e.NowIndex != -1) && (this.timeAxisNew1.VideoItems[e.NowIndex].Tramsition != null))
                     {
-                        this.GetTranLength(this.timeAxisNew1.VideoItems[e.NowIndex], this.timeAxisNew1.VideoItems[e.NowIndex].Tramsition);
+                        this.FitTranLength(this.timeAxisNew1.VideoItems[e.NowIndex], this.timeAxisNew1.VideoItems[e.NowIndex].Tramsition);
                     }
                 }
                 else if (((e.NowIndex != -1) && (e.NowIndex != 0)) && (this.timeAxisNew1.VideoItems[e.NowIndex - 1].Tramsition != null))
                 {
-                    this.GetTranLength(this.timeAxisNew1.VideoItems[e.NowIndex - 1], this.timeAxisNew1.VideoItems[e.NowIndex - 1].Tramsition);
+                    this.FitTranLength(this.timeAxisNew1.VideoItems[e.NowIndex - 1], this.timeAxisNew1.VideoItems[e.NowIndex - 1].Tramsition);
                 }
             }
             // Both checks need an index above 0 whose predecessor is below 0, which cannot happen,

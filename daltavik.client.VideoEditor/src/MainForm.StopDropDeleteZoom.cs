@@ -572,8 +572,8 @@ namespace daltavik.client.VideoEditor
                     {
                         NativeMethods.VideoEdit_DelTranition(e.OldTramsition.ItemId);
                     }
-                    this.GetTranLength(timeAxisViewItem, e.Tramsition);
-                    // GetTranLength fills in the transition's VideoTimeLength. A length of zero or
+                    this.FitTranLength(timeAxisViewItem, e.Tramsition);
+                    // FitTranLength fills in the transition's VideoTimeLength. A length of zero or
                     // less removes the transition from the engine and clears it from the item.
                     if (timeAxisViewItem.Tramsition.VideoTimeLength <= 0L)
                     {

@@ -104,9 +104,9 @@ namespace daltavik.client.VideoEditor
                                 // the engine before the new one replaces it on the timeline item.
                                 VideoBuilderEditor.NativeMethods.VideoEdit_DelTranition(timeAxisViewItem[0].Tramsition.ItemId);
                             }
-                            // GetTranLength runs before the assignment, so it still sees the
+                            // FitTranLength runs before the assignment, so it still sees the
                             // timeline item without the new transition attached.
-                            GetTranLength(timeAxisViewItem[0], tramsitionInfo);
+                            FitTranLength(timeAxisViewItem[0], tramsitionInfo);
                             timeAxisViewItem[0].Tramsition = tramsitionInfo;
                         }
                     }
@@ -450,9 +450,9 @@ namespace daltavik.client.VideoEditor
                 // Redraws the panel after the slot data changes.
                 SmartMovie_PG.Refresh();
                 #endregion
-                // Adds the item to the engine and timeline through AddSmartMovieItem once the
-                // slots are rearranged.
-                AddSmartMovieItem(CurItem, item);
+                // Once the slots are rearranged, ShiftSmartMovieTags raises the SmartMovieTag of the
+                // video items from this slot on by 2.
+                ShiftSmartMovieTags(CurItem, item);
             }
         }
         //移动视频

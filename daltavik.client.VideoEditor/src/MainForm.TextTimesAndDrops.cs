@@ -3,7 +3,7 @@
  * style is read from the native layer once, cached in ParamLists.dicTextSetting, and pushed into
  * the style buttons and fields. Timeline pixels become times by subtracting the hidden scroll
  * offset and scaling by TimeProportion, and those times bound the playhead and transition lengths;
- * every drag of the transition slider goes through GetTranLength. Dropped files are handed to a
+ * every drag of the transition slider goes through FitTranLength. Dropped files are handed to a
  * background STA worker while a modal loading dialog blocks, and failures and name clashes are
  * then reported in one message.
  */
@@ -287,7 +287,7 @@ namespace daltavik.client.VideoEditor
 		/// item.Tag onward has its tag raised by 2, or reset to 0 when the track holds a single
 		/// item. Tags 0, 2, 4 with item.Tag 2 become 0, 4, 6.
 		/// </summary>
-		private void AddSmartMovieItem(object PItem, PicItem item)
+		private void ShiftSmartMovieTags(object PItem, PicItem item)
 		{
 			if (PItem is PicItem)
 			{
@@ -387,7 +387,7 @@ namespace daltavik.client.VideoEditor
         /// 1,500,000, so the result is 1,500,000. An item not on the track leaves tranData
         /// unchanged.
         /// </summary>
-        private void GetTranLength(TimeAxisViewItem item, TramsitionData tranData)
+        private void FitTranLength(TimeAxisViewItem item, TramsitionData tranData)
 		{
 			int index = this.timeAxisNew1.VideoItems.IndexOf(item);
 			if (index < 0)
@@ -511,7 +511,7 @@ namespace daltavik.client.VideoEditor
         }
         /// <summary>
         /// The slider value plus one is the requested seconds, so position 0 asks for 1. The
-        /// request is clamped by GetTranLength and stored, then the slider and label show the
+        /// request is clamped by FitTranLength and stored, then the slider and label show the
         /// clamped length in whole seconds: 5,000,000 clamped to 1,500,000 shows "1S" while the
         /// stored length stays 1,500,000. The new span goes to the engine as a dragged transition's does.
         /// </summary>
@@ -523,7 +523,7 @@ namespace daltavik.client.VideoEditor
 
                 TramsitionData value = new TramsitionData();
                 value.VideoTimeLength = transiValue * 1000000L;
-                GetTranLength(play_ViewItem,value);
+                FitTranLength(play_ViewItem,value);
 
                 this.play_ViewItem.Tramsition.VideoTimeLength = value.VideoTimeLength;
                 this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / NativeConstants.MEDIA_TIME_UNITS) - 1;

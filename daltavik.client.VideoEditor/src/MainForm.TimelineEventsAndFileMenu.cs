@@ -175,18 +175,18 @@ namespace daltavik.client.VideoEditor
                 {
                     if (timeAxisNew1.VideoItems[selectIndex - 1].Tramsition != null)
                     {
-                        GetTranLength(timeAxisNew1.VideoItems[selectIndex - 1], timeAxisNew1.VideoItems[selectIndex - 1].Tramsition);
+                        FitTranLength(timeAxisNew1.VideoItems[selectIndex - 1], timeAxisNew1.VideoItems[selectIndex - 1].Tramsition);
                     }
                 }
                 if (timeAxisNew1.VideoItems[selectIndex].Tramsition != null)
                 {
-                    GetTranLength(timeAxisNew1.VideoItems[selectIndex], timeAxisNew1.VideoItems[selectIndex].Tramsition);
+                    FitTranLength(timeAxisNew1.VideoItems[selectIndex], timeAxisNew1.VideoItems[selectIndex].Tramsition);
                 }
                 if (selectIndex != timeAxisNew1.VideoItems.Count - 1)
                 {
                     if (timeAxisNew1.VideoItems[selectIndex + 1].Tramsition != null)
                     {
-                        GetTranLength(timeAxisNew1.VideoItems[selectIndex + 1], timeAxisNew1.VideoItems[selectIndex + 1].Tramsition);
+                        FitTranLength(timeAxisNew1.VideoItems[selectIndex + 1], timeAxisNew1.VideoItems[selectIndex + 1].Tramsition);
                     }
                 }
             }
