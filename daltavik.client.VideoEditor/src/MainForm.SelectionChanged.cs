@@ -104,16 +104,16 @@ namespace daltavik.client.VideoEditor
                                         // The media info gives the source's pixel size, used for
                                         // the default display rectangle, and the path of its
                                         // thumbnail.
-                                        DECODER_INFO dicvi = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
-                                        // On TimelineTwo the preview is only a still: the
+                                        DECODER_INFO mediaInfo = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
+                                        // On videoLine the preview is only a still: the
                                         // thumbnail becomes the panel background, and nothing is
                                         // drawn if that file does not exist.
                                         if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                                         {
-                                            if (File.Exists(dicvi.m_ThumbailPath))
+                                            if (File.Exists(mediaInfo.m_ThumbailPath))
                                             {
                                                 Image oldBackground = Player_Panel.BackgroundImage;
-                                                Player_Panel.BackgroundImage = Image.FromFile(dicvi.m_ThumbailPath);
+                                                Player_Panel.BackgroundImage = Image.FromFile(mediaInfo.m_ThumbailPath);
                                                 if (oldBackground != null)
                                                     oldBackground.Dispose();
                                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
@@ -121,19 +121,19 @@ namespace daltavik.client.VideoEditor
                                         }
                                         else if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                                         {
-                                            // On TimelineThree the background is cleared and the
+                                            // On imageLine the background is cleared and the
                                             // native editor renders the item into the panel's
                                             // window handle. This is skipped while the crop panel
                                             // is visible.
                                             Player_Panel.BackgroundImage = null;
                                             if (!Panel_CropSetting.Visible)
                                             {
-                                                int left1 = 0;
-                                                int top1 = 0;
-                                                int width1 = 0;
-                                                int height1 = 0;
+                                                int showLeft = 0;
+                                                int showTop = 0;
+                                                int showWidth = 0;
+                                                int showHeight = 0;
 
-                                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref left1, ref top1, ref width1, ref height1);
+                                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref showLeft, ref showTop, ref showWidth, ref showHeight);
                                                 // An all-zero rectangle is taken as not set yet. A
                                                 // default then fits the source, aspect kept, into
                                                 // half the panel and centres it. Example: panel
@@ -141,29 +141,29 @@ namespace daltavik.client.VideoEditor
                                                 // has 1920*300 > 1080*400, so height becomes
                                                 // 1080*400/1920 = 225, left = (800-400)/2 = 200 and
                                                 // top = (600-225)/2 = 187.
-                                                if (left1 == 0 && top1 == 0 && width1 == 0 && height1 == 0)
+                                                if (showLeft == 0 && showTop == 0 && showWidth == 0 && showHeight == 0)
                                                 {
-                                                    width1 = Player_Panel.Width / 2;
-                                                    height1 = Player_Panel.Height / 2;
-                                                    if (dicvi.m_Width * height1 > dicvi.m_Height * width1)
+                                                    showWidth = Player_Panel.Width / 2;
+                                                    showHeight = Player_Panel.Height / 2;
+                                                    if (mediaInfo.m_Width * showHeight > mediaInfo.m_Height * showWidth)
                                                     {
                                                         // A zero width or height is replaced by 1 as the
                                                         // divisor, so media info without dimensions cannot
                                                         // throw DivideByZeroException. The result then comes
                                                         // out as zero.
-                                                        height1 = dicvi.m_Height * width1 / (dicvi.m_Width == 0 ? 1 : dicvi.m_Width);
+                                                        showHeight = mediaInfo.m_Height * showWidth / (mediaInfo.m_Width == 0 ? 1 : mediaInfo.m_Width);
                                                     }
                                                     else
                                                     {
-                                                        width1 = dicvi.m_Width * height1 / (dicvi.m_Height == 0 ? 1 : dicvi.m_Height);
+                                                        showWidth = mediaInfo.m_Width * showHeight / (mediaInfo.m_Height == 0 ? 1 : mediaInfo.m_Height);
                                                     }
-                                                    left1 = (Player_Panel.Width - width1) / 2;
-                                                    top1 = (Player_Panel.Height - height1) / 2;
+                                                    showLeft = (Player_Panel.Width - showWidth) / 2;
+                                                    showTop = (Player_Panel.Height - showHeight) / 2;
 
                                                     // The computed rectangle is stored in the native
                                                     // editor, so the next selection of this item reads
                                                     // it back and keeps its place.
-                                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, left1, top1, width1, height1);
+                                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, showLeft, showTop, showWidth, showHeight);
                                                 }
                                                 NativeMethods.VideoEditRender2(dorp.itemId,Player_Panel.Handle);
                                             }
@@ -238,7 +238,7 @@ namespace daltavik.client.VideoEditor
 
                                 string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
                                 string pathEffect = Application.StartupPath + "/Thumbnail/Effect/Effects/" + icon;
-                                PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
+                                PicTextTranItem picItemBackGroupEffect = new PicTextTranItem(ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, 14);
                                 picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                                 int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);
                                 picItemBackGroupEffect.Tag = EffectInstanceID.ToString();
@@ -263,7 +263,7 @@ namespace daltavik.client.VideoEditor
                         EffectSetting_IB.Visible = false;
                         Settings_IB.Tag = "Video";
                         // The buttons sit 41 pixels apart at x = 377, 418, 459, 500, 541.
-                        // TimelineTwo items also show the transition button, so Trim starts at
+                        // videoLine items also show the transition button, so Trim starts at
                         // 377. Elsewhere there is no transition and Trim moves one slot right to
                         // 418.
                         if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.videoLine)
@@ -283,7 +283,7 @@ namespace daltavik.client.VideoEditor
                                 // The transition length is divided by 1,000,000 and offset by one
                                 // for the track. A length of 3,000,000 gives a track value of 2
                                 // and the text "3S".
-                                progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / 1000000) - 1;
+                                progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / VideoBuilderEditor.NativeConstants.MEDIA_TIME_UNITS) - 1;
                                 Tran_Numerical.Text = (progressBar_TranTime.Value + 1).ToString() + "S";
                             }
                             else
@@ -336,7 +336,7 @@ namespace daltavik.client.VideoEditor
                     {
                         if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                         {
-                            // On TimelineTwo the image file itself is loaded as the preview
+                            // On videoLine the image file itself is loaded as the preview
                             // background, with no thumbnail lookup; nothing is drawn if that file
                             // does not exist.
                             if (File.Exists(dorp.FilePath))
@@ -353,35 +353,35 @@ namespace daltavik.client.VideoEditor
                             Player_Panel.BackgroundImage = null;
                             if (!Panel_CropSetting.Visible)
                             {
-                                int left1 = 0;
-                                int top1 = 0;
-                                int width1 = 0;
-                                int height1 = 0;
-                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref left1, ref top1, ref width1, ref height1);
+                                int showLeft = 0;
+                                int showTop = 0;
+                                int showWidth = 0;
+                                int showHeight = 0;
+                                NativeMethods.VideoEdit_GetShowRect(dorp.itemId, ref showLeft, ref showTop, ref showWidth, ref showHeight);
 
                                
                                 
                                 // Media info is read only when a default rectangle has to be
                                 // computed. The fit-to-half-panel math matches the video branch,
                                 // including the substitute divisor of 1 for a zero size.
-                                if (left1 == 0 && top1 == 0 && width1 == 0 && height1 == 0)
+                                if (showLeft == 0 && showTop == 0 && showWidth == 0 && showHeight == 0)
                                 {
 
-                                    DECODER_INFO dicvi = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
-                                    width1 = Player_Panel.Width / 2;
-                                    height1 = Player_Panel.Height / 2;
-                                    if (dicvi.m_Width * height1 > dicvi.m_Height * width1)
+                                    DECODER_INFO mediaInfo = PublicUntility.MediaInfoManager.GetMediaInfo(dorp.FilePath);
+                                    showWidth = Player_Panel.Width / 2;
+                                    showHeight = Player_Panel.Height / 2;
+                                    if (mediaInfo.m_Width * showHeight > mediaInfo.m_Height * showWidth)
                                     {
-                                        height1 = dicvi.m_Height * width1 / (dicvi.m_Width == 0 ? 1 : dicvi.m_Width);
+                                        showHeight = mediaInfo.m_Height * showWidth / (mediaInfo.m_Width == 0 ? 1 : mediaInfo.m_Width);
                                     }
                                     else
                                     {
-                                        width1 = dicvi.m_Width * height1 / (dicvi.m_Height == 0 ? 1 : dicvi.m_Height);
+                                        showWidth = mediaInfo.m_Width * showHeight / (mediaInfo.m_Height == 0 ? 1 : mediaInfo.m_Height);
                                     }
-                                    left1 = (Player_Panel.Width - width1) / 2;
-                                    top1 = (Player_Panel.Height - height1) / 2;
+                                    showLeft = (Player_Panel.Width - showWidth) / 2;
+                                    showTop = (Player_Panel.Height - showHeight) / 2;
 
-                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, left1, top1, width1, height1);
+                                    NativeMethods.VideoEdit_SetShowRect(dorp.itemId, showLeft, showTop, showWidth, showHeight);
 
                                 }
                                 NativeMethods.VideoEditRender2(dorp.itemId, Player_Panel.Handle);
@@ -423,7 +423,7 @@ namespace daltavik.client.VideoEditor
 
                             string icon = XmlFiles.GetXmlElementValue(Application.StartupPath + @"\Thumbnail\Effect\Effect.xml", "Group", "Item", "id", effID.ToString(), "icon");
                             string pathEffect = Application.StartupPath + "/Thumbnail/Effect/Effects/" + icon;
-                            PicTextTranItem picItemBackGroupEffect = new PicTextTranItem((Image)ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, HTTOPRIGHT);
+                            PicTextTranItem picItemBackGroupEffect = new PicTextTranItem(ThumbAsJPG(Image.FromFile(pathEffect), 77, 60, false), 77, 60, pathEffect, System.IO.Path.GetFileNameWithoutExtension(pathEffect), pathEffect, 10.0, 2, 5, 14);
                             picItemBackGroupEffect.PicItemType = PicTextTranItem.ItemType.Effect;
                             int EffectInstanceID = NativeMethods.VideoEdit_GetEffectInsanceID(dorp.itemId, i);
                             picItemBackGroupEffect.Tag = EffectInstanceID.ToString();
@@ -448,7 +448,7 @@ namespace daltavik.client.VideoEditor
                     {
                         progressBar_TranTime.Enabled = true;
                         Tran_Numerical.Visible = true;
-                        progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / 1000000) - 1;
+                        progressBar_TranTime.Value = (int)(play_ViewItem.Tramsition.VideoTimeLength / VideoBuilderEditor.NativeConstants.MEDIA_TIME_UNITS) - 1;
                         Tran_Numerical.Text = (progressBar_TranTime.Value + 1).ToString() + "S";
                     }
                     else
@@ -466,7 +466,7 @@ namespace daltavik.client.VideoEditor
                     
                     
                     // Only the left positions move here; the vertical positions stay as set by
-                    // earlier layouts. Off TimelineTwo, Trim, crop and effect shift one 41-pixel
+                    // earlier layouts. Off videoLine, Trim, crop and effect shift one 41-pixel
                     // slot right to fill the gap of the hidden transition button.
                     if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                     {
@@ -575,7 +575,7 @@ namespace daltavik.client.VideoEditor
 
             #endregion
             {
-                // For TimelineTwo the matching picture in the smart movie group becomes the
+                // For videoLine the matching picture in the smart movie group becomes the
                 // current, pressed one, unless a transition click is in progress. Other timelines
                 // clear both current picture and transition there.
                 if (timeAxisNew1.SelectedItem.Group == TimeAxisControl.Timelines.videoLine)
@@ -606,10 +606,10 @@ namespace daltavik.client.VideoEditor
                 // The total length is the item's width times the time proportion, divided by
                 // 1,000,000. A width of 100 with a proportion of 50,000 gives 5 seconds, and
                 // lblTotal shows that total formatted.
-                progressBar.VideoSecond = (int)((play_ViewItem.Width * timeAxisNew1.TimeProportion) / 1000000);
+                progressBar.VideoSecond = (int)((play_ViewItem.Width * timeAxisNew1.TimeProportion) / VideoBuilderEditor.NativeConstants.MEDIA_TIME_UNITS);
                 lblTotal.Text = ParamLists.returnFullTimes(progressBar.VideoSecond);
              
-                // CheckInvoking is true only for TimelineThree items and false for any other
+                // CheckInvoking is true only for imageLine items and false for any other
                 // group.
                 if (play_ViewItem.Group == TimeAxisControl.Timelines.imageLine)
                 {
@@ -626,8 +626,8 @@ namespace daltavik.client.VideoEditor
 
                 #region CurrClickFunctioin
                 // The panel open before the switch is reopened for the new item. Effect and crop
-                // panels reopen only on TimelineTwo or TimelineThree, the transition panel only on
-                // TimelineTwo; otherwise the settings panel opens instead.
+                // panels reopen only on videoLine or imageLine, the transition panel only on
+                // videoLine; otherwise the settings panel opens instead.
                 if (Settings_IB.NormalImage != null && Settings_IB.NormalImage == Settings_IB.HoverImage)
                 {
                     Settings_IB_Click(null, null);
@@ -670,7 +670,7 @@ namespace daltavik.client.VideoEditor
                 #endregion
                 // The shared file string is cleared, Stop is enabled and the delete menu entry
                 // disabled after every full reload.
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
                 Stop_IB.Enabled = true;
                 Delete_tool.Enabled = false;
                 // When the edit button is not showing the Edit_03 resource image, the preview and

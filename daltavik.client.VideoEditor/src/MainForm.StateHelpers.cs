@@ -252,7 +252,7 @@ namespace daltavik.client.VideoEditor
         /// 获取按钮拖动的Item
         /// </summary>
         /// <returns></returns>
-        TimeAxisViewItem GetTrimItem(Timelines timeLines, ref List<TimeAxisViewItem> lstResutItems)
+        TimeAxisViewItem GetTrimItem(Timelines timeLines, ref List<TimeAxisViewItem> resultItems)
         {
             TimeAxisViewItem item = null;
             List<TimeAxisViewItem> tempItems = null;
@@ -284,27 +284,27 @@ namespace daltavik.client.VideoEditor
             if (tempItems != null)
             {
                 item = tempItems.Find(predicate);
-                if (item != null) lstResutItems = tempItems;
+                if (item != null) resultItems = tempItems;
             }
             if (item == null && (timeLines & Timelines.videoLine) == Timelines.videoLine && timeAxisNew1.VideoItems != tempItems)
             {
                 item = timeAxisNew1.VideoItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.VideoItems;
+                if (item != null) resultItems = timeAxisNew1.VideoItems;
             }
             if (item == null && (timeLines & Timelines.audioLine) == Timelines.audioLine && timeAxisNew1.AudioItems != tempItems)
             {
                 item = timeAxisNew1.AudioItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.AudioItems;
+                if (item != null) resultItems = timeAxisNew1.AudioItems;
             }
             if (item == null && (timeLines & Timelines.imageLine) == Timelines.imageLine && timeAxisNew1.ImageItems != tempItems)
             {
                 item = timeAxisNew1.ImageItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.ImageItems;
+                if (item != null) resultItems = timeAxisNew1.ImageItems;
             }
             if (item == null && (timeLines & Timelines.subtitleLine) == Timelines.subtitleLine && timeAxisNew1.TextItems != tempItems)
             {
                 item = timeAxisNew1.TextItems.Find(predicate);
-                if (item != null) lstResutItems = timeAxisNew1.TextItems;
+                if (item != null) resultItems = timeAxisNew1.TextItems;
             }
             return item;
         }
@@ -428,17 +428,17 @@ namespace daltavik.client.VideoEditor
                 {
                     if (i % 2 == 0)//视频占位
                     {
-                        PicItem pItem1 = new PicItem(ThumbAsJPG(Image.FromFile(ParamLists.imgThur), 97, 81, false), 97, 81, ParamLists.imgThur, i == 0 ? "Drag Item Here" : "", ParamLists.imgThur, 0, 2, 0, 18);
-                        pItem1.Parent = SmartMovie_PG;
-                        pItem1.ObjPicGroup = SmartMovie_PG;
-                        pItem1.PicItemType = PicItem.ItemType.Group;
-                        pItem1.DragDrop += new DragEventHandler(pItem_DragDrop);
-                        pItem1.ItemMove += new PicItem._ItemMove(Pitem_Move);
-                        pItem1.DragEnter += new DragEventHandler(pItem_DragEnter);
-                        pItem1.MouseDown += new MouseEventHandler(pItem_Click);
-                        pItem1.Tag = i + itemIndex * 2;
-                        pItem1.Name = pItem1.Tag.ToString();
-                        SmartMovie_PG.AddSubItem(pItem1);
+                        PicItem pItem = new PicItem(ThumbAsJPG(Image.FromFile(ParamLists.imgThur), 97, 81, false), 97, 81, ParamLists.imgThur, i == 0 ? "Drag Item Here" : "", ParamLists.imgThur, 0, 2, 0, 18);
+                        pItem.Parent = SmartMovie_PG;
+                        pItem.ObjPicGroup = SmartMovie_PG;
+                        pItem.PicItemType = PicItem.ItemType.Group;
+                        pItem.DragDrop += new DragEventHandler(pItem_DragDrop);
+                        pItem.ItemMove += new PicItem._ItemMove(Pitem_Move);
+                        pItem.DragEnter += new DragEventHandler(pItem_DragEnter);
+                        pItem.MouseDown += new MouseEventHandler(pItem_Click);
+                        pItem.Tag = i + itemIndex * 2;
+                        pItem.Name = pItem.Tag.ToString();
+                        SmartMovie_PG.AddSubItem(pItem);
                         ParamLists.TimeLineVideoCount++;
                     }
                     else//转场占位

@@ -3,7 +3,7 @@
  * style is read from the native layer once, cached in ParamLists.dicTextSetting, and pushed into
  * the style buttons and fields. Timeline pixels become times by subtracting the hidden scroll
  * offset and scaling by TimeProportion, and those times bound the playhead and transition lengths;
- * every drag of the transition slider goes through GetTranLength. Dropped files are handed to a
+ * every drag of the transition slider goes through FitTranLength. Dropped files are handed to a
  * background STA worker while a modal loading dialog blocks, and failures and name clashes are
  * then reported in one message.
  */
@@ -221,7 +221,7 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private long GetStartTimeByItem(TimeAxisViewItem tavi)
 		{
-			return (long)(tavi.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
+			return (tavi.Left - this.timeAxisNew1.ItemHiddenLeft) * this.timeAxisNew1.TimeProportion;
 		}
 		/// <summary>
 		/// Same scale at the right edge: with those numbers and Width 25, (150 − 50 + 25) × 40000 =
@@ -229,7 +229,7 @@ namespace daltavik.client.VideoEditor
 		/// </summary>
 		private long GetEndTimeByItem(TimeAxisViewItem tavi)
 		{
-			return (long)(tavi.Left - this.timeAxisNew1.ItemHiddenLeft + tavi.Width) * this.timeAxisNew1.TimeProportion;
+			return (tavi.Left - this.timeAxisNew1.ItemHiddenLeft + tavi.Width) * this.timeAxisNew1.TimeProportion;
 		}
 		/// <summary>
 		/// With a selected item and isPreviewItem false, the time is bounded to that item's
@@ -274,8 +274,7 @@ namespace daltavik.client.VideoEditor
 		{
 			foreach (Control control in this.SmartMovie_PG.Controls)
 			{
-				PicItem picItem = control as PicItem;
-				PicItem candidate = picItem;
+				PicItem candidate = control as PicItem;
 				if (candidate != null && candidate.ImageName == "Drag Item Here")
 				{
 					return candidate;
@@ -288,7 +287,7 @@ namespace daltavik.client.VideoEditor
 		/// item.Tag onward has its tag raised by 2, or reset to 0 when the track holds a single
 		/// item. Tags 0, 2, 4 with item.Tag 2 become 0, 4, 6.
 		/// </summary>
-		private void AddSmartMovieItem(object PItem, PicItem item)
+		private void ShiftSmartMovieTags(object PItem, PicItem item)
 		{
 			if (PItem is PicItem)
 			{
@@ -388,7 +387,7 @@ namespace daltavik.client.VideoEditor
         /// 1,500,000, so the result is 1,500,000. An item not on the track leaves tranData
         /// unchanged.
         /// </summary>
-        private void GetTranLength(TimeAxisViewItem item, TramsitionData tranData)
+        private void FitTranLength(TimeAxisViewItem item, TramsitionData tranData)
 		{
 			int index = this.timeAxisNew1.VideoItems.IndexOf(item);
 			if (index < 0)
@@ -398,7 +397,7 @@ namespace daltavik.client.VideoEditor
 			if (index != this.timeAxisNew1.VideoItems.Count - 1)
 			{
 				TimeAxisNew.TimeAxisItem.DorpStructR dorpStructR = (TimeAxisNew.TimeAxisItem.DorpStructR)this.timeAxisNew1.VideoItems[index + 1].Tag;
-				long nextLength = dorpStructR.VideoTimeLengthNow * 1000000L;
+				long nextLength = dorpStructR.VideoTimeLengthNow * NativeConstants.MEDIA_TIME_UNITS;
 				if (this.timeAxisNew1.VideoItems[index + 1].Tramsition != null)
 				{
 					nextLength -= this.timeAxisNew1.VideoItems[index + 1].Tramsition.VideoTimeLength;
@@ -409,7 +408,7 @@ namespace daltavik.client.VideoEditor
 				}
 			}
 			TimeAxisNew.TimeAxisItem.DorpStructR currentStruct = (TimeAxisNew.TimeAxisItem.DorpStructR)item.Tag;
-			long currentLength = currentStruct.VideoTimeLengthNow * 1000000L;
+			long currentLength = currentStruct.VideoTimeLengthNow * NativeConstants.MEDIA_TIME_UNITS;
 			if (index > 0 && this.timeAxisNew1.VideoItems[index - 1].Tramsition != null)
 			{
 				currentLength -= this.timeAxisNew1.VideoItems[index - 1].Tramsition.VideoTimeLength;
@@ -448,8 +447,8 @@ namespace daltavik.client.VideoEditor
             {
                 if (this.Import_tool.Enabled)
                 {
-                    MouseEventArgs ee = new MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0);   // 建立鼠标事件
-                    Import_tool_MouseDown(null, ee);
+                    MouseEventArgs mouseArgs = new MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0);   // 建立鼠标事件
+                    Import_tool_MouseDown(null, mouseArgs);
                 }
             }
             else if (Control.ModifierKeys == Keys.Shift && e.KeyCode == Keys.Q)   // 组合键
@@ -512,7 +511,7 @@ namespace daltavik.client.VideoEditor
         }
         /// <summary>
         /// The slider value plus one is the requested seconds, so position 0 asks for 1. The
-        /// request is clamped by GetTranLength and stored, then the slider and label show the
+        /// request is clamped by FitTranLength and stored, then the slider and label show the
         /// clamped length in whole seconds: 5,000,000 clamped to 1,500,000 shows "1S" while the
         /// stored length stays 1,500,000. The new span goes to the engine as a dragged transition's does.
         /// </summary>
@@ -524,10 +523,10 @@ namespace daltavik.client.VideoEditor
 
                 TramsitionData value = new TramsitionData();
                 value.VideoTimeLength = transiValue * 1000000L;
-                GetTranLength(play_ViewItem,value);
+                FitTranLength(play_ViewItem,value);
 
-                this.play_ViewItem.Tramsition.VideoTimeLength = (long)value.VideoTimeLength;
-                this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / 1000000) - 1;
+                this.play_ViewItem.Tramsition.VideoTimeLength = value.VideoTimeLength;
+                this.progressBar_TranTime.Value = (int)(value.VideoTimeLength / NativeConstants.MEDIA_TIME_UNITS) - 1;
                 this.Tran_Numerical.Text = (this.progressBar_TranTime.Value + 1).ToString() + "S";
                 timeAxisNew1_TramsitionChanged(play_ViewItem, EventArgs.Empty);
             }
@@ -581,10 +580,9 @@ namespace daltavik.client.VideoEditor
 			this.ListAdd.Clear();
 			this.listFind = new System.Collections.Generic.List<string>();
 			this.ListAdd = new System.Collections.Generic.List<string>();
-			string s = "";
+			string message = "";
 			this.CheckSame = false;
-			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-			this.OpenFiles = array;
+			this.OpenFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
             Thread thread = new Thread(new ThreadStart(this.DropMediaItem));
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Name = "InfraServiceThread";
@@ -593,18 +591,18 @@ namespace daltavik.client.VideoEditor
 			Forms.loadAddItem.ShowDialog();
 			if (this.listFind.Count > 0)
 			{
-				s = this.GetMessageByError(this.listFind, "File was not added.\n\r");
+				message = this.GetMessageByError(this.listFind, "File was not added.\n\r");
 			}
 			if (this.ListAdd.Count > 0)
 			{
 				// When both groups exist, the not-added text becomes the prefix, so a single box
 				// lists both.
-				string text = (s != "") ? (s + "\n\rFile with the same name already exists.\n") : "File with the same name already exists.\n";
-				s = this.GetMessageByError(this.ListAdd, text);
+				string heading = (message != "") ? (message + "\n\rFile with the same name already exists.\n") : "File with the same name already exists.\n";
+				message = this.GetMessageByError(this.ListAdd, heading);
 			}
-			if (s != "")
+			if (message != "")
 			{
-                MsgBox.Show("Information", s, MsgBox.MsgButton.OK);
+                MsgBox.Show("Information", message, MsgBox.MsgButton.OK);
 				this.CheckSaveProject = true;
 			}
 		}
@@ -625,8 +623,7 @@ namespace daltavik.client.VideoEditor
 				return;
 			}
 			int flags = 20;
-			Point location = this.Location;
-			if (location.X == x)
+			if (this.Location.X == x)
 			{
 				if (this.Location.Y == y)
 				{

@@ -7,7 +7,7 @@
  * through CreateItem and hand them to the form with SendMessage. Per-file outcomes collect in
  * listFind (media info unusable) and ListAdd (path already present) and are reported once the
  * dialog closes. The ParamLists collections, the save lists, VideoCount, AudioCount and
- * ParamLists.fileStr (the path being previewed) are shared state that adding and deleting must
+ * ParamLists.playerFilePath (the path being previewed) are shared state that adding and deleting must
  * keep in step.
  */
 #region Using Directives
@@ -261,7 +261,7 @@ namespace daltavik.client.VideoEditor
         private void picItemBackGroup_ItemDeleteClick(string FilePath)
         {
             //判断删除的文件是否和MSP正在预览的文件一致；如果一致：作了以下处理
-            if (ParamLists.fileStr != "" && FilePath == ParamLists.fileStr)
+            if (ParamLists.playerFilePath != "" && FilePath == ParamLists.playerFilePath)
             {
                 Pause_IB.Visible = false;
                 Play_IB.Visible = true;
@@ -291,13 +291,13 @@ namespace daltavik.client.VideoEditor
             ParamLists.dicTitleString.Remove(FilePath);
             ParamLists.dicTitleImage.Remove(FilePath);
             saveVideoFilePath.Remove(FilePath);
-            // With no videos left the guide image returns and fileStr is cleared, so nothing
+            // With no videos left the guide image returns and playerFilePath is cleared, so nothing
             // counts as previewed.
             if (VideoCount == 0)
             {
                 Media_PG.BackgroundImageLayout = ImageLayout.Stretch;
                 Media_PG.BackgroundImage = Resources.Guide;
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
             }
             else
             {
@@ -305,11 +305,11 @@ namespace daltavik.client.VideoEditor
                 // first remaining control is selected; otherwise the loop ends without action.
                 foreach (PicGroupItem nextItem in Media_PG.Controls)
                 {
-                    if (FilePath == ParamLists.fileStr)
+                    if (FilePath == ParamLists.playerFilePath)
                     {
-                        // fileStr is cleared before the synthetic click, which sets it again to
+                        // playerFilePath is cleared before the synthetic click, which sets it again to
                         // nextItem's path.
-                        ParamLists.fileStr = "";//把重定向值为空。 因为重新算了； 所以改变了
+                        ParamLists.playerFilePath = "";//把重定向值为空。 因为重新算了； 所以改变了
                         Media_PG.NextSelectSubItem = nextItem;
                         // A made-up left click reruns the whole selection path for nextItem, resetting
                         // the player and loading its thumbnail.
@@ -348,7 +348,7 @@ namespace daltavik.client.VideoEditor
                     // Selecting stops the timeline timer, the progress scroll and native editing,
                     // and zeroes the position readouts, so an earlier preview cannot keep running
                     // against the new file.
-                    ParamLists.fileStr = item.FilePath;
+                    ParamLists.playerFilePath = item.FilePath;
                     SetPicGroupSelectedItem(item);
                     setControlVisable();
                     timer_TimeLine.Stop();
@@ -378,13 +378,13 @@ namespace daltavik.client.VideoEditor
                     //Media Player Refresh
                     if (isDisablePlayerPanel)
                     {
-                        ParamLists.fileStr = item.FilePath;
+                        ParamLists.playerFilePath = item.FilePath;
                         this.timeAxisNew1.SelectedItem = null;
                         SmartMovie_PG.CurrPicTranItem = null;
                         SmartMovie_PG.CurrPicItem = null;
                         // Media info is fetched again by path; VideoSecond receives m_Duration /
                         // 1000000, e.g. 45,000,000 gives 45.
-                        DECODER_INFO info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
+                        DECODER_INFO info = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath); //获取视频信息
                         progressBar.VideoSecond = (int)(info.m_Duration / 1000000);
                         lblTotal.Text = ParamLists.returnFullTimes(progressBar.VideoSecond);
                         // A null thumbnail path skips the picture. An empty path or a missing file
@@ -640,7 +640,7 @@ namespace daltavik.client.VideoEditor
         /// </summary>
         private void picItemBackGroupAudio_ItemDeleteClick(string FilePath)
         {
-            if (ParamLists.fileStr != "" && FilePath == ParamLists.fileStr)
+            if (ParamLists.playerFilePath != "" && FilePath == ParamLists.playerFilePath)
             {
                 Pause_IB.Visible = false;
                 Play_IB.Visible = true;
@@ -661,13 +661,13 @@ namespace daltavik.client.VideoEditor
             ParamLists.dicTitleString.Remove(FilePath);
             saveAudioFilePath.Remove(FilePath);
             // AudioCount drops after the registries are cleared; at zero the guide image returns
-            // and fileStr is cleared.
+            // and playerFilePath is cleared.
             AudioCount--;
             if (AudioCount == 0)
             {
                 Audios_PG.BackgroundImageLayout = ImageLayout.Stretch;
                 Audios_PG.BackgroundImage = Resources.Guide;
-                ParamLists.fileStr = "";
+                ParamLists.playerFilePath = "";
             }
             else 
             {
@@ -675,9 +675,9 @@ namespace daltavik.client.VideoEditor
                   // is reselected only when the deleted file was being previewed.
                   foreach (PicGroupItem nextItem in Audios_PG.Controls)
                     {
-                        if (FilePath == ParamLists.fileStr)
+                        if (FilePath == ParamLists.playerFilePath)
                         {
-                            ParamLists.fileStr = "";//把重定向值为空。 因为重新算了； 所以改变了
+                            ParamLists.playerFilePath = "";//把重定向值为空。 因为重新算了； 所以改变了
                             Audios_PG.NextSelectSubItem = nextItem;
                             picItemBackGroupAudio_ItemClick(nextItem, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 1));
                             break;
@@ -723,7 +723,7 @@ namespace daltavik.client.VideoEditor
                 else
                 {
                     CheckInvoking = false;
-                    ParamLists.fileStr = item.FilePath;
+                    ParamLists.playerFilePath = item.FilePath;
                     SetPicGroupSelectedItem(item);
                     progressBar.CurrentSecond = 0;
                     this.timeAxisNew1.NowTimeScale = 0L;
@@ -755,8 +755,8 @@ namespace daltavik.client.VideoEditor
                         // As in the video handler, VideoSecond is updated before lblTotal is
                         // formatted from it, so the label shows this file's length: 200 seconds
                         // comes from m_Duration 200,000,000.
-                        ParamLists.fileStr = item.FilePath;
-                        DECODER_INFO info = MediaInfoManager.GetMediaInfo(ParamLists.fileStr); //获取视频信息
+                        ParamLists.playerFilePath = item.FilePath;
+                        DECODER_INFO info = MediaInfoManager.GetMediaInfo(ParamLists.playerFilePath); //获取视频信息
                         progressBar.VideoSecond = (int)(info.m_Duration / 1000000);
                         lblTotal.Text = ParamLists.returnFullTimes(progressBar.VideoSecond);
                         this.timeAxisNew1.SelectedItem = null;
