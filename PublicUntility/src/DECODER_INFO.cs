@@ -17,6 +17,6 @@ namespace PublicUntility
         /// </summary>
         public Int64 m_Duration;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
-        public string m_ThumbailPath;
+        public string m_ThumbnailPath;
     }
 }

@@ -42,13 +42,13 @@ namespace TimeAxisControl
     }
 
     public delegate void AudioButtonClickEventHandler(object sender, AudioButtonClickEventArgs e);
-    public delegate void DataDrapDropEventHandler(object sender, DataDrapDropEventArgs e);
+    public delegate void DataDragDropEventHandler(object sender, DataDragDropEventArgs e);
     public delegate void NowTimeScaleChangeHandler(object sender, NowTimeScaleChangeEventArgs e);
     public delegate void TensileEventHandler(object sender, TensileEventArgs e);
     public delegate void ItemMovedEventHandler(object sender, ItemMovedEventArgs e);
     public delegate void TimeProportionChangedHandler(object sender, TimeProportionChangedEventArgs e);
-    public delegate void ScollLactionChangeEventHandler(int currentTime);
-    public delegate void ScollMouseDownEventHandler(bool isStart);
+    public delegate void ScrollLocationChangeEventHandler(int currentTime);
+    public delegate void ScrollMouseDownEventHandler(bool isStart);
 
     /// <summary>A track's mute button was pressed; IsMute is its new state.</summary>
     public class AudioButtonClickEventArgs : EventArgs
@@ -62,9 +62,9 @@ namespace TimeAxisControl
     /// Something was dropped: DragData is the placed TimeAxisViewItem; for a transition it is the
     /// clip that took it, Tramsition the new one and OldTramsition the one it replaced.
     /// </summary>
-    public class DataDrapDropEventArgs : EventArgs
+    public class DataDragDropEventArgs : EventArgs
     {
-        public DataDrapDropEventArgs(object dragData, TramsitionData tramsition, TramsitionData oldTramsition)
+        public DataDragDropEventArgs(object dragData, TramsitionData tramsition, TramsitionData oldTramsition)
         {
             DragData = dragData; Tramsition = tramsition; OldTramsition = oldTramsition;
         }

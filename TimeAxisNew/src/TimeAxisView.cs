@@ -45,7 +45,7 @@ namespace TimeAxisControl
         private int viewVideoHeight = 64, viewImageHeight = 45, viewTextHeight = 44, viewAudioHeight = 37;
 
         public event AudioButtonClickEventHandler AudioButtonClick;
-        public event DataDrapDropEventHandler DataDrapDrop;
+        public event DataDragDropEventHandler DataDragDrop;
         public event NowTimeScaleChangeHandler NowTimeScaleChanging;
         public event EventHandler NowTimeScaleChanged;
         public event TensileEventHandler Tensiling;
@@ -58,9 +58,9 @@ namespace TimeAxisControl
         public event EventHandler AddRecorded;
         public event EventHandler ItemDeleted;
         /// <summary>The playhead was dragged to this second.</summary>
-        public event ScollLactionChangeEventHandler ScollLactionChange;
+        public event ScrollLocationChangeEventHandler ScrollLocationChange;
         /// <summary>A playhead drag starts (true) or ends (false).</summary>
-        public event ScollMouseDownEventHandler ScollMouseDown;
+        public event ScrollMouseDownEventHandler ScrollMouseDown;
 
         public TimeAxisView()
         {
@@ -109,7 +109,7 @@ namespace TimeAxisControl
             {
                 if (!CanDragTimeLineButton) return;
                 draggingHead = true;
-                if (ScollMouseDown != null) ScollMouseDown(true);
+                if (ScrollMouseDown != null) ScrollMouseDown(true);
                 SeekTo(e.X);
             };
             header.MouseMove += (s, e) => { if (draggingHead) SeekTo(e.X); };
@@ -117,7 +117,7 @@ namespace TimeAxisControl
             {
                 if (!draggingHead) return;
                 draggingHead = false;
-                if (ScollMouseDown != null) ScollMouseDown(false);
+                if (ScrollMouseDown != null) ScrollMouseDown(false);
                 if (NowTimeScaleChanged != null) NowTimeScaleChanged(this, EventArgs.Empty);
             };
             hScroll.Scroll += (s, e) => ScrollTo(e.NewValue);
@@ -295,7 +295,7 @@ namespace TimeAxisControl
         }
 
         /// <summary>Sounds every track again (the mute buttons up), raising nothing.</summary>
-        public void SetAudioVolumn()
+        public void SetAudioVolume()
         {
             resettingMutes = true;
             foreach (CheckBox mute in mutes.Values) mute.Checked = false;
@@ -502,7 +502,7 @@ namespace TimeAxisControl
                 TramsitionData old = clip.Tramsition;
                 clip.Tramsition = tramsition;
                 ControlHistory.Record(new OperationHistory.OperationInfo { OperationMode = OperationHistory.OperationMode.Transition, OperationItem = clip, OperationTramsition = old });
-                if (DataDrapDrop != null) DataDrapDrop(this, new DataDrapDropEventArgs(clip, tramsition, old));
+                if (DataDragDrop != null) DataDragDrop(this, new DataDragDropEventArgs(clip, tramsition, old));
                 if (TramsitionChanged != null) TramsitionChanged(clip, EventArgs.Empty);
             }
             else if (CanDragDrop && e.Data.GetDataPresent(typeof(TimeAxisViewItem)))
@@ -511,7 +511,7 @@ namespace TimeAxisControl
                 item.Left = Math.Max(x, itemHiddenLeft);
                 if (item.Group != Timelines.videoLine && Overlaps(item)) return;
                 int index = Insert(item, item.Group == Timelines.videoLine ? IndexAt(x) : -1);
-                if (DataDrapDrop != null) DataDrapDrop(this, new DataDrapDropEventArgs(item, null, null));
+                if (DataDragDrop != null) DataDragDrop(this, new DataDragDropEventArgs(item, null, null));
                 ControlHistory.Record(new OperationHistory.OperationInfo { OperationMode = OperationHistory.OperationMode.Add, OperationItem = item, Index = index });
                 OnItemMoved(item, -1, index);
             }
@@ -563,7 +563,7 @@ namespace TimeAxisControl
             NowTimeScaleChangeEventArgs args = new NowTimeScaleChangeEventArgs(Math.Max(0, (x - itemHiddenLeft) * timeProportion));
             if (NowTimeScaleChanging != null) NowTimeScaleChanging(this, args);
             NowTimeScale = args.NewTimeValue;
-            if (ScollLactionChange != null) ScollLactionChange((int)(nowTimeScale / 1000000));
+            if (ScrollLocationChange != null) ScrollLocationChange((int)(nowTimeScale / 1000000));
         }
 
         private void Header_Paint(object sender, PaintEventArgs e)

@@ -105,11 +105,11 @@ namespace daltavik.Controls
         }
 
         /// <summary>
-        /// Copies of the three buttons' Enabled states, refreshed by setEnble.
+        /// Copies of the three buttons' Enabled states, refreshed by setEnable.
         /// </summary>
-        public bool isClearEnble = false;// 清除按钮初始状态
-        public bool isMoveUpEnble = false;// 向上按钮初始状态
-        public bool isMoveDownEnble = false;// 向下按钮初始状态
+        public bool isClearEnable = false;// 清除按钮初始状态
+        public bool isMoveUpEnable = false;// 向上按钮初始状态
+        public bool isMoveDownEnable = false;// 向下按钮初始状态
         public CustomMenu()
         {
             InitializeComponent();
@@ -122,9 +122,9 @@ namespace daltavik.Controls
             this.ClearFile_Btn.Enabled = false;//清除按钮不使能
             this.ItemMoveUp_Btn.Enabled = false;//向上按钮不使能
             this.ItemMoveDown_Btn.Enabled = false;//向下按钮不使能
-            isClearEnble = ClearFile_Btn.Enabled;// 清除按钮初始状态
-            isMoveUpEnble = ItemMoveUp_Btn.Enabled;// 向上按钮初始状态
-            isMoveDownEnble = ItemMoveDown_Btn.Enabled;// 向下按钮初始状态
+            isClearEnable = ClearFile_Btn.Enabled;// 清除按钮初始状态
+            isMoveUpEnable = ItemMoveUp_Btn.Enabled;// 向上按钮初始状态
+            isMoveDownEnable = ItemMoveDown_Btn.Enabled;// 向下按钮初始状态
             this.HintPan.Parent = panelList;
 
             // Focusing panelList, which auto-scrolls, lets wheel input scroll the list.
@@ -1183,11 +1183,11 @@ namespace daltavik.Controls
         public  void AddFile_Btn_Click(object sender, EventArgs e)
         {
 
-            // setEnble runs after the handler returns, so items the host adds inside AddFile are
+            // setEnable runs after the handler returns, so items the host adds inside AddFile are
             // counted.
             if (AddFile != null)
                 AddFile();
-            setEnble();
+            setEnable();
         }
 
         //点击菜单列表中清除功能
@@ -1279,7 +1279,7 @@ namespace daltavik.Controls
             // Raised even when no item was selected. The caption is then the empty string.
             if (ClearFile != null)
                 ClearFile(tmpCaption);
-            setEnble();
+            setEnable();
         }
 
         //点击菜单列表中向上调整按钮操作
@@ -1308,7 +1308,7 @@ namespace daltavik.Controls
                 }
             }
 
-            setEnble();
+            setEnable();
             if (MoveUp != null)
                 MoveUp();
         }
@@ -1335,7 +1335,7 @@ namespace daltavik.Controls
                     }
                 }
             }
-            setEnble();
+            setEnable();
             if (MoveDown != null)
                 MoveDown();
         }
@@ -1388,7 +1388,7 @@ namespace daltavik.Controls
        
 
         //设置自定义菜单中按钮的使能
-        public void setEnble()
+        public void setEnable()
         {
            
              // Clear needs at least one item. Up and down follow the selected item's position.
@@ -1427,9 +1427,9 @@ namespace daltavik.Controls
                 ItemMoveUp_Btn.Enabled = false;
                 ItemMoveDown_Btn.Enabled = false;
             }
-            isClearEnble = ClearFile_Btn.Enabled;
-            isMoveUpEnble = ItemMoveUp_Btn.Enabled;
-            isMoveDownEnble = ItemMoveDown_Btn.Enabled;
+            isClearEnable = ClearFile_Btn.Enabled;
+            isMoveUpEnable = ItemMoveUp_Btn.Enabled;
+            isMoveDownEnable = ItemMoveDown_Btn.Enabled;
         }
 
         protected override void Dispose(bool disposing)

@@ -68,7 +68,7 @@ namespace daltavik.Controls {
         /// <summary>
         /// Whether tiles may be dragged out of the group.
         /// </summary>
-        public bool CanDrapDrop { get; set; }
+        public bool CanDragDrop { get; set; }
 
         /// <summary>
         /// Template tile grid: WithGap is the left margin, WithInterval the space between columns,

@@ -395,8 +395,8 @@ partial class MainForm : Form
         // 
         // trackBar_Volume
         // 
-        this.trackBar_Volume.AlwayChangeValue = false;
-        this.trackBar_Volume.AlwayShowProgressBtn = true;
+        this.trackBar_Volume.AlwaysChangeValue = false;
+        this.trackBar_Volume.AlwaysShowProgressBtn = true;
         this.trackBar_Volume.BackColor = System.Drawing.Color.Transparent;
         this.trackBar_Volume.CanChangeProgressByMouse = true;
         this.trackBar_Volume.ElementOffset_X = 5;

@@ -92,8 +92,8 @@ namespace daltavik.client.VideoEditor
             // 
             // progressBar_TranTime
             // 
-            this.progressBar_TranTime.AlwayChangeValue = true;
-            this.progressBar_TranTime.AlwayShowProgressBtn = true;
+            this.progressBar_TranTime.AlwaysChangeValue = true;
+            this.progressBar_TranTime.AlwaysShowProgressBtn = true;
             this.progressBar_TranTime.BackColor = System.Drawing.Color.Transparent;
             this.progressBar_TranTime.CanChangeProgressByMouse = true;
             this.progressBar_TranTime.ElementOffset_X = 11;
@@ -163,7 +163,7 @@ namespace daltavik.client.VideoEditor
             this.timeAxisNew1.ViewTextHeight = 44;
             this.timeAxisNew1.ViewVideoHeight = 64;
             this.timeAxisNew1.AudioButtonClick += new TimeAxisControl.AudioButtonClickEventHandler(this.timeAxisNew1_AudioButtonClick);
-            this.timeAxisNew1.DataDrapDrop += new TimeAxisControl.DataDrapDropEventHandler(this.timeAxisNew1_DataDrapDrop);
+            this.timeAxisNew1.DataDragDrop += new TimeAxisControl.DataDragDropEventHandler(this.timeAxisNew1_DataDragDrop);
             this.timeAxisNew1.NowTimeScaleChanging += new TimeAxisControl.NowTimeScaleChangeHandler(this.timeAxisNew1_NowTimeScaleChanging);
             this.timeAxisNew1.NowTimeScaleChanged += new System.EventHandler(this.timeAxisNew1_NowTimeScaleChanged);
             this.timeAxisNew1.Tensiling += new TimeAxisControl.TensileEventHandler(this.timeAxisNew1_Tensiling);

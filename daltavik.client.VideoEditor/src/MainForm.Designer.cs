@@ -890,15 +890,15 @@ namespace daltavik.client.VideoEditor
             this.progressBar.Name = "progressBar";
             this.progressBar.Size = new System.Drawing.Size(405, 12);
             this.progressBar.TabIndex = 77;
-            this.progressBar.ScollLactionChange += this.progressBar_ScollLactionChange;
-            this.progressBar.ScollLactionChanged += this.progressBar_ScollLactionChanged;
+            this.progressBar.ScrollLocationChange += this.progressBar_ScrollLocationChange;
+            this.progressBar.ScrollLocationChanged += this.progressBar_ScrollLocationChanged;
             this.progressBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.progressBar_MouseDown);
             this.progressBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.progressBar_MouseUp);
             // 
             // Track_Narrow
             // 
-            this.Track_Narrow.AlwayChangeValue = true;
-            this.Track_Narrow.AlwayShowProgressBtn = true;
+            this.Track_Narrow.AlwaysChangeValue = true;
+            this.Track_Narrow.AlwaysShowProgressBtn = true;
             this.Track_Narrow.BackColor = System.Drawing.Color.Transparent;
             this.Track_Narrow.CanChangeProgressByMouse = true;
             this.Track_Narrow.ElementOffset_X = 5;
@@ -972,8 +972,8 @@ namespace daltavik.client.VideoEditor
             // 
             // timeAxisNew1
             // 
-            this.timeAxisNew1.ScollLactionChange += this.timeAxisNew1_ScollLactionChange;
-            this.timeAxisNew1.ScollMouseDown += this.timeAxisNew1_ScollMouseDown;
+            this.timeAxisNew1.ScrollLocationChange += this.timeAxisNew1_ScrollLocationChange;
+            this.timeAxisNew1.ScrollMouseDown += this.timeAxisNew1_ScrollMouseDown;
             // 
             // Panel_CropSetting
             // 

@@ -119,11 +119,11 @@ namespace daltavik.client.VideoEditor
             }
             // Each library panel is allowed to drag items onto the timeline again; preview mode
             // sets the same flags to false.
-            Tests_PG.CanDrapDrop = true;
-            Audios_PG.CanDrapDrop = true;
-            Images_PG.CanDrapDrop = true;
-            Media_PG.CanDrapDrop = true;
-            textSetting_PG.CanDrapDrop = true;
+            Tests_PG.CanDragDrop = true;
+            Audios_PG.CanDragDrop = true;
+            Images_PG.CanDragDrop = true;
+            Media_PG.CanDragDrop = true;
+            textSetting_PG.CanDragDrop = true;
             // Edit and Preview act as a toggle pair: the mode that is active has its button
             // disabled. State 2 is the editing state; Preview_IB_Click also uses it when the
             // timeline is empty.
@@ -735,11 +735,11 @@ namespace daltavik.client.VideoEditor
                 timeAxisNew1.CanMoveItem = false;
                 timeAxisNew1.CanTensile = false;
                 timeAxisNew1.CanSelectSubItem = false;
-                Tests_PG.CanDrapDrop = false;
-                Audios_PG.CanDrapDrop = false;
-                Images_PG.CanDrapDrop = false;
-                Media_PG.CanDrapDrop = false;
-                textSetting_PG.CanDrapDrop = false;
+                Tests_PG.CanDragDrop = false;
+                Audios_PG.CanDragDrop = false;
+                Images_PG.CanDragDrop = false;
+                Media_PG.CanDragDrop = false;
+                textSetting_PG.CanDragDrop = false;
                 BackNext_IB.Enabled = false;
                 BackPre_IB.Enabled = false;
                 this.timer_TimeLine.Stop();

@@ -146,7 +146,7 @@ namespace daltavik.client.VideoEditor
                     this.Preview_IB.Enabled = true;
                 }
                 this.SetPreviewEditButtonState(1);
-                this.setControlVisable();
+                this.setControlVisible();
             }
         }
         private void itemtext_ItemClick(object sender, MouseEventArgs e)
@@ -196,7 +196,7 @@ namespace daltavik.client.VideoEditor
                 NativeMethods.VideoEdit_setSubtitleEffectTextAlignment(tag.itemId, textSetting.m_Alignment);
                 NativeMethods.VideoEdit_setSubtitleEffectLineAlignment(tag.itemId, textSetting.m_LineAlignment);
                 NativeMethods.VideoEdit_setSubtitleEffectNoWrap(tag.itemId, textSetting.m_NoWrap);
-                this.GetTextproperty(tag.itemId);
+                this.GetTextProperty(tag.itemId);
             }
             // Playback is restarted after every click, even when nothing was swapped.
             this.Play_IB_Click(null, null);

@@ -229,12 +229,12 @@ namespace daltavik.client.VideoEditor
                 SetPreviewEditButtonState(1);
 
                 // isPlayer is false for pictures and set true by PicTextTranItem_ItemClick for
-                // transitions, before setControlVisable runs in each case.
+                // transitions, before setControlVisible runs in each case.
                 isPlayer = false;
                 CheckInvoking = false;
                 ParamLists.playerFilePath = item.FilePath;
                 SetPicGroupSelectedItem(item);
-                setControlVisable();
+                setControlVisible();
                 progressBar.CurrentSecond = 0;
                 timeAxisNew1.NowTimeScale = 0;
                 timer_TimeLine.Stop();
@@ -399,14 +399,14 @@ namespace daltavik.client.VideoEditor
             Play_IB.Enabled = true;
             Pause_IB.Visible = false;
             isPlayer = true;
-            setControlVisable();
+            setControlVisible();
 
             // Transition previews come from the Thumbnail\Transition folder under the startup
             // path, named from the tile's Tag. For example, a tile tagged 7 plays
             // transition_7.wmv, and its cached media info gets 7.png as thumbnail.
             string openfilepath = Application.StartupPath + "\\Thumbnail\\Transition\\" + "transition_" + item.Tag.ToString() + ".wmv";
             DECODER_INFO di = MediaInfoManager.GetMediaInfo(openfilepath);
-            di.m_ThumbailPath = Application.StartupPath + "\\Thumbnail\\Transition\\" + item.Tag.ToString() + ".png";
+            di.m_ThumbnailPath = Application.StartupPath + "\\Thumbnail\\Transition\\" + item.Tag.ToString() + ".png";
             MediaInfoManager.EditMediaInfo(openfilepath, di);
             timeAxisNew1.SelectedItem = null;
             SmartMovie_PG.CurrPicTranItem = null;

@@ -134,9 +134,9 @@ namespace daltavik.client.VideoEditor
             }
             if (button.Tag.ToString() == "timeLine")
             {
-                // The timeline branch passes 2 to SetTimelineSmartmoiveButtonState; the storyboard
+                // The timeline branch passes 2 to SetTimelineSmartMovieButtonState; the storyboard
                 // branch passes 3.
-                this.SetTimelineSmartmoiveButtonState(2);
+                this.SetTimelineSmartMovieButtonState(2);
                 // panel_Choose is brought forward only if it is already visible, so an open
                 // chooser stays on top.
                 if (panel_Choose.Visible)
@@ -370,7 +370,7 @@ namespace daltavik.client.VideoEditor
                 // In storyboard mode the pic group selection is cleared, native editing is
                 // aborted, isPlayer is set true and CheckInvoking false, and then SmartMovie_PG is
                 // brought forward.
-                SetTimelineSmartmoiveButtonState(3);
+                SetTimelineSmartMovieButtonState(3);
                 this.SetPicGroupSelectedItem(null);
                 PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditAbort();
                 isPlayer = true;

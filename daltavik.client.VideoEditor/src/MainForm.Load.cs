@@ -411,15 +411,15 @@ namespace daltavik.client.VideoEditor
             if (OpenProject(FilePath))
             {
                 SetPreviewEditButtonState(1);//打开项目后默认状态按钮组
-                SetProjectControlPropertise();
+                SetProjectControlProperties();
                 CheckSaveProject = false;
                 Import_tool.Enabled = true;
                 isPreviewItem = false;
-                Tests_PG.CanDrapDrop = true;
-                Audios_PG.CanDrapDrop = true;
-                Images_PG.CanDrapDrop = true;
-                Media_PG.CanDrapDrop = true;
-                textSetting_PG.CanDrapDrop = true;
+                Tests_PG.CanDragDrop = true;
+                Audios_PG.CanDragDrop = true;
+                Images_PG.CanDragDrop = true;
+                Media_PG.CanDragDrop = true;
+                textSetting_PG.CanDragDrop = true;
                 timeAxisNew1.SelectedItem = null;
                 SmartMovie_PG.CurrPicTranItem = null;//当前子项对象清空
                 SmartMovie_PG.CurrPicItem = null;//当前子项对象清空
@@ -451,11 +451,11 @@ namespace daltavik.client.VideoEditor
                 //载入项目完成时预览和编辑模式按钮可用性设置
                 if (timeAxisNew1.Visible)
                 {
-                    SetTimelineSmartmoiveButtonState(2);
+                    SetTimelineSmartMovieButtonState(2);
                 }
                 else
                 {
-                    SetTimelineSmartmoiveButtonState(3);
+                    SetTimelineSmartMovieButtonState(3);
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace daltavik.client.VideoEditor
                 SerializationGroupItem serializationGroupItem = (SerializationGroupItem)formatter.Deserialize(stream);
                 ProgressBar_Scoll.Stop();
                 timer_TimeLine.Stop();
-                timeAxisNew1.SetAudioVolumn();
+                timeAxisNew1.SetAudioVolume();
                 //关闭音频输出
                 PublicUntility.VideoBuilderEditor.NativeMethods.VideoEdit_SetTimelineMute(0, 0);
                 if (Forms.loadAddItem != null)

@@ -27,7 +27,7 @@ namespace daltavik.client.VideoEditor
 		/// Both timers are stopped first so the tick handler cannot overwrite CurrentSecond while
 		/// the seek is applied; they are restarted further down according to isPlayer.
 		/// </summary>
-		private void progressBar_ScollLactionChanged(object sender, EventArgs e)
+		private void progressBar_ScrollLocationChanged(object sender, EventArgs e)
 		{
 			this.ProgressBar_Scoll.Stop();
 			this.timer_TimeLine.Stop();

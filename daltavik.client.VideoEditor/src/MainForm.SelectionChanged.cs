@@ -110,10 +110,10 @@ namespace daltavik.client.VideoEditor
                                         // drawn if that file does not exist.
                                         if (play_ViewItem.Group == TimeAxisControl.Timelines.videoLine)
                                         {
-                                            if (File.Exists(mediaInfo.m_ThumbailPath))
+                                            if (File.Exists(mediaInfo.m_ThumbnailPath))
                                             {
                                                 Image oldBackground = Player_Panel.BackgroundImage;
-                                                Player_Panel.BackgroundImage = Image.FromFile(mediaInfo.m_ThumbailPath);
+                                                Player_Panel.BackgroundImage = Image.FromFile(mediaInfo.m_ThumbnailPath);
                                                 if (oldBackground != null)
                                                     oldBackground.Dispose();
                                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
@@ -499,7 +499,7 @@ namespace daltavik.client.VideoEditor
                 case TimeAxisNew.TimeAxisItem.SourceType.Text:
                     // Text items have no preview redraw and no effect list. After their properties
                     // are loaded, only the settings button stays visible among the tool buttons.
-                    GetTextproperty(dorp.itemId);
+                    GetTextProperty(dorp.itemId);
 
                     Settings_IB.Visible = true;
 

@@ -338,7 +338,7 @@ namespace daltavik.client.VideoEditor
                 if (timeAxisNew1.SelectedItem != null && timeAxisNew1.SelectedItem.Group == Timelines.subtitleLine)
                 {
                     TimeAxisItem.DorpStructR dorpStruct = (TimeAxisItem.DorpStructR)this.timeAxisNew1.SelectedItem.Tag;
-                    GetTextproperty(dorpStruct.itemId);
+                    GetTextProperty(dorpStruct.itemId);
                 }
             }
             else if (Settings_IB.Tag.ToString().Equals("Image"))
@@ -609,14 +609,14 @@ namespace daltavik.client.VideoEditor
 
 
 
-        #region progressBar_ScollLactionChange()
+        #region progressBar_ScrollLocationChange()
 
         /// <summary>
         /// Runs with the new scroll position in seconds. It sets isDropping, stops the
         /// ProgressBar_Scoll timer and shows the position with a trailing slash; for example, 75
         /// becomes returnFullTimes(75) followed by "/".
         /// </summary>
-        private void progressBar_ScollLactionChange(int currentValue)
+        private void progressBar_ScrollLocationChange(int currentValue)
         {
             isDropping = true;
             ProgressBar_Scoll.Stop();

@@ -28,7 +28,7 @@ namespace daltavik.client.VideoEditor
         /// <summary>
         /// 设置工程按钮状态和属性
         /// </summary>
-        void SetProjectControlPropertise()
+        void SetProjectControlProperties()
         {
             Edit_IB_Click("ClickState", null);
 
@@ -37,7 +37,7 @@ namespace daltavik.client.VideoEditor
             Pause_IB.Visible = false;
             Edit_IB.Enabled = true;
             Preview_IB.Enabled = true;
-            SetTimelineSmartmoiveButtonState(2);
+            SetTimelineSmartMovieButtonState(2);
             EffectSetting_IB.Visible = false;
             CropSetting_IB.Visible = false;
             Track_Narrow.Value = 50;
@@ -171,7 +171,7 @@ namespace daltavik.client.VideoEditor
             }
         }
 
-        void SetTimelineSmartmoiveButtonState(int state)
+        void SetTimelineSmartMovieButtonState(int state)
         {
             switch (state)
             {
@@ -507,7 +507,7 @@ namespace daltavik.client.VideoEditor
         }
 
 
-        void setControlVisable()
+        void setControlVisible()
         {
             Panel_CropSetting.Visible = false;
             Panel_Setting.Visible = false;

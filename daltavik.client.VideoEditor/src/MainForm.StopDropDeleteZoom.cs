@@ -104,14 +104,14 @@ namespace daltavik.client.VideoEditor
                         return;
                     }
                 }
-                else if (media_info.m_ThumbailPath != null)
+                else if (media_info.m_ThumbnailPath != null)
                 {
-                    if (media_info.m_ThumbailPath != "")
+                    if (media_info.m_ThumbnailPath != "")
                     {
-                        if (File.Exists(media_info.m_ThumbailPath))
+                        if (File.Exists(media_info.m_ThumbnailPath))
                         {
                             this.Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
-                            this.Player_Panel.BackgroundImage = Image.FromFile(media_info.m_ThumbailPath);
+                            this.Player_Panel.BackgroundImage = Image.FromFile(media_info.m_ThumbnailPath);
                             return;
                         }
                         MsgBox.Show("Information", GetMessageByError("Can't find the thumbnail,please delete the secondary video and add the video again"), 1);
@@ -182,7 +182,7 @@ namespace daltavik.client.VideoEditor
         /// <summary>
         /// The whole timeline is rendered into Player_Panel's window handle. The progress bar
         /// length is the engine duration divided by 1,000,000, the same factor
-        /// timeAxisNew1_ScollLactionChange multiplies by when seeking. Integer division truncates,
+        /// timeAxisNew1_ScrollLocationChange multiplies by when seeking. Integer division truncates,
         /// so 45,999,999 gives 45. Any exception from the native calls is swallowed, leaving the
         /// buttons as they were.
         /// </summary>
@@ -216,7 +216,7 @@ namespace daltavik.client.VideoEditor
         /// example, 3000 becomes 3,000,000,000. Outside playback the engine is told to pause after
         /// every seek. The progress bar is then moved to the same position.
         /// </summary>
-        private void timeAxisNew1_ScollLactionChange(int currentTime)
+        private void timeAxisNew1_ScrollLocationChange(int currentTime)
         {
             NativeMethods.VideoEditRenderSeek((long)currentTime * 1000000L);
             if (!this.isPlayer)
@@ -225,7 +225,7 @@ namespace daltavik.client.VideoEditor
             }
             this.progressBar.CurrentSecond = currentTime;
         }
-        private void timeAxisNew1_ScollMouseDown(bool isStart)
+        private void timeAxisNew1_ScrollMouseDown(bool isStart)
         {
         }
         /// <summary>
@@ -548,7 +548,7 @@ namespace daltavik.client.VideoEditor
         /// transition are handled and return early. Other lines set the engine layer: imageLine is 1,
         /// audioLine is 2, and all others are 0.
         /// </summary>
-        private void timeAxisNew1_DataDrapDrop(object sender, DataDrapDropEventArgs e)
+        private void timeAxisNew1_DataDragDrop(object sender, DataDragDropEventArgs e)
         {
             if (ParamLists.playerFilePath != "")
             {
@@ -689,7 +689,7 @@ namespace daltavik.client.VideoEditor
                         dorp.itemId = (int)ptr;
                         this.CurrentSubtitlePtr = ptr;
                         timeAxisViewItem.Tag = dorp;
-                        this.GetTextproperty(dorp.itemId);
+                        this.GetTextProperty(dorp.itemId);
                         this.Settings_IB.Visible = true;
                         this.VideoSetting_IB.Visible = false;
                         this.CropSetting_IB.Visible = false;

@@ -31,7 +31,7 @@ namespace daltavik.client.VideoEditor
 		/// is; otherwise VideoEdit_getSubtitleEffectParam fills a default SubtitleItem and the
 		/// result is cached, so the native layer is asked only once per itemId.
 		/// </summary>
-		private void GetTextproperty(int itemId)
+		private void GetTextProperty(int itemId)
 		{
 			SubtitleItem subtitleItem;
 			if (ParamLists.dicTextSetting.ContainsKey(itemId))

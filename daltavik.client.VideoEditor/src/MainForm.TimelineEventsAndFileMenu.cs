@@ -461,7 +461,7 @@ namespace daltavik.client.VideoEditor
                 return;
             }
             CheckSaveProject = false;
-            SetProjectControlPropertise();
+            SetProjectControlProperties();
             CheckSaveProject = false;
             timeAxisNew1.SelectedItem = null;
             SmartMovie_PG.CurrPicTranItem = null;

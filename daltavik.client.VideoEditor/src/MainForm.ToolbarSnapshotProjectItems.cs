@@ -574,7 +574,7 @@ namespace daltavik.client.VideoEditor
                drpItem.itemId = (int)itemPtr;
                 item.Tag = drpItem;
                 CurrentSubtitlePtr = itemPtr;
-                GetTextproperty(drpItem.itemId);
+                GetTextProperty(drpItem.itemId);
                 Settings_IB.Visible = true;
                 VideoSetting_IB.Visible = false;
                 CropSetting_IB.Visible = false;

@@ -130,7 +130,7 @@ namespace daltavik.client.VideoEditor
                 bool isInvalid = false;
                 // A file is accepted only with a nonzero duration and an existing thumbnail file;
                 // a file reporting duration 0 lands in listFind even if its thumbnail exists.
-                if (di.m_Duration != 0 && File.Exists(di.m_ThumbailPath))
+                if (di.m_Duration != 0 && File.Exists(di.m_ThumbnailPath))
                 {
                     isInvalid = false;
                 }
@@ -150,12 +150,12 @@ namespace daltavik.client.VideoEditor
                         Func<ItemInfoTemp, PicGroupItem> createItem = new Func<ItemInfoTemp, PicGroupItem>(CreateItem);
                         ItemInfoTemp iit = new ItemInfoTemp
                         {
-                            itemImage = ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false),
+                            itemImage = ThumbAsJPG(Image.FromFile(di.m_ThumbnailPath), 125, 80, false),
                             imageWidth = 135,
                             imageHeight = 90,
                             filePath = FilePath,
                             imageName = Path.GetFileNameWithoutExtension(FilePath),
-                            fileThumiPath = di.m_ThumbailPath,
+                            fileThumiPath = di.m_ThumbnailPath,
                             duration = di.m_Duration / 1000000,
                             type = 1
                         };
@@ -166,7 +166,7 @@ namespace daltavik.client.VideoEditor
                         // The duration given to the item is m_Duration / 1000000, the same scaling
                         // the preview code uses for progressBar.VideoSecond; 90,000,000 becomes
                         // 90.
-                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, di.m_Duration / 1000000, 1);
+                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbnailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbnailPath, di.m_Duration / 1000000, 1);
                     }
                     item.PicItemType = PicGroupItem.ItemType.Null;
                     item.CurItemType = PicGroupItem.ItemType.Video;
@@ -185,8 +185,8 @@ namespace daltavik.client.VideoEditor
                     // change together.
                     ParamLists.dicDuration.Add(FilePath, di.m_Duration / 1000000);
                     ParamLists.dicTitleString.Add(FilePath);
-                    ParamLists.dicTitleImage.Add(FilePath, di.m_ThumbailPath);
-                    ParamLists.listThumbnail.Add(di.m_ThumbailPath);
+                    ParamLists.dicTitleImage.Add(FilePath, di.m_ThumbnailPath);
+                    ParamLists.listThumbnail.Add(di.m_ThumbnailPath);
                     saveVideoFilePath.Add(FilePath);
                     // SendMessage is synchronous: it returns only after the form has handled
                     // WM_ADDVIDEO for this item's handle, so the counter below changes after the
@@ -350,7 +350,7 @@ namespace daltavik.client.VideoEditor
                     // against the new file.
                     ParamLists.playerFilePath = item.FilePath;
                     SetPicGroupSelectedItem(item);
-                    setControlVisable();
+                    setControlVisible();
                     timer_TimeLine.Stop();
                     timeAxisNew1.NowTimeScale = 0L;
                     progressBar.CurrentSecond = 0;
@@ -390,19 +390,19 @@ namespace daltavik.client.VideoEditor
                         // A null thumbnail path skips the picture. An empty path or a missing file
                         // shows a message and returns, which also skips enabling progressBar,
                         // resetting isPlayer and enabling Sound_IB and trackBar_Volume.
-                        if (info.m_ThumbailPath != null)
+                        if (info.m_ThumbnailPath != null)
                         {
-                            if (info.m_ThumbailPath == "")
+                            if (info.m_ThumbnailPath == "")
                             {
                                 MsgBox.Show("Information", GetMessageByError("Can't find the thumbnail,please delete the secondary video and add the video again"), 1);
                                 return;
                             }
-                            if (File.Exists(info.m_ThumbailPath))
+                            if (File.Exists(info.m_ThumbnailPath))
                             {
                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
                                 // Image.FromFile keeps the thumbnail file open for as long as the
                                 // panel holds the image.
-                                Player_Panel.BackgroundImage = Image.FromFile(info.m_ThumbailPath);
+                                Player_Panel.BackgroundImage = Image.FromFile(info.m_ThumbnailPath);
                             }
                             else
                             {
@@ -547,12 +547,12 @@ namespace daltavik.client.VideoEditor
                 if (di.m_Duration != 0)
                 {
                     bool thumAudio = true;
-                    if (!File.Exists(di.m_ThumbailPath))
+                    if (!File.Exists(di.m_ThumbnailPath))
                     {
                         // A missing thumbnail is replaced by audios.png from the startup folder,
                         // and the changed info is stored back with EditMediaInfo for this path, so
                         // Image.FromFile below loads the replacement.
-                        di.m_ThumbailPath = Application.StartupPath + "/audios.png";
+                        di.m_ThumbnailPath = Application.StartupPath + "/audios.png";
                         thumAudio = false;
                         MediaInfoManager.EditMediaInfo(FilePath, di);
                     }
@@ -562,12 +562,12 @@ namespace daltavik.client.VideoEditor
                         Func<ItemInfoTemp, PicGroupItem> createItem = new Func<ItemInfoTemp, PicGroupItem>(CreateItem);
                         ItemInfoTemp iit = new ItemInfoTemp
                         {
-                            itemImage = ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false),
+                            itemImage = ThumbAsJPG(Image.FromFile(di.m_ThumbnailPath), 125, 80, false),
                             imageWidth = 135,
                             imageHeight = 90,
                             filePath = FilePath,
                             imageName = Path.GetFileNameWithoutExtension(FilePath),
-                            fileThumiPath = di.m_ThumbailPath,
+                            fileThumiPath = di.m_ThumbnailPath,
                             duration = di.m_Duration / 1000000,
                             type = 1
                         };
@@ -575,7 +575,7 @@ namespace daltavik.client.VideoEditor
                     }
                     else
                     {
-                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbailPath, di.m_Duration / 1000000, 1);
+                        item = new PicGroupItem(ThumbAsJPG(Image.FromFile(di.m_ThumbnailPath), 125, 80, false), 135, 90, FilePath, Path.GetFileNameWithoutExtension(FilePath), di.m_ThumbnailPath, di.m_Duration / 1000000, 1);
                     }
                     item.PicItemType = PicGroupItem.ItemType.Null;
                     // Audio items differ from video items in CurItemType and in their handlers,
@@ -598,7 +598,7 @@ namespace daltavik.client.VideoEditor
                     }
                     else
                     {
-                        ParamLists.dicTitleImage.Add(FilePath, di.m_ThumbailPath);
+                        ParamLists.dicTitleImage.Add(FilePath, di.m_ThumbnailPath);
                     }
                     // As with videos, SendMessage returns only after the form has handled
                     // WM_ADDAUDIO for this item.
@@ -733,7 +733,7 @@ namespace daltavik.client.VideoEditor
                     PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditAbort();
                     CheckInvoking = false;
                     Stop_IB.Enabled = false;
-                    setControlVisable();
+                    setControlVisible();
                     lblTotal.Text = "00:00:00";
                     lblTime.Text = "00:00:00/";
                     Delete_IB.Enabled = false;
@@ -742,7 +742,7 @@ namespace daltavik.client.VideoEditor
                     Pause_IB.Visible = false;
                     isPlayer = false;
                     play_ViewItem = null;
-                    setControlVisable();
+                    setControlVisible();
                     SetPreviewEditButtonState(1);
                     if (this.timeAxisNew1.Items.Count > 0)
                     {
@@ -764,17 +764,17 @@ namespace daltavik.client.VideoEditor
                         SmartMovie_PG.CurrPicItem = null;
                         // Same thumbnail rules as for video: null skips the picture, empty or
                         // missing shows a message and returns before the lines after this block.
-                        if (info.m_ThumbailPath != null)
+                        if (info.m_ThumbnailPath != null)
                         {
-                            if (info.m_ThumbailPath == "")
+                            if (info.m_ThumbnailPath == "")
                             {
                                 MsgBox.Show("Information", GetMessageByError("Can't find the thumbnail,please delete the secondary video and add the video again"), 1);
                                 return;
                             }
-                            if (File.Exists(info.m_ThumbailPath))
+                            if (File.Exists(info.m_ThumbnailPath))
                             {
                                 Player_Panel.BackgroundImageLayout = ImageLayout.Zoom;
-                                Player_Panel.BackgroundImage = Image.FromFile(info.m_ThumbailPath);
+                                Player_Panel.BackgroundImage = Image.FromFile(info.m_ThumbnailPath);
                             }
                             else
                             {

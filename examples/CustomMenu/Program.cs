@@ -22,7 +22,7 @@ static class Program
                         menu.AddRange(file, Thumbnail(file));
         };
         // A click on a row selects it: the host refreshes the arrows, as the buttons do after theirs.
-        menu.MouseClick += path => menu.setEnble();
+        menu.MouseClick += path => menu.setEnable();
         menu.PlayStop += (path, play) => form.Text = play ? "Play " + Path.GetFileName(path) : "Stopped";
         form.Controls.Add(menu);
         Application.Run(form);

@@ -18,7 +18,7 @@ namespace OfficePickers.ColorPicker
         public ComboBoxColorPicker()
         {
             picker.Dock = DockStyle.Fill;
-            picker.ChangColor += (s, e) =>
+            picker.ChangeColor += (s, e) =>
             {
                 if (SelectedColorChanged != null) SelectedColorChanged(this, EventArgs.Empty);
             };

@@ -38,7 +38,7 @@ enum { ST_NONE = 0, ST_PLAYING = 1, ST_PAUSE = 2 };
 typedef struct {
     int32_t cbSize, m_Width, m_Height;
     int64_t m_Duration;
-    uint16_t m_ThumbailPath[260];
+    uint16_t m_ThumbnailPath[260];
 } DECODER_INFO;
 
 #pragma pack(push, 1)
@@ -336,7 +336,7 @@ int32_t VideoEdit_GetMediaInfo(const uint16_t *file, const uint16_t *folder, DEC
 {
     char path[1024], dir[1024], out[8192];
     unix_path(file, path, sizeof path); unix_path(folder, dir, sizeof dir);
-    info->m_Width = info->m_Height = 0; info->m_Duration = 0; info->m_ThumbailPath[0] = 0;
+    info->m_Width = info->m_Height = 0; info->m_Duration = 0; info->m_ThumbnailPath[0] = 0;
     char *probe[] = { "ffprobe", "-v", "error", "-show_entries", "format=duration:stream=codec_type,width,height",
                       "-of", "default=nw=1", path, NULL };
     if (access(path, R_OK) != 0 || run(probe, out, sizeof out, NULL, NULL) != 0) return 1;
@@ -355,7 +355,7 @@ int32_t VideoEdit_GetMediaInfo(const uint16_t *file, const uint16_t *folder, DEC
     snprintf(at, sizeof at, "%.3f", dur > 2 ? 1.0 : 0.0);
     char *ff[] = { "ffmpeg", "-v", "error", "-y", "-ss", at, "-i", path, "-frames:v", "1", "-vf", "scale=160:-2", thumb, NULL };
     if (run(ff, NULL, 0, NULL, NULL) == 0 && access(thumb, R_OK) == 0)
-        to_utf16(thumb, info->m_ThumbailPath, 260);
+        to_utf16(thumb, info->m_ThumbnailPath, 260);
     return 0;
 }
 

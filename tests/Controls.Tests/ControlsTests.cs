@@ -177,7 +177,7 @@ public class ControlsTests
         using (var form = new Form { ClientSize = new Size(180, 409) })
         {
             var m = new CustomMenu { Dock = DockStyle.Fill };
-            m.MouseClick += p => m.setEnble();   // as the example hosts it
+            m.MouseClick += p => m.setEnable();   // as the example hosts it
             form.Controls.Add(m);
             form.Show();
             string[] files = { Path.GetTempFileName(), Path.GetTempFileName(), Path.GetTempFileName() };
@@ -190,7 +190,7 @@ public class ControlsTests
             // A click selects the third row; Up is then enabled and moves it.
             Message(m, 2, 0x201, 10, 10);
             Message(m, 2, 0x202, 10, 10);
-            Assert.True(m.isMoveUpEnble);
+            Assert.True(m.isMoveUpEnable);
             m.ItemMoveUp_Btn_Click(null, EventArgs.Empty);
             Assert.Equal(files[0], Caption(m, 1));
         }
@@ -266,7 +266,7 @@ public class ControlsTests
             form.Controls.Add(c);
             form.Show();
             bool changed = false;
-            c.ChangColor += (s, e) => changed = true;
+            c.ChangeColor += (s, e) => changed = true;
             c.PerformClick();
             var drop = (ToolStripDropDown)typeof(ColorCustomice).GetField("ColorDropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
             var area = (ColorAreaAndSliderUserControl)((ToolStripControlHost)drop.Items[0]).Control;

@@ -166,7 +166,7 @@ public class TimeAxisViewTests
         var mute = (CheckBox)view.Controls.Find("audioLine", true).Single();
         mute.Checked = true;
         Assert.Equal((Timelines.audioLine, true), (clicks.Single().TimeLine, clicks.Single().IsMute));
-        view.SetAudioVolumn();
+        view.SetAudioVolume();
         Assert.False(mute.Checked);
         Assert.Single(clicks);
     }

@@ -142,7 +142,7 @@ public class LibraryTests
             f.Call("Pause_IB_Click", null, EventArgs.Empty);
             Assert.False(IsPlaying);
             f.Get<daltavik.Controls.ProgressBar>("progressBar").CurrentSecond = 3;
-            f.Call("progressBar_ScollLactionChanged", null, EventArgs.Empty);
+            f.Call("progressBar_ScrollLocationChanged", null, EventArgs.Empty);
             Assert.Equal(3000000L, VideoEditRenderGetCurrent());
             f.Call("Play_IB_Click", null, EventArgs.Empty);
             for (DateTime end = DateTime.Now.AddSeconds(3); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();

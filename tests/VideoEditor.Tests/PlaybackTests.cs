@@ -75,10 +75,10 @@ public class PlaybackTests
             form.Call("Pause_IB_Click", null, EventArgs.Empty);
             Assert.False(NativeMethods.IsPlaying);
             bar.CurrentSecond = 2;
-            form.Call("progressBar_ScollLactionChanged", bar, EventArgs.Empty);
+            form.Call("progressBar_ScrollLocationChanged", bar, EventArgs.Empty);
             Assert.Equal(2000000, NativeMethods.VideoEditRenderGetCurrent() / 100000 * 100000);
             Assert.Equal(2000000, axis.NowTimeScale);
-            form.Call("timeAxisNew1_ScollLactionChange", 1);
+            form.Call("timeAxisNew1_ScrollLocationChange", 1);
             Assert.Equal(1, bar.CurrentSecond);
             form.Call("Play_IB_Click", null, EventArgs.Empty);
             Pump(1500);

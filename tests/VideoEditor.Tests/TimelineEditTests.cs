@@ -234,7 +234,7 @@ public class TimelineEditTests
             form.Call("pItem_DragDrop", slot2, new DragEventArgs(new DataObject(slot0), 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
             Assert.Equal(new[] { b, a }, view.VideoItems);
             Assert.Equal(new long[] { 4000000, 8000000 }, Span(Id(a)));
-            var tile = new daltavik.Controls.PicGroupItem(new Bitmap(8, 8), 135, 90, B, "tl-b", PublicUntility.MediaInfoManager.GetMediaInfo(B).m_ThumbailPath, 4, 1);
+            var tile = new daltavik.Controls.PicGroupItem(new Bitmap(8, 8), 135, 90, B, "tl-b", PublicUntility.MediaInfoManager.GetMediaInfo(B).m_ThumbnailPath, 4, 1);
             tile.CurItemType = daltavik.Controls.PicGroupItem.ItemType.Video;
             form.Call("pItem_DragDrop", board.Controls[4], new DragEventArgs(new DataObject(tile), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
             Assert.Equal(3, view.VideoItems.Count);

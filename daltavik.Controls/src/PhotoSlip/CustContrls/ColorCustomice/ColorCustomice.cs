@@ -8,7 +8,7 @@ namespace PhotoSlip.CustContrls.ColorCustomice
 {
     /// <summary>
     /// Button that paints its own swatch of SetColor and opens a colour picker drop-down on click.
-    /// ChangColor fires only when the picker confirms a colour, not on each live change.
+    /// ChangeColor fires only when the picker confirms a colour, not on each live change.
     /// </summary>
     public class ColorCustomice : Button
     {
@@ -52,7 +52,7 @@ namespace PhotoSlip.CustContrls.ColorCustomice
             }
         }
 
-        public event EventHandler ChangColor;
+        public event EventHandler ChangeColor;
 
         /// <summary>
         /// One drop-down per button, reused on every click.
@@ -64,14 +64,14 @@ namespace PhotoSlip.CustContrls.ColorCustomice
             InitializeComponent();
 
             // Live picker changes only update SetColor; the confirm event is what raises
-            // ChangColor.
+            // ChangeColor.
             ColorDropDown.ChangeColor += new NewStripDropDown.ChangeColorDel(ColorDropDown_ChangeColor);
             ColorDropDown.SetChangeColor += new EventHandler(ColorDropDown_SetChangeColor);
         }
 
         private void ColorDropDown_SetChangeColor(object sender, EventArgs e)
         {
-            if (ChangColor != null) ChangColor(this, EventArgs.Empty);
+            if (ChangeColor != null) ChangeColor(this, EventArgs.Empty);
         }
 
 
