@@ -28,7 +28,7 @@ namespace daltavik.client.VideoEditor
     public partial class MainForm : Form
     {
         /// <summary>
-        /// Adds one picture to the image library unless ParamLists.dicImageList already holds its
+        /// Adds one picture to the image library unless ParamLists.listImage already holds its
         /// path. The name of a duplicate goes to ListAdd, and the name of a file whose load or
         /// decode throws goes to listFind, so a caller can report both after a batch. The method
         /// may run off the UI thread, which is why the tile is built through Invoke and handed over
@@ -38,7 +38,7 @@ namespace daltavik.client.VideoEditor
         {
             // CheckSame is a shared field, so after the call it holds the result for the last path
             // examined.
-            CheckSame = ParamLists.dicImageList.Contains(FilePath);
+            CheckSame = ParamLists.listImage.Contains(FilePath);
             try
             {
                 if (!CheckSame)
@@ -92,8 +92,8 @@ namespace daltavik.client.VideoEditor
                     item.ItemMove += new PicGroupItem._ItemMove(picItemBackGroupImages_ItemMove);
                     item.ItemDragClose += picItemBackGroup_ItemDragClose;
                     // The path is recorded only after the tile is fully built, so a failure above
-                    // leaves no partial entry in dicImageList or saveImageFilePath.
-                    ParamLists.dicImageList.Add(FilePath);
+                    // leaves no partial entry in listImage or saveImageFilePath.
+                    ParamLists.listImage.Add(FilePath);
                     saveImageFilePath.Add(FilePath);
 
                     // SendMessage blocks until WndProc has added the tile to Images_PG on the UI
@@ -138,7 +138,7 @@ namespace daltavik.client.VideoEditor
         }
 
         /// <summary>
-        /// Removes a picture from the tile group, dicImageList, the media info cache and the
+        /// Removes a picture from the tile group, listImage, the media info cache and the
         /// project save list, mirroring what AddImage added. If the deleted picture is the one
         /// loaded in the player, playback is stopped and the preview cleared first.
         /// </summary>
@@ -162,7 +162,7 @@ namespace daltavik.client.VideoEditor
             // Images_PG.deleteItem is keyed by the file name without extension, while the lists
             // below are keyed by full path.
             Images_PG.deleteItem(Path.GetFileNameWithoutExtension(FilePath));
-            ParamLists.dicImageList.Remove(FilePath);
+            ParamLists.listImage.Remove(FilePath);
             MediaInfoManager.RemoveMediaInfo(FilePath);
             saveImageFilePath.Remove(FilePath);
             ImageCount--;

@@ -43,7 +43,7 @@ namespace daltavik.client.VideoEditor
                 this.picItemBackGroup_ItemDeleteClick(DelFilePath);
                 PublicUntility.ParamLists.dicDuration.Remove(DelFilePath);
                 PublicUntility.MediaInfoManager.RemoveMediaInfo(DelFilePath);
-                PublicUntility.ParamLists.dicTitleString.Remove(DelFilePath);
+                PublicUntility.ParamLists.listTitleString.Remove(DelFilePath);
                 PublicUntility.ParamLists.dicTitleImage.Remove(DelFilePath);
             }
             else if (Images_PG.Visible)
@@ -53,14 +53,14 @@ namespace daltavik.client.VideoEditor
                 // Images_PG is keyed by bare file name, so a path such as C:\clips\beach.png is
                 // removed from the page as beach.
                 Images_PG.deleteItem((Path.GetFileNameWithoutExtension(DelFilePath)));
-                PublicUntility.ParamLists.dicImageList.Remove(DelFilePath);
+                PublicUntility.ParamLists.listImage.Remove(DelFilePath);
             }
             else if (Audios_PG.Visible)
             {
                 this.picItemBackGroupAudio_ItemDeleteClick(DelFilePath);
                 PublicUntility.ParamLists.dicDuration.Remove(DelFilePath);
                 PublicUntility.MediaInfoManager.RemoveMediaInfo(DelFilePath);
-                PublicUntility.ParamLists.dicTitleString.Remove(DelFilePath);
+                PublicUntility.ParamLists.listTitleString.Remove(DelFilePath);
                 PublicUntility.ParamLists.dicTitleImage.Remove(DelFilePath);
             }
         }
@@ -85,18 +85,18 @@ namespace daltavik.client.VideoEditor
             }
             else if (Images_PG.Visible)
             {
-                count = PublicUntility.ParamLists.dicImageList.Count;
+                count = PublicUntility.ParamLists.listImage.Count;
                 for (int i = count - 1; i >= 0; i--)
                 {
-                    this.picItemBackGroupImages_ItemDeleteClick(PublicUntility.ParamLists.dicImageList[i].ToString());
+                    this.picItemBackGroupImages_ItemDeleteClick(PublicUntility.ParamLists.listImage[i].ToString());
                 }
             }
             else if (Audios_PG.Visible)
             {
-                count = PublicUntility.ParamLists.dicAudioList.Count;
+                count = PublicUntility.ParamLists.listAudio.Count;
                 for (int i = count - 1; i >= 0; i--)
                 {
-                    this.picItemBackGroupAudio_ItemDeleteClick(PublicUntility.ParamLists.dicAudioList[i].ToString());
+                    this.picItemBackGroupAudio_ItemDeleteClick(PublicUntility.ParamLists.listAudio[i].ToString());
                 }
             }
             // This reset runs after every branch, even when no page was visible: the progress bar

@@ -117,13 +117,13 @@ namespace daltavik.client.VideoEditor
         #region Add Video
         /// <summary>
         /// Adds one video file, or records its file name in ListAdd when its full path is already
-        /// in ParamLists.dicTitleString, or in listFind when its media info is unusable. Audio
-        /// paths go into dicTitleString as well, so a file already in the audio library also counts
+        /// in ParamLists.listTitleString, or in listFind when its media info is unusable. Audio
+        /// paths go into listTitleString as well, so a file already in the audio library also counts
         /// as present here.
         /// </summary>
         private void AddVideo(string FilePath)
         {
-            CheckSame = ParamLists.dicTitleString.Contains(FilePath);
+            CheckSame = ParamLists.listTitleString.Contains(FilePath);
             if (!CheckSame)
             {
                 DECODER_INFO di = MediaInfoManager.GetMediaInfo(FilePath); //获取视频信息
@@ -181,10 +181,10 @@ namespace daltavik.client.VideoEditor
 
                     // Every registry entry is keyed by the full path;
                     // picItemBackGroup_ItemDeleteClick removes these keys from dicDuration,
-                    // dicTitleString, dicTitleImage and saveVideoFilePath, so the two methods must
+                    // listTitleString, dicTitleImage and saveVideoFilePath, so the two methods must
                     // change together.
                     ParamLists.dicDuration.Add(FilePath, di.m_Duration / 1000000);
-                    ParamLists.dicTitleString.Add(FilePath);
+                    ParamLists.listTitleString.Add(FilePath);
                     ParamLists.dicTitleImage.Add(FilePath, di.m_ThumbnailPath);
                     ParamLists.listThumbnail.Add(di.m_ThumbnailPath);
                     saveVideoFilePath.Add(FilePath);
@@ -288,7 +288,7 @@ namespace daltavik.client.VideoEditor
             this.Media_PG.deleteItem(Path.GetFileNameWithoutExtension(FilePath));
             ParamLists.dicDuration.Remove(FilePath);
             PublicUntility.MediaInfoManager.RemoveMediaInfo(FilePath);
-            ParamLists.dicTitleString.Remove(FilePath);
+            ParamLists.listTitleString.Remove(FilePath);
             ParamLists.dicTitleImage.Remove(FilePath);
             saveVideoFilePath.Remove(FilePath);
             // With no videos left the guide image returns and playerFilePath is cleared, so nothing
@@ -534,12 +534,12 @@ namespace daltavik.client.VideoEditor
         #region Add Audio
         /// <summary>
         /// Adds one audio file, or records its name in ListAdd when its full path is already in
-        /// dicTitleString, or in listFind when its duration is zero. Unlike AddVideo, a missing
+        /// listTitleString, or in listFind when its duration is zero. Unlike AddVideo, a missing
         /// thumbnail does not reject the file.
         /// </summary>
         private void AddAudio(string FilePath)
         {
-            CheckSame = ParamLists.dicTitleString.Contains(FilePath);
+            CheckSame = ParamLists.listTitleString.Contains(FilePath);
             if (!CheckSame)
             {
                 DECODER_INFO di = MediaInfoManager.GetMediaInfo(FilePath); //获取视频信息
@@ -585,10 +585,10 @@ namespace daltavik.client.VideoEditor
                     item.ItemMove += new PicGroupItem._ItemMove(picItemBackGroupAudio_ItemMove);
                     item.ItemDragClose += new PicGroupItem._ItemDragClose(picItemBackGroupAudio_ItemDragClose);
                     item.ItemDeleteClick += new PicGroupItem._ItemDeleteClick(picItemBackGroupAudio_ItemDeleteClick);
-                    // Audio paths go into dicAudioList instead of dicDuration, while sharing
-                    // dicTitleString with videos, which is what the duplicate check reads.
-                    ParamLists.dicAudioList.Add(FilePath);
-                    ParamLists.dicTitleString.Add(FilePath);
+                    // Audio paths go into listAudio instead of dicDuration, while sharing
+                    // listTitleString with videos, which is what the duplicate check reads.
+                    ParamLists.listAudio.Add(FilePath);
+                    ParamLists.listTitleString.Add(FilePath);
                     saveAudioFilePath.Add(FilePath);
                     // dicTitleImage gets yinhu.png when the thumbnail was replaced, not the
                     // audios.png path stored in di.
@@ -655,10 +655,10 @@ namespace daltavik.client.VideoEditor
                 progressBar.Enabled = false;
             }
             Audios_PG.deleteItem(Path.GetFileNameWithoutExtension(FilePath));
-            ParamLists.dicAudioList.Remove(FilePath);
+            ParamLists.listAudio.Remove(FilePath);
             PublicUntility.MediaInfoManager.RemoveMediaInfo(FilePath);
             ParamLists.dicTitleImage.Remove(FilePath);
-            ParamLists.dicTitleString.Remove(FilePath);
+            ParamLists.listTitleString.Remove(FilePath);
             saveAudioFilePath.Remove(FilePath);
             // AudioCount drops after the registries are cleared; at zero the guide image returns
             // and playerFilePath is cleared.

@@ -79,7 +79,7 @@ public class LibraryTests
         {
             Import(f, 3, p, q);
             Assert.Equal(new[] { p, q, null }, Tiles(f, "Images_PG").Select(t => t.FilePath));
-            Assert.Contains(q, ParamLists.dicImageList);
+            Assert.Contains(q, ParamLists.listImage);
         }
         finally { f.Close(); }
     }
@@ -95,7 +95,7 @@ public class LibraryTests
             PicGroupItem tile = Tiles(f, "Audios_PG")[0];
             Assert.Equal(s, tile.FilePath);
             Assert.Equal(2, tile.Duration);
-            Assert.Contains(s, ParamLists.dicAudioList);
+            Assert.Contains(s, ParamLists.listAudio);
         }
         finally { f.Close(); }
     }
@@ -178,7 +178,7 @@ public class LibraryTests
             menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Delete All").PerformClick();
             Assert.Equal(new[] { "Add Videos" }, Tiles(f, "Media_PG").Select(t => t.ImageName));
             Assert.Equal(ImageLayout.Stretch, f.Get<Control>("Media_PG").BackgroundImageLayout);
-            Assert.Contains(s, ParamLists.dicTitleString);
+            Assert.Contains(s, ParamLists.listTitleString);
             Assert.Equal(s, Tiles(f, "Audios_PG")[0].FilePath);
         }
         finally { f.Close(); }

@@ -47,7 +47,7 @@ static class TestApp
         // The engine is one per process, as the program is: a new window starts with an empty one.
         PublicUntility.VideoBuilderEditor.NativeMethods.VideoEditDestory();
         PublicUntility.ParamLists.ProjectFilePath = "";
-        PublicUntility.ParamLists.dicTitleString.Clear(); PublicUntility.ParamLists.dicTitleImage.Clear(); PublicUntility.ParamLists.dicDuration.Clear();
+        PublicUntility.ParamLists.listTitleString.Clear(); PublicUntility.ParamLists.dicTitleImage.Clear(); PublicUntility.ParamLists.dicDuration.Clear();
         Forms.loading = new Loading();
         Forms.loading.Show();
         Forms.mainForm = new MainForm();

@@ -566,9 +566,9 @@ public static int VolumeTrackBarScoll = 0;
         /// <summary>
         /// 视频库、图片库、音频库中的文件路径
         /// </summary>
-        public static List<string> dicTitleString = new List<string>();
-        public static List<string> dicImageList = new List<string>();
-        public static List<string> dicAudioList = new List<string>();
+        public static List<string> listTitleString = new List<string>();
+        public static List<string> listImage = new List<string>();
+        public static List<string> listAudio = new List<string>();
         /// <summary>
         /// 视频库: 文件路径 -> 缩略图路径 / 时长(秒)
         /// </summary>
