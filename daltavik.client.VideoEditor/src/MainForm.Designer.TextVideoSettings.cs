@@ -1,3 +1,4 @@
+#pragma warning disable 126,162,219,436,612,693
 using System;
 using System.Drawing;
 using System.ComponentModel;
