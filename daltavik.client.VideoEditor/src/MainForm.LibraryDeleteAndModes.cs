@@ -151,7 +151,7 @@ namespace daltavik.client.VideoEditor
                     // selection can restore it.
                     play_ViewItem = this.timeAxisNew1.SelectedItem;
 
-                    // Video and image clips get all five tools in a row 41 pixels apart starting
+                    // Video clips get all five tools in a row 41 pixels apart starting
                     // at x 377: Trim, Crop, Effect, Transition, Settings.
                     if (this.timeAxisNew1.SelectedItem.Group == Timelines.videoLine)
                     {
